@@ -1,0 +1,88 @@
+using UnityEngine;
+
+[AddComponentMenu("XXX/Effect/AttachSound")]
+public class NcAttachSound : NcEffectBehaviour
+{
+	public int repeatCount = 1;
+
+	public float delayTime;
+
+	public float repeatTime;
+
+	public int priority = 128;
+
+	public float volume = 1f;
+
+	public float pitch = 1f;
+
+	public AudioClip audioClip;
+
+	public bool force3DSound;
+
+	public eSoundLayer soundLayer = eSoundLayer.SecondPriority;
+
+	protected float playTime;
+
+	protected int playCount;
+
+	public override void NcStart()
+	{
+		base.NcStart();
+		if (!((UnityEngine.Object)audioClip == (UnityEngine.Object)null))
+		{
+			// Without a clip the countdown and count keep their previous values.
+			playTime = delayTime;
+			playCount = repeatCount;
+		}
+	}
+
+	private void OnEnable()
+	{
+		// Each enable restarts the delay and the repeat count.
+		NcStart();
+	}
+
+	private void Update()
+	{
+		if (bStart)
+		{
+			playTime -= Time.deltaTime;
+			// First play after delayTime, then every repeatTime: delay 0.5, repeat 1, count 3
+			// plays at about 0.5, 1.5 and 2.5 seconds.
+			if (playTime <= 0f && 0 < playCount)
+			{
+				PlaySound();
+				playTime = repeatTime;
+			}
+		}
+	}
+
+	private void PlaySound()
+	{
+		// Counted even when no sound manager or clip is present.
+		playCount--;
+		if (!((UnityEngine.Object)XSoundManager.Instance == (UnityEngine.Object)null) && !((UnityEngine.Object)audioClip == (UnityEngine.Object)null))
+		{
+			bool flag = false;
+			if (m_updateValue != null && (UnityEngine.Object)m_updateValue.casterEntity != (UnityEngine.Object)null && m_updateValue.casterEntity.myViewer)
+			{
+				flag = true;
+			}
+			if (m_updateValue == null || m_updateValue.actionCode == TypeDefine.ACTION_CODE.INVALID)
+			{
+				flag = true;
+			}
+			if (force3DSound)
+			{
+				flag = false;
+			}
+			XSoundManager.Instance.PlayFXSound(audioClip, flag, base.transform.position, soundLayer, volume, pitch, priority);
+		}
+	}
+
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+		audioClip = null;
+	}
+}

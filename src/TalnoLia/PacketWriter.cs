@@ -1,0 +1,209 @@
+using System;
+
+namespace TalnoLia
+{
+	public class PacketWriterBuffer
+	{
+		public NetBuffer m_buffer;
+		public int m_index;
+		public NetHeader m_netHeader;
+		public PacketWriterBuffer()
+		{
+			m_buffer = BufferPool.Instance.Allocate();
+			m_index = 0;
+			m_netHeader = new NetHeader();
+		}
+
+		public void PreBuild()
+		{
+			Buffer.BlockCopy(m_netHeader.GetBytes(), 0, m_buffer.BUFFER, 0, 4);
+			m_index += 4;
+			m_buffer.LENGTH = m_index;
+		}
+		public void PostBuild(byte cipher, NetHeaderType type )
+		{
+			m_netHeader.m_length = (UInt16)m_index;
+			m_netHeader.m_cipher = cipher;
+			m_netHeader.m_type = (byte)type;
+
+		    m_buffer.Cipher = cipher;
+
+            m_netHeader.m_length = (UInt16)m_index;
+			Buffer.BlockCopy(m_netHeader.GetBytes(), 0, m_buffer.BUFFER, 0, 4);
+
+		}
+		public bool IsWritable(int length)
+		{
+			if (m_buffer.SIZE >= length + m_index)
+				return true;
+			return false;
+		}
+		public void Write(ref byte[] src, int length)
+		{
+			Buffer.BlockCopy(src, 0, m_buffer.BUFFER, m_index, length);
+			m_index += length;
+			m_buffer.LENGTH = m_index;
+		}
+
+	}
+	public class PacketWriter
+	{
+		private byte m_cipher;
+		public ContentHeader ContentHeader { get; private set; }
+		
+		private PacketWriterBuffer m_current;
+
+		private SendPacketMessage m_packetMessage = new SendPacketMessage();
+
+		public PacketWriter(byte cipher)
+		{
+			m_cipher = cipher;
+			ContentHeader = new ContentHeader();
+			
+			AddBuffer();
+		}
+		private void AddBuffer()
+		{
+			if (null != m_current)
+			{
+				m_current.PostBuild(m_cipher, NetHeaderType.FRAGMENT);
+				m_packetMessage.Add(m_current.m_buffer);
+			}
+
+			PacketWriterBuffer idleBuffer = new PacketWriterBuffer();
+			idleBuffer.PreBuild();
+
+			m_current = idleBuffer;
+			if (m_packetMessage.Count == 0)
+			{
+				m_current.m_index += 12;
+				m_current.m_buffer.LENGTH = (UInt16)m_current.m_index;
+			}
+		}
+		public SendPacketMessage GetPacketMessage()
+		{
+			return m_packetMessage;
+		}
+
+		public void PostBuild()
+		{
+			if (m_packetMessage.Empty)
+			{
+				m_current.PostBuild(m_cipher, NetHeaderType.NORMAL);
+			} else
+			{
+				m_current.PostBuild(m_cipher, NetHeaderType.FRAGMENT_END);
+			}
+			m_packetMessage.Add(m_current.m_buffer);
+			Buffer.BlockCopy(ContentHeader.GetBytes(), 0,  (m_packetMessage.BufferList[0]).BUFFER, 4 , 12);
+		}
+				 
+		public void Write(ref byte[] src, int length)
+		{
+			if (length == 0)
+			{
+				throw (new Exception("Write Packet: Zero Byte To Write"));
+			}
+		
+			if( !m_current.IsWritable(length))
+			{
+				AddBuffer();
+			}
+
+			m_current.Write(ref src, length);
+		}
+		public void Write(bool param)
+		{
+			bool val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 1);
+		}
+		public void Write(char param)
+		{
+			char val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 2);
+		}
+		public void Write(byte param)
+		{
+			short val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 1);
+		}
+		public void Write(sbyte param)
+		{
+			short val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 1);
+		}
+		public void Write(Int16 param)
+		{
+			short val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 2);
+		}
+		public void Write(UInt16 param)
+		{
+			ushort val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 2);
+		}
+		public void Write(Int32 param)
+		{
+			int val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 4);
+		}
+		public void Write(UInt32 param)
+		{
+			uint val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 4);
+		}
+ 		public void Write(Int64 param)
+		{
+			long val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 8);
+		}
+		public void Write(UInt64 param)
+		{
+			ulong val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 8);
+		}
+		public void Write(float param)
+		{
+			float val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 4);
+		}
+		public void Write(double param)
+		{
+			double val = param;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 8);
+		}
+		public void Write(DateTime param)
+		{
+			Int64 val = param.Ticks;
+			byte[] bytes = NetBitConverter.GetBytes(val);
+			Write(ref bytes, 8);
+		}
+		public void Write(string param)
+		{
+			if (param == null)
+			{
+				param = string.Empty;
+			}
+			char[] vals = param.ToCharArray();
+			int length = (Int32)vals.Length;
+			Write(length);
+			for (int i = 0; i < length; i++)
+			{
+				Write(vals[i]);
+			}
+		}
+	}
+
+}

@@ -1,0 +1,209 @@
+using System.Xml;
+using System.Xml.Schema;
+using System.Linq;
+using System.Xml.Serialization;
+using System;
+namespace TypeDefine
+{
+	#region マップ対戦使用状況
+	/// <summary>
+	/// Competitive-mode usage flag using the same numbering as MAP_USE (ON 1, OFF 2), but it is a
+	/// separate type with no conversion between them except through int.
+	/// </summary>
+	[System.SerializableAttribute()]
+	public struct MAP_COMPETITION_USE : IXmlSerializable
+	{
+		#region 変数
+		/// <summary>
+		/// 値
+		/// </summary>
+		public int m_value;
+
+		#region 定義
+		public const int NONE = 0;
+	/// <summary> 使用</summary>
+		public const int ON = 1;
+	/// <summary> 未使用</summary>
+		public const int OFF = 2;
+		#endregion
+		#endregion
+
+		#region コンストラクタ
+		private MAP_COMPETITION_USE( int value )
+		{
+			m_value = value;
+		}
+		#endregion
+
+		#region プロパティ
+		public static int ENUM_MAX { get { return (int)ms_nameDictionary["ENUM_MAX"]; } }
+		#endregion
+		#region static メソッド
+		#region static メソッド - MTableIndexSetup前の初期化用関数 -
+		public static void Initialize( string[] nameList )
+		{
+			var dic = new System.Collections.Generic.Dictionary<string,int>();
+			for( int i=0; i<nameList.Length; ++i )
+			{
+				if( nameList[i] == null ) { continue; }
+				dic.Add( nameList[i], i );
+			}
+			ms_nameList = nameList;
+			ms_nameDictionary = dic;
+			// Values come out in dictionary order and include ENUM_MAX.
+			ms_enumList = ms_nameDictionary.Select( x => (MAP_COMPETITION_USE)x.Value ).ToArray();
+		}
+		#endregion
+		#region static メソッド - キーの取得 -
+		public static int[] GetKeys()
+		{
+			var list = new System.Collections.Generic.List<int>();
+			for( int i=0; i<ms_nameList.Length; ++i )
+			{
+				if( ms_nameList[i] == null ) { continue; }
+				list.Add( i );
+			}
+			return list.ToArray();
+		}
+		#endregion
+		#region static メソッド - String型の値の取得 -
+		public static string[] GetStringValues()
+		{
+			return ms_enumList.Select( x => x.ToString() ).ToArray();
+		}
+		#endregion
+		#region static メソッド - 値の取得 -
+		public static MAP_COMPETITION_USE[] GetValues()
+		{
+			return ms_enumList;
+		}
+		#endregion
+		#region static メソッド - 文字列から値を取得 -
+		public static bool TryParse( string value, out MAP_COMPETITION_USE result )
+		{
+			// Null throws ArgumentNullException. Unknown names yield NONE and false.
+			if( ms_nameDictionary.ContainsKey( value ) == false ) { result=NONE; return false; }
+			result = ms_nameDictionary[ value ];
+			return true;
+		}
+		#endregion
+		#region static メソッド - 型変換 -
+		public static implicit operator MAP_COMPETITION_USE( int value )
+		{
+			return new MAP_COMPETITION_USE(value);
+		}
+
+		public static implicit operator int( MAP_COMPETITION_USE value )
+		{
+			return value.m_value;
+		}
+		#endregion
+		#endregion
+		#region メソッド
+		#region メソッド - 代入 -
+		public void FastSet( int value )
+		{
+			m_value = value;
+		}
+		#endregion
+		#region メソッド - == -
+		public static bool operator ==(MAP_COMPETITION_USE obj1, MAP_COMPETITION_USE obj2)
+		{
+			return obj1.m_value == obj2.m_value;
+		}
+		#endregion
+		#region メソッド - != -
+		public static bool operator !=(MAP_COMPETITION_USE obj1, MAP_COMPETITION_USE obj2)
+		{
+			return !(obj1.m_value == obj2.m_value);
+		}
+		#endregion
+		#region メソッド - Equals -
+		public override bool Equals(object obj)
+		{
+			if( obj == null || this.GetType() != obj.GetType() )
+			{
+				return false;
+			}
+			var t = (MAP_COMPETITION_USE)obj;
+			return m_value == t.m_value;
+		}
+		#endregion
+		#region メソッド - GetHashCode -
+		public override int GetHashCode()
+		{
+			return m_value;
+		}
+		#endregion
+		#region メソッド - ToString -
+		public override string ToString()
+		{
+			// Values of 4 or more, such as ENUM_MAX+1, print as digits, and negatives throw.
+			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			return ms_nameList[ m_value ];
+		}
+		#endregion
+		#region メソッド - XML書き込み -
+		public void WriteXml( XmlWriter writer )
+		{
+			writer.WriteString( m_value.ToString() );
+		}
+		#endregion
+		#region メソッド - XML読み込み -
+		public void ReadXml( XmlReader reader )
+		{
+			var str = reader.ReadString();
+			// An unrecognised name throws FormatException, and a number out of range throws
+			// OverflowException.
+			if( ms_nameDictionary.ContainsKey( str ) )
+			{
+				// String Only
+				this.m_value = ms_nameDictionary[ str ];
+			}
+			else
+			{
+				// Int Only
+				this.m_value = System.Convert.ToInt32(str);
+			}
+			reader.Read();
+		}
+		#endregion
+		#region メソッド - XML型の獲得 -
+		public XmlSchema GetSchema()
+		{
+			return null;
+		}
+		#endregion
+		#endregion
+		#region メンバ変数
+		#region メンバ変数 - 変換用Dictionary -
+		static System.Collections.Generic.Dictionary<string,int> ms_nameDictionary = new System.Collections.Generic.Dictionary<string,int>()
+		{
+			{ "NONE", 0 },
+			{ "ON", 1 },
+			{ "OFF", 2 },
+			{ "ENUM_MAX", 3 },
+		};
+		#endregion
+		#region メンバ変数 - 変換用MAP_COMPETITION_USE配列 -
+		static MAP_COMPETITION_USE[] ms_enumList = new MAP_COMPETITION_USE[]
+		{
+			NONE,
+			ON,
+			OFF,
+			3,
+		};
+		#endregion
+		#region メンバ変数 - 変換用文字列配列 -
+		static string[] ms_nameList = new string[]
+		{
+			"NONE",
+			"ON",
+			"OFF",
+			"ENUM_MAX",
+		};
+		#endregion
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,217 @@
+using System.Xml;
+using System.Xml.Schema;
+using System.Linq;
+using System.Xml.Serialization;
+using System;
+namespace TypeDefine
+{
+	#region マッププリセット使用状況
+	/// <summary>
+	/// Only NONE (0) and OFF (2) are defined. Value 1 is deliberately unnamed, and OFF keeps the
+	/// same number as in MAP_USE.
+	/// </summary>
+	[System.SerializableAttribute()]
+	public struct MAP_PRESET_USE : IXmlSerializable
+	{
+		#region 変数
+		/// <summary>
+		/// 値
+		/// </summary>
+		public int m_value;
+
+		#region 定義
+		public const int NONE = 0;
+	/// <summary> 未使用</summary>
+		public const int OFF = 2;
+		#endregion
+		#endregion
+
+		#region コンストラクタ
+		private MAP_PRESET_USE( int value )
+		{
+			m_value = value;
+		}
+		#endregion
+
+		#region プロパティ
+		/// <summary>
+		/// 3, not the count of names, because values are indices into ms_nameList and the gap at 1
+		/// still takes a slot.
+		/// </summary>
+		public static int ENUM_MAX { get { return (int)ms_nameDictionary["ENUM_MAX"]; } }
+		#endregion
+		#region static メソッド
+		#region static メソッド - MTableIndexSetup前の初期化用関数 -
+		public static void Initialize( string[] nameList )
+		{
+			var dic = new System.Collections.Generic.Dictionary<string,int>();
+			for( int i=0; i<nameList.Length; ++i )
+			{
+				if( nameList[i] == null ) { continue; }
+				dic.Add( nameList[i], i );
+			}
+			ms_nameList = nameList;
+			ms_nameDictionary = dic;
+			// After Initialize, the gap at index 1 produces no value, so GetValues holds NONE, OFF
+			// and ENUM_MAX only.
+			ms_enumList = ms_nameDictionary.Select( x => (MAP_PRESET_USE)x.Value ).ToArray();
+		}
+		#endregion
+		#region static メソッド - キーの取得 -
+		/// <summary>
+		/// With the built-in table the result is 0, 2, 3. Index 1 is skipped because its name is
+		/// null.
+		/// </summary>
+		public static int[] GetKeys()
+		{
+			var list = new System.Collections.Generic.List<int>();
+			for( int i=0; i<ms_nameList.Length; ++i )
+			{
+				if( ms_nameList[i] == null ) { continue; }
+				list.Add( i );
+			}
+			return list.ToArray();
+		}
+		#endregion
+		#region static メソッド - String型の値の取得 -
+		public static string[] GetStringValues()
+		{
+			return ms_enumList.Select( x => x.ToString() ).ToArray();
+		}
+		#endregion
+		#region static メソッド - 値の取得 -
+		public static MAP_PRESET_USE[] GetValues()
+		{
+			return ms_enumList;
+		}
+		#endregion
+		#region static メソッド - 文字列から値を取得 -
+		public static bool TryParse( string value, out MAP_PRESET_USE result )
+		{
+			// There is no name for 1, so "ON" fails here and yields NONE.
+			if( ms_nameDictionary.ContainsKey( value ) == false ) { result=NONE; return false; }
+			result = ms_nameDictionary[ value ];
+			return true;
+		}
+		#endregion
+		#region static メソッド - 型変換 -
+		public static implicit operator MAP_PRESET_USE( int value )
+		{
+			return new MAP_PRESET_USE(value);
+		}
+
+		public static implicit operator int( MAP_PRESET_USE value )
+		{
+			return value.m_value;
+		}
+		#endregion
+		#endregion
+		#region メソッド
+		#region メソッド - 代入 -
+		public void FastSet( int value )
+		{
+			m_value = value;
+		}
+		#endregion
+		#region メソッド - == -
+		public static bool operator ==(MAP_PRESET_USE obj1, MAP_PRESET_USE obj2)
+		{
+			return obj1.m_value == obj2.m_value;
+		}
+		#endregion
+		#region メソッド - != -
+		public static bool operator !=(MAP_PRESET_USE obj1, MAP_PRESET_USE obj2)
+		{
+			return !(obj1.m_value == obj2.m_value);
+		}
+		#endregion
+		#region メソッド - Equals -
+		public override bool Equals(object obj)
+		{
+			if( obj == null || this.GetType() != obj.GetType() )
+			{
+				return false;
+			}
+			var t = (MAP_PRESET_USE)obj;
+			return m_value == t.m_value;
+		}
+		#endregion
+		#region メソッド - GetHashCode -
+		public override int GetHashCode()
+		{
+			return m_value;
+		}
+		#endregion
+		#region メソッド - ToString -
+		public override string ToString()
+		{
+			// Value 1 hits the null slot and prints as "1".
+			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			return ms_nameList[ m_value ];
+		}
+		#endregion
+		#region メソッド - XML書き込み -
+		public void WriteXml( XmlWriter writer )
+		{
+			writer.WriteString( m_value.ToString() );
+		}
+		#endregion
+		#region メソッド - XML読み込み -
+		public void ReadXml( XmlReader reader )
+		{
+			var str = reader.ReadString();
+			// "1" is still accepted as a number even though it has no name.
+			if( ms_nameDictionary.ContainsKey( str ) )
+			{
+				// String Only
+				this.m_value = ms_nameDictionary[ str ];
+			}
+			else
+			{
+				// Int Only
+				this.m_value = System.Convert.ToInt32(str);
+			}
+			reader.Read();
+		}
+		#endregion
+		#region メソッド - XML型の獲得 -
+		public XmlSchema GetSchema()
+		{
+			return null;
+		}
+		#endregion
+		#endregion
+		#region メンバ変数
+		#region メンバ変数 - 変換用Dictionary -
+		static System.Collections.Generic.Dictionary<string,int> ms_nameDictionary = new System.Collections.Generic.Dictionary<string,int>()
+		{
+			{ "NONE", 0 },
+			{ "OFF", 2 },
+			{ "ENUM_MAX", 3 },
+		};
+		#endregion
+		#region メンバ変数 - 変換用MAP_PRESET_USE配列 -
+		static MAP_PRESET_USE[] ms_enumList = new MAP_PRESET_USE[]
+		{
+			NONE,
+			OFF,
+			3,
+		};
+		#endregion
+		#region メンバ変数 - 変換用文字列配列 -
+		/// <summary>
+		/// The null keeps OFF at index 2. Removing it would shift OFF to 1 and break ToString for
+		/// stored values.
+		/// </summary>
+		static string[] ms_nameList = new string[]
+		{
+			"NONE",
+			null,
+			"OFF",
+			"ENUM_MAX",
+		};
+		#endregion
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using FieldDefine;
+using TinyJSON;
+using MiniJSON;
+
+/// <summary>
+/// Empty behaviour with no logic.
+/// </summary>
+public class XTest : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+	}
+}

@@ -1,0 +1,115 @@
+using UnityEngine;
+
+public class XUIPopupGamemode : XUIBase
+{
+    public GameObject particleParent;
+
+	/// <summary>
+	/// The lobby is hidden while this popup is shown and shown again when it hides.
+	/// </summary>
+	public override void SetVisible(bool visible)
+	{
+		base.SetVisible(visible);
+		XUILobby lobby = XUIManager.Instance.GetUIUnit ((TypeDefine.UI_CODE.UI_CODE_LOBBY)) as XUILobby;
+		if ( lobby != null )
+			lobby.SetVisible(!visible);
+        if (particleParent != null)
+        {
+            particleParent.SetActive(visible);
+        }
+	}
+
+    public void OnClickFree_Control()
+    {
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY);
+    }
+
+    public void OnClickFree_AOS()
+    {
+    }
+
+    public void OnClickFree_TFM()
+    {
+    }
+
+    public void OnClickFree_TDM()
+    {
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TDM);
+    }
+
+    public void OnClickFree_TDM_GEAR()
+    {
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_GEAR);
+    }
+
+    public void OnClickFree_Annihilation()
+    {
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_ANNIHILATION);
+    }
+	
+	public void OnClickFree_TRAINNING()
+	{
+	}
+
+	/// <summary>
+	/// Sets mode and type for matching, then loads the matching scene with a fixed maximum of 8
+	/// players.
+	/// </summary>
+	public void SetDebugGameMode( TypeDefine.DEFINE_GAME_MODE selectedMode )
+    {
+        XUIMatching_Group.gameMode = selectedMode;
+        // Every listed mode except the tutorial maps to the normal type, as does the default.
+        switch(selectedMode)
+        {
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY:
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_STRONGHOLD:
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TFM:
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TDM:
+                XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.NORMAL;
+                break;
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TURTORIAL:
+                XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.TRAINING;
+                break;
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_GEAR:
+            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_ANNIHILATION:
+            default:
+                XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.NORMAL;
+                break;
+        }
+
+        XEntityManager.Instance.matchMaxNum = 8;
+        XSceneManager.Instance.LoadScene(eSceneType.Matching, true);
+    }
+
+    public void OnClickClose()
+    {
+        if (particleParent != null)
+        {
+            particleParent.SetActive(false);
+        }
+        // In the lobby the popup fades out over the lobby's fade time; from any other scene the
+        // lobby is loaded instead.
+        if(XSceneManager.CurrentSceneType == eSceneType.Lobby)
+        {
+            float time = 0.0f;
+            XUILobby uiLobby = (XUILobby)(XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_LOBBY));
+            if (uiLobby != null)
+            {
+                time = uiLobby.PopupFadeTime;
+            }
+
+            StartCoroutine(FadeOut(time));
+        }
+        else
+        {
+            XSceneManager.Instance.LoadScene(eSceneType.Lobby, true);
+        }
+    }
+
+	public override void OnClickHomeTitle()
+	{
+		OnClickClose ();
+
+	}
+
+}
