@@ -13,6 +13,7 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroyOnLoad;
+        internal bool m_IsAsset;   // a loaded prefab: outside the scene, no life cycle until instantiated
         readonly Transform m_Transform;
         string m_Tag = "Untagged";
 
@@ -41,11 +42,18 @@ namespace UnityEngine
             get
             {
                 for (Transform t = m_Transform; t != null; t = t.m_Parent)
-                    if (!t.m_GameObject.m_ActiveSelf) return false;
+                    if (!t.m_GameObject.m_ActiveSelf || t.m_GameObject.m_IsAsset) return false;
                 return true;
             }
         }
         public UnityEngine.SceneManagement.Scene scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene();
+
+        internal static GameObject CreateAsset(string name)
+        {
+            var go = new GameObject(name, false) { m_IsAsset = true };
+            s_All.Remove(go);
+            return go;
+        }
 
         public static GameObject CreatePrimitive(PrimitiveType type) => new GameObject(type.ToString());
 
