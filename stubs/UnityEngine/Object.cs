@@ -100,7 +100,7 @@ namespace UnityEngine
         }
 
         internal static bool IsSerialized(FieldInfo f) =>
-            !f.IsStatic && !f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && !f.IsLiteral &&
+            !f.IsStatic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsLiteral &&
             (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
 
         internal static IEnumerable<FieldInfo> AllFields(Type t)
