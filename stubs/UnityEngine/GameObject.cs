@@ -81,15 +81,15 @@ namespace UnityEngine
             }
             foreach (Transform ch in go.m_Transform.m_Children.ToArray()) Activate(ch.m_GameObject);
         }
-        static void Deactivate(GameObject go)
+        static void Deactivate(GameObject go, bool root = true)
         {
-            if (!go.m_ActiveSelf) return;
+            if (!root && !go.m_ActiveSelf) return;
             foreach (Component c in go.m_Components.ToArray())
             {
                 if (c is Behaviour b) b.Disable();
                 if (c is MonoBehaviour mb) FrameLoop.StopAll(mb, true);
             }
-            foreach (Transform ch in go.m_Transform.m_Children.ToArray()) Deactivate(ch.m_GameObject);
+            foreach (Transform ch in go.m_Transform.m_Children.ToArray()) Deactivate(ch.m_GameObject, false);
         }
 
         // ---- components ----

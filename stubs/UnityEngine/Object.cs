@@ -110,10 +110,29 @@ namespace UnityEngine
                     yield return f;
         }
 
-        static void CopyFields(object src, object dst, Dictionary<Object, Object> map)
+        // Copies what Unity would serialize: for the game's own classes the public and [SerializeField]
+        // fields of serializable types; for the engine and SDK stand-ins' classes (whose state stands for
+        // the engine's serialized data) every field but delegates. References into the copied hierarchy
+        // point to the copies.
+        static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth = 0)
         {
             foreach (FieldInfo f in AllFields(src.GetType()))
-                if (IsSerialized(f)) f.SetValue(dst, CloneValue(f.GetValue(src), map, 0));
+            {
+                Type d = f.DeclaringType;
+                if (f.IsStatic || f.IsLiteral || d == typeof(Component) || d == typeof(Behaviour) || d == typeof(MonoBehaviour)) continue;
+                bool engine = d.Assembly == typeof(Object).Assembly;
+                if (engine ? typeof(Delegate).IsAssignableFrom(f.FieldType) : !(IsSerialized(f) && CanSerialize(f.FieldType))) continue;
+                f.SetValue(dst, CloneValue(f.GetValue(src), map, depth));
+            }
+        }
+
+        static bool CanSerialize(Type t)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.IsArray) return t.GetArrayRank() == 1 && CanSerialize(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return CanSerialize(t.GetGenericArguments()[0]);
+            if (typeof(Delegate).IsAssignableFrom(t) || t.IsInterface || t.IsAbstract) return false;
+            return t.Assembly == typeof(Object).Assembly || (t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly);
         }
 
         static object CloneValue(object v, Dictionary<Object, Object> map, int depth)
@@ -128,17 +147,16 @@ namespace UnityEngine
                 for (int i = 0; i < a.Length; i++) na.SetValue(CloneValue(a.GetValue(i), map, depth + 1), i);
                 return na;
             }
-            if (v is IList list && t.IsGenericType)
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
             {
                 IList nl = (IList)Activator.CreateInstance(t);
-                foreach (object o in list) nl.Add(CloneValue(o, map, depth + 1));
+                foreach (object o in (IList)v) nl.Add(CloneValue(o, map, depth + 1));
                 return nl;
             }
-            if (t.IsDefined(typeof(SerializableAttribute), false))
+            if (CanSerialize(t) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
             {
-                object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
-                foreach (FieldInfo f in AllFields(t))
-                    if (!f.IsStatic && !f.IsLiteral) f.SetValue(copy, CloneValue(f.GetValue(v), map, depth + 1));
+                object copy = Activator.CreateInstance(t, true);
+                CopyFields(v, copy, map, depth + 1);
                 return copy;
             }
             return v;
