@@ -7,7 +7,6 @@ using Network;
 using UnityEngine;
 using TalnoLia;
 using Random = UnityEngine.Random;
-using UnityEngine.SocialPlatforms.GameCenter;
 
 public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_ReceiveHandle,
     CGS_Packet.GS_C_Global_ReceiveHandle, RenleVex.HS_C_Global_ReceiveHandle

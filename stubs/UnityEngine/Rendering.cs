@@ -35,6 +35,8 @@ namespace UnityEngine
 
         T Get<T>(string name) { object v; return m_Values.TryGetValue(name, out v) && v is T ? (T)v : default(T); }
 
+        // Shader tags are not compiled in the stand-in: every lookup gives the default.
+        public string GetTag(string tag, bool searchFallbacks, string defaultValue) { return defaultValue; }
         public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
         public void SetFloat(string name, float value) { m_Values[name] = value; }
         public float GetFloat(string name) { return Get<float>(name); }
