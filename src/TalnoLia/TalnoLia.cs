@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
+using UnityEngine.Assertions;
 
 namespace TalnoLia
 {
