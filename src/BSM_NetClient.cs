@@ -14,6 +14,7 @@ using Firebase.Auth;
 using Play.InAppPurchasing;
 using Net;
 using TalnoLia;
+using UnityEngine.SocialPlatforms.GameCenter;
 using GameDataDefine;
 using Ionic.Zlib;
 
