@@ -302,6 +302,8 @@ namespace UnityEngine
         public static bool fog;
     }
 
+    public enum AnisotropicFiltering { Disable = 0, Enable = 1, ForceEnable = 2 }
+
     public enum ShadowQuality { Disable = 0, HardOnly = 1, All = 2 }
 
     public static class QualitySettings
