@@ -51,7 +51,7 @@ namespace UnityEngine
             foreach (Type t in chain)
                 foreach (FieldInfo f in t.GetFields(Fields | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) continue;
+                    if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
                     if (f.IsDefined(typeof(CompilerGeneratedAttribute), false)) continue;
                     if (IsSerializable(f.FieldType)) yield return f;
@@ -75,7 +75,7 @@ namespace UnityEngine
             if (type.IsInterface || type.IsAbstract || type.IsPointer || type == typeof(object)) return false;
             if (typeof(Object).IsAssignableFrom(type) || typeof(Delegate).IsAssignableFrom(type)) return false;
             if (type.IsGenericType) return false;
-            return type.IsSerializable || (type.IsValueType && type.Namespace == "UnityEngine");
+            return type.IsDefined(typeof(SerializableAttribute), false) || (type.IsValueType && type.Namespace == "UnityEngine");
         }
 
         static bool IsSerializable(Type type)
