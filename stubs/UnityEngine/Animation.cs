@@ -123,7 +123,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        RuntimeAnimatorController m_Controller;
+        [SerializeField] RuntimeAnimatorController m_Controller;
         readonly Dictionary<int, object> m_Values = new Dictionary<int, object>();
         readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
         readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();

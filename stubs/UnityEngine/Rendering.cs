@@ -110,7 +110,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        Material[] m_Materials = new Material[0];
+        [SerializeField] Material[] m_Materials = new Material[0];
 
         public bool enabled = true;
         public bool receiveShadows = true;
@@ -159,7 +159,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        Vector3[] m_Positions = new Vector3[0];
+        [SerializeField] Vector3[] m_Positions = new Vector3[0];
 
         public int positionCount
         {
