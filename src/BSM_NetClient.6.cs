@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Google;
 using System.IO;
 using System.Threading.Tasks;
 using Online;

@@ -11,7 +11,6 @@ using RenleVex;
 using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
-using Play.InAppPurchasing;
 using Net;
 using TalnoLia;
 using UnityEngine.SocialPlatforms.GameCenter;

@@ -1,5 +1,4 @@
 using GameDesignData;
-using Ntreev.Crema.Services.Users.Schema;
 using System.Collections.Generic;
 using TypeDefine;
 using UnityEngine;

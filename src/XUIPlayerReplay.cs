@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SimpleSQL;
 using UnityEngine;
 using TypeDefine;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using SimpleSQL;
 using UnityEngine;
 using TypeDefine;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using TypeDefine;
 using GameDesignData;
 using CGS_Packet;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// 각 랭커 정보를 가지는 객체입니다.

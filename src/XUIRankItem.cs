@@ -2,7 +2,6 @@ using UnityEngine;
 using TypeDefine;
 using GameDesignData;
 using CGS_Packet;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// One row of the ranking list, or my own row.

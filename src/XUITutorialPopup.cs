@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Xml.Serialization;
-using Firebase.Auth;
-using Firebase;
 
 
 /// <summary>
