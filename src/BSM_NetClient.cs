@@ -13,7 +13,6 @@ using Firebase;
 using Firebase.Auth;
 using Net;
 using TalnoLia;
-using UnityEngine.SocialPlatforms.GameCenter;
 using GameDataDefine;
 using Ionic.Zlib;
 
