@@ -25,8 +25,6 @@ public class EventDelegate
 		this.methodName = methodName;
 	}
 
-	public bool isValid { get { return mCallback != null || (target != null && !string.IsNullOrEmpty(methodName)); } }
-
 	/// <summary>Runs the call; false when there is nothing to run.</summary>
 	public bool Execute()
 	{

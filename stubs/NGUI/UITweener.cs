@@ -16,16 +16,12 @@ public abstract class UITweener : MonoBehaviour
 	public Style style = Style.Once;
 	public float delay = 0f;
 	public float duration = 1f;
-	public int tweenGroup = 0;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	float mFactor = 0f;
 	int mSign = 1;
 	bool mStarted = false;
 	float mDelayLeft = 0f;
-
-	/// <summary>How far the tween is, 0 (from) to 1 (to).</summary>
-	public float tweenFactor { get { return mFactor; } set { mFactor = Clamp01(value); } }
 
 	void Update()
 	{
@@ -96,7 +92,6 @@ public abstract class UITweener : MonoBehaviour
 
 	static float Clamp01(float v) { return v < 0f ? 0f : (v > 1f ? 1f : v); }
 
-	public void Play() { Play(true); }
 	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }
 
