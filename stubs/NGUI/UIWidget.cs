@@ -29,8 +29,8 @@ public class UIWidget : UIRect
 		set { Color c = mColor; c.a = value; mColor = c; }
 	}
 
-	public int width { get { return mWidth; } set { mWidth = value < 2 ? 2 : value; } }
-	public int height { get { return mHeight; } set { mHeight = value < 2 ? 2 : value; } }
+	public int width { get { return mWidth; } set { mWidth = value; } }
+	public int height { get { return mHeight; } set { mHeight = value; } }
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 
 	/// <summary>Corners in local space of a widget centred on its transform: bottom-left, top-left,
