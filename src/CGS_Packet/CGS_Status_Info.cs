@@ -1,7 +1,4 @@
-using RG.CardClash;
 using UnityEngine;
-using PlayInfo;
-using CGS;
 
 namespace CGS_Packet
 {

@@ -1,29 +1,10 @@
 namespace CGS_Packet
 {
 		using TalnoLia;
-	using eHRTG_ITEM = TypeDefine.eHRTG_ITEM;
 	using ITEM_CODE = TypeDefine.ITEM_CODE;
-	using LIVE_INFO = TypeDefine.LIVE_INFO;
-	using ERROR_CODE = TypeDefine.ERROR_CODE;
-	using PLAYER_STATE = TypeDefine.PLAYER_STATE;
-	using AUTH_TYPE = TypeDefine.AUTH_TYPE;
 	using ROOM_STATE = TypeDefine.ROOM_STATE;
-	using GAME_STATE = TypeDefine.GAME_STATE;
-	using SEAT_STATE = TypeDefine.SEAT_STATE;
-	using CLAN_MARK = TypeDefine.CLAN_MARK;
 	using CLAN_AUTHORITY = TypeDefine.CLAN_AUTHORITY;
-	using CLAN_APPLICATION = TypeDefine.CLAN_APPLICATION;
-	using eTutoState = TypeDefine.eTutoState;
-	using eMissionState = TypeDefine.eMissionState;
-	using ePremiumPackageState = TypeDefine.ePremiumPackageState;
-	using ePremiumPackageExtensionState = TypeDefine.ePremiumPackageExtensionState;
-	using PRODUCT = TypeDefine.PRODUCT;
-	using eCampaignState = TypeDefine.eCampaignState;
 	using SHOP_CODE = TypeDefine.SHOP_CODE;
-	using TITLE_CODE = TypeDefine.TITLE_CODE;
-	using eHTRG_ITEM_CODE = TypeDefine.eHTRG_ITEM_CODE;
-	using eRankType = TypeDefine.eRankType;
-	using eRankInfo = TypeDefine.eRankInfo;
 
 	// Struct PKT_C_GS_APPLY_CLAN
 	public struct PKT_C_GS_APPLY_CLAN : IPKT {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using TalnoLia;
-using static TypeDefine;
+using TypeDefine;
 
 namespace CGS_Packet
 {

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using TalnoLia;
-using static TypeDefine;
+using TypeDefine;
 
 namespace CGS_Packet
 {

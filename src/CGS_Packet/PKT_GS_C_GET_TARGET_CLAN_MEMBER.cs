@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TalnoLia;
-using static TypeDefine;
+using TypeDefine;
 
 namespace CGS_Packet
 {

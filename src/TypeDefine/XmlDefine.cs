@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using CSVUtil;
 
 //-----------------------------------------------------------------------------
 
