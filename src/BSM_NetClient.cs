@@ -12,7 +12,6 @@ using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
 using Play.InAppPurchasing;
-using Net;
 using TalnoLia;
 using UnityEngine.SocialPlatforms.GameCenter;
 using GameDataDefine;
@@ -45,14 +44,6 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     public int selectServer;
 
     public string Test_UniqueIDAdd = string.Empty;
-
-    [System.Serializable]
-    public class ServerInfo
-    {
-        public string Name;
-        public string Ip;
-        public ushort Port;
-    }
 
     public ServerInfo[] m_ServerInfos;
 
@@ -198,14 +189,14 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
     public void RegisterNetCallback()
     {
-        AG_C_CallbackManager.Register_OnConnect(OnAgentConnect);
-        AG_C_CallbackManager.Register_OnClose(OnAgentClose);
+        Net.AG_C_CallbackManager.Register_OnConnect(OnAgentConnect);
+        Net.AG_C_CallbackManager.Register_OnClose(OnAgentClose);
     }
 
     public void UnRegisterNetCallback()
     {
-        AG_C_CallbackManager.Unregister_OnClose();
-        AG_C_CallbackManager.Unregister_OnConnect();
+        Net.AG_C_CallbackManager.Unregister_OnClose();
+        Net.AG_C_CallbackManager.Unregister_OnConnect();
     }
     #endregion
 

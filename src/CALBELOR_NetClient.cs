@@ -9,7 +9,7 @@ using CGS_Packet;
 using CAG_Packet;
 using System.Xml.Serialization;
 
-public partial class CALBELOR_NetClient : MonoBehaviour,
+public partial class BSM_NetClient : MonoBehaviour,
 									  AG_C_Global_ReceiveHandle,
 									  GS_C_Global_ReceiveHandle,
 									  HS_C_Global_ReceiveHandle

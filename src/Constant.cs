@@ -336,12 +336,6 @@ public enum eTurretAnimation
     Hide
 }
 
-public enum eSafeAreaAnchor
-{
-    Left,
-    Right
-}
-
 public enum eIngameUiSoundEffect
 {
     None = 0,

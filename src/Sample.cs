@@ -1,5 +1,4 @@
 using UnityEngine;
-using Net;
 using TalnoLia;
 using CAG_Packet;
 
@@ -32,9 +31,9 @@ public class Sample : MonoBehaviour, CAG_Packet.AG_C_Global_ReceiveHandle
         if (result == true)
         {
             // The version check and keep-alive are sent only after a successful connect.
-            CAG_Session.Send(new TSK_C_AG_CHECK_VERSION(231, 673, 554, Handle_AG_C_CHECK_VERSION));
+            Net.CAG_Session.Send(new TSK_C_AG_CHECK_VERSION(231, 673, 554, Handle_AG_C_CHECK_VERSION));
 
-            CAG_Session.Send(new SND_C_AG_KEEP_ALIVE());
+            Net.CAG_Session.Send(new SND_C_AG_KEEP_ALIVE());
         }
     }
 

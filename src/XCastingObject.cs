@@ -1,4 +1,5 @@
 using UnityEngine;
+using TypeDefine;
 
 [AddComponentMenu("XXX/Action/W_CastingObject")]
 public class XCastingObject : XGearWeapon

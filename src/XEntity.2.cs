@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDataEnum;
 using GameDesignData;
 using TypeDefine;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using Facebook.Unity;
-using FieldDefine;
 using TypeDefine;
 
 public class XMain : MonoBehaviour 

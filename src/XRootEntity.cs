@@ -158,7 +158,7 @@ public class XRootEntity : MonoBehaviour
 
     #region 프러퍼티
 
-    public bool IsEnemy { get { return TeamType != CALBELOR_NetClient.Instance.myTeam; } }
+    public bool IsEnemy { get { return TeamType != BSM_NetClient.Instance.myTeam; } }
 
     public bool myViewer { get { return XEntityController.ViewEntity == this; } }
 
@@ -166,13 +166,13 @@ public class XRootEntity : MonoBehaviour
     {
         // Single mode owns every unit. Otherwise this client owns its own hero, and owns AI units
         // only when it is host.
-        get { return CALBELOR_NetClient.Instance.SingleMode || myHero || (IsAI && CALBELOR_NetClient.Instance.IsHost); }
+        get { return BSM_NetClient.Instance.SingleMode || myHero || (IsAI && BSM_NetClient.Instance.IsHost); }
     }
 
     public virtual bool IsAI
     {
         // In single mode, every unit that is not the hero counts as AI.
-        get { return _isAI == true || (myHero == false && CALBELOR_NetClient.Instance.SingleMode); }
+        get { return _isAI == true || (myHero == false && BSM_NetClient.Instance.SingleMode); }
     }
 
     public bool IsDead { get; protected set; }

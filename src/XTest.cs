@@ -1,7 +1,4 @@
 using UnityEngine;
-using FieldDefine;
-using TinyJSON;
-using MiniJSON;
 
 /// <summary>
 /// Empty behaviour with no logic.

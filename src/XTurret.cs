@@ -1,4 +1,5 @@
 using UnityEngine;
+using TypeDefine;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using GameDesignData;
-using GameDesignData.QueryEnumerable;
 using TypeDefine;
 using UnityEngine;
 

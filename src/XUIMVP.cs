@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using TypeDefine;
 using UnityEngine;
-using Util;
-using static GameManager.XPanel_InGame;
 
 /// <summary>
 /// Post-match results: win/loss banner, both team boards sorted by score, and the MVP's card and

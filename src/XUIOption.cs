@@ -710,7 +710,7 @@ public class XUIOption : XUIBase
 
         tryingVendorType = TypeDefine.VENDOR_TYPE.PLAYSTORE;
         XUIManager.ShowBlockScreen = true;
-        CALBELOR_NetClient.Instance.StartGoogleLogin(OnPlatformLoginEnd);
+        BSM_NetClient.Instance.StartGoogleLogin(OnPlatformLoginEnd);
     }
 
     public void OnClickFacebookConnect()
@@ -722,7 +722,7 @@ public class XUIOption : XUIBase
             return;
         tryingVendorType = TypeDefine.VENDOR_TYPE.FACEBOOK;
         XUIManager.ShowBlockScreen = true;
-        CALBELOR_NetClient.Instance.StartFacebookLogin(OnPlatformLoginEnd);
+        BSM_NetClient.Instance.StartFacebookLogin(OnPlatformLoginEnd);
     }
     public void OnClickGameCenterConnect()
     {
@@ -733,7 +733,7 @@ public class XUIOption : XUIBase
             return;
         tryingVendorType = TypeDefine.VENDOR_TYPE.APPLECENTER;
         XUIManager.ShowBlockScreen = true;
-        CALBELOR_NetClient.Instance.StartGamecenterLogin(OnPlatformLoginEnd);
+        BSM_NetClient.Instance.StartGamecenterLogin(OnPlatformLoginEnd);
     }
 
     public void OnClickLogout()
@@ -748,7 +748,7 @@ public class XUIOption : XUIBase
             FirebaseAuth.DefaultInstance.SignOut();
 
         NetModule.Instance.Reconnecer.SetDisable();
-        CALBELOR_NetClient.Instance.AllClose();
+        BSM_NetClient.Instance.AllClose();
 
 
         PlayerPrefs.DeleteKey("LOGIN_PLATFORM");
@@ -792,7 +792,7 @@ public class XUIOption : XUIBase
 
         // On success the block screen stays up; it is expected to be released after the server
         // replies, and OnFinishLinked updates the list.
-        CALBELOR_NetClient.Instance.Sender.Send_LINK_FIREBASE_ACCOUNT(tryingVendorType, token);
+        BSM_NetClient.Instance.Sender.Send_LINK_FIREBASE_ACCOUNT(tryingVendorType, token);
     }
 
 }

@@ -238,7 +238,7 @@ public class XUISkinPage : XUIBase
                 if (!isEnough)
                 {
                         // Any sale type that is not GEM reports not enough gold.
-                        eMessagePopupType type = item.SALE_TYPE == SHOP_SALE_TYPE.GEM ? eMessagePopupType.NOT_ENOUGH_GEM : eMessagePopupType.NOT_ENOUGH_GOLD;
+                        eMessagePopupType type = item.SALE_TYPE == SHOP_SALE_TYPE.GEM ? eMessagePopupType.NOT_ENOUGH_GEM : eMessagePopupType.NOT_ENOUGH_MONEY;
 
                         XUIManager.ShowMessagePopup(type);
                         return;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using XUtliPoolLib;
 
 /// <summary>
 /// Floating HUD for one unit: allies get a screen-space bar or an edge indicator, enemies get a
