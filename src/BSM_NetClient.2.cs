@@ -54,7 +54,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         // The wait is one second shorter than DELAY_READY. A DELAY_READY of 5 gives a 4 second
         // wait before the waiting scene loads.
-        float delay = GameDesignDataExtend.GetGV(GameDesignData.GV.DELAY_READY) - 1f;
+        float delay = GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.GAME_INSERT_TIME) - 1f;
 
         yield return new WaitForSeconds(delay);
         XSceneManager.Instance.LoadScene(eSceneType.Wating, true);

@@ -268,7 +268,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
     /// </summary>
     public void Handle_HS_C_GAME_RESULT(RenleVex.PKT_HS_C_GAME_RESULT pkt)
     {
-        if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV((int)GlobalVariables.GV_MAX_TUTORIAL_STEP))
+        if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
         {
             Instance.Sender.Send_TutorialSave((uint)XUITutorialPopup.StepIndex.GAME_PLAY);
         }

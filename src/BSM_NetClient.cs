@@ -6,14 +6,12 @@ using System.Security.Cryptography;
 using System.Linq;
 using CAG_Packet;
 using CGS_Packet;
-using CMS_Packet;
 using RenleVex;
 using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
 using TalnoLia;
 using UnityEngine.SocialPlatforms.GameCenter;
-using GameDataDefine;
 using Ionic.Zlib;
 
 
@@ -659,7 +657,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
         XUITutorialPopup.nextTutorialIndex = pkt.m_accountData.m_tutorialProgress;
         if(!XUpdateManager.Instance.tutorial)
         {
-            XUITutorialPopup.nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(GV_CODE.updateNewMenu);
+            XUITutorialPopup.nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END);
         }
 
         // On the first login on this device every inventory item is marked new.

@@ -38,16 +38,16 @@ public enum eWeaponType
 /// Values run implicitly from 0, so Max equals the number of real buttons (11). New buttons go
 /// before Max, or any array sized by Max will be too short.
 /// </summary>
-public enum eIngameButtonType
+public enum eIngameButton
 {
-    Gear01 = 0,
-    Gear02,
-    Gear03,
-    Zoom,
+    gear_01 = 0,
+    gear_02,
+    gear_03,
+    zoom,
     Jump,
     Reload,
-    ZoomCancel,
-    GearCancel,
+    zoom_cancel,
+    gear_cancel,
     Chat,
     TargetChange,
     FixMove,

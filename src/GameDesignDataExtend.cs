@@ -563,11 +563,11 @@ public static class GameDesignDataExtend
 	
     public static bool IsUsableNameString(this string text, out eMessagePopupType messageType)
 	{
-		GLOBALVARIABLE_Table.Row global = XTableManager.TableGV.Get(GLOBALVARIABLE_CODE.NICK_NAME_MIN_LENGTH);
+		GLOBALVARIABLE_Table.Row global = XTableManager.TableGV.Get(GLOBALVARIABLE_CODE.NICKNAME_CHARACTER_MIN);
 		// Length limits from the global table override the 2 and 8 defaults.
 		if(global != null) NAME_MIN_LENGTH = (int)global.VALUE;
 		
-		global = XTableManager.TableGV.Get(GLOBALVARIABLE_CODE.NICK_NAME_MAX_LENGTH);
+		global = XTableManager.TableGV.Get(GLOBALVARIABLE_CODE.NICKNAME_CHARACTER_MAX);
 		if(global != null) NAME_MAX_LENGTH = (int)global.VALUE;
 		
 		if(m_nameRegex == null)

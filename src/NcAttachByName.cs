@@ -112,7 +112,7 @@ public class NcAttachByName : NcEffectBehaviour
 						// An empty name or no match falls back to the entity root.
 						boneTrans = xRootEntity.transform;
 					}
-					if (xRootEntity.myViewer && XEntityController.Instance.eCameraView == eCameraView.FirstPerson && hideAt1st)
+					if (xRootEntity.myViewer && XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1st && hideAt1st)
 					{
 						for (int j = 0; j < render.Length; j++)
 						{

@@ -28,7 +28,7 @@ public class X1st : MonoBehaviour
 	#region function...
 	public virtual void Awake()
 	{
-		if (camView != eCamera_View.FirstPersonView)
+		if (camView != eCamera_View.eCAMERA_1st)
 			return;
 
 		animator = gameObject.GetComponent<Animator>();
@@ -97,7 +97,7 @@ public class X1st : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		if (camView != eCamera_View.FirstPersonView)
+		if (camView != eCamera_View.eCAMERA_1st)
 			return;
 		
 		if( IsData() == false )

@@ -32,7 +32,7 @@ public class XHand : X1st
     public void SkinnMeshVisible(bool enable)
     {
         // Outside first-person view nothing changes, including isVisible.
-        if (camView != eCamera_View.FirstPersonView)
+        if (camView != eCamera_View.eCAMERA_1st)
             return;
 
         // Renderers are cached on first use, so children added later are not toggled.

@@ -36,14 +36,14 @@ public class XMain : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 		Screen.sleepTimeout = -1;
 		
-		Layers = new int[ (int)eLayer.MAX ];
-		for (int i = 0; i < (int)eLayer.MAX; i++)
+		Layers = new int[ (int)eLayer.Max ];
+		for (int i = 0; i < (int)eLayer.Max; i++)
 		{
 			Layers[i] = LayerMask.NameToLayer( ((eLayer)i).ToString() );
 		}
 		
-		LayerMasks = new int[ (int)eLayer.MAX ];
-		for (int i = 0; i < (int)eLayer.MAX; i++)
+		LayerMasks = new int[ (int)eLayer.Max ];
+		for (int i = 0; i < (int)eLayer.Max; i++)
 		{
 			// A name missing from the layer settings gives -1 from NameToLayer, which makes this
 			// shift give an unusable mask.

@@ -1344,7 +1344,7 @@ public class XRootEntity : MonoBehaviour
                 continue;
             // For the local viewer, only first-person gear meshes are shown. Every other observer
             // sees all gear meshes.
-            if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1stview)
+            if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1st)
                 gearSocket[i].MeshVisible(false);
             else
                 gearSocket[i].MeshVisible(true);
@@ -1366,7 +1366,7 @@ public class XRootEntity : MonoBehaviour
                  
             if (gearWeapon != null)
             {
-                if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1stview)
+                if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1st)
                     gearSocket[i].MeshVisible(false);
                 else
                     gearSocket[i].MeshVisible(true);
@@ -1394,7 +1394,7 @@ public class XRootEntity : MonoBehaviour
             if (weapon == null)
                 continue;
 
-            if (weapon.camView == eCamera_View.eCAMERA_1stview)
+            if (weapon.camView == eCamera_View.eCAMERA_1st)
             {
                 object[] datas = new object[] { weapon };
                 if (property != null)
@@ -1413,7 +1413,7 @@ public class XRootEntity : MonoBehaviour
         {
             // In first-person view, the third-person body is hidden and the first-person weapon is
             // shown. Otherwise it is the reverse.
-            if (myViewer == true && XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1stview)
+            if (myViewer == true && XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1st)
             {
                 property._3rdEnable(false);
 

@@ -410,7 +410,7 @@ public sealed class XSceneIngame : XBaseScene
 		}
 		else
 		{
-			if (XUpdateManager.Instance.tutorial && !BSM_NetClient.Instance.SingleMode && XUITutorialPopup.nextTutorialIndex < XTableManager.GetGV(GVG.MAX_TURORIAL_STEP))
+			if (XUpdateManager.Instance.tutorial && !BSM_NetClient.Instance.SingleMode && XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 			{
 				XUIManager.ShowTutorial(10001);
 			}

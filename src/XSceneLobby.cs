@@ -134,7 +134,7 @@ public class XSceneLobby : XBaseScene
 
 		XSoundManager.Instance.PlayBGM(RESOURCE_CODE.SFX_00070);
 
-		if (XUpdateManager.Instance.tutorial && XUITutorialPopup.nextTutorialIndex < XTableManager.GetGV(GVG.MAX_TURORIAL_STEP))
+		if (XUpdateManager.Instance.tutorial && XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{
 			// Index 0 starts the tutorial from the beginning; otherwise the table row gives where
 			// to resume.

@@ -39,7 +39,7 @@ public class XSceneMatching : XBaseScene
 		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_MATCHING, true);
 
 		// The tutorial resumes at the stored index while it is below the configured maximum.
-		if (XUITutorialPopup.nextTutorialIndex < XTableManager.GetGV(GVG.MAX_TURORIAL_STEP))
+		if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{
 			XUIManager.ShowTutorial(XUITutorialPopup.nextTutorialIndex);
 		}

@@ -40,7 +40,7 @@ public class XSceneWaitingRoom : XBaseScene
 
 		// The room UI opens only after the dummy scene has replaced the previous one.
 		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_BASE_ROOM, true);
-		if (XUITutorialPopup.nextTutorialIndex < XTableManager.GetGV(GVG.MAX_TURORIAL_STEP))
+		if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{
 			XUIManager.ShowTutorial(XUITutorialPopup.nextTutorialIndex);
 		}

@@ -313,7 +313,7 @@ public class XShooter : MonoBehaviour {
             fr.caster = entity.gameObject;
 
             fr.position = entity.cam_1st_cachedTrans.position;
-            if (XEntityController.Instance.eCameraView == TypeDefine.CAMERA_VIEW.CAMERA_VIEW_1ST)
+            if (XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1st)
             {
                 fr.forward = entity.cam_1st_cachedTrans.forward;
                 fr.up = entity.cam_1st_cachedTrans.up;
@@ -330,7 +330,7 @@ public class XShooter : MonoBehaviour {
 
                 for (int j = 0; j < entity.weaponSocket.Count; j++)
                 {
-                    if (entity.weaponSocket[j].camView == TypeDefine.CAMERA_VIEW.CAMERA_VIEW_1ST)
+                    if (entity.weaponSocket[j].camView == eCamera_View.eCAMERA_1st)
                     {
                         entity.weaponSocket[j].SkinnMeshVisible(false);
                     }

@@ -158,7 +158,7 @@ public class XUIBoxOpenResultCard : XUIBase
 	public void OnClickCard(XUICard card)
 	{
 		// 상세정보 팝업 - 카드 세트
-		if (XUITutorialPopup.nextTutorialIndex < (uint)GameDesignDataExtend.GetGV(TypeDefine.GV.CARD27_TUTORIAL_DONE))
+		if (XUITutorialPopup.nextTutorialIndex < (uint)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{
 			return;
 		}

@@ -183,7 +183,7 @@ public class XUIInventory : XUIBase
         DebugObject.SetActive(false);
 
         // 기본 드래곤 사냥 튜토리얼이 전부 끝나기 전까지는 Object_Block_Trail로 나갈 수 없다.
-        Object_Block_Trail.SetActive(XUITutorialPopup.nextTutorialIndex >= GameDesignDataExtend.GetGV(eGameVariable.TUTORIAL_INDEX));
+        Object_Block_Trail.SetActive(XUITutorialPopup.nextTutorialIndex >= GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END));
 
         // 새로운 아이템 유무는 무조건 인벤토리에서 확인 후 끈다
         XEntityManager.Instance.HasNewItem = false;

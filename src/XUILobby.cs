@@ -173,7 +173,7 @@ public class XUILobby : XUIBase
 		{
 			if (btnShop != null)
 			{
-				btnShop.isEnabled = GameDesignDataExtend.GetGV(GAMEVAR_TYPE.SHOP_ON) == 1f;
+				btnShop.isEnabled = GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.SHOP_AVAILABLE) == 1f;
 			}
 			XUIOption.beforeUi = this;
 			SetUserInfo();
@@ -700,7 +700,7 @@ public class XUILobby : XUIBase
 
 	public void OnClickShop()
 	{
-		if (GameDesignDataExtend.GetGV(GAMEVAR_TYPE.SHOP_ON) == 0f)
+		if (GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.SHOP_AVAILABLE) == 0f)
 		{
 			return;
 		}

@@ -85,7 +85,7 @@ public class XUILogin : XUIBase
             mapSelectPopupList.value = mapSelectPopupList.items[0];
         }
 
-        nickNameInput.characterLimit = (int)GameDesignDataExtend.GetGV(TypeDefine.GameValue._UI_nicknamElimit);
+        nickNameInput.characterLimit = (int)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.NICKNAME_CHARACTER_MAX);
 
         objDebug.SetActive(false);
         objNickName.SetActive(false);

@@ -25,7 +25,7 @@ public class XUIResultRedBlue : XUIBase
     public void Initialize()
     {
         // Shows the result tutorial step while tutorials are not yet finished.
-        if ( XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(GameDesignData.GLOBAL_VARIABLES_Table.GV.TUTORIAL_LAST_INDEX) )
+        if ( XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END) )
         {
             XUIManager.ShowTutorial(1008);
         }

@@ -576,7 +576,7 @@ public class XUITutorialPopup : XUIBase
 	{
 		// The server gets the configured default index rather than a step index, so a finished
 		// tutorial is not resumed.
-		nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(GameDesignData.globalvalue.DEFAULT_TUTORIAL_SETTING);	// 서버에서 저장되게끔, 마지막 튜토리얼 Index를 리턴
+		nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END);	// 서버에서 저장되게끔, 마지막 튜토리얼 Index를 리턴
 		SetVisible( false );
 
 		BSM_NetClient.Instance.Sender.Send_TutorialSave( nextTutorialIndex);
