@@ -1,5 +1,4 @@
 using UnityEngine;
-using FieldDefine;
 
 /// <summary>
 /// Empty behaviour with no logic.
