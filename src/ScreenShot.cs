@@ -1,12 +1,26 @@
 using UnityEngine;
 
+namespace UnityStandardAssets.ImageEffects;
+
 /// <summary>
 /// Camera effect of the screenCapture post effect (NcPostEffect): while enabled, the camera keeps
-/// showing the frame it took when the effect began.
+/// showing the frame it took when the effect began. A buff's screen overlay (XEntity) turns it on
+/// for disableTime seconds, counted down in tempTime, after which it turns itself off.
 /// </summary>
 public class ScreenShot : MonoBehaviour
 {
+    public float disableTime;
+    public float tempTime;
+    public GameObject uiObject;
+
     private RenderTexture captured;
+
+    private void Update()
+    {
+        tempTime -= Time.deltaTime;
+        if (tempTime <= 0f)
+            enabled = false;
+    }
 
     private void OnDisable()
     {
