@@ -1,4 +1,3 @@
-using UnityEngine;
 using CGS_Packet;
 
 namespace CGS_Packet

@@ -3,7 +3,6 @@ namespace CGS_Packet
     using System;
     using TalnoLia;
     using System.Collections.Generic;
-    using UnityEngine;
 
     // 캐릭터 세트 지정 요청
     public struct PKT_C_GS_PRESET_REGISTER : IPKT

@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using TalnoLia;
 
 namespace CGS_Packet

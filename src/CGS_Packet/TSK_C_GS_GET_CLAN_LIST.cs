@@ -1,6 +1,5 @@
 using CGS_Packet;
 using System;
-using UnityEngine;
 using TalnoLia;
 namespace CGS_Packet
 {

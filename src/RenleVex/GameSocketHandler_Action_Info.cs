@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TypeDefine;
 using TalnoLia;
-using UnityEngine;
 using Ionic.Zlib;
 
 namespace RenleVex

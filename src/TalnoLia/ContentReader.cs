@@ -177,6 +177,16 @@ namespace TalnoLia
         }
 
         /// <summary>
+        /// Pairs with ContentWriter.Write(DateTime): the Ticks as 8 bytes, Kind not stored.
+        /// </summary>
+        public void Read(out DateTime param)
+        {
+            long ticks;
+            Read(out ticks);
+            param = new DateTime(ticks);
+        }
+
+        /// <summary>
         /// Format is an int char count, then 2 bytes per UTF-16 char. A zero or negative count
         /// gives an empty string.
         /// </summary>

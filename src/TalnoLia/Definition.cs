@@ -68,6 +68,11 @@ namespace TalnoLia
         public const ushort CONTENT_HEADER_OPTION_TRANSACTION_TASK = 1;
         public const ushort CONTENT_HEADER_OPTION_CUSTOM = 2;
         public const ushort CONTENT_HEADER_OPTION_DIRECT_HANDLING = 4;
+        /// <summary>
+        /// The body after the content header is zlib-compressed (PacketWriter.PostBuild compresses,
+        /// Session.ParsePacket inflates).
+        /// </summary>
+        public const ushort CONTENT_HEADER_OPTION_COMPRESS = 8;
 
     }
 }

@@ -9,5 +9,13 @@ namespace TalnoLia
         /// 패킷 히스토리용 로거객체입니다.
         /// </summary>
         public static PacketLogger PacketLogger = null;
+
+        /// <summary>
+        /// Cipher byte of a packet (NetHeader.m_cipher).
+        /// </summary>
+        public enum PACKET_CIPHER_LEVEL : byte
+        {
+            NONE = Definition.NOT_ENCRYPT,
+        }
     }
 }

@@ -213,6 +213,15 @@ namespace TalnoLia
 				throw (new Exception("Read Packet: Out Of Bounds (double)"));
 			}
 		}
+		/// <summary>
+		/// PacketWriter.Write(DateTime) sends the Ticks as an Int64; the Kind is not sent.
+		/// </summary>
+		public void Read( out DateTime param)
+		{
+			long ticks;
+			Read(out ticks);
+			param = new DateTime(ticks);
+		}
 		public void Read( out string param)
 		{
 			Int32 length = 0;

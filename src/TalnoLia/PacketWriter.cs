@@ -55,7 +55,7 @@ namespace TalnoLia
 
 		private SendPacketMessage m_packetMessage = new SendPacketMessage();
 
-		public PacketWriter(byte cipher)
+		public PacketWriter(byte cipher = 0)
 		{
 			m_cipher = cipher;
 			ContentHeader = new ContentHeader();

@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 using TalnoLia;
 using System.Net.Sockets;

@@ -1,7 +1,5 @@
-using UnityEngine;
 using TalnoLia;
 using System;
-using static CoreDefine;
 
 namespace TypeDefine
 {

@@ -5,7 +5,6 @@
 
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using UnityEngine;
 
 namespace TypeDefine {
 	public class DEFINE_GAME_SCORE_TYPE_DATA : BASE_VARIABLE {

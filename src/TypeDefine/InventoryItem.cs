@@ -1,7 +1,5 @@
-using UnityEngine;
 using System;
 using TalnoLia;
-using static CoreDefine;
 
 namespace TypeDefine
 {

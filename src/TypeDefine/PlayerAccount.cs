@@ -1,6 +1,4 @@
-using UnityEngine;
 using System;
-using static CoreDefine;
 using TalnoLia;
 using System.Collections.Generic;
 

@@ -1,7 +1,5 @@
-using UnityEngine;
 using TalnoLia;
 using System.Collections.Generic;
-using static CoreDefine;
 
 namespace TypeDefine
 {

@@ -1,6 +1,5 @@
 using System;
 using TalnoLia;
-using static CoreDefine;
 
 namespace TypeDefine
 {

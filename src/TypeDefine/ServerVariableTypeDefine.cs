@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 #region Game Variable Classes
 namespace TypeDefine
 {

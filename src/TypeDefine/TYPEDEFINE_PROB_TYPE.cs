@@ -9,7 +9,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Xml.Schema;
-using UnityEngine;
 
 namespace TypeDefine {
 	public class DEFINE_PROB_TYPE_DATA : BASE_VARIABLE {

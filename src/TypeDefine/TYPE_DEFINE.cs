@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using UnityEngine;
 
 
 namespace TypeDefine
