@@ -107,7 +107,7 @@ public class BSM_Net_Sender
 		Net.CAG_Session.Send(new TSK_C_GS_START_MATCHING( gameType, gameMode ,BSM_NetClient.Instance.Handle_START_MATCHING));
 	}
 
-	public void Send_StartingDevelopMatching(TypeDefine.GAME_TYPE gameType, TypeDefine.DEFINE_GAME_MODE gameMode, int maxPlayer, TypeDefine.MAP_CODE map = TypeDefine.MAP_CODE.MAP_NULL)
+	public void Send_StartingDevelopMatching(TypeDefine.GAME_TYPE gameType, TypeDefine.DEFINE_GAME_MODE gameMode, int maxPlayer, TypeDefine.MAP_CODE map = default(TypeDefine.MAP_CODE))
 	{
 		Net.CAG_Session.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(gameType,gameMode,maxPlayer,map, BSM_NetClient.Instance.Handle_START_DEVELOP_MATCHING));
 	}

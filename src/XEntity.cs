@@ -190,7 +190,7 @@ public class XEntity : XRootEntity
 
         bool isPartSelect = (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH_PART) || (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.GUN_GAME_PART);
         // 캐릭터 직업 액션 넣기
-        if (!isPartSelect && equipAction.Length > (int)XEntityController.eACTION_ID.CLASS_ACTION && table != null && table.CLASS_ACTION_ITEM != TypeDefine.ITEM_CODE.NON)
+        if (!isPartSelect && equipAction.Length > (int)XEntityController.eACTION_ID.CLASS_ACTION && table != null && table.CLASS_ACTION_ITEM != TypeDefine.ITEM_CODE.NONE)
         {
             ChangeGear(table.CLASS_ACTION_ITEM, table.LEVEL, (int)XEntityController.eACTION_ID.CLASS_ACTION);
             if (null != equipAction[(int)XEntityController.eACTION_ID.CLASS_ACTION])
@@ -435,7 +435,7 @@ public class XEntity : XRootEntity
         StartCoroutine(AddWeapon((GameObject)_data.asset, target, eWeaponType.WEAPON, itemCode));
     }
 
-    IEnumerator AddWeapon(GameObject weaponData, GameObject parent, eWeaponType weaponType = eWeaponType.WEAPON, TypeDefine.ITEM_CODE itemCode = TypeDefine.ITEM_CODE.NON)
+    IEnumerator AddWeapon(GameObject weaponData, GameObject parent, eWeaponType weaponType = eWeaponType.WEAPON, TypeDefine.ITEM_CODE itemCode = default(TypeDefine.ITEM_CODE))
     {
         GameObject weaponObject;
         if (weaponType == eWeaponType.GEAR_WEAPON)

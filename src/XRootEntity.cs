@@ -730,7 +730,7 @@ public class XRootEntity : MonoBehaviour
                 continue;
 
             BuffValue(interVal.buffTable.VALUE_TYPE_01, interVal.buffVal01, actionTotalCoolTime[i], ref tempCooltime);
-            actionCoolTime[i] -= interVal.buffTable.CLASS == BUFF_CLASS.NEGATIVE ? tempCooltime : -tempCooltime;
+            actionCoolTime[i] -= interVal.buffTable.CLASS == BUFF_CLASS.DEBUFF ? tempCooltime : -tempCooltime;
 
             //UPDATE TO VALUE
             if (actionCoolTime[i] < 0)
@@ -797,14 +797,14 @@ public class XRootEntity : MonoBehaviour
                         // keeps only the largest amount on each side. Example with percent values:
                         // two slows of 20 and 30 on a normal speed of 1.2 give prevVal 0.36, not
                         // 0.6.
-                        if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                        if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                             BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, GetNormalSpeed(), ref prevVal);
                         else
                             BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, GetNormalSpeed(), ref postVal);
                         break;
                     }
                 case DEFINE_BUFF_TYPE.DEVICE_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -837,25 +837,25 @@ public class XRootEntity : MonoBehaviour
                     return;
 
                 case DEFINE_BUFF_TYPE.RELOAD_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.AIMING_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.AMMO:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.INCREASE_ACCURACY:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -864,7 +864,7 @@ public class XRootEntity : MonoBehaviour
                     status.infinityammo = true;
                     return;
                 case DEFINE_BUFF_TYPE.COOLTIME_DECREASE:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -1293,7 +1293,7 @@ public class XRootEntity : MonoBehaviour
     /// <summary>
     /// Returns the newest non-passive buff of the given class, or null when there is none.
     /// </summary>
-    public XBuffInterValue GetLastBuff(int buffClass = (int)BUFF_CLASS.NEGATIVE)
+    public XBuffInterValue GetLastBuff(int buffClass = (int)BUFF_CLASS.DEBUFF)
     {
         XBuffInterValue buffInterVal = null;
         for (int i = BuffInterValueList.Count - 1; i >= 0; --i)
