@@ -6,16 +6,11 @@ using System.Security.Cryptography;
 using System.Linq;
 using CAG_Packet;
 using CGS_Packet;
-using CMS_Packet;
 using RenleVex;
 using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
-using Play.InAppPurchasing;
-using Net;
 using TalnoLia;
-using UnityEngine.SocialPlatforms.GameCenter;
-using GameDataDefine;
 using Ionic.Zlib;
 
 
@@ -45,14 +40,6 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     public int selectServer;
 
     public string Test_UniqueIDAdd = string.Empty;
-
-    [System.Serializable]
-    public class ServerInfo
-    {
-        public string Name;
-        public string Ip;
-        public ushort Port;
-    }
 
     public ServerInfo[] m_ServerInfos;
 
@@ -198,14 +185,14 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
     public void RegisterNetCallback()
     {
-        AG_C_CallbackManager.Register_OnConnect(OnAgentConnect);
-        AG_C_CallbackManager.Register_OnClose(OnAgentClose);
+        Net.AG_C_CallbackManager.Register_OnConnect(OnAgentConnect);
+        Net.AG_C_CallbackManager.Register_OnClose(OnAgentClose);
     }
 
     public void UnRegisterNetCallback()
     {
-        AG_C_CallbackManager.Unregister_OnClose();
-        AG_C_CallbackManager.Unregister_OnConnect();
+        Net.AG_C_CallbackManager.Unregister_OnClose();
+        Net.AG_C_CallbackManager.Unregister_OnConnect();
     }
     #endregion
 
@@ -669,7 +656,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
         XUITutorialPopup.nextTutorialIndex = pkt.m_accountData.m_tutorialProgress;
         if(!XUpdateManager.Instance.tutorial)
         {
-            XUITutorialPopup.nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(GV_CODE.updateNewMenu);
+            XUITutorialPopup.nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END);
         }
 
         // On the first login on this device every inventory item is marked new.

@@ -158,7 +158,7 @@ public class XRootEntity : MonoBehaviour
 
     #region 프러퍼티
 
-    public bool IsEnemy { get { return TeamType != CALBELOR_NetClient.Instance.myTeam; } }
+    public bool IsEnemy { get { return TeamType != BSM_NetClient.Instance.myTeam; } }
 
     public bool myViewer { get { return XEntityController.ViewEntity == this; } }
 
@@ -166,13 +166,13 @@ public class XRootEntity : MonoBehaviour
     {
         // Single mode owns every unit. Otherwise this client owns its own hero, and owns AI units
         // only when it is host.
-        get { return CALBELOR_NetClient.Instance.SingleMode || myHero || (IsAI && CALBELOR_NetClient.Instance.IsHost); }
+        get { return BSM_NetClient.Instance.SingleMode || myHero || (IsAI && BSM_NetClient.Instance.IsHost); }
     }
 
     public virtual bool IsAI
     {
         // In single mode, every unit that is not the hero counts as AI.
-        get { return _isAI == true || (myHero == false && CALBELOR_NetClient.Instance.SingleMode); }
+        get { return _isAI == true || (myHero == false && BSM_NetClient.Instance.SingleMode); }
     }
 
     public bool IsDead { get; protected set; }
@@ -730,7 +730,7 @@ public class XRootEntity : MonoBehaviour
                 continue;
 
             BuffValue(interVal.buffTable.VALUE_TYPE_01, interVal.buffVal01, actionTotalCoolTime[i], ref tempCooltime);
-            actionCoolTime[i] -= interVal.buffTable.CLASS == BUFF_CLASS.NEGATIVE ? tempCooltime : -tempCooltime;
+            actionCoolTime[i] -= interVal.buffTable.CLASS == BUFF_CLASS.DEBUFF ? tempCooltime : -tempCooltime;
 
             //UPDATE TO VALUE
             if (actionCoolTime[i] < 0)
@@ -797,14 +797,14 @@ public class XRootEntity : MonoBehaviour
                         // keeps only the largest amount on each side. Example with percent values:
                         // two slows of 20 and 30 on a normal speed of 1.2 give prevVal 0.36, not
                         // 0.6.
-                        if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                        if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                             BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, GetNormalSpeed(), ref prevVal);
                         else
                             BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, GetNormalSpeed(), ref postVal);
                         break;
                     }
                 case DEFINE_BUFF_TYPE.DEVICE_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -837,25 +837,25 @@ public class XRootEntity : MonoBehaviour
                     return;
 
                 case DEFINE_BUFF_TYPE.RELOAD_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.AIMING_SPEED:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.AMMO:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref postVal);
                     break;
                 case DEFINE_BUFF_TYPE.INCREASE_ACCURACY:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -864,7 +864,7 @@ public class XRootEntity : MonoBehaviour
                     status.infinityammo = true;
                     return;
                 case DEFINE_BUFF_TYPE.COOLTIME_DECREASE:
-                    if (value.buffTable.CLASS == BUFF_CLASS.NEGATIVE)
+                    if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
@@ -1293,7 +1293,7 @@ public class XRootEntity : MonoBehaviour
     /// <summary>
     /// Returns the newest non-passive buff of the given class, or null when there is none.
     /// </summary>
-    public XBuffInterValue GetLastBuff(int buffClass = (int)BUFF_CLASS.NEGATIVE)
+    public XBuffInterValue GetLastBuff(int buffClass = (int)BUFF_CLASS.DEBUFF)
     {
         XBuffInterValue buffInterVal = null;
         for (int i = BuffInterValueList.Count - 1; i >= 0; --i)
@@ -1344,7 +1344,7 @@ public class XRootEntity : MonoBehaviour
                 continue;
             // For the local viewer, only first-person gear meshes are shown. Every other observer
             // sees all gear meshes.
-            if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1stview)
+            if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1st)
                 gearSocket[i].MeshVisible(false);
             else
                 gearSocket[i].MeshVisible(true);
@@ -1366,7 +1366,7 @@ public class XRootEntity : MonoBehaviour
                  
             if (gearWeapon != null)
             {
-                if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1stview)
+                if (myViewer == true && gearSocket[i].camView != eCamera_View.eCAMERA_1st)
                     gearSocket[i].MeshVisible(false);
                 else
                     gearSocket[i].MeshVisible(true);
@@ -1394,7 +1394,7 @@ public class XRootEntity : MonoBehaviour
             if (weapon == null)
                 continue;
 
-            if (weapon.camView == eCamera_View.eCAMERA_1stview)
+            if (weapon.camView == eCamera_View.eCAMERA_1st)
             {
                 object[] datas = new object[] { weapon };
                 if (property != null)
@@ -1413,7 +1413,7 @@ public class XRootEntity : MonoBehaviour
         {
             // In first-person view, the third-person body is hidden and the first-person weapon is
             // shown. Otherwise it is the reverse.
-            if (myViewer == true && XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1stview)
+            if (myViewer == true && XEntityController.Instance.eCameraView == eCamera_View.eCAMERA_1st)
             {
                 property._3rdEnable(false);
 

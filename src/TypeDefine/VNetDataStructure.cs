@@ -1,7 +1,5 @@
-using UnityEngine;
 using System.Collections.Generic;
 using System;
-using TalnoLia.Network;
 
 namespace TypeDefine
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using CSVUtil;
 
 //-----------------------------------------------------------------------------
 
