@@ -52,7 +52,7 @@ public class NetModule : MonoBehaviour {
 
     public bool Check_AG_TimeOut(CAG_Packet.CAG_Status_Info info)
     {
-        if (info == CAG_Packet.CAG_Status_Info.DISCONNECT_TIME_OUT)
+        if (info == CAG_Packet.CAG_Status_Info.TIMEOUT_STATUS)
             return false;
 
         return true;
@@ -60,7 +60,7 @@ public class NetModule : MonoBehaviour {
 
     public bool Check_GS_TimeOut(CGS_Packet.CGS_Status_Info info)
     {
-        if (info == CGS_Packet.CGS_Status_Info.DISCONNECT_TIME_OUT)
+        if (info == CGS_Packet.CGS_Status_Info.TIMEOUT_STATUS)
             return false;
 
         return true;
