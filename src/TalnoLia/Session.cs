@@ -663,7 +663,7 @@ namespace TalnoLia
         {
             m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
             // Close returns at once and does not wait for unsent data to drain.
-            m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, true);
+            m_socket.LingerState = new LingerOption(false, 0);
             // Turns off Nagle so small game packets go out without delay.
             m_socket.NoDelay = true;
             m_socket.ReceiveBufferSize = 64000;
