@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using Ionic.Zlib;
 
 namespace TalnoLia
 {
@@ -87,6 +89,11 @@ namespace TalnoLia
 
 		public void PostBuild()
 		{
+			if ((ContentHeader.m_option & Definition.CONTENT_HEADER_OPTION_COMPRESS) != 0)
+			{
+				Compress();
+			}
+
 			if (m_packetMessage.Empty)
 			{
 				m_current.PostBuild(m_cipher, NetHeaderType.NORMAL);
@@ -98,6 +105,58 @@ namespace TalnoLia
 			Buffer.BlockCopy(ContentHeader.GetBytes(), 0,  (m_packetMessage.BufferList[0]).BUFFER, 4 , 12);
 		}
 				 
+		/// <summary>
+		/// Replaces the body written so far with its zlib form, filling each frame to the end. The
+		/// content header and the body's first 4 bytes stay plain (a session writes its sequence
+		/// number there when sending, see Session.InitializePacket); a shorter body is padded with
+		/// zeros to 4. RecvPacketMessage.Inflate reverses it.
+		/// </summary>
+		private void Compress()
+		{
+			MemoryStream body = new MemoryStream();
+			for (int i = 0; i < m_packetMessage.Count; ++i)
+			{
+				NetBuffer buffer = m_packetMessage.BufferList[i];
+				int start = (i == 0) ? 16 : 4;
+				body.Write(buffer.BUFFER, start, buffer.LENGTH - start);
+			}
+			int currentStart = m_packetMessage.Empty ? 16 : 4;
+			body.Write(m_current.m_buffer.BUFFER, currentStart, m_current.m_index - currentStart);
+
+			byte[] plain = body.ToArray();
+			if (plain.Length < 4)
+			{
+				Array.Resize(ref plain, 4);
+			}
+			byte[] rest = new byte[plain.Length - 4];
+			Buffer.BlockCopy(plain, 4, rest, 0, rest.Length);
+			byte[] compressed = ZlibStream.CompressBuffer(rest);
+			byte[] packed = new byte[4 + compressed.Length];
+			Buffer.BlockCopy(plain, 0, packed, 0, 4);
+			Buffer.BlockCopy(compressed, 0, packed, 4, compressed.Length);
+
+			m_packetMessage.RelRef();
+			m_packetMessage = new SendPacketMessage();
+			m_current.m_buffer.RelRef();
+			m_current = null;
+			AddBuffer();
+
+			int offset = 0;
+			while (offset < packed.Length)
+			{
+				int length = Math.Min(m_current.m_buffer.SIZE - m_current.m_index, packed.Length - offset);
+				if (length == 0)
+				{
+					AddBuffer();
+					continue;
+				}
+				byte[] piece = new byte[length];
+				Buffer.BlockCopy(packed, offset, piece, 0, length);
+				m_current.Write(ref piece, length);
+				offset += length;
+			}
+		}
+
 		public void Write(ref byte[] src, int length)
 		{
 			if (length == 0)

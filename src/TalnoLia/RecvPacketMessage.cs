@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Ionic.Zlib;
 
 namespace TalnoLia
 {
@@ -16,6 +18,10 @@ namespace TalnoLia
 		private PacketFragment m_currentFragment; 
 		private int m_pos ;
 		private int m_index;
+		/// <summary>
+		/// The inflated body of a compressed message, read in place of the fragments; null otherwise.
+		/// </summary>
+		private byte[] m_body;
 
 		public ContentHeader ContentHeader { get; private set; }
 
@@ -46,6 +52,11 @@ namespace TalnoLia
 		}
 		public void ResetPos()
 		{
+			if (m_body != null)
+			{
+				m_pos = 0;
+				return;
+			}
 			m_currentFragment = m_fragmentList[0];
 			m_pos = ((m_currentFragment.m_offset + 4 + 12));
 			m_index = 0;
@@ -85,6 +96,10 @@ namespace TalnoLia
 
 		public bool CheckReadableAndUpdate(int size)
 		{
+			if (m_body != null)
+			{
+				return m_pos + size <= m_body.Length;
+			}
 			
 			if( m_currentFragment.m_buffer.LENGTH < m_pos + size )
 			{
@@ -100,6 +115,10 @@ namespace TalnoLia
 		}
 		public byte[] GetCurrentBuffer()
 		{
+			if (m_body != null)
+			{
+				return m_body;
+			}
 			return m_currentFragment.m_buffer.BUFFER;
 		}
 		public int GetCurrentOffset()
@@ -113,6 +132,32 @@ namespace TalnoLia
 		public void Unsafe_Rewind(int size)
 		{
 			m_pos -= size;
+		}
+
+		/// <summary>
+		/// For a message whose content header has the compress option: joins the bodies of its
+		/// frames (after the 16-byte headers of the first, the 4-byte header of the others), keeps
+		/// the first 4 bytes and inflates the rest with zlib (see PacketWriter.Compress); reads
+		/// then start at the body's first byte.
+		/// </summary>
+		public void Inflate()
+		{
+			MemoryStream packed = new MemoryStream();
+			for (int i = 0; i < m_fragmentList.Count; ++i)
+			{
+				PacketFragment fragment = m_fragmentList[i];
+				NetHeader header = new NetHeader(fragment.m_buffer.BUFFER, fragment.m_offset);
+				int start = (i == 0) ? 16 : 4;
+				packed.Write(fragment.m_buffer.BUFFER, fragment.m_offset + start, header.m_length - start);
+			}
+			byte[] joined = packed.ToArray();
+			byte[] compressed = new byte[joined.Length - 4];
+			Buffer.BlockCopy(joined, 4, compressed, 0, compressed.Length);
+			byte[] inflated = ZlibStream.UncompressBuffer(compressed);
+			m_body = new byte[4 + inflated.Length];
+			Buffer.BlockCopy(joined, 0, m_body, 0, 4);
+			Buffer.BlockCopy(inflated, 0, m_body, 4, inflated.Length);
+			m_pos = 0;
 		}
 
 		public void AddRef()

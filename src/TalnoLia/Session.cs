@@ -411,6 +411,12 @@ namespace TalnoLia
                 }
             }
 
+            // Option bit 8: the body is zlib-compressed, inflated here once the message is whole.
+            if ((m_packetMessage.ContentHeader.m_option & Definition.CONTENT_HEADER_OPTION_COMPRESS) != 0)
+            {
+                m_packetMessage.Inflate();
+            }
+
             // Option bit 4 delivers on the receive thread through OnDirectRecvMessage. Otherwise
             // the message is queued for ProcessEvent, with an extra reference that ProcessEvent
             // releases.
