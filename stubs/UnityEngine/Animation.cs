@@ -72,9 +72,7 @@ namespace UnityEngine
     {
         public string functionName;
         public string stringParameter;
-        public float floatParameter;
         public int intParameter;
-        public Object objectReferenceParameter;
         public float time;
         public SendMessageOptions messageOptions;
     }
@@ -98,13 +96,9 @@ namespace UnityEngine
         public AnimationClip[] animationClips = new AnimationClip[0];
     }
 
-    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
-
     public class AnimatorControllerParameter
     {
         public string name;
-        public AnimatorControllerParameterType type;
-        public int nameHash { get { return Animator.StringToHash(name); } }
     }
 
     public struct AnimatorStateInfo
@@ -155,15 +149,8 @@ namespace UnityEngine
         public void SetFloat(int id, float value) { m_Values[id] = value; }
         public void SetInteger(string name, int value) { m_Values[StringToHash(name)] = value; }
         public void SetInteger(int id, int value) { m_Values[id] = value; }
-        public void SetTrigger(string name) { m_Values[StringToHash(name)] = true; }
-        public void ResetTrigger(string name) { m_Values.Remove(StringToHash(name)); }
-
-        public bool GetBool(string name) { object v; return m_Values.TryGetValue(StringToHash(name), out v) && v is bool && (bool)v; }
-        public float GetFloat(string name) { object v; return m_Values.TryGetValue(StringToHash(name), out v) && v is float ? (float)v : 0f; }
-        public int GetInteger(string name) { object v; return m_Values.TryGetValue(StringToHash(name), out v) && v is int ? (int)v : 0; }
 
         public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
-        public float GetLayerWeight(int layerIndex) { float w; return m_LayerWeights.TryGetValue(layerIndex, out w) ? w : (layerIndex == 0 ? 1f : 0f); }
 
         public bool HasState(int layerIndex, int stateID) { return false; }
 

@@ -5,16 +5,9 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length;
-        public int samples;
-        public int channels = 1;
-        public int frequency = 44100;
     }
 
-    public class AudioListener : Behaviour
-    {
-        public static float volume = 1f;
-        public static bool pause;
-    }
+    public class AudioListener : Behaviour { }
 
     public class AudioSource : Behaviour
     {
@@ -25,7 +18,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         public int priority = 128;
         public float spatialBlend;
@@ -44,16 +36,8 @@ namespace UnityEngine
             }
         }
 
-        public float time
-        {
-            get { return isPlaying ? (Time.time - m_StartTime) * Mathf.Abs(pitch) : 0f; }
-            set { m_StartTime = Time.time - value / Mathf.Max(Mathf.Abs(pitch), 0.0001f); }
-        }
-
         public void Play() { m_Playing = true; m_StartTime = Time.time; }
         public void Stop() { m_Playing = false; }
         public void Pause() { m_Playing = false; }
-        public void UnPause() { m_Playing = true; }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
     }
 }

@@ -29,15 +29,12 @@ namespace UnityEngine
         public float distance;
         public Collider collider;
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
     public class BoxCollider : Collider
@@ -52,39 +49,18 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-        public float height = 2f;
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh;
-        public bool convex;
-    }
-
     public class CharacterController : Collider
     {
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center;
         public float slopeLimit = 45f;
-        public float stepOffset = 0.3f;
         public bool isGrounded;
     }
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
-        public Vector3 angularVelocity;
-        public float mass = 1f;
-        public bool useGravity = true;
-        public bool isKinematic;
-
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f) { }
-        public void AddForce(Vector3 force) { }
         public void AddRelativeForce(float x, float y, float z) { }
         public void AddRelativeTorque(float x, float y, float z) { }
     }
@@ -92,8 +68,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public Rigidbody rigidbody;
-        public Vector3 relativeVelocity;
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
@@ -104,8 +78,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point;
         public Vector3 normal;
-        public Vector3 moveDirection;
-        public float moveLength;
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }

@@ -26,27 +26,20 @@ namespace UnityEngine
         readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
 
         public Shader shader;
-        public int renderQueue = -1;
 
         public Material(Shader shader) { this.shader = shader; }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
         T Get<T>(string name) { object v; return m_Values.TryGetValue(name, out v) && v is T ? (T)v : default(T); }
 
         // Shader tags are not compiled in the stand-in: every lookup gives the default.
         public string GetTag(string tag, bool searchFallbacks, string defaultValue) { return defaultValue; }
-        public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
         public void SetFloat(string name, float value) { m_Values[name] = value; }
         public float GetFloat(string name) { return Get<float>(name); }
         public void SetInt(string name, int value) { m_Values[name] = value; }
-        public int GetInt(string name) { return Get<int>(name); }
         public void SetColor(string name, Color value) { m_Values[name] = value; }
-        public Color GetColor(string name) { object v; return m_Values.TryGetValue(name, out v) && v is Color ? (Color)v : Color.white; }
         public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
         public void SetTexture(string name, Texture value) { m_Values[name] = value; }
-        public Texture GetTexture(string name) { return Get<Texture>(name); }
     }
 
     public class Texture : Object
@@ -55,35 +48,23 @@ namespace UnityEngine
         public virtual int height { get; set; }
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
+    public class Texture2D : Texture { }
 
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1 }
 
     public class RenderTexture : Texture
     {
-        public int depth;
-        public RenderTextureFormat format;
-
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             this.width = width;
             this.height = height;
-            this.depth = depth;
-            this.format = format;
         }
 
         public bool Create() { return true; }
         public void Release() { }
     }
 
-    public class Sprite : Object
-    {
-        public Texture2D texture;
-        public Rect rect;
-    }
+    public class Sprite : Object { }
 
     public class Mesh : Object
     {
@@ -138,12 +119,6 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class MeshFilter : Component
-    {
-        public Mesh sharedMesh;
-        public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
-    }
-
     public class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh;
@@ -154,7 +129,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public class LineRenderer : Renderer
@@ -164,39 +138,24 @@ namespace UnityEngine
         public int positionCount
         {
             get { return m_Positions.Length; }
-            set { System.Array.Resize(ref m_Positions, value); }
+            set { System.Array.Resize(ref m_Positions, System.Math.Max(0, value)); }
         }
 
         public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
         public Vector3 GetPosition(int index) { return m_Positions[index]; }
     }
 
-    public class TrailRenderer : Renderer
-    {
-        public float time = 5f;
-        public void Clear() { }
-    }
+    public class TrailRenderer : Renderer { }
 
     public class ParticleSystemRenderer : Renderer { }
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
         public void Clear() { }
     }
 
-    public enum LightType { Spot = 0, Directional = 1, Point = 2 }
-
-    public class Light : Behaviour
-    {
-        public LightType type = LightType.Point;
-        public Color color = Color.white;
-        public float intensity = 1f;
-        public float range = 10f;
-    }
+    public class Light : Behaviour { }
 
     public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
@@ -215,7 +174,6 @@ namespace UnityEngine
         public float depth;
         public int cullingMask = -1;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public Color backgroundColor = Color.black;
         public DepthTextureMode depthTextureMode;
         public RenderTexture targetTexture;
         public float[] layerCullDistances = new float[32];
@@ -241,7 +199,6 @@ namespace UnityEngine
 
         public void Render() { }
         public void SetReplacementShader(Shader shader, string replacementTag) { m_ReplacementShader = shader; }
-        public void ResetReplacementShader() { m_ReplacementShader = null; }
 
         // Half extents of the view at distance 1 (perspective) or absolute (orthographic).
         Vector2 HalfExtents(float distance)
@@ -311,10 +268,8 @@ namespace UnityEngine
         public static ShadowQuality shadows = ShadowQuality.All;
         public static float shadowDistance = 150f;
         public static int vSyncCount = 1;
-        static int s_Level;
 
-        public static int GetQualityLevel() { return s_Level; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { s_Level = index; }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { }
     }
 
     public static class ColorUtility
