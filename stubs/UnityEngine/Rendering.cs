@@ -174,6 +174,7 @@ namespace UnityEngine
         public float depth;
         public int cullingMask = -1;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public Color backgroundColor = Color.black;
         public DepthTextureMode depthTextureMode;
         public RenderTexture targetTexture;
         public float[] layerCullDistances = new float[32];
