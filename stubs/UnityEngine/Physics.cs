@@ -49,13 +49,15 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 
+    // Nothing moves a controller in the stand-in (no gravity, no Move), so it stays on the ground it
+    // was placed on: isGrounded starts true.
     public class CharacterController : Collider
     {
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center;
         public float slopeLimit = 45f;
-        public bool isGrounded;
+        public bool isGrounded = true;
     }
 
     public class Rigidbody : Component
