@@ -411,6 +411,12 @@ namespace TalnoLia
                 }
             }
 
+            // Option bit 8: the body is zlib-compressed, inflated here once the message is whole.
+            if ((m_packetMessage.ContentHeader.m_option & Definition.CONTENT_HEADER_OPTION_COMPRESS) != 0)
+            {
+                m_packetMessage.Inflate();
+            }
+
             // Option bit 4 delivers on the receive thread through OnDirectRecvMessage. Otherwise
             // the message is queued for ProcessEvent, with an extra reference that ProcessEvent
             // releases.
@@ -663,7 +669,7 @@ namespace TalnoLia
         {
             m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
             // Close returns at once and does not wait for unsent data to drain.
-            m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, true);
+            m_socket.LingerState = new LingerOption(false, 0);
             // Turns off Nagle so small game packets go out without delay.
             m_socket.NoDelay = true;
             m_socket.ReceiveBufferSize = 64000;
