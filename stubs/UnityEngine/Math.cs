@@ -230,20 +230,20 @@ namespace UnityEngine
             get
             {
                 // R = Ry * Rx * Rz; read the angles back from the matrix.
-                float m12 = 2 * (y * z - w * x);           // -sin(x)
-                float ex = (float)Math.Asin(Mathf.Clamp(-m12, -1, 1));
-                float ey, ez;
-                if (Math.Abs(m12) < 0.99999f)
+                double qx = x, qy = y, qz = z, qw = w;
+                double m12 = 2 * (qy * qz - qw * qx);           // -sin(x)
+                double ex = Math.Asin(Math.Max(-1, Math.Min(1, -m12))), ey, ez;
+                if (Math.Abs(m12) < 0.9999999)
                 {
-                    ey = (float)Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
-                    ez = (float)Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                    ey = Math.Atan2(2 * (qx * qz + qw * qy), 1 - 2 * (qx * qx + qy * qy));
+                    ez = Math.Atan2(2 * (qx * qy + qw * qz), 1 - 2 * (qx * qx + qz * qz));
                 }
                 else
                 {
-                    ey = (float)Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+                    ey = Math.Atan2(-2 * (qx * qz - qw * qy), 1 - 2 * (qy * qy + qz * qz));
                     ez = 0;
                 }
-                return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
+                return new Vector3(Wrap((float)(ex * 180 / Math.PI)), Wrap((float)(ey * 180 / Math.PI)), Wrap((float)(ez * 180 / Math.PI)));
             }
             set { this = Euler(value); }
         }
