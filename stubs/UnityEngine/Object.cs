@@ -122,11 +122,27 @@ namespace UnityEngine
                 if (f.IsStatic || f.IsLiteral || d == typeof(Component) || d == typeof(Behaviour) || d == typeof(MonoBehaviour)) continue;
                 bool engine = d.Assembly == typeof(Object).Assembly;
                 if (engine ? typeof(Delegate).IsAssignableFrom(f.FieldType) : !(IsSerialized(f) && CanSerialize(f.FieldType))) continue;
-                f.SetValue(dst, CloneValue(f.GetValue(src), map, depth));
+                object v = CloneValue(f.GetValue(src), map, depth);
+                f.SetValue(dst, v ?? (engine ? null : Blank(f.FieldType, depth)));
             }
         }
 
-        static bool CanSerialize(Type t)
+        // What a serialized field that was null reads back as in Unity: "" for a string, an empty
+        // array or List, a new instance of a serializable class; null for an object reference.
+        internal static object Blank(Type t, int depth)
+        {
+            if (t == typeof(string)) return "";
+            if (t.IsArray) return t.GetArrayRank() == 1 && CanSerialize(t) ? Array.CreateInstance(t.GetElementType(), 0) : null;
+            if (typeof(Object).IsAssignableFrom(t) || !CanSerialize(t) || t.IsValueType || depth > 6) return null;
+            if (t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            object o = Activator.CreateInstance(t, true);
+            if (!(o is IList))
+                foreach (FieldInfo f in AllFields(t))
+                    if (IsSerialized(f) && CanSerialize(f.FieldType) && f.GetValue(o) == null) f.SetValue(o, Blank(f.FieldType, depth + 1));
+            return o;
+        }
+
+        internal static bool CanSerialize(Type t)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && CanSerialize(t.GetElementType());

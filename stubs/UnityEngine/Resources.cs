@@ -164,7 +164,9 @@ namespace UnityEngine
         /// <summary>
         /// Gives each empty serialized reference field of the component (public or [SerializeField],
         /// not [HideInInspector]; Component, GameObject or an array of them) a blank child named after
-        /// the field, as a prefab's references would. Stand-in addition, also used by the start program.
+        /// the field, as a prefab's references would; other empty serialized fields read as Unity reads
+        /// them back ("" for a string, an empty array or List, a new serializable class). Stand-in
+        /// addition, also used by the start program.
         /// </summary>
         public static void FillPlaceholders(Component c) => Fill(c, 0);
 
@@ -173,7 +175,8 @@ namespace UnityEngine
             if (depth > 2) return;
             foreach (FieldInfo f in Object.AllFields(c.GetType()))
             {
-                if (!Object.IsSerialized(f) || f.IsDefined(typeof(HideInInspector), true)) continue;
+                if (!Object.IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+                if (f.IsDefined(typeof(HideInInspector), true) && (typeof(Object).IsAssignableFrom(f.FieldType) || (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())))) continue;
                 Type ft = f.FieldType;
                 object cur = f.GetValue(c);
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
@@ -189,6 +192,8 @@ namespace UnityEngine
                     Object child = Child(c, f.Name, ft, depth);
                     if (child != null) f.SetValue(c, child);
                 }
+                else if (cur == null && !typeof(Object).IsAssignableFrom(ft) && Object.CanSerialize(ft))
+                    f.SetValue(c, Object.Blank(ft, 0));
             }
         }
 
