@@ -52,6 +52,9 @@ namespace UnityEngine
             QuitRequested = false;
             Time.ResetTime();
             UnityEngine.SceneManagement.SceneManager.ResetScenes();
+            Resources.s_Loaded.Clear();
+            Caching.s_Cached.Clear();
+            PlayerPrefs.Reload();
         }
 
         static IEnumerable<MonoBehaviour> Live() =>

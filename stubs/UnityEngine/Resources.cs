@@ -44,7 +44,7 @@ namespace UnityEngine
     public static class Resources
     {
         static string s_Root;
-        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        internal static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
         static readonly string[] s_TextExt = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", ".fnt" };
 
         /// <summary>The folder Resources.Load reads (default: "Resources" beside the program). Stand-in addition.</summary>
