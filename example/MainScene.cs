@@ -20,34 +20,33 @@ public static class MainScene
 
 	public static GameObject Build(string serverName, string serverIp, ushort serverPort, eFILE_ACCESS fileAccess)
 	{
-		var root = new GameObject("Main");
-		root.SetActive(false);
-
-		var camera = Child(root, "MainCamera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-
-		var main = Child(root, "XMain");
+		// XMain keeps its object across scene loads, so the managers are its children.
+		var main = new GameObject("XMain");
+		main.SetActive(false);
 		Fill(main.AddComponent<XMain>());
 		Fill(main.AddComponent<XUpdateManager>()).eFileAccess = fileAccess;
 		Fill(main.AddComponent<XTableManager>());
 		Fill(main.AddComponent<XSoundManager>());
 
-		var network = Child(root, "Network");
+		var camera = Child(main, "MainCamera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+
+		var network = Child(main, "Network");
 		Fill(network.AddComponent<NetModule>());
 		BSM_NetClient client = Fill(network.AddComponent<BSM_NetClient>());
 		client.m_ServerInfos = new[] { new BSM_NetClient.ServerInfo { ServerName = serverName, Ip = serverIp, Port = serverPort } };
 
-		Fill(Child(root, "UIRoot").AddComponent<XUIManager>());
+		Fill(Child(main, "UIRoot").AddComponent<XUIManager>());
 
-		XSceneManager scenes = Child(root, "XSceneManager").AddComponent<XSceneManager>();
+		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();
 		foreach (KeyValuePair<eSceneType, string> scene in Scenes)
 			entries.Add(new XSceneObject { sceneType = scene.Key, sceneObject = Resources.Load<GameObject>(scene.Value) });
 		scenes.SceneObject = entries.ToArray();
 
-		root.SetActive(true);
-		return root;
+		main.SetActive(true);
+		return main;
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -54,10 +54,19 @@ namespace UnityEngine
             set { s_Root = value; s_Loaded.Clear(); }
         }
 
+        static readonly Dictionary<string, Object> s_Project = new Dictionary<string, Object>();
+
+        /// <summary>
+        /// Makes an asset of the Unity project (a prefab the stand-in can't make from its name) loadable
+        /// at that path. Stand-in addition, for the start program.
+        /// </summary>
+        public static void AddAsset(string path, Object asset) => s_Project[path.ToLowerInvariant()] = asset;
+
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
         {
+            if (s_Project.TryGetValue(path.ToLowerInvariant(), out Object asset) && type.IsInstanceOfType(asset)) return asset;
             string key = path.ToLowerInvariant() + "|" + type.FullName;
             if (s_Loaded.TryGetValue(key, out Object o) && o != null) return o;
             o = Create(FindFile(rootPath, path), Path.GetFileName(path), type);
