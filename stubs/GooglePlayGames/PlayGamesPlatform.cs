@@ -1,10 +1,13 @@
 // Stand-in for the Google Play Games plugin (GooglePlayGames, GooglePlayGames.BasicApi): a plain
-// local platform. The signed-in player is the machine's user account; once activated with a
-// configuration that asks for a server auth code, the code is made from that player.
+// local platform. Activate makes it Unity's social platform; its player, the machine's user
+// account, signs in at once, and while signed in with a configuration that asks for a server auth
+// code, the code is made from that player.
 using System;
 using System.Security.Cryptography;
 using System.Text;
 using GooglePlayGames.BasicApi;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames.BasicApi
 {
@@ -49,7 +52,19 @@ namespace GooglePlayGames.BasicApi
 
 namespace GooglePlayGames
 {
-	public class PlayGamesPlatform
+	public class PlayGamesLocalUser : ILocalUser
+	{
+		public bool authenticated { get; internal set; }
+
+		public void Authenticate(Action<bool> callback)
+		{
+			authenticated = true;
+			if (callback != null)
+				callback(true);
+		}
+	}
+
+	public class PlayGamesPlatform : ISocialPlatform
 	{
 		static PlayGamesPlatform instance;
 		static PlayGamesClientConfiguration configuration = PlayGamesClientConfiguration.DefaultConfiguration;
@@ -66,7 +81,9 @@ namespace GooglePlayGames
 			}
 		}
 
-		bool activated;
+		readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
+
+		public ILocalUser localUser { get { return user; } }
 
 		public static void InitializeInstance(PlayGamesClientConfiguration config)
 		{
@@ -75,7 +92,7 @@ namespace GooglePlayGames
 
 		public static PlayGamesPlatform Activate()
 		{
-			Instance.activated = true;
+			Social.Active = Instance;
 			return Instance;
 		}
 
@@ -86,12 +103,12 @@ namespace GooglePlayGames
 		}
 
 		/// <summary>
-		/// Empty until the platform is activated with a configuration asking for a code; then a code
+		/// Empty until the player is signed in with a configuration asking for a code; then a code
 		/// made from the player id.
 		/// </summary>
 		public string GetServerAuthCode()
 		{
-			if (!activated || !configuration.IsRequestingAuthCode)
+			if (!user.authenticated || !configuration.IsRequestingAuthCode)
 				return null;
 
 			using (SHA256 sha = SHA256.Create())
@@ -100,6 +117,7 @@ namespace GooglePlayGames
 
 		public void SignOut()
 		{
+			user.authenticated = false;
 			if (DebugLogEnabled)
 				Console.WriteLine("PlayGamesPlatform: signed out");
 		}
