@@ -771,7 +771,7 @@ public class XShooter : MonoBehaviour {
 		if (m_nowBullet <= 0 && !weapon.parentEntity.property.firstStart) {
 			if( m_value.bullet_Out < 0 || 0 < m_outBullet )
 			{
-				if (weapon.parentEntity.property.eUpperState == eANIMATION_UPPER.UPPER_NONE)
+				if (weapon.parentEntity.property.eUpperState == eANIMATION_UPPER.NULL)
 				{
 					SetReload ();	
 				}

@@ -7,5 +7,9 @@ public enum eDeviceLevel {
 	/// </summary>
 	High,
 	Mid,
-	Low
+	Low,
+	/// <summary>
+	/// Each graphic option chosen by hand and kept in PlayerPrefs.
+	/// </summary>
+	User
 }
