@@ -11,7 +11,6 @@ using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
 using TalnoLia;
-using UnityEngine.SocialPlatforms.GameCenter;
 using Ionic.Zlib;
 
 

@@ -1,7 +1,3 @@
-using RG.CardClash;
-using UnityEngine;
-using PlayInfo;
-using CGS;
 
 namespace CGS_Packet
 {

@@ -1,7 +1,6 @@
 using System;
-using UnityEngine;
 using TalnoLia;
-using static TypeDefine;
+using TypeDefine;
 
 namespace CGS_Packet
 {
