@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using System.Threading.Tasks;
-using Online;
 using System.Security.Cryptography;
 using Ionic.Zlib;
 using TypeDefine;

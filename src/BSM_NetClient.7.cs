@@ -8,7 +8,6 @@ using TypeDefine;
 using System.IO;
 using RenleVex;
 using CGS_Packet;
-using App;
 using System;
 using System.Text;
 using System.Security.Cryptography;

@@ -1,19 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-using VallaVik;
 using System.Linq;
-using XTableDataSet;
 
-using TAG_ROOM = TagPacket.AG_ROOM;
-using TAG_AG = TagPacket.AG;
-using TAG_GS = TagPacket.GS;
-using TAG_HS = TagPacket.HS;
-using TAG_CA = TagPacket.CA;
-using TAG_AC = TagPacket.AC;
-using TAG_MOVE = TagPacket.MOVE;
-using TAG_MOTION = TagPacket.MOTION;
-using TAG_VIDEO = TagPacket.VIDEO;
 
 //-- Common
 using TYPE_DEFINE = TypeDefine;

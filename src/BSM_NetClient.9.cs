@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using Common.BaseMachine;
-using Global;
-using Network;
 using UnityEngine;
 using TalnoLia;
 using Random = UnityEngine.Random;

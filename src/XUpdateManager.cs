@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using UnityEngine;
-using GameClientNetwork;
-using DataSchema;
 using GameDesignData;
 using com.adjust.sdk;
 
