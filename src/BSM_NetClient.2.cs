@@ -46,7 +46,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
     IEnumerator MatchingSuccess()
     {
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
         if (ui != null && ui.Visible == true)
         {
             ui.ShowMatchingSuccessPopup();
@@ -66,7 +66,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
     public void Handle_GS_C_WAITROOM_READY(CGS_Packet.PKT_GS_C_WAITROOM_READY pkt)
     {
-        XUIMatching_Waiting ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING_WATING) as XUIMatching_Waiting;
+        XUIMatching_Waiting ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) as XUIMatching_Waiting;
         if (ui != null)
         {
             ui.SetReady(pkt.m_playerID, true);
@@ -90,7 +90,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             // returns to matching.
             if (XSceneManager.CurrentSceneType == eSceneType.Matching)
             {
-                XUIMatching_Group matchUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+                XUIMatching_Group matchUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
                 if (matchUI != null)
                 {
                     matchUI.StopMatching();
@@ -111,7 +111,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
     }
     public void Handle_GS_C_PRESET_REGISTER(CGS_Packet.CGS_Status_Info info, CGS_Packet.PKT_GS_C_PRESET_REGISTER pkt)
     {
-        XUIInventory invUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INVENTORY) as XUIInventory;
+        XUIInventory invUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 
         if (invUI == null)
         {
@@ -169,11 +169,11 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XEntityManager.Instance.Exp = pkt.m_exp;
         XEntityManager.Instance.Level = pkt.m_level;
 
-        XUICardUpgrade cardUpgradeUI = XUIManager.Instance.GetUIUnit((TypeDefine.UI_CODE.UI_CARD_UPGRADE)) as XUICardUpgrade;
+        XUICardUpgrade cardUpgradeUI = XUIManager.Instance.GetUIUnit((TypeDefine.UI_CODE.CardUpgrade)) as XUICardUpgrade;
 
         if (cardUpgradeUI == null)
         {
-            cardUpgradeUI = XUIManager.Instance.GenerateUIUnit((TypeDefine.UI_CODE.UI_CARD_UPGRADE), null) as XUICardUpgrade;
+            cardUpgradeUI = XUIManager.Instance.GenerateUIUnit((TypeDefine.UI_CODE.CardUpgrade), null) as XUICardUpgrade;
         }
 
         cardUpgradeUI.SetVisible(true);
@@ -187,7 +187,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
     public void Handle_GS_C_WAITROOM_PRESET_CHANGE(CGS_Packet.PKT_GS_C_WAITROOM_PRESET_CHANGE pkt)
     {
-        XUIMatching_Waiting ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING_WATING) as XUIMatching_Waiting;
+        XUIMatching_Waiting ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) as XUIMatching_Waiting;
         if (ui != null)
         {
             ui.OnReceiveChangePreset(pkt.m_playerID, pkt.m_presetSlotList);
@@ -222,7 +222,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             XEntityManager.Instance.myInfo.m_inventory[findIndex] = item;
         }
 
-        XUIInventory ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INVENTORY) as XUIInventory;
+        XUIInventory ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 
         if (ui != null)
         {
@@ -239,7 +239,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         XEntityManager.Instance.myInfo.m_presetList.Add(pkt.m_newPreset);
 
-        XUIInventory ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INVENTORY) as XUIInventory;
+        XUIInventory ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 
         if (ui != null)
         {
@@ -259,7 +259,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         {
             return;
         }
-        XUISkinPage ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SKIN_PAGE) as XUISkinPage;
+        XUISkinPage ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SkinPage) as XUISkinPage;
 
         if (ui != null)
         {
@@ -284,17 +284,17 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         // server after its own refresh point has passed.
         XUIShop.refreshTime = pkt.m_refreshTime.AddSeconds(2);
 
-        if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.UI_SKIN_PAGE))
+        if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SkinPage))
         {
-            XUISkinPage skinUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SKIN_PAGE) as XUISkinPage;
+            XUISkinPage skinUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SkinPage) as XUISkinPage;
             skinUI.InitializeSkinCards();
         }
         else
         {
-            XUIShop ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SHOP) as XUIShop;
+            XUIShop ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Shop) as XUIShop;
             if (ui == null)
             {
-                ui = (XUIShop)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_SHOP, null);
+                ui = (XUIShop)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Shop, null);
             }
 
             if (ui.Visible == false)
@@ -307,7 +307,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                     return;
                 }
 
-                XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_LOBBY, false);
+                XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, false);
                 ui.SetVisible(true);
             }
             else
@@ -374,13 +374,13 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                 }
             }
 
-            XUIShop ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SHOP) as XUIShop;
+            XUIShop ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Shop) as XUIShop;
             if (ui != null)
             {
                 ui.UpdatePopup(false);
             }
 
-            XUISkinPage skinUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SKIN_PAGE) as XUISkinPage;
+            XUISkinPage skinUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SkinPage) as XUISkinPage;
             if (skinUI != null)
             {
                 skinUI.InitializeSkinCards();
@@ -388,7 +388,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         }
 
         // This lookup has no null check, so a buy reply is expected only while the shop UI exists.
-        XUIShop shopUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SHOP) as XUIShop;
+        XUIShop shopUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Shop) as XUIShop;
         shopUI.detailPopup.gameObject.SetActive(false);
 
         XUIManager.ShowMessagePopup(eMessagePopupType.BUY_SHOP_ITEM_SUCCESS);
@@ -447,7 +447,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUILobby.victoryPackTime = XUILobby.victoryPackTime.AddSeconds(2);
         XUILobby.lastRewardTime = System.DateTime.Now;
 
-        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_LOBBY) as XUILobby;
+        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
         if (ui != null && ui.Visible == true)
         {
             ui.InitBox();
@@ -509,7 +509,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
 
-        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_LOBBY) as XUILobby;
+        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
         if (ui != null && ui != null)
         {
             ui.InitBox();
@@ -539,7 +539,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUILobby.freeCardTime = XUILobby.freeCardTime.AddSeconds(2);
         XUILobby.victoryPackTime = XUILobby.victoryPackTime.AddSeconds(2);
 
-        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_LOBBY) as XUILobby;
+        XUILobby ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
         if (ui != null && ui.Visible == true)
         {
             ui.InitBox();
@@ -589,7 +589,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUIMatching_Group.masterID = pkt.m_masterPlayerID;
         XUIMatching_Group.memberList = pkt.m_memberList;
 
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 
         if (ui == null || ui.Visible == false)
         {
@@ -644,7 +644,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUIMatching_Group.IsGroup = true;
         XUIMatching_Group.memberList.Add(pkt.m_enterMember);
 
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
         if (ui != null && ui.Visible == true)
         {
             ui.UpdateUserInfo();
@@ -675,7 +675,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             XUIManager.Instance.uiChat.ClearChatText();
         }
 
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
         if (ui != null && ui.Visible == true)
         {
             ui.UpdateUserInfo();
@@ -696,7 +696,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             XUIManager.ShowMessagePopup(eMessagePopupType.GROUP_LEADER);
         }
 
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
         if (ui != null && ui.Visible == true)
         {
             // Matching is stopped whenever the master changes while the matching screen is open.

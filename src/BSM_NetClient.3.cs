@@ -192,7 +192,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 		XUISocial.updateClanList = true;
 		XUIMatching_Group.updateClanList = true;
 		XUIPlayerProfile.updatePopup = true;
-		XUIPlayerProfile.exitUI = TypeDefine.UI_CODE.UI_LOBBY;
+		XUIPlayerProfile.exitUI = TypeDefine.UI_CODE.Lobby;
 	}
 
 	public void Handle_GS_C_WITHDRAW_CLAN(CGS_Status_Info info, PKT_GS_C_WITHDRAW_CLAN pkt)
@@ -262,11 +262,11 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 				XUISocial.clanList.Add(xclanInfo);
 			}
 		}
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_INFO, false);
-		if (!XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_SEARCH))
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SocialClanInfo, false);
+		if (!XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.Social))
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_LOBBY, false);
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_SEARCH, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Social, true);
 		}
 		else
 		{
@@ -331,13 +331,13 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 			{
 				XUISeasonRewardPopup.prevSeasonID = XEntityManager.Instance.myInfo.m_accountData.m_seasonID;
 			}
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SEASON_REWARD_POPUP, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SeasonReward, true);
 		}
 		else if (XUISeasonOpenPopup.nextSeasonID != 0)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SEASON_OPEN_POPUP, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SeasonOpen, true);
 		}
-		XUILobby xuilobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_LOBBY) as XUILobby;
+		XUILobby xuilobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 		if (xuilobby != null)
 		{
 			xuilobby.UpdateParam();
@@ -352,7 +352,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 			return;
 		}
 		XEntityManager.Instance.myClanInfo.applicantList = pkt.m_applicantList;
-		XUISocialClanInfo xuisocialClanInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_INFO) as XUISocialClanInfo;
+		XUISocialClanInfo xuisocialClanInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SocialClanInfo) as XUISocialClanInfo;
 		if (xuisocialClanInfo != null && xuisocialClanInfo.Visible)
 		{
 			XUISocialClanInfo.selectClanInfo.applicantList = pkt.m_applicantList;
@@ -372,18 +372,18 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 		{
 			XEntityManager.Instance.myGetProfile = pkt;
 			XUILobby.lastProfileData = DateTime.Now;
-			XUILobby xuilobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_LOBBY) as XUILobby;
+			XUILobby xuilobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 			if (xuilobby != null && xuilobby.Visible)
 			{
 				xuilobby.UpdateParam();
 			}
 		}
-		XUIPlayerProfile xuiplayerProfile = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_PLAYER_PROFILE) as XUIPlayerProfile;
+		XUIPlayerProfile xuiplayerProfile = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PlayerProfile) as XUIPlayerProfile;
 		if (xuiplayerProfile != null && xuiplayerProfile.Visible)
 		{
 			xuiplayerProfile.UpdateProfile(pkt, -1);
 		}
-		XUIMatching_Waiting xuimatching_Waiting = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING_WAITING) as XUIMatching_Waiting;
+		XUIMatching_Waiting xuimatching_Waiting = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) as XUIMatching_Waiting;
 		if (xuimatching_Waiting != null)
 		{
 			xuimatching_Waiting.SetProfile(pkt);
@@ -416,7 +416,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 				clanMemberInfo.m_eloScore = pkt.m_eloScore;
 				XEntityManager.Instance.myClanInfo.memberList.Add(clanMemberInfo);
 			}
-			XUIMatching_Group xuimatching_Group = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_MATCHING_GROUP) as XUIMatching_Group;
+			XUIMatching_Group xuimatching_Group = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 			if (xuimatching_Group != null && xuimatching_Group.Visible)
 			{
 				xuimatching_Group.UpdateClanMemberInfo(pkt.m_playerID, pkt.m_eloScore);
@@ -571,11 +571,11 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 		XUIManager.ShowMessagePopup(eMessagePopupType.DEPORTED_CLAN_SUCCESS, new object[0]);
 		// Clan screens are closed only if one is open, so a player elsewhere, for example in a
 		// match, is not sent to the lobby.
-		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_INFO) || XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_SEARCH))
+		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SocialClanInfo) || XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.Social))
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_INFO, false);
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SOCIAL_CLAN_SEARCH, false);
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_LOBBY, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SocialClanInfo, false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Social, false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, true);
 		}
 	}
 

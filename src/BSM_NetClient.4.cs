@@ -90,7 +90,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUIManager.ShowMessagePopup(eMessagePopupType.CREATE_PUBLIC_GROUP_SUCCESS);
 
         XUIMatching_Group.IsGroup = true;
-        XUIMatching_Group mainui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_2) as XUIMatching_Group;
+        XUIMatching_Group mainui = XUIManager.Instance.GetUIUnit(UI_CODE.Group) as XUIMatching_Group;
         if (mainui != null)
         {
             mainui.ChangeOpenGroup(true);
@@ -109,7 +109,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         XUIManager.ShowMessagePopup(eMessagePopupType.CLOSE_PUBLIC_GROUP_SUCCESS);
 
-        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_2) as XUIMatching_Group;
+        XUIMatching_Group ui = XUIManager.Instance.GetUIUnit(UI_CODE.Group) as XUIMatching_Group;
         if (ui != null)
         {
             ui.ChangeOpenGroup(false);
@@ -263,7 +263,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         if (pkt.m_level != XEntityManager.Instance.Level)
         {
             XEntityManager.Instance.Level = pkt.m_level;
-            XUIManager.Instance.SetVisible(UI_CODE.UI_POPUP_16, true);
+            XUIManager.Instance.SetVisible(UI_CODE.PopupExpUp, true);
         }
     }
 
@@ -536,17 +536,17 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         {
             XUIManager.ShowBlockScreen = false;
 
-            XUIBase lobby = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_3);
+            XUIBase lobby = XUIManager.Instance.GetUIUnit(UI_CODE.Lobby);
 
             if (lobby != null)
                 lobby.SetVisible(false);
 
-            XUIPlayerReplay ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_11) as XUIPlayerReplay;
+            XUIPlayerReplay ui = XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay) as XUIPlayerReplay;
             if (ui == null)
             {
                 // The replay UI is generated when not yet loaded, so Open is always called on a
                 // live instance.
-                ui = XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_BASE_2_11, null) as XUIPlayerReplay;
+                ui = XUIManager.Instance.GenerateUIUnit(UI_CODE.PlayerReplay, null) as XUIPlayerReplay;
             }
             ui.SetVisible(true);
             ui.Open(pkt.m_playerID, pkt.m_replayList);
@@ -565,7 +565,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             serverReplayerInfo.RemoveAt(0);
         serverReplayerInfo.Add(pkt.m_info);
 
-        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_11);
+        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay);
         if (ui != null)
         {
             ui.UpdateParam();
@@ -580,7 +580,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         IsReplayAutoSave = pkt.m_autoSave;
 
-        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_11);
+        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay);
         if (ui != null)
         {
             ui.UpdateParam();
@@ -601,7 +601,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         t.m_share = pkt.m_shared;
         serverReplayerInfo[(int)pkt.m_slot] = t;
 
-        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_11);
+        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay);
         if (ui != null)
         {
             ui.UpdateParam();
@@ -618,7 +618,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         // must follow the same shifted order.
         serverReplayerInfo.RemoveAt((int)pkt.m_slot);
 
-        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.UI_BASE_2_11);
+        XUIBase ui = XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay);
         if (ui != null)
         {
             ui.UpdateParam();
@@ -638,13 +638,13 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             return;
 
         XUIRank.rankData = pkt;
-        XUIManager.Instance.SetVisible(UI_CODE.UI_BASE_2_1, false);
-        XUIManager.Instance.SetVisible(UI_CODE.UI_POPUP_26, true);
+        XUIManager.Instance.SetVisible(UI_CODE.Lobby, false);
+        XUIManager.Instance.SetVisible(UI_CODE.Rank, true);
     }
 
     public void Handle_GS_C_WAITROOM_CANCEL_READY(CGS_Packet.PKT_GS_C_WAITROOM_CANCEL_READY pkt)
     {
-        XUIMatching_Waiting WaitRoom = (XUIMatching_Waiting)XUIManager.Instance.GetUIUnit(UI_CODE.UI_MATCHING_Waiting);
+        XUIMatching_Waiting WaitRoom = (XUIMatching_Waiting)XUIManager.Instance.GetUIUnit(UI_CODE.WaitingRoom);
         if (WaitRoom != null)
         {
             WaitRoom.SetReady(pkt.m_playerID, false);
@@ -676,7 +676,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         XEntityManager.Instance.Exp = pkt.m_exp;
         XEntityManager.Instance.Level = (Int16)pkt.m_level;
-        XUIManager.Instance.SetVisible(UI_CODE.UI_POPUP_16, true);
+        XUIManager.Instance.SetVisible(UI_CODE.PopupExpUp, true);
     }
 
     public void Handle_GS_C_GS_C_DEVELOPMENT_CHEAT_CHANGE_ELOSCORE(CGS_Packet.CGS_Status_Info info, CGS_Packet.PKT_GS_C_DEVELOPMENT_CHEAT_CHANGE_ELOSCORE pkt)

@@ -30,7 +30,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		// isKillDamage is set.
 		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF && pkt.m_currentHp <= 0)
 		{
-			XUIIngameController_Mode_TFM xUIIngameController_Mode_TFM = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE_TDM) as XUIIngameController_Mode_TFM;
+			XUIIngameController_Mode_TFM xUIIngameController_Mode_TFM = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_TFM) as XUIIngameController_Mode_TFM;
 			if (xUIIngameController_Mode_TFM != null)
 			{
 				xUIIngameController_Mode_TFM.UpdateExtraDeath_TFM();
@@ -47,7 +47,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			XEntityManager.Instance.recordList[target.index] = value;
 			// A death resets the victim's kill combo to zero.
 			this.m_HighScoreInfo.killComboList[target.index] = 0;
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -57,7 +57,7 @@ public partial class BSM_NetClient : MonoBehaviour
 
 	public void Handle_HS_C_GAME_SCORE(RenleVex.PKT_HS_C_GAME_SCORE pkt)
 	{
-		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 		if (xUIIngameController != null)
 		{
 			xUIIngameController.UpdateScore(pkt.m_redTeamScore, pkt.m_blueTeamScore);
@@ -97,7 +97,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				return;
 			}
 			XGroup.Instance.occupation.OnChangeOccupyingControl(state);
-			XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+			XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 			if (xUIIngameController != null)
 			{
 				xUIIngameController.SetControlChange(state, extraTimeState);
@@ -142,13 +142,13 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			XEntityController.Instance.ChangeViewEntity(XEntityController.Entity.index);
 		}
-		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 		if (xUIIngameController != null)
 		{
 			xUIIngameController.SetVisible(false);
 			if (!this.IsReplayMode)
 			{
-				XUIIngameResult xUIIngameResult = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_BATTLE_RESULT) as XUIIngameResult;
+				XUIIngameResult xUIIngameResult = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameResult) as XUIIngameResult;
 				xUIIngameResult.SetVisible(true);
 			}
 		}
@@ -493,7 +493,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				break;
 			}
 			XEntityManager.Instance.recordList[pkt.m_actorId] = value;
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -707,7 +707,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				}
 				i++;
 			}
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -730,7 +730,7 @@ public partial class BSM_NetClient : MonoBehaviour
 
 	public void Handle_HS_C_OVERTIME_TDM_KILL_STATE(RenleVex.PKT_HS_C_OVERTIME_TDM_KILL_STATE pkt)
 	{
-		XUIIngameController_Mode_TDM xUIIngameController_Mode_TDM = (XUIIngameController_Mode_TDM)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE_FFA);
+		XUIIngameController_Mode_TDM xUIIngameController_Mode_TDM = (XUIIngameController_Mode_TDM)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_TDM);
 		if (xUIIngameController_Mode_TDM != null)
 		{
 			xUIIngameController_Mode_TDM.UpdateExtraDeath(pkt.m_killState);

@@ -32,11 +32,11 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         // in every mode.
         if (this.gameMode == DEFINE_GAME_MODE.AOS)
         {
-            var suddenInfo = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME_AOS) as XUIIngameController_Mode_AOS;
+            var suddenInfo = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
             if (suddenInfo != null) suddenInfo.Start_SuddenDeath();
         }
 
-        var uiIngame = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME) as XUIIngameController;
+        var uiIngame = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
         if (uiIngame != null) uiIngame.SetExtraTime(true, pkt.m_extraTime);
         
     }
@@ -52,7 +52,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         flag.SetFlagState(pkt.m_state, pkt.m_actorID, pkt.m_pos.ToVector3());
 
-        var uiFlagCheck = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME_TFM) as XUIIngameController_Mode_TFM;
+        var uiFlagCheck = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_TFM) as XUIIngameController_Mode_TFM;
         if (uiFlagCheck != null) uiFlagCheck.UpdateFlagState();
     }
 
@@ -72,7 +72,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         roomInfo.m_extraHp = pkt.m_extraHp;
         roomInfo.m_extendHp = pkt.m_extendHp;
 
-        var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME);
+        var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
         if (uiIngame != null) uiIngame.ChangePresetInfo(roomInfo);
 
         // Rebuilds the entity from the updated room info so the new preset's model and HP take
@@ -91,7 +91,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
     {
         // The training UI is told before the actor lookup, so it updates even when the actor is
         // not in the room list.
-        var trainModeUI = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME_TRAIN) as XUIIngameController_Mode_Trainning;
+        var trainModeUI = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_Trainning) as XUIIngameController_Mode_Trainning;
         if (trainModeUI != null) trainModeUI.OnReceiveLevelChange();
 
         var roomInfo = XEntityManager.Instance.nowRoomActorInfo.Find((i) => { return i.m_actorId == pkt.m_actorID; });
@@ -157,7 +157,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                 return;
             }
 
-            var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME);
+            var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
             if (uiIngame != null)
             {
                 bool FlagChanged = false;
@@ -556,7 +556,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         record.Score = pkt.m_score;
         XEntityManager.Instance.recordList[pkt.m_actorID] = record;
 
-        var scoreBoardUI = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME_SCORE);
+        var scoreBoardUI = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
         if (scoreBoardUI != null && scoreBoardUI.Visible)
         {
             scoreBoardUI.UpdateParam();
@@ -583,7 +583,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         if (entity.myViewer)
         {
-            var uiIngame = XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME) as XUIIngameController;
+            var uiIngame = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
             if (uiIngame != null) uiIngame.UpdateGearCooldown(true);
         }
     }
@@ -617,7 +617,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         if (hero.myHero)
         {
-            var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.XUI_INGAME);
+            var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
             if (uiIngame != null)
             {
                 uiIngame.HostDevelopCheatChangeItem(pkt.m_slot, pkt.m_item, pkt.m_level, pkt.m_enableGear);

@@ -603,7 +603,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
 
-            XUIBase killLog = XUIManager.Instance.GetUIUnit(UI_CODE.BATTLE_LOG);
+            XUIBase killLog = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
         if (killLog != null && killLog.Visible)
         {
             killLog.UpdateParam();

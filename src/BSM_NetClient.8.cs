@@ -554,7 +554,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             m_HighScoreInfo.BestScoreTime = playTime;
         }
 
-        XUIIngameController XUIIC = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME_CONTROLLER) as XUIIngameController;
+        XUIIngameController XUIIC = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
         if (XUIIC != null)
         {
             XUIIC.label_highScore.text = GetHighlightAllScoreText();

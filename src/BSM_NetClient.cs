@@ -426,7 +426,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
         // On failure the login UI is told only if it is open; no version check is sent.
         if (!result)
         {
-            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN) as XUILogin;
+            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
             if (ui != null)
             {
                 ui.OnConnectionFailed("Agent Server Connect Error");
@@ -500,7 +500,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
         // The token is stored before the result is checked, so a failed login can overwrite it.
         this.AuthGameToken = pkt.m_gameToken;
 
-        XUILogin ui = (XUILogin)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN);
+        XUILogin ui = (XUILogin)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login);
         if (ui != null)
         {
             ui.OnLoginEnd(!NetModule.Instance.Check_AG_TimeOut(info), pkt.m_result);
@@ -511,7 +511,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     {
         this.AuthGameToken = pkt.m_gameToken;
 
-        XUILogin ui = (XUILogin)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN);
+        XUILogin ui = (XUILogin)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login);
         if (ui != null)
         {
             ui.OnLoginEnd(!NetModule.Instance.Check_AG_TimeOut(info), pkt.m_result);
@@ -540,7 +540,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
             return;
         }
 
-        XUIOption ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CASH_AND_OPTION) as XUIOption;
+        XUIOption ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Option) as XUIOption;
         if (ui != null)
         {
             ui.OnFinishLinked();
@@ -549,7 +549,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
     public void Handle_AG_C_GAME_LOGIN(CAG_Packet.CAG_Status_Info info, PKT_AG_C_GAME_LOGIN pkt)
     {
-        XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN) as XUILogin;
+        XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
 
         if (!IsSuccess(info, pkt.m_result))
         {
@@ -625,7 +625,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     {
         if (!IsSuccess(info, pkt.m_result))
         {
-            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN) as XUILogin;
+            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
             if (ui != null)
             {
                 ui.OnConnectionFailed_GameServer(!NetModule.Instance.Check_GS_TimeOut(info), pkt.m_result);
@@ -641,7 +641,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     {
         if (!IsSuccess(info, pkt.m_result))
         {
-            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN) as XUILogin;
+            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
             if (ui != null)
             {
                 ui.OnConnectionFailed_GameServer(!NetModule.Instance.Check_GS_TimeOut(info), pkt.m_result);
@@ -722,7 +722,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
         if (!IsSuccess(info, pkt.m_result))
         {
-            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOGIN) as XUILogin;
+            XUILogin ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
             if (ui != null)
             {
                 ui.OnConnectionFailed_GameServer(!NetModule.Instance.Check_GS_TimeOut(info), pkt.m_result);
@@ -810,7 +810,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
             return;
         }
 
-        XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.MATCHING);
+        XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group);
         if (mng != null)
         {
             mng.StartMatching();
@@ -829,7 +829,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
         // Outside the matching scene, stopping clears the match list and loads the matching scene.
         if (XSceneManager.CurrentSceneType == eSceneType.Matching)
         {
-            XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.MATCHING);
+            XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group);
             if (mng != null)
                 mng.StopMatching();
         }
@@ -850,7 +850,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
         if (XSceneManager.CurrentSceneType == eSceneType.Matching)
         {
-            XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.MATCHING);
+            XUIMatching_Group mng = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group);
             if (mng != null)
                 mng.StopMatching();
         }

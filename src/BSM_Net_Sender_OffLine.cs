@@ -128,7 +128,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
         // landed.
         if (1 < pickObjectList.Count && 0 < actDamage)
         {
-            var uiCtrl = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME) as XUIIngameController;
+            var uiCtrl = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
             if (uiCtrl != null)
             {
                 var shooter2 = XEntityManager.Instance.GetEntity(shooterIndex);

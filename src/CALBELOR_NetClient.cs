@@ -265,7 +265,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 							entity.SetDead(null, DAMAGE_TYPE.NONE, 0);
 
 						entity.dispNickName = info.m_nickname;
-						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 						if (awayIcon != null && awayIcon.Visible)
 							awayIcon.UpdateParam();
 					}
@@ -283,7 +283,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		// room size. In an addition match, the scene loads once the room list reaches
 		// m_roomMaxMember. For example, a 6-member room loads on the sixth actor.
 		var max = 2;
-		var ui = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(UI_CODE.MATCHING_GROUP);
+		var ui = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(UI_CODE.Group);
 		if (ui != null)
 		{
 			max = ui.GetMaxPlayer();
@@ -339,7 +339,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 						if (actorInfo != null)
 							entity.dispNickName = GameDesignDataExtend.ToBotName(actorInfo.m_nickname);
 
-						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 						if (awayIcon != null && awayIcon.Visible)
 							awayIcon.UpdateParam();
 
@@ -384,8 +384,8 @@ public partial class BSM_NetClient : MonoBehaviour,
                 // replays that are not highlights.
                 if (!XObserver.ObserverMode || IsReplayMode && ReplayType != TypeDefine.REPLAY_DATA_TYPE.HIGHLIGHT)
                 {
-                    XUIManager.Instance.SetVisible(UI_CODE.INGAME_COUNT, true);
-					var count = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_COUNT) as XUIIngameCount;
+                    XUIManager.Instance.SetVisible(UI_CODE.IngameCount, true);
+					var count = XUIManager.Instance.GetUIUnit(UI_CODE.IngameCount) as XUIIngameCount;
 					if (count != null)
 					{
 						// m_value is in milliseconds. For example, 3000 becomes 3.0 seconds.
@@ -481,7 +481,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 
     public void Handle_HS_C_START_BATTLE(RenleVex.PKT_HS_C_START_BATTLE pkt)
 	{
-		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
 		if (uiIngame != null)
 		{
 			uiIngame.StartBattle(pkt.m_gameLeftTimeInSec);
@@ -534,8 +534,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 
 		if (XObserver.ObserverMode)
 		{
-			XUIManager.Instance.SetVisible(UI_CODE.INGAME_COUNT, true);
-            var uiIngameCount = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+			XUIManager.Instance.SetVisible(UI_CODE.IngameCount, true);
+            var uiIngameCount = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
             if (uiIngameCount != null)
             {
                 uiIngameCount.isCountRemainTime = false;
@@ -547,8 +547,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 	}
 	void HideIngameCount()
 	{
-		XUIManager.Instance.RemoveUI(UI_CODE.INGAME_COUNT);
-		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+		XUIManager.Instance.RemoveUI(UI_CODE.IngameCount);
+		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
 		if (uiIngame != null)
 		{
 			uiIngame.isCountRemainTime = true;
@@ -779,7 +779,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		{
 			if (shooter.myViewer)
 			{
-				XUIIngameController ui = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME) as XUIIngameController;
+				XUIIngameController ui = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
 				if (ui) ui.deathInfo.AddDamageInfo(shooter, target, pkt.m_damage, shotDistance);
 			}
 		}
@@ -851,7 +851,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 				if (0 < addScore)
 					AddScore(shooter.index, addScore);
 
-				var scoreboard = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+				var scoreboard = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 				if (scoreboard != null && scoreboard.Visible)
 					scoreboard.UpdateParam();
 			}

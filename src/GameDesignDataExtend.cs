@@ -369,13 +369,13 @@ public static class GameDesignDataExtend
 		switch(grade.m_value)
 		{
 			case (int)ITEMGRADE_GRADE.RARE:
-				return UI_CODE.UI_CARD_MIDDLE_DYNAMIC_RARE;
+				return UI_CODE.CARD_B_M;
 			case (int)ITEMGRADE_GRADE.VINTAGE:
-				return UI_CODE.UI_CARD_MIDDLE_DYNAMIC_VINTAGE;
+				return UI_CODE.CARD_S_M;
 			case (int)ITEMGRADE_GRADE.EPIC:
-				return UI_CODE.UI_CARD_MIDDLE_DYNAMIC_EPIC;
+				return UI_CODE.CARD_A_M;
 			default:
-				return UI_CODE.UI_CARD_MIDDLE_DYNAMIC_COMMON;
+				return UI_CODE.CARD_C_M;
 		}
 	}
 	public static UI_CODE GetCardCodeSmall(this ITEMGRADE_GRADE grade)
@@ -383,13 +383,13 @@ public static class GameDesignDataExtend
 		switch(grade.m_value)
 		{
 			case (int)ITEMGRADE_GRADE.RARE:
-				return UI_CODE.UI_CARD_SMALL_DYNAMIC_RARE;
+				return UI_CODE.CARD_B_S;
 			case (int)ITEMGRADE_GRADE.VINTAGE:
-				return UI_CODE.UI_CARD_SMALL_DYNAMIC_VINTAGE;
+				return UI_CODE.CARD_S_S;
 			case (int)ITEMGRADE_GRADE.EPIC:
-				return UI_CODE.UI_CARD_SMALL_DYNAMIC_EPIC;
+				return UI_CODE.CARD_A_S;
 			default:
-				return UI_CODE.UI_CARD_SMALL_DYNAMIC_COMMON;
+				return UI_CODE.CARD_C_S;
 		}
 	}
 	
@@ -424,10 +424,10 @@ public static class GameDesignDataExtend
 	{
 		if(XUIManager.Instance == null) return null;
 
-		XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_LOCK);
+		XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_LOCK_M);
 		if(prefab == null)
 		{
-			prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_LOCK);
+			prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.CARD_LOCK_M);
 			prefab.SetVisible(false);
 		}
 		return prefab;
@@ -437,10 +437,10 @@ public static class GameDesignDataExtend
 	{
 		if(XUIManager.Instance == null) return null;
 
-		XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.UI_CARD_SMALL_DYNAMIC_LOCK);
+		XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_LOCK_S);
 		if(prefab == null)
 		{
-			prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_CARD_SMALL_DYNAMIC_LOCK);
+			prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.CARD_LOCK_S);
 			prefab.SetVisible(false);
 		}
 		return prefab;
@@ -453,20 +453,20 @@ public static class GameDesignDataExtend
 		// Colour and icon items use their own card, whatever their grade.
 		if(table.TYPE == ITEM_TYPE.DYNAMIC_COLOR)
 		{
-			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_COLOR);
+			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_C_M);
 			if(prefab == null)
 			{
-				prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_COLOR);
+				prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.CARD_C_M);
 				prefab.SetVisible(false);
 			}
 			return prefab;
 		}
 		if(table.TYPE == ITEM_TYPE.DYNAMIC_ICON)
 		{
-			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_ICON);
+			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_C_M);
 			if(prefab == null)
 			{
-				prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_CARD_MIDDLE_DYNAMIC_ICON);
+				prefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.CARD_C_M);
 				prefab.SetVisible(false);
 			}
 			return prefab;

@@ -326,7 +326,7 @@ public class XEntity : XRootEntity
             XEntityController.ViewEntity = this;
 
             // 아군 체력 정보 표기 해주기
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.UpdateTopActorInfo();
         }
@@ -629,7 +629,7 @@ public class XEntity : XRootEntity
             //킬로그
             if (_shooter != null && _shooter.TeamType != this.TeamType) // 우호 공격으로 인한 죽음은 제외
             {
-                XUIIngameController uiContoller = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController uiContoller = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                 if (null != uiContoller)
                     uiContoller.deathInfo.AddKillInfo(_shooter, this);
             }
@@ -776,7 +776,7 @@ public class XEntity : XRootEntity
         // 죽었다면, Kill Log UI를 비활성화
         if (myHero)
         {
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
             {
                 uiController.SetKillLog((TypeDefine.ITEM_CODE)itemCode);
@@ -884,7 +884,7 @@ public class XEntity : XRootEntity
             XUIIngameController.FindTarget = null;
 
             // Wait Kill Log
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.DisableKillLog();
 
@@ -936,7 +936,7 @@ public class XEntity : XRootEntity
         {
             if (XEntityController.Instance != null && XEntityController.Instance.IsFixMove)
             {
-                XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                 if (null != uiController)
                     uiController.OnClickFixMove();
             }
@@ -1023,7 +1023,7 @@ public class XEntity : XRootEntity
             XUIIngameController.FindTarget = null;
 
             // Wait Kill Log
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.DisableKillLog();
 
@@ -1183,7 +1183,7 @@ public class XEntity : XRootEntity
 
         if (myViewer)
         {
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.SetGearItem(gearTables);
         }

@@ -530,7 +530,7 @@ public class XEntityAiValues : ScriptableObject {
     {
         if (null == uiIngame)
         {
-            uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
         }
 
         XRootEntity target = GetTargetEntity(value.Target);

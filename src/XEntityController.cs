@@ -766,7 +766,7 @@ public class XEntityController : MonoBehaviour
                     }
                 }
 
-                XUIBase uiBase = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME);
+                XUIBase uiBase = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 
                 if (uiBase != null)
                 {
@@ -831,7 +831,7 @@ public class XEntityController : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.F1))
             {
-                XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
 
                 if (!BSM_NetClient.Instance.SingleMode || XObserver.Instance == null)
                 {
@@ -851,7 +851,7 @@ public class XEntityController : MonoBehaviour
             {
                 if (!BSM_NetClient.Instance.SingleMode)
                 {
-                    XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                    XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                     if (_ingameController != null)
                     {
                         // 3인칭으로 보기 

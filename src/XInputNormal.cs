@@ -63,9 +63,9 @@ public class XInputNormal : XInputBase
         // 기어 초기화
         XInputManager.gearButtonTouchID = -1;
 
-        moveControl = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.joyStick01) as XJoystick;
+        moveControl = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.MoveStick) as XJoystick;
 
-        rotateControl.uiStick = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.TouchStick) as XUIMoveStick;
+        rotateControl.uiStick = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.RotateStick) as XUIMoveStick;
 
         if (null != moveControl)
         {

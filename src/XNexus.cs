@@ -101,7 +101,7 @@ public class XNexus : XTurret
         // open.
         if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.AOS)
         {
-            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.CODE_BATTLE_MODE) as XUIIngameController_Mode_AOS;
+            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
             if (ingame != null)
             {
                 ingame.UpdateAOSChange(this);
@@ -139,7 +139,7 @@ public class XNexus : XTurret
 
         if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.AOS)
         {
-            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.CODE_BATTLE_MODE) as XUIIngameController_Mode_AOS;
+            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
             if (ingame != null)
             {
                 ingame.UpdateAOSChange(this);
@@ -164,7 +164,7 @@ public class XNexus : XTurret
 
         if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.AOS)
         {
-            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.CODE_BATTLE_MODE) as XUIIngameController_Mode_AOS;
+            var ingame = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
             if (ingame != null)
             {
                 ingame.UpdateAOSChange(this);

@@ -265,11 +265,11 @@ public class XObserver : XRootEntity
 		// -Single Simulator
 
 		// 스킬키 보여주기
-		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.UI_STANDARD_SKILL_AREA) == false)
+		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.IngameController) == false)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_STANDARD_SKILL_AREA, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.IngameController, true);
 
-			XUIBase skillUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_STANDARD_SKILL_AREA);
+			XUIBase skillUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 			if (skillUI != null)
 				skillUI.SendMessage("Initialize");
 		}
@@ -338,7 +338,7 @@ public class XObserver : XRootEntity
 
 				XEntityController.Instance.BeginObserver(this);
 
-				XUIManager.Instance.SetVisible (TypeDefine.UI_CODE.UI_STANDARD_SKILL_AREA, false);
+				XUIManager.Instance.SetVisible (TypeDefine.UI_CODE.IngameController, false);
 			}
 		}
 	}

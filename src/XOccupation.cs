@@ -159,7 +159,7 @@ public class XOccupation : MonoBehaviour {
 
 		if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SK_AOS)
 		{
-			XUIIngameController_Mode_AOS uiAOS = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_IN_GAME_CONTROLLER_SK_AOS) as XUIIngameController_Mode_AOS;
+			XUIIngameController_Mode_AOS uiAOS = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
 
 			for (int i = 0; i < XEntityManager.Instance._entityList.Count; ++i)
 			{

@@ -1314,7 +1314,7 @@ public class XRootEntity : MonoBehaviour
         // HUD HP
         if (myViewer == true)
         {
-            XUIIngameController uiHp = XUIManager.Instance.GetUIUnit(UI_CODE.HP) as XUIIngameController;
+            XUIIngameController uiHp = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
             if (uiHp != null)
             {
                 //fix hp value

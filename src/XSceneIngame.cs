@@ -57,7 +57,7 @@ public sealed class XSceneIngame : XBaseScene
 		XPresetChangeArea.IsMyEntityOnArea = false;
 
 		// The matching UI doubles as the loading bar that StageCreate advances.
-		uiLoading = (XUIBattleMatching)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_BATTLE_MATCHING);
+		uiLoading = (XUIBattleMatching)XUIManager.Instance.GenerateUIUnit(UI_CODE.BattleMatching);
 		uiLoading.SetProgress(0.0f);
 		uiLoading.SetVisible(true);
 
@@ -134,13 +134,13 @@ public sealed class XSceneIngame : XBaseScene
 			yield return null;
 		}
 
-		XJoystick moveStick = (XJoystick)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_MOVE_STICK);
+		XJoystick moveStick = (XJoystick)XUIManager.Instance.GenerateUIUnit(UI_CODE.MoveStick);
 		moveStick.SetVisible(true);
 
-		XUIMoveStick uiStick = (XUIMoveStick)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_MOVE_VECTOR_INPUT);
+		XUIMoveStick uiStick = (XUIMoveStick)XUIManager.Instance.GenerateUIUnit(UI_CODE.RotateStick);
 		uiStick.SetVisible(true);
 
-		XUIIngameController uiController = (XUIIngameController)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_SAMURAI_BUTTON);
+		XUIIngameController uiController = (XUIIngameController)XUIManager.Instance.GenerateUIUnit(UI_CODE.IngameController);
 		uiController.SetVisible(true);
 
 		// Releases WaitForAllReady; with no entity this never becomes true and the load never
@@ -378,7 +378,7 @@ public sealed class XSceneIngame : XBaseScene
 		BSM_Net_Sender.bSendCastAction = false;
 		XInputManager.Instance.inputMode = eInput_Mode.Normal;
 		
-		XUIManager.Instance.RemoveUI(UI_CODE.UI_BATTLE_MATCHING);
+		XUIManager.Instance.RemoveUI(UI_CODE.BattleMatching);
 		XUIManager.BackGroundEnable = false;
 
 		XDevice.ShaderSetting();
@@ -387,7 +387,7 @@ public sealed class XSceneIngame : XBaseScene
 		// the result is shown, or in replay mode the flow returns to the lobby.
 		if (BSM_NetClient.Instance.IsGetResult)
 		{
-			XUIIngameController uiController = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.UI_SAMURAI_BUTTON);
+			XUIIngameController uiController = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
 			if (uiController != null)
 			{
 				uiController.SetVisible(false);
@@ -395,7 +395,7 @@ public sealed class XSceneIngame : XBaseScene
 				// 게임 리플레이 에선  안보여주게 한다.
 				if (!BSM_NetClient.Instance.IsReplayMode)
 				{
-					XUIIngameResult uiResult = (XUIIngameResult)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_GAME_RESULT);
+					XUIIngameResult uiResult = (XUIIngameResult)XUIManager.Instance.GenerateUIUnit(UI_CODE.IngameResult);
 					uiResult.SetVisible(true);
 				}
 			}

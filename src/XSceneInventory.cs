@@ -35,7 +35,7 @@ public class XSceneInventory : XBaseScene
 	{
 		XMain.ReleaseMemory();
 
-		XUIInventory inven = (XUIInventory)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_INVENTORY);
+		XUIInventory inven = (XUIInventory)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Inventory);
 		if (inven != null)
 		{
 			inven.SetVisible(true);

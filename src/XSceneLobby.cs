@@ -126,11 +126,11 @@ public class XSceneLobby : XBaseScene
 
 		if (XUISeasonOpenPopup.nextSeasonID != 0)
 		{
-			XUIManager.Instance.SetVisible(UI_CODE.UI_SEASON_OPEN_POPUP, true);
+			XUIManager.Instance.SetVisible(UI_CODE.SeasonOpen, true);
 		}
 
-		XUIManager.Instance.SetVisible(UI_CODE.UI_LOBBY, true);
-		XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_INVENTORY);
+		XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
+		XUIManager.Instance.GenerateUIUnit(UI_CODE.Inventory);
 
 		XSoundManager.Instance.PlayBGM(RESOURCE_CODE.SFX_00070);
 
@@ -146,9 +146,9 @@ public class XSceneLobby : XBaseScene
 				XUIManager.ShowTutorial(tutRow.RESTART_INDEX);
 			}
 		}
-		if (XUpdateManager.Instance.notice && (XUIManager.Instance.GetVisible(UI_CODE.UI_SERVICE_NOTICE_POPUP) == false))
+		if (XUpdateManager.Instance.notice && (XUIManager.Instance.GetVisible(UI_CODE.Notice) == false))
 		{
-			XUIManager.Instance.SetVisible(UI_CODE.UI_POPUP_EVENT_NOTICE, true);
+			XUIManager.Instance.SetVisible(UI_CODE.Notice, true);
 		}
 
 		XDevice.ShaderSetting();

@@ -44,7 +44,7 @@ public sealed class XSceneLogin : XBaseScene
 		XUIManager.HideSimpleMsgPopup(eSimpleMsgType.FILE_DOWNLOAD_ING);
 		XUIManager.HideSimpleMsgPopup(eSimpleMsgType.SOUND_FILE_DOWNLOADING);
 
-		XUILogin uiLogin = (XUILogin)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_LOGIN);
+		XUILogin uiLogin = (XUILogin)XUIManager.Instance.GenerateUIUnit(UI_CODE.Login);
 		if (uiLogin != null)
 		{
 			uiLogin.SetVisible(true);
@@ -60,7 +60,7 @@ public sealed class XSceneLogin : XBaseScene
 		// Marks that the server answered, even on timeout; the login UI receives the timeout flag
 		// and result.
 		IsConnectToServer = true;
-		XUILogin uiLogin = (XUILogin)XUIManager.Instance.GenerateUIUnit(UI_CODE.UI_LOGIN);
+		XUILogin uiLogin = (XUILogin)XUIManager.Instance.GenerateUIUnit(UI_CODE.Login);
 		if (uiLogin != null)
 		{
 			uiLogin.OnConnectionAuthServer(isTimeout, asResult);

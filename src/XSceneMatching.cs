@@ -36,7 +36,7 @@ public class XSceneMatching : XBaseScene
 	
 	protected override void OnLoadingComplete()
 	{
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_MATCHING, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Group, true);
 
 		// The tutorial resumes at the stored index while it is below the configured maximum.
 		if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))

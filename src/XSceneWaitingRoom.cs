@@ -39,7 +39,7 @@ public class XSceneWaitingRoom : XBaseScene
 		while (!bClear) yield return null;
 
 		// The room UI opens only after the dummy scene has replaced the previous one.
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_BASE_ROOM, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.WaitingRoom, true);
 		if (XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{
 			XUIManager.ShowTutorial(XUITutorialPopup.nextTutorialIndex);

@@ -127,7 +127,7 @@ public class XShooter : MonoBehaviour {
 		{
 			// Polled every frame until the ingame UI unit exists; the bullet text and crosshair
 			// are set only after that.
-			uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_INGAME);
+			uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 			yield return null;
 		}
 

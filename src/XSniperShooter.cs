@@ -105,7 +105,7 @@ public class XSniperShooter : XShooter {
 
         while (true)
         {
-            XUIIngameController uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_INGAME) as XUIIngameController;
+            XUIIngameController uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (uiIngame == null)
 			{
                 yield return null;

@@ -69,13 +69,13 @@ public class XTestPlay : MonoBehaviour
         // The player is placed at this test object's transform.
         XEntityController.Entity.FixTransform(this.transform.position, this.transform.rotation.eulerAngles);
 
-        XJoystick moveStick = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_JOYSTICK, null) as XJoystick;
+        XJoystick moveStick = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.MoveStick, null) as XJoystick;
         moveStick.SetVisible(true);
 
-        XUIMoveStick uiStick = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_MOVESTICK, null) as XUIMoveStick;
+        XUIMoveStick uiStick = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.RotateStick, null) as XUIMoveStick;
         uiStick.SetVisible(true);
 
-        XUIIngameController uiController = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_INGAMECONTROLLER, null) as XUIIngameController;
+        XUIIngameController uiController = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController, null) as XUIIngameController;
         uiController.SetVisible(true);
 
         XUIManager.Instance.uiChat.SetChatVisible(false);

@@ -158,7 +158,7 @@ public class XUIBase : MonoBehaviour
         SetVisible(false);
         // Every completed fade-out shows the home lobby preset, regardless of which window faded
         // out.
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_HOMELOBBY_PRESET, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, true);
 	}
 
     public bool Visible

@@ -121,10 +121,10 @@ public class XUIBoxOpen : XUIBase
 
 		if (upgradeUI == null)
 		{
-			XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_CARD_ALARM);
+			XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 			if (ui == null)
 			{
-				ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_CODE_CARD_ALARM);
+				ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 				ui.SetVisible(false);
 			}
 
@@ -140,7 +140,7 @@ public class XUIBoxOpen : XUIBase
 
 	void OnEnable()
 	{
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CODE_BLACKSCREEN, false);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, false);
 	}
 
 	void Update()

@@ -136,10 +136,10 @@ public class XUIBoxOpenResultCard : XUIBase
 
 		if (cardAlarm == null)
 		{
-			XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_CARD_ALARM);
+			XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 			if (ui == null)
 			{
-				ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_CODE_CARD_ALARM);
+				ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 				ui.SetVisible(false);
 			}
 
@@ -171,12 +171,12 @@ public class XUIBoxOpenResultCard : XUIBase
 			return;
 		}
 
-		XUIBase ui2 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_CARDSETMAIN);
+		XUIBase ui2 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BoxOpen);
 		ui2.gameObject.SetActive(false);
 
-		XUICardDetail.exitUI = TypeDefine.UI_CODE.UI_CODE_CARDSETMAIN;
+		XUICardDetail.exitUI = TypeDefine.UI_CODE.BoxOpen;
 
-		XUICardDetail ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_CODE_CARDDETAIL) as XUICardDetail;
+		XUICardDetail ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
 		ui.m_Item = item;
 		ui.SetVisible(true);
 	}

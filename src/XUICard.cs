@@ -318,7 +318,7 @@ public class XUICard : XUIBase
 		if (alarmParent == null)
 			return;
 		
-		if(!XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.OBSERVER_SKINPAGE))
+		if(!XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SkinPage))
 		{
 			alarmParent.SetActive(false);
 			return;
@@ -337,10 +337,10 @@ public class XUICard : XUIBase
 		// is generated hidden so the template itself never appears.
 		if (alarmParent != null && cardAlarm == null)
 		{
-			var prefab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_ALARM);
+			var prefab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 			if (prefab == null)
 			{
-				prefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.XUI_CARD_ALARM);
+				prefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 				prefab.SetVisible(false);
 			}
 			cardAlarm = alarmParent.AddChild(prefab.gameObject).GetComponent<XUICard_Alarm>();

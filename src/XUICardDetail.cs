@@ -6,7 +6,7 @@ public class XUICardDetail : XUIBase {
 	/// Static field, so the screen to return to is shared by every instance and stays set between
 	/// opens.
 	/// </summary>
-	public static TypeDefine.UI_CODE exitUI = TypeDefine.UI_CODE.XUI_INVENTORY;
+	public static TypeDefine.UI_CODE exitUI = TypeDefine.UI_CODE.Inventory;
 
 	[HideInInspector]
 	public TypeDefine.InventoryItem m_Item;
@@ -121,7 +121,7 @@ public class XUICardDetail : XUIBase {
     
 	public void OnClickEquip()
 	{
-		XUIInventory inventoryUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+		XUIInventory inventoryUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 		if(inventoryUI != null)
 		{
 			SetVisible(false);
@@ -161,9 +161,9 @@ public class XUICardDetail : XUIBase {
 	public void OnClickClose()
 	{
 		// Going back to the inventory also refreshes it and records it as the previous UI.
-		if(exitUI == TypeDefine.UI_CODE.XUI_INVENTORY)
+		if(exitUI == TypeDefine.UI_CODE.Inventory)
 		{
-			XUIBase targetUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY);
+			XUIBase targetUI = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory);
 			if(targetUI != null)
 			{
 				SetVisible(false);

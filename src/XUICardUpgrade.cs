@@ -59,8 +59,8 @@ public class XUICardUpgrade : XUIBase
         {
             item_status[iLoop].gameObject.SetActive(false);
         }
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_GUILD_JOIN, !visible);
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_MAIN_MENU, !visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.HomeTitle, !visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.TopMyInfo, !visible);
         base.SetVisible(visible);
     }
 
@@ -69,7 +69,7 @@ public class XUICardUpgrade : XUIBase
         // Escape is ignored while buttons are blocked or while the level-up popup is open, so one
         // key press does not close both.
         if(XUIManager.Instance != null && XUIManager.IsBlockButton == false &&
-           Input.GetKeyUp(KeyCode.Escape) && XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_POPUP_LEVEL) == false)
+           Input.GetKeyUp(KeyCode.Escape) && XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.PopupExpUp) == false)
         {
             OnClickClose();
         }
@@ -221,7 +221,7 @@ public class XUICardUpgrade : XUIBase
         // The level-up popup is created once and reused on later level-ups.
         if(popup_Level == null)
         {
-            popup_Level = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.XUI_POPUP_LEVEL, null);
+            popup_Level = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.PopupExpUp, null);
         }
 
         popup_Level.SetVisible(true);

@@ -42,7 +42,7 @@ public class XUICard_Skin : XUIBase
 		if (m_Card == null)
 		{
 			// The inner card is created lazily on the first Init and reused on later calls.
-			m_Card = (XUICard)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.XUI_CARD_SKIN, cardHanger.transform);
+			m_Card = (XUICard)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Card, cardHanger.transform);
 		}
 		m_Card.Init((int)table.CODE, (short)level, skinCode, exp, isShowExpBar);
 
@@ -99,7 +99,7 @@ public class XUICard_Skin : XUIBase
 
 	public void OnClickBuySkin()
 	{
-		XUISkinPage skinPage = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_WINDOW_SKIN) as XUISkinPage;
+		XUISkinPage skinPage = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SkinPage) as XUISkinPage;
 		if (skinPage != null)
 		{
 			skinPage.OnClickBuySkin();
@@ -114,7 +114,7 @@ public class XUICard_Skin : XUIBase
 		if (BSM_NetClient.Instance.IsEnoughRemainTime(expireTime) == false)
 			return;
 
-		XUISkinPage skinPage = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_WINDOW_SKIN) as XUISkinPage;
+		XUISkinPage skinPage = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SkinPage) as XUISkinPage;
 		if (skinPage != null)
 		{
 			skinPage.OnClickChangeSkin();

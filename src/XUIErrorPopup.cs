@@ -166,7 +166,7 @@ public class XUIErrorPopup : XUIBase
                 XSceneManager.Instance.LoadScene(type, true);
                 break;
             case eErrorPopupType.LOGIN_FAIL:
-                XUILogin login = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUILogin) as XUILogin;
+                XUILogin login = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Login) as XUILogin;
 
                 if (login == null)
                     break;

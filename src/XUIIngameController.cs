@@ -320,7 +320,7 @@ public class XUIIngameController : XUIBase
 
         if (BSM_NetClient.Instance.SingleMode)
         {
-            XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.INGAME_START);
+            XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.IngameCount);
         }
 
         sniperHUD.SetActive(false);
@@ -344,7 +344,7 @@ public class XUIIngameController : XUIBase
         if (battleInfo == null)
         {
             {
-                battleInfo = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameBattleInfo) as XUIIngameBattleInfo;
+                battleInfo = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.BattleInfo) as XUIIngameBattleInfo;
             }
         }
 
@@ -366,7 +366,7 @@ public class XUIIngameController : XUIBase
         switch (BSM_NetClient.Instance.gameMode)
         {
             case TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_TDM, transform) as XUIIngameController_Mode_Base;
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_TDM, transform) as XUIIngameController_Mode_Base;
                 break;
             case TypeDefine.DEFINE_GAME_MODE.COUNTER_ATTACK:
                 ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_COUNTER_ATTACK, transform) as XUIIngameController_Mode_Base;
@@ -381,7 +381,7 @@ public class XUIIngameController : XUIBase
                 ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
                 break;
             case TypeDefine.DEFINE_GAME_MODE.TRAINING:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_TRAINING, transform) as XUIIngameController_Mode_Base;
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_Trainning, transform) as XUIIngameController_Mode_Base;
                 break;
             case TypeDefine.DEFINE_GAME_MODE.HUNTING:
                 ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_HUNTING, transform) as XUIIngameController_Mode_Base;
@@ -1540,7 +1540,7 @@ public class XUIIngameController : XUIBase
 
     public void StartBattle(float _remainTime)
     {
-        XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.INGAME_START);
+        XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.IngameCount);
         XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_BATTLE, 0.5f);
         fRemainTime = _remainTime;
         isCountRemainTime = true;
@@ -1768,7 +1768,7 @@ public class XUIIngameController : XUIBase
 
         var myInfos = XEntityManager.Instance.nowMatchingInfo.Find(i => i.m_summaryInfo.m_nickname.Equals(XEntityController.Instance.lastAttacker.nickName));
 
-        XUIBase validTab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SETTING);
+        XUIBase validTab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Option);
         if(validTab != null && validTab.Visible)
         {
             validTab.SetVisible(false);
@@ -1848,7 +1848,7 @@ public class XUIIngameController : XUIBase
             return;
         }
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SETTING, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Option, true);
     }
 
     /// <summary>
@@ -1915,7 +1915,7 @@ public class XUIIngameController : XUIBase
     {
         ushort curStage = 1;
 
-        XUIIngameController_Mode_Trainning ui_train = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.GM_TRAINING) as XUIIngameController_Mode_Trainning;
+        XUIIngameController_Mode_Trainning ui_train = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_Trainning) as XUIIngameController_Mode_Trainning;
         if(ui_train != null)
         {
             curStage = ui_train.nowEnemyLevel;

@@ -56,7 +56,7 @@ public class XUIIngameController_Mode_Base : XUIBase
 
         if (ui_controller == null)
 		{
-			ui_controller = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UIINGAMECONTROLLER);
+			ui_controller = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 			if(ui_controller!=null && anchorWidget != null)
 				anchorWidget.SetAnchor(ui_controller.panel_main.transform);
 		}

@@ -286,7 +286,7 @@ public class XUIIngameMoveEdit : XUIBase
     private void SaveMoveValue()
     {
         Move_Value.DeepCopy(m_nowValue, XEntityController.Instance.moveValue);
-        XJoystick js = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME_JOYSTICK) as XJoystick;
+        XJoystick js = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.MoveStick) as XJoystick;
         if (js != null)
         {
             js.SetDeadzone(m_nowValue.moveStickDeadZone);

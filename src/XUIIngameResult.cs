@@ -55,7 +55,7 @@ public class XUIIngameResult : XUIBase
 
     public void OnClickExitGame()
     {
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.DIALOGUE_0, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.ResultRedBlue, true);
         SetVisible(false);
     }
 

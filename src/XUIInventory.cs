@@ -121,7 +121,7 @@ public class XUIInventory : XUIBase
 
         if (visible)
         {
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Map, visible);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.HomeTitle, visible);
         }
 
         if (visible)
@@ -565,7 +565,7 @@ public class XUIInventory : XUIBase
         {
             if (prefabNotHaveItem == null)
             {
-                prefabNotHaveItem = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CardNotHave, null).gameObject;
+                prefabNotHaveItem = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_NOT_HAVE, null).gameObject;
                 prefabNotHaveItem.SetActive(false);
             }
 
@@ -663,11 +663,11 @@ public class XUIInventory : XUIBase
         object_Equiped[0].SetActive(false);
         object_Equiped[1].SetActive(false);
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Map, false);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.HomeTitle, false);
         if (XSceneManager.CurrentSceneType == eSceneType.Ingame)
         {
             SetVisible(false);
-            XUIIngameController ingame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.InGame) as XUIIngameController;
+            XUIIngameController ingame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (ingame != null)
                 ingame.OnCloseInventory();
         }

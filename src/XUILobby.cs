@@ -184,7 +184,7 @@ public class XUILobby : XUIBase
 			InitLobbyCharacter();
 			InitBox();
 		}
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_BACK_GROUND, visible);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.TopMyInfo, visible);
 		// A replay queued before the lobby opened is shown now. The flags are reset before
 		// SetVisible(false), so that nested call does not open the replay again.
 		if (visible && ReplayOpenOnLobby)
@@ -195,8 +195,8 @@ public class XUILobby : XUIBase
 			{
 				XUIManager.Instance.SetVisible(replayReturnUI, true);
 			}
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_PLAYER_REPLAY, true);
-			((XUIPlayerReplay)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_PLAYER_REPLAY)).Open();
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.PlayerReplay, true);
+			((XUIPlayerReplay)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PlayerReplay)).Open();
 			ReplayOpenOnLobby = false;
 			replayReturnUI = TypeDefine.UI_CODE.NONE;
 			SetVisible(false);
@@ -241,10 +241,10 @@ public class XUILobby : XUIBase
 		// must exist before those two.
 		if (alarm_Deck == null)
 		{
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_ITEM_PICKUP_ALARM);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 			if (uIUnit == null)
 			{
-				uIUnit = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_ITEM_PICKUP_ALARM);
+				uIUnit = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_ALARM);
 				uIUnit.SetVisible(false);
 			}
 			alarm_Deck = NGUITools.AddChild(objAlarmParent[0], uIUnit.gameObject).GetComponent<XUICard_Alarm>();
@@ -680,7 +680,7 @@ public class XUILobby : XUIBase
 	{
 		if (PopupGameMode_Free == null)
 		{
-			PopupGameMode_Free = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_POPUP_GAMEMODE_FREE) as XUIPopupGamemode;
+			PopupGameMode_Free = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.SelectModeFree) as XUIPopupGamemode;
 		}
 		SetVisible(false);
 		PopupGameMode_Free.SetVisible(true);
@@ -691,7 +691,7 @@ public class XUILobby : XUIBase
 	{
 		if (PopupGameMode_Event == null)
 		{
-			PopupGameMode_Event = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_POPUP_GAMEMODE_EVENT) as XUIPopupGamemode;
+			PopupGameMode_Event = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.SelectModeEvent) as XUIPopupGamemode;
 		}
 		SetVisible(false);
 		PopupGameMode_Event.SetVisible(true);
@@ -706,7 +706,7 @@ public class XUILobby : XUIBase
 		}
 		if (!GameDesignDataExtend.IsMinValue(XUIShop.refreshTime) && GameDesignDataExtend.ToRemainTime(XUIShop.refreshTime) > 0f)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SHOP_PURCHASE, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Shop, true);
 			return;
 		}
 		bClickShop = true;
@@ -717,7 +717,7 @@ public class XUILobby : XUIBase
 	public void OnClickInventory()
 	{
 		SetVisible(false);
-		XUIInventory xUIInventory = (XUIInventory)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_INVENTORY);
+		XUIInventory xUIInventory = (XUIInventory)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Inventory);
 		if (xUIInventory != null)
 		{
 			xUIInventory.SetVisible(true);
@@ -728,7 +728,7 @@ public class XUILobby : XUIBase
 
 	public void OnClickSocial()
 	{
-		replayReturnUI = TypeDefine.UI_CODE.UI_CLAN;
+		replayReturnUI = TypeDefine.UI_CODE.Social;
 		// A clan ID of 0 means no clan, so the clan list is fetched instead of clan info, and the
 		// lobby stays visible until that reply.
 		if (XEntityManager.Instance.myInfo.m_accountData.m_clanID == 0L)
@@ -744,7 +744,7 @@ public class XUILobby : XUIBase
 			BSM_NetClient.Instance.Sender.Send_GetClanInfo(XEntityManager.Instance.myInfo.m_accountData.m_clanID);
 		}
 		SetVisible(false);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CLAN, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Social, true);
 	}
 
 	public void OnClickReward()
@@ -757,8 +757,8 @@ public class XUILobby : XUIBase
 		// a new request.
 		if ((DateTime.Now - lastRewardTime).TotalSeconds < 20.0)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_MSGPOPUP, isVisible: false);
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_POPUP_INFOMATION, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, isVisible: false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Boxes, true);
 		}
 		else
 		{
@@ -776,8 +776,8 @@ public class XUILobby : XUIBase
 			BSM_NetClient.Instance.Sender.Send_Get_Profile(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
 		}
 		SetVisible(false);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_PLAYER_PROFILE, true);
-		XUIPlayerProfile xUIPlayerProfile = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_PLAYER_PROFILE) as XUIPlayerProfile;
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile xUIPlayerProfile = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PlayerProfile) as XUIPlayerProfile;
 		if ((bool)xUIPlayerProfile)
 		{
 			xUIPlayerProfile.UpdateProfile(XEntityManager.Instance.myGetProfile, -1);
@@ -795,8 +795,8 @@ public class XUILobby : XUIBase
 		// season is requested.
 		if ((DateTime.Now - lastRankData).TotalSeconds < 30.0)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_MSGPOPUP, isVisible: false);
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_RANKING, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, isVisible: false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Rank, true);
 		}
 		else
 		{
@@ -819,7 +819,7 @@ public class XUILobby : XUIBase
 
 	public void OnClickFanPage()
 	{
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_POPUP_COMMUNITY, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Fanpage, true);
 	}
 
 	public void OnClickHelp()
@@ -829,7 +829,7 @@ public class XUILobby : XUIBase
 	public void OnClickTierCard()
 	{
 		SetVisible(false);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_TIERCARD, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_UNLOCK, true);
 	}
 
 	private void OnDrawGizmos()

@@ -210,7 +210,7 @@ public class XUIMVP : XUIBase
 
 	public void OnClickExitGame()
 	{
-		XUIManager.Instance.SetVisible(UI_CODE.UI_POPUP_CHOOSE_SHOP_ITEM, true);
+		XUIManager.Instance.SetVisible(UI_CODE.Shop, true);
 		SetVisible(false);
 	}
 }

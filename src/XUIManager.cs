@@ -53,9 +53,9 @@ public class XUIManager : MonoBehaviour
 	List<XUnitInfo> unitInfoList = new List<XUnitInfo>();
 	public XUIHomeTitle uiHomeTitle
 	{ get {
-			XUIHomeTitle ui = GetUIUnit(TypeDefine.UI_CODE.UI_HOME_TITLE) as XUIHomeTitle;
+			XUIHomeTitle ui = GetUIUnit(TypeDefine.UI_CODE.HomeTitle) as XUIHomeTitle;
 			if( ui == null )
-				ui = GenerateUIUnit(TypeDefine.UI_CODE.UI_HOME_TITLE) as XUIHomeTitle;
+				ui = GenerateUIUnit(TypeDefine.UI_CODE.HomeTitle) as XUIHomeTitle;
 			return ui;
 		}
 	}
@@ -123,7 +123,7 @@ public class XUIManager : MonoBehaviour
 		}
 		if(Instance.uiTutorial == null)
 		{
-			Instance.uiTutorial = Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_GUIDE) as XUITutorialPopup;	
+			Instance.uiTutorial = Instance.GenerateUIUnit(TypeDefine.UI_CODE.TUTORIAL_POPUP) as XUITutorialPopup;	
 		}
 		
 		if (Instance.uiTutorial == null)
@@ -828,7 +828,7 @@ public class XUIManager : MonoBehaviour
 		}
 		// The fade panel is hidden through SetVisible, which does not create it when it does not
 		// exist.
-		Instance.SetVisible(TypeDefine.UI_CODE.UI_FADE_INOUT, false);
+		Instance.SetVisible(TypeDefine.UI_CODE.NONE, false);
 	}
 	
 	XUIBase CreateUIUnit(TypeDefine.UI_CODE key,  Transform parent)

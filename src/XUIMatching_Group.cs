@@ -301,7 +301,7 @@ public class XUIMatching_Group : XUIBase
             }
             else
             {
-                XUIPopupGamemode page = (XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_POPUP_GAMEMODE) as XUIPopupGamemode);
+                XUIPopupGamemode page = (XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.SelectModeFree) as XUIPopupGamemode);
                 this.SetVisible(false);
                 page.SetVisible(true);
                 page.StartCoroutine(page.FadeIn(0.5f));

@@ -123,7 +123,7 @@ public class XUIMatching_PresetInfo : XUIBase
         m_matchingInfo = _matchingInfo;
 
         // Profile
-        if (XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_BEGIN) != null && m_matchingInfo.m_actorType == TypeDefine.ACTOR_TYPE.PLAYER)
+        if (XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) != null && m_matchingInfo.m_actorType == TypeDefine.ACTOR_TYPE.PLAYER)
         {
             // Another player's profile arrives later through a network request; the local player's
             // cached last profile is applied at once.

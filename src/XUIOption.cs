@@ -279,8 +279,8 @@ public class XUIOption : XUIBase
         }
         else
         {
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_GAMELOGO, !visible);
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_GAMEMENU, !visible);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, !visible);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, !visible);
 
             if (ui_Ingame != null)
             {
@@ -331,10 +331,10 @@ public class XUIOption : XUIBase
         // 인게임 중이 아닐때 ui_Ingame을 활성화시킨다.
         if (ui_Ingame == null)
         {
-            ui_Ingame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_CONTROLLER) as XUIIngameController;
+            ui_Ingame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (ui_Ingame == null && IsIngame == false)
             {
-                ui_Ingame = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_INGAME_CONTROLLER, null) as XUIIngameController;
+                ui_Ingame = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController, null) as XUIIngameController;
                 ui_Ingame.transform.parent = object_Options[(int)eOPTION_MODE.HUDSETTING].transform;
                 ui_Ingame.SetVisible(true);
             }
@@ -773,7 +773,7 @@ public class XUIOption : XUIBase
 
 
     public void OnClickFanPage() {
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SNSCONTENT, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Fanpage, true);
     }
 
     public void OnPlatformLoginEnd(bool isSuccess, string token) {

@@ -62,7 +62,7 @@ public class XUIPlayerProfile : XUIBase {
     /// </summary>
     public static CGS_Packet.PKT_GS_C_GET_PROFILE selectProfile;
     public static bool updatePopup = false;
-    public static TypeDefine.UI_CODE exitUI = TypeDefine.UI_CODE.LOBBY;
+    public static TypeDefine.UI_CODE exitUI = TypeDefine.UI_CODE.Lobby;
 
     public override void SetVisible(bool visible) {
         base.SetVisible(visible);
@@ -70,7 +70,7 @@ public class XUIPlayerProfile : XUIBase {
         if (visible)
             Initialize();
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.PLAYER_PROFILE, visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.PlayerProfile, visible);
     }
 
     public void Initialize() {
@@ -84,7 +84,7 @@ public class XUIPlayerProfile : XUIBase {
 
         // exitUI is reset to LOBBY on every open. Callers that want a different return screen must
         // set it after making this UI visible.
-        exitUI = TypeDefine.UI_CODE.LOBBY;
+        exitUI = TypeDefine.UI_CODE.Lobby;
     }
 
     void Start() {
@@ -381,12 +381,12 @@ public class XUIPlayerProfile : XUIBase {
 
     public void OnClickClose() {
         // Closing is ignored while the icon picker popup is open on top of this screen.
-        if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.POPUP_ICON_SELECT))
+        if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SelectBadge))
             return;
 
         SetVisible(false);
-        if (exitUI == TypeDefine.UI_CODE.LOBBY) {
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.LOBBY, true);
+        if (exitUI == TypeDefine.UI_CODE.Lobby) {
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, true);
         } else {
             var ui = XUIManager.Instance.GetUIUnit(exitUI);
             if (ui != null) {
@@ -403,7 +403,7 @@ public class XUIPlayerProfile : XUIBase {
         XUISelectBadge.iconType = TypeDefine.ICON_TYPE.USER_PROFILE;
         XUISelectBadge.parentUI = this;
         XUISelectBadge.selectBadge = XTableManager.TableIcon.Get((TypeDefine.ICON_CODE)XEntityManager.Instance.myInfo.m_accountData.m_profileIcon);
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.POPUP_ICON_SELECT, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SelectBadge, true);
     }
 
     public void OnChangeSession() {
@@ -443,7 +443,7 @@ public class XUIPlayerProfile : XUIBase {
 
     public void OnClickSocial() {
         SetVisible(false);
-        XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.LOBBY) as XUILobby;
+        XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
         lobby.OnClickSocial();
     }
 
@@ -471,10 +471,10 @@ public class XUIPlayerProfile : XUIBase {
         // Own replays open from already held replayer info. For another player, the list is
         // requested from the server and the screen stays blocked until it arrives.
         if (selectProfile.m_targetPlayer == XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID) {
-            XUIPlayerReplay replayer = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PLAYER_REPLAY) as XUIPlayerReplay;
+            XUIPlayerReplay replayer = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PlayerReplay) as XUIPlayerReplay;
             // The replay UI is created on demand the first time it is needed.
             if (replayer == null)
-                replayer = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.PLAYER_REPLAY) as XUIPlayerReplay;
+                replayer = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.PlayerReplay) as XUIPlayerReplay;
 
             replayer.SetVisible(true);
             replayer.Open(selectProfile.m_targetPlayer, BSM_NetClient.Instance.serverReplayerInfo);

@@ -55,7 +55,7 @@ public class XUIPlayerReplay : XUIBase
         // The item template is created once and kept hidden; rows are clones of it under the grid.
         if(itemPrefab == null)
         {
-            itemPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_CODE_PLAYER_REPLAY_ITEM, this.transform).gameObject;
+            itemPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.PlayerReplayItem, this.transform).gameObject;
             itemPrefab.gameObject.SetActive(false);
         }
 
@@ -174,7 +174,7 @@ public class XUIPlayerReplay : XUIBase
         this.SetVisible(false);
         // Flag tells the profile screen to refresh when it becomes visible again.
         XUIPlayerProfile.updatePopup = true;
-        XUIManager.Instance.SetVisible(UI_CODE.UI_CODE_PLAYER_PROFILE, true);
+        XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
     }
 
 }

@@ -128,7 +128,7 @@ public class XUIPlayerReplayItem : XUIBase
         if(m_isLocal == true)
         {
             BSM_NetClient.Instance.RemoveLocalReplay(m_Info);
-            XUIBase popup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_MESAGE_POPUP);
+            XUIBase popup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.NONE);
             if(popup != null)
             {
                 popup.UpdateParam();

@@ -10,7 +10,7 @@ public class XUIPopupGamemode : XUIBase
 	public override void SetVisible(bool visible)
 	{
 		base.SetVisible(visible);
-		XUILobby lobby = XUIManager.Instance.GetUIUnit ((TypeDefine.UI_CODE.UI_CODE_LOBBY)) as XUILobby;
+		XUILobby lobby = XUIManager.Instance.GetUIUnit ((TypeDefine.UI_CODE.Lobby)) as XUILobby;
 		if ( lobby != null )
 			lobby.SetVisible(!visible);
         if (particleParent != null)
@@ -92,7 +92,7 @@ public class XUIPopupGamemode : XUIBase
         if(XSceneManager.CurrentSceneType == eSceneType.Lobby)
         {
             float time = 0.0f;
-            XUILobby uiLobby = (XUILobby)(XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_LOBBY));
+            XUILobby uiLobby = (XUILobby)(XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby));
             if (uiLobby != null)
             {
                 time = uiLobby.PopupFadeTime;

@@ -292,7 +292,7 @@ public class XUIRank : XUIBase
 	public void OnClickClose()
 	{
 		this.SetVisible(false);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CODE_LOBBY, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, true);
 	}
 
 	/// <summary>

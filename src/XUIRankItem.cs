@@ -58,13 +58,13 @@ public class XUIRankItem : XUIBase
 	/// </summary>
 	public void OnClickRank()
 	{
-		XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_RANK);
+		XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Rank);
 		if ( ui != null )
 		{
 			ui.gameObject.SetActive(false);
 		}
-		XUIManager.Instance.SetVisible(UI_CODE.UI_CODE_PLAYER_PROFILE, true);
-		XUIPlayerProfile.exitUI = UI_CODE.UI_CODE_RANK;
+		XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile.exitUI = UI_CODE.Rank;
 		// The profile screen is told to return to the ranking screen when it closes.
 		BSM_NetClient.Instance.Sender.Send_Get_Profile(this.rankInfo.m_playerID);
 	}

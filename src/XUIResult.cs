@@ -207,7 +207,7 @@ public class XUIResult : XUIBase
 
         yield return new WaitForSeconds(RatingUpStartTime);
         // The promotion/demotion popup opens on any tier change, in either direction.
-        if (isRatingUp) XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_RESULT_LEVELUP, true);
+        if (isRatingUp) XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.RatingUp, true);
 
         endAnim = true;
     }
@@ -379,7 +379,7 @@ public class XUIResult : XUIBase
     //버튼 정보 보기
     public void OnClickBattleInfo()
     {
-        XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_RESULT_INFO);
+        XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.RESULT_INFO);
         if(ui != null)
         {
             ui.SetVisible(true);

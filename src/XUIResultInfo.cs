@@ -102,7 +102,7 @@ public class XUIResultInfo : XUIBase {
 
     public void OnClickExitGame()
     {
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_INGAME_EXIT, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.OutgameResult, true);
         SetVisible(false);
     }
 }

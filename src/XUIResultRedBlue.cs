@@ -30,7 +30,7 @@ public class XUIResultRedBlue : XUIBase
             XUIManager.ShowTutorial(1008);
         }
         XUIManager.BackGroundEnable = true;
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CODE_HUD, false);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.IngameController, false);
         // Ingame input is turned off while the result is on screen.
         XInputManager.Instance.inputMode = eInput_Mode.Disable;
         
@@ -103,7 +103,7 @@ public class XUIResultRedBlue : XUIBase
         {
             XUIManager.Instance.uiChat.OnClickDisconnectChannel();
 
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CODE_RESULT, true);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.RESULT_INFO, true);
             SetVisible(false);
         }
 

@@ -47,7 +47,7 @@ public class XUISelectBadgeItem : XUIBase
 
     public void OnClickSelect()
     {
-        XUISelectBadge eWin = XUIManager.Instance.GetUIUnit(UI_CODE.UI_SELECT_BADGE) as XUISelectBadge;
+        XUISelectBadge eWin = XUIManager.Instance.GetUIUnit(UI_CODE.SelectBadge) as XUISelectBadge;
         if (eWin != null)
         {
             eWin.UpdateSelect(selectTable);

@@ -164,7 +164,7 @@ public class XUIShop : XUIBase
             Initialize();
         }
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SHOP, visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Shop, visible);
     }
 
     public void Initialize()
@@ -504,7 +504,7 @@ public class XUIShop : XUIBase
         }
 
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.UI_MAIN, true);
+        XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
     }
 	
 	public override void OnClickHomeTitle() 

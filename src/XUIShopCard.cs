@@ -211,7 +211,7 @@ public class XUIShopCard : MonoBehaviour
             return;
         }
 
-        XUIShop eShop = (XUIShop)XUIManager.Instance.GetUIUnit(UI_CODE.UI_SHOP_JEWELRY);
+        XUIShop eShop = (XUIShop)XUIManager.Instance.GetUIUnit(UI_CODE.Shop);
         eShop.BuyItem(selectShop, XUIShop.refreshTime);
     }
 }

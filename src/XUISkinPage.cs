@@ -28,7 +28,7 @@ public class XUISkinPage : XUIBase
                 {
                         InitializeSkinView();
 
-                        if (XUIManager.Instance.GetUIUnit(UI_CODE.TYPE_INVENTORY) != null)
+                        if (XUIManager.Instance.GetUIUnit(UI_CODE.Inventory) != null)
                         {
                                 InitializeSkinCards();
                                 // Blocks input while the personal shop list is requested. The
@@ -44,7 +44,7 @@ public class XUISkinPage : XUIBase
                 }
 
                 // Shows or hides the confirm popup together with this page.
-                XUIManager.Instance.SetVisible(UI_CODE.TYPE_POPUP_CONFIRM, visible);
+                XUIManager.Instance.SetVisible(UI_CODE.HomeTitle, visible);
         }
 
         public void InitializeSkinView()
@@ -55,7 +55,7 @@ public class XUISkinPage : XUIBase
                 PresetSlotItem bodyItem = new PresetSlotItem();
                 skinTargetItem = new PresetSlotItem();
 
-                XUIInventory inventory = XUIManager.Instance.GetUIUnit(UI_CODE.TYPE_INVENTORY) as XUIInventory;
+                XUIInventory inventory = XUIManager.Instance.GetUIUnit(UI_CODE.Inventory) as XUIInventory;
                 if (inventory != null)
                 {
                         itemList = inventory.nowPresetInfo.m_itemList;
@@ -141,7 +141,7 @@ public class XUISkinPage : XUIBase
                 {
                         // Generated once and kept inactive, then used only as a template for
                         // NGUITools.AddChild.
-                        cardPrefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.TYPE_SKIN_CARD, this.transform).gameObject;
+                        cardPrefab = XUIManager.Instance.GenerateUIUnit(UI_CODE.Card_Skin, this.transform).gameObject;
                         cardPrefab.SetActive(false);
                 }
 
@@ -195,7 +195,7 @@ public class XUISkinPage : XUIBase
         private XUICard CreateCard(GameObject parent)
         {
                 NGUITools.DestroyChildren(parent.transform);
-                XUICard card = XUIManager.Instance.GenerateUIUnit(UI_CODE.TYPE_CARD, null) as XUICard;
+                XUICard card = XUIManager.Instance.GenerateUIUnit(UI_CODE.Card, null) as XUICard;
 
                 card.transform.parent        = parent.transform;
                 card.transform.localPosition = Vector3.zero;
@@ -272,11 +272,11 @@ public class XUISkinPage : XUIBase
 
                 // Returns to the skin shop popup if it exists. Otherwise the preset panel is
                 // shown.
-                XUIBase popSkinPage = XUIManager.Instance.GetUIUnit(UI_CODE.TYPE_POPUP_SHOP_SKIN);
+                XUIBase popSkinPage = XUIManager.Instance.GetUIUnit(UI_CODE.Shop);
                 if (popSkinPage != null)
                         popSkinPage.SetVisible(true);
                 else
-                        XUIManager.Instance.GetUIUnit(UI_CODE.TYPE_PRESETPANEL).SetVisible(true);
+                        XUIManager.Instance.GetUIUnit(UI_CODE.Inventory).SetVisible(true);
         }
 
         public void OnReceiveSkinChange(bool isTimeOut, PKT_GS_C_CHANGE_SKIN result)
@@ -371,7 +371,7 @@ public class XUISkinPage : XUIBase
                 }
 
                 // Inventory UI
-                XUIInventory inventory = XUIManager.Instance.GetUIUnit(UI_CODE.TYPE_INVENTORY) as XUIInventory;
+                XUIInventory inventory = XUIManager.Instance.GetUIUnit(UI_CODE.Inventory) as XUIInventory;
                 if (inventory != null)
                 {
                         for (int i = 0; i < inventory.nowPresetInfo.m_itemList.Count; ++i)

@@ -90,7 +90,7 @@ public class XUISocial : XUIBase
             Initialize();
         }
 
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_TopMenu, visible);
+        XUIManager.Instance.SetVisible(UI_CODE.TopMyInfo, visible);
     }
 
     /// <summary>
@@ -569,7 +569,7 @@ public class XUISocial : XUIBase
     public void OnClickClose()
     {
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Lobby, true);
+        XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
     }
 
     public override void OnClickHomeTitle()
@@ -608,7 +608,7 @@ public class XUISocial : XUIBase
         }
 
         XUISocialClanSetting.isCreatePopup = true;
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Setting, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanSetting, true);
     }
 
     public void OnClickClanJoin()
@@ -632,7 +632,7 @@ public class XUISocial : XUIBase
 	{
         XUISocialClanInfo.selectClanInfo = selectClanInfo;
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Info, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanInfo, true);
 
         // Member data is requested only when the selected clan has none yet; the info screen is
         // shown before the reply arrives.
@@ -656,14 +656,14 @@ public class XUISocial : XUIBase
             return;
         }
 
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Request_Card, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SelectRequest, true);
     }
 
     public void OnClickInfo()
     {
         XUISocialClanInfo.selectClanInfo = XEntityManager.Instance.myClanInfo;
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Info, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanInfo, true);
 
         if (XUISocialClanInfo.selectClanInfo.memberList == null ||
             XUISocialClanInfo.selectClanInfo.memberList.Count == 0)

@@ -80,14 +80,14 @@ public class XUISocialClanApplicationItem : XUIBase
         // Hides the clan info screen while the profile is open; exitUI tells the profile screen to
         // return to it.
         XUIBase ui = null;
-        ui = XUIManager.Instance.GetUIUnit(UI_CODE.XUIScene_Social_Clan_Info);
+        ui = XUIManager.Instance.GetUIUnit(UI_CODE.SocialClanInfo);
         if (ui != null)
         {
             ui.gameObject.SetActive(false);
         }
 
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_PlayerProfile, true);
-        XUIPlayerProfile.exitUI = UI_CODE.XUIScene_Social_Clan_Info;
+        XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+        XUIPlayerProfile.exitUI = UI_CODE.SocialClanInfo;
         BSM_NetClient.Instance.Sender.Send_Get_Profile(selectMember.m_playerInfo.m_playerID);
     }
 

@@ -241,7 +241,7 @@ public class XUISocialClanInfo : XUIBase
 
 	public void OnClickClose()
 	{
-		XUIManager.Instance.SetVisible(UI_CODE.FRIEND_POPUP, true);
+		XUIManager.Instance.SetVisible(UI_CODE.Social, true);
 		SetVisible(false);
 	}
 	public override void OnClickHomeTitle()
@@ -264,7 +264,7 @@ public class XUISocialClanInfo : XUIBase
 	public void OnClickSetting()
 	{
 		XUISocialClanSetting.isCreatePopup = false;
-		XUIManager.Instance.SetVisible(UI_CODE.CLAN_SETTING, true);
+		XUIManager.Instance.SetVisible(UI_CODE.SocialClanSetting, true);
 	}
 
 	public void OnClickJoin()

@@ -106,13 +106,13 @@ public class XUISocialClanMemberItem : XUIBase
 	/// </summary>
 	public void OnClickMemberProfile()
 	{
-		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.CLAN_INFO);
+		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.SocialClanInfo);
 		if(friendPopup != null)
 		{
 			friendPopup.gameObject.SetActive(false);
 		}
-		XUIManager.Instance.SetVisible(UI_CODE.PLAYER_PROFILE, true);
-		XUIPlayerProfile.exitUI = UI_CODE.CLAN_INFO;
+		XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile.exitUI = UI_CODE.SocialClanInfo;
 		BSM_NetClient.Instance.Sender.Send_Get_Profile(memberInfo.m_playerInfo.m_playerID);
 	}
 }

@@ -71,13 +71,13 @@ public class XUISocialClanPlayerItem : XUIBase
 
 	public void OnClickAddFriend()
 	{
-		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.FRIEND_POPUP);
+		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.Social);
 		if(friendPopup != null)
 		{
 			friendPopup.gameObject.SetActive(false);
 		}
-		XUIManager.Instance.SetVisible(UI_CODE.PLAYER_PROFILE, true);
-		XUIPlayerProfile.exitUI = UI_CODE.FRIEND_POPUP;
+		XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile.exitUI = UI_CODE.Social;
 		BSM_NetClient.Instance.Sender.Send_Get_Profile(selectPlayer.m_playerInfo.m_playerID);
 	}
 }

@@ -112,7 +112,7 @@ public class XUISocialClanSetting : XUIBase
 	{
 		// Closing is ignored while the badge picker is open, so the picker never outlives its
 		// parent.
-		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.B_SELECTBADGE))
+		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SelectBadge))
 			return;
 
 		SetVisible(false);
@@ -127,7 +127,7 @@ public class XUISocialClanSetting : XUIBase
 		XUISelectBadge.iconType = TypeDefine.ICON_TYPE.CLAN;
 		XUISelectBadge.parentUI = this;
 		XUISelectBadge.selectBadge = XTableManager.TableIcon.Get((TypeDefine.ICON_CODE)XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_markIndex);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.B_SELECTBADGE, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SelectBadge, true);
 	}
 
 	public void OnClickNameSetting()

@@ -32,7 +32,7 @@ public class XUITopMyInfo : XUIBase {
 	}
 
 	public void OnClickAddGem() {
-		XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.L_LOBBY) as XUILobby;
+		XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 		// The shortcuts do nothing unless the lobby UI already exists; the shop tab is set before
 		// the lobby opens the shop.
 		if (lobby != null) {
@@ -42,7 +42,7 @@ public class XUITopMyInfo : XUIBase {
 	}
 
 	public void OnClickAddGold() {
-		XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.L_LOBBY) as XUILobby;
+		XUILobby lobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 		if (lobby != null) {
 			XUIShop.moveTab = eShopTab.Gold;
 			lobby.OnClickShop();
@@ -51,9 +51,9 @@ public class XUITopMyInfo : XUIBase {
 
 	public void OnClickOption()
 	{
-		XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.B_LOBBYOPTION);
+		XUIBase ui = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Option);
 		if (ui == null)
-			ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.B_LOBBYOPTION);
+			ui = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Option);
 
 		ui.SetVisible(true);
 	}

@@ -176,7 +176,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while( uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -186,7 +186,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiinven = null;
 				while( uiinven == null )
 				{
-					uiinven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiinven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 				yield return new WaitForSeconds(0.5f);
@@ -197,7 +197,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardUpgrade uiUpgrade = null;
 				while( uiUpgrade == null )
 				{
-					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_UPGRADE) as XUICardUpgrade;
+					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardUpgrade) as XUICardUpgrade;
 					yield return null;
 				}
 
@@ -210,7 +210,7 @@ public class XUITutorialPopup : XUIBase
 				while(uiUpgrade.Visible)
 					yield return null;
 
-				XUIAccountLevelUp uiLevelup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_ACCOUNT_LEVELUP) as XUIAccountLevelUp;
+				XUIAccountLevelUp uiLevelup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PopupExpUp) as XUIAccountLevelUp;
 				while(uiLevelup != null && uiLevelup.Visible)
 					yield return null;
 
@@ -223,7 +223,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Group uiGroup = null;
 				while( uiGroup == null )
 				{
-					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_GROUP) as XUIMatching_Group;
+					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 					yield return new WaitForSeconds(0.1f);
 				}
 			}break;
@@ -233,7 +233,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResult uiResult = null;
 				while( uiResult == null )
 				{
-					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.XUI_RESULT ) as XUIResult;
+					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.OutgameResult ) as XUIResult;
 					yield return new WaitForSeconds(0.1f);
 				}
 
@@ -260,7 +260,7 @@ public class XUITutorialPopup : XUIBase
 		case 1014:
 			{
 				// No wait loop here, so the lobby must already exist when this step starts.
-				XUILobby uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+				XUILobby uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.ORANGE_BOX )
 				{
 					// If slot 0 holds no orange box, the box steps are skipped by showing step
@@ -276,7 +276,7 @@ public class XUITutorialPopup : XUIBase
 			XUIInventory uiInventory = null;
 			while( uiInventory == null )
 			{
-				uiInventory = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+				uiInventory = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 				yield return new WaitForSeconds(0.1f);
 			}
 
@@ -313,7 +313,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby1 = null;
 				while (uiLobby1 == null )
 				{
-					uiLobby1 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby1 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 				uiLobby1.OnClickCompetitiveBattle();
@@ -329,7 +329,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Group uiGroup = null;
 				while (uiGroup == null )
 				{
-					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_GROUP) as XUIMatching_Group;
+					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 					yield return null;
 				}
 
@@ -343,7 +343,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Waiting uiWait = null;
 				while (uiWait == null )
 				{
-					uiWait = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_WAITING) as XUIMatching_Waiting;
+					uiWait = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) as XUIMatching_Waiting;
 					yield return null;
 				}
 
@@ -365,7 +365,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResultRedBlue uiRedBlue = null;
 				while( uiRedBlue == null )
 				{
-					uiRedBlue = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_RESULT_REDBLUE) as XUIResultRedBlue;
+					uiRedBlue = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.ResultRedBlue) as XUIResultRedBlue;
 					yield return null;
 				}
 
@@ -373,7 +373,7 @@ public class XUITutorialPopup : XUIBase
 
 				// The next step waits until the result info screen is visible, because step 1009
 				// presses its exit button.
-				while( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_RESULT_INFO) == false )
+				while( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.RESULT_INFO) == false )
 				{
 					yield return new WaitForSeconds(0.1f);
 				}
@@ -384,7 +384,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResultInfo uiMVP = null;
 				while (uiMVP == null )
 				{
-					uiMVP = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_RESULT_INFO) as XUIResultInfo;
+					uiMVP = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.RESULT_INFO) as XUIResultInfo;
 					yield return null;
 				}
 
@@ -396,7 +396,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResult uiResult = null;
 				while( uiResult == null )
 				{
-					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.XUI_RESULT ) as XUIResult;
+					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.OutgameResult ) as XUIResult;
 					yield return null;
 				}
 				
@@ -410,7 +410,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -427,7 +427,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -440,7 +440,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -466,7 +466,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -479,7 +479,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -497,7 +497,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -510,7 +510,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -522,7 +522,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardDetail uiInfo = null;
 				while (uiInfo == null )
 				{
-					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_DETAIL) as XUICardDetail;
+					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
 					yield return null;
 				}
 
@@ -534,7 +534,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardUpgrade uiUpgrade = null;
 				while (uiUpgrade == null )
 				{
-					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_UPGRADE) as XUICardUpgrade;
+					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardUpgrade) as XUICardUpgrade;
 					yield return null;
 				}
 
@@ -546,7 +546,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardDetail uiInfo = null;
 				while (uiInfo == null )
 				{
-					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_DETAIL) as XUICardDetail;
+					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
 					yield return null;
 				}
 
@@ -558,7 +558,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -583,9 +583,9 @@ public class XUITutorialPopup : XUIBase
 
 		com.adjust.sdk.AdjustEvent adEvent = new com.adjust.sdk.AdjustEvent("ADJUST_EVENT_TOKEN_TUTORIAL_FINISH");
 		com.adjust.sdk.Adjust.trackEvent(adEvent);
-		if( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_LOBBY) && XUpdateManager.Instance.notice )
+		if( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.Lobby) && XUpdateManager.Instance.notice )
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_GAME_NOTICE_POPUP, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Notice, true);
 		}
 	}
 

@@ -97,6 +97,6 @@ public class XUIUnlockCards : XUIBase
 	{
 		SetVisible (false);
 
-		XUIManager.Instance.SetVisible (TypeDefine.UI_CODE.A_LOBBY, true);
+		XUIManager.Instance.SetVisible (TypeDefine.UI_CODE.Lobby, true);
 	}
 }

@@ -54,7 +54,7 @@ public class XUIUnlockTierItem : XUIBase
 		// grade.
 		if (!XEntityManager.Instance.HasItem(itemCode))
 		{
-			obj = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.B_CARDSMALL).gameObject;
+			obj = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CARD_LOCK_S).gameObject;
 		}
 		else
 		{
@@ -71,8 +71,8 @@ public class XUIUnlockTierItem : XUIBase
 
 	public void OnClickCard(XUICard _card)
 	{
-		XUICardDetail cardDetail = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.F_CARDDETAIL) as XUICardDetail;
-		XUIUnlockCards unlockCards = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.F_UNLOCKCARDS) as XUIUnlockCards;
+		XUICardDetail cardDetail = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
+		XUIUnlockCards unlockCards = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_UNLOCK) as XUIUnlockCards;
 		// The unlock list is hidden while the detail is open, and F_UNLOCKCARDS is set as its exit
 		// target so leaving the detail returns here.
 		unlockCards.gameObject.SetActive(false);
@@ -89,7 +89,7 @@ public class XUIUnlockTierItem : XUIBase
 		}
 
 		cardDetail.m_Item = item;
-		XUICardDetail.exitUI = TypeDefine.UI_CODE.F_UNLOCKCARDS;
+		XUICardDetail.exitUI = TypeDefine.UI_CODE.UI_UNLOCK;
 		cardDetail.SetVisible(true);
 	}
 }
