@@ -34,7 +34,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         // In this mode the client skips the matching-success popup and the scene change, and
         // reports ready at once.
-        if (gameMode == TypeDefine.DEFINE_GAME_MODE.CONQUEST_2)
+        if (gameMode == TypeDefine.DEFINE_GAME_MODE.NONE)
         {
             Sender.Send_WAITROOM_READY();
         }

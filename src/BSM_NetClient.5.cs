@@ -16,7 +16,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		// Only outside replay in CTF: records when a shooter hit the holder of its own team's
 		// flag, so a later buff on that carrier can check how recent the attack was (see
 		// Handle_HS_C_SPAWN_BUFF).
-		if (!this.IsReplayMode && this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF && shooter != null && XAttrFlag.GetFlagHolder(shooter.TeamType) == target && this.m_HighScoreInfo.FlagHolderAttacker.ContainsKey(target.TeamType))
+		if (!this.IsReplayMode && this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM && shooter != null && XAttrFlag.GetFlagHolder(shooter.TeamType) == target && this.m_HighScoreInfo.FlagHolderAttacker.ContainsKey(target.TeamType))
 		{
 			this.m_HighScoreInfo.FlagHolderAttacker[target.TeamType][shooter.index] = DateTime.Now;
 		}
@@ -28,7 +28,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		// Any damage packet that leaves hp at zero or below counts as a death here, whether or not
 		// isKillDamage is set.
-		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF && pkt.m_currentHp <= 0)
+		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM && pkt.m_currentHp <= 0)
 		{
 			XUIIngameController_Mode_TFM xUIIngameController_Mode_TFM = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_TFM) as XUIIngameController_Mode_TFM;
 			if (xUIIngameController_Mode_TFM != null)
@@ -63,7 +63,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			xUIIngameController.UpdateScore(pkt.m_redTeamScore, pkt.m_blueTeamScore);
 		}
 		// In CTF a score change cancels any in-progress use on every flag map object.
-		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF)
+		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM)
 		{
 			for (int i = 0; i < XGroup.Instance.mapObjects.Length; i++)
 			{
@@ -84,8 +84,7 @@ public partial class BSM_NetClient : MonoBehaviour
 	{
 		switch (this.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-		case TypeDefine.DEFINE_GAME_MODE.DOM:
+		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			// Any valid extra-time state restarts the extra-time music, even when the occupation
 			// object is missing below.
 			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.INVALID)
@@ -409,14 +408,14 @@ public partial class BSM_NetClient : MonoBehaviour
 							{
 								switch (this.gameMode)
 								{
-								case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
+								case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 									if (XGroup.Instance.occupation.IsInEntity((int)entity.index))
 									{
 										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
 										highScore += (float)row2.SCORE;
 									}
 									break;
-								case TypeDefine.DEFINE_GAME_MODE.CTF:
+								case TypeDefine.DEFINE_GAME_MODE.TFM:
 									if (entity.TeamType != entity2.TeamType && this.m_HighScoreInfo.FlagHolderAttacker[entity2.TeamType].ContainsKey(entity.index))
 									{
 										// Attacker entries older than 5 seconds are dropped when
@@ -579,7 +578,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		float num = (float)row.SCORE;
 		switch (this.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
+		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			if (XGroup.Instance.occupation.IsInEntity((int)xRootEntity.index))
 			{
 				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);

@@ -349,7 +349,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         m_HighScoreInfo = new HIGHLIGHT_SCORE_INFO(); 
 
-        if (gameMode == DEFINE_GAME_MODE.TREASURE)
+        if (gameMode == DEFINE_GAME_MODE.TFM)
         {
             m_HighScoreInfo.FlagHolderAttacker = new Dictionary<TEAM, Dictionary<ushort, DateTime>>();
             m_HighScoreInfo.FlagHolderAttacker[TEAM.BLUE] = new Dictionary<ushort, DateTime>();

@@ -60,7 +60,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                 {
                     // Flags are seeded only in capture-the-flag mode. In any other mode, flags are
                     // neither added to either list nor tracked.
-                    if (gameMode == TypeDefine.DEFINE_GAME_MODE.FLAG_CTF)
+                    if (gameMode == TypeDefine.DEFINE_GAME_MODE.TFM)
                     {
                         ushort flagIndex = 0;
                         TypeDefine.FLAG_STATE flagState = TypeDefine.FLAG_STATE.HOME;

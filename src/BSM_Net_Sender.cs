@@ -599,7 +599,7 @@ public class BSM_Net_Sender
     public virtual void Send_Fix_Move_Mine()
     {
         // 내 정보만 보내도록 수정
-        if (XEntityController.Entity != null && BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.GAME_MODE_HEROBATTLE)
+        if (XEntityController.Entity != null && BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.NONE)
         {
             // Same throttle and stamp as Send_Fix_Move_All; a fix-move sent by either one blocks
             // the other for SendMoveTerm seconds, so the move sent ahead of a shot or action can

@@ -24,7 +24,7 @@ public class BSM_ReplayPacketLogger : BS_PacketLogger {
             return;
 
         //리플레이 모드라면 기록하지 않는다
-        if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.REPLAY_MODE)
+        if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.NONE)
             return;
 
         //리플레이 기록

@@ -58,7 +58,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 				XUIMatching_Group.gameType = roomInfo.m_gameType;
 				if (roomInfo.m_gameType == GAME_TYPE.COMPETITION)
 				{
-					XUIMatching_Group.gameMode = DEFINE_GAME_MODE.COMPETITION;
+					XUIMatching_Group.gameMode = DEFINE_GAME_MODE.CONTROL;
 				}
 				else
 				{
@@ -452,7 +452,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 			XPresetChangeArea.Instance.gameObject.SetActive(true);
 
 		// In these modes, respawning clears our own three gear slots, indexes 0 to 2.
-		if (gameMode == DEFINE_GAME_MODE.DEATH_MATCH || gameMode == DEFINE_GAME_MODE.MUTATION)
+		if (gameMode == DEFINE_GAME_MODE.TDM || gameMode == DEFINE_GAME_MODE.NONE)
 		{
 			if (entity.myHero)
 			{
@@ -488,8 +488,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 
 			switch (gameMode)
 			{
-				case DEFINE_GAME_MODE.OCCUPATION:
-				case DEFINE_GAME_MODE.IOV:
+				case DEFINE_GAME_MODE.CONTROL:
+				case DEFINE_GAME_MODE.NONE:
 					SetOccuyState(pkt.m_occupyState, pkt.m_extraTimeState);
 					break;
 
@@ -577,7 +577,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		if(!IsReplayMode && XEntityController.Entity != null && XEntityController.Entity.index == moveInfo.m_objectInfo.m_id)
 			return;
 
-		if (gameMode == DEFINE_GAME_MODE.MUTATION_ARENA)
+		if (gameMode == DEFINE_GAME_MODE.NONE)
 			return;
 
         var entity = XEntityManager.Instance.GetEntity(moveInfo.m_objectInfo.m_id);
@@ -827,7 +827,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 
                 switch (gameMode)
 				{
-					case DEFINE_GAME_MODE.OCCUPATION:
+					case DEFINE_GAME_MODE.CONTROL:
 						if (XGroup.Instance.occupation != null && XGroup.Instance.occupation.IsInEntity(shooter.index))
 						{
 							//점령거점에 있는 동시 킬 추가 득점             
@@ -836,9 +836,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 						}
 						break;
 
-					case DEFINE_GAME_MODE.DEATH_MATCH:
-					case DEFINE_GAME_MODE.DOMINATION:
-					case DEFINE_GAME_MODE.MUTATION:
+					case DEFINE_GAME_MODE.TDM:
+					case DEFINE_GAME_MODE.NONE:
 
 						//연속 킬 추가 득점
 						tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.MULTI_KILL, m_HighScoreInfo.killComboList[shooter.index]);

@@ -1038,7 +1038,7 @@ public class XActionManager : MonoBehaviour {
 
         // In online captain mode a use spends a charge, and the last one removes the gear from its
         // slot instead of starting a cooldown.
-        if(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.CaptainMode && caster.entityType == TypeDefine.OBJECT_TYPE.ACTOR && !BSM_NetClient.Instance.SingleMode)
+        if(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.NONE && caster.entityType == TypeDefine.OBJECT_TYPE.ACTOR && !BSM_NetClient.Instance.SingleMode)
         {
             // Starts at slot 0, which stays in use when the table is not found among the equipped
             // actions.

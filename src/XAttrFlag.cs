@@ -53,7 +53,7 @@ public class XAttrFlag : XMapAttribute
     public override void Start()
 	{
         // The flag only exists in convoy mode; in any other mode it is removed before setup.
-        if(BSM_NetClient.Instance != null && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONVOY )
+        if(BSM_NetClient.Instance != null && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TFM )
         {
             Destroy(this.gameObject);
             return;

@@ -188,7 +188,7 @@ public class XEntity : XRootEntity
             }
         }
 
-        bool isPartSelect = (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH_PART) || (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.GUN_GAME_PART);
+        bool isPartSelect = (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM_GEAR) || (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM_GEAR);
         // 캐릭터 직업 액션 넣기
         if (!isPartSelect && equipAction.Length > (int)XEntityController.eACTION_ID.CLASS_ACTION && table != null && table.CLASS_ACTION_ITEM != TypeDefine.ITEM_CODE.NONE)
         {
@@ -1472,7 +1472,7 @@ public class XEntity : XRootEntity
     // 캐릭터 레벨 변경
     public void ChangeCharacterLevel(short level)
     {
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH_UP)
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TDM_GEAR)
             return;
 
         // If no row exists for this level, table becomes null.

@@ -624,7 +624,7 @@ public class XEntityController : MonoBehaviour
         if (BSM_NetClient.Instance.IsReplayMode)
             return;
 
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.tutorial)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TUTORIAL)
             return;
 
         // Sends position at most once per SendMoveTerm (0.1 s, about 10 per second). Dead

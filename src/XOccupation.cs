@@ -21,8 +21,8 @@ public class XOccupation : MonoBehaviour {
 
 		switch (BSM_NetClient.Instance.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.BS:
-		case TypeDefine.DEFINE_GAME_MODE.SK_AOS:
+		case TypeDefine.DEFINE_GAME_MODE.NONE:
+		case TypeDefine.DEFINE_GAME_MODE.AOS:
 			break;
 
 		default:
@@ -134,7 +134,7 @@ public class XOccupation : MonoBehaviour {
 			break;
 		}
 		// Nexus barriers are refreshed only when the zone is not contested.
-		if ( BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SK_AOS  && state != TypeDefine.OCCUPYING_STATE.BOTH)
+		if ( BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.AOS  && state != TypeDefine.OCCUPYING_STATE.BOTH)
 		{
 			for (int i = 0; i < XEntityManager.Instance._entityList.Count; ++i)
 			{
@@ -157,7 +157,7 @@ public class XOccupation : MonoBehaviour {
 	{
 		gameObject.SetActive(false);
 
-		if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SK_AOS)
+		if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.AOS)
 		{
 			XUIIngameController_Mode_AOS uiAOS = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_AOS) as XUIIngameController_Mode_AOS;
 

@@ -41,7 +41,7 @@ public class XSceneBoxOpen : XBaseScene
 		AsyncOperation asyc = SceneManager.LoadSceneAsync("BoxOpenScene");
 		while (!asyc.isDone) yield return null;
 
-		XUIManager.Instance.SetVisible(UI_CODE.Boxes, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Boxes, true);
 
 		// Memory is released only after the new scene is active, so the previous scene's assets
 		// are already unreferenced.

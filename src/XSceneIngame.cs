@@ -183,7 +183,7 @@ public sealed class XSceneIngame : XBaseScene
 				LoadActionTable(entity.equipAction[n].CODE);
 			}
 		}
-		if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.RANDOM_OBJECT )
+		if (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.RANDOM )
 		{
 			for(int i = 0; i < XTableManager.TableRandomObject.List.Count; ++i)
 			{

@@ -53,7 +53,7 @@ public class XTestPlay : MonoBehaviour
             yield return null;
         }
 
-        BSM_NetClient.Instance.SetGamemode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_CLASSIC, TypeDefine.TEAM.BLUE);
+        BSM_NetClient.Instance.SetGamemode(TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING, TypeDefine.TEAM.BLUE);
         BSM_NetClient.Instance.hostID = 1;
 
         XEntityController.Instance.eCameraView = eCamera_View.eCAMERA_1st;

@@ -365,41 +365,35 @@ public class XUIIngameController : XUIBase
         #region Generate Mode UI
         switch (BSM_NetClient.Instance.gameMode)
         {
-            case TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH:
+            case TypeDefine.DEFINE_GAME_MODE.TDM:
                 ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_TDM, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.COUNTER_ATTACK:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_COUNTER_ATTACK, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.AOS:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_AOS, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.CONTROL:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_Control, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
-                break;
-            case TypeDefine.DEFINE_GAME_MODE.THREE_POINT_HILL_NORMAL:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
-                break;
-            case TypeDefine.DEFINE_GAME_MODE.TRAINING:
+            case TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING:
                 ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_Trainning, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.HUNTING:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_HUNTING, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.TFM:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_TFM, transform) as XUIIngameController_Mode_Base;
                 break;
         }
         #endregion
         
         // The two HP backgrounds are exclusive. The plain one is used for FATAL1_DOWN and
         // TWO_POINT_HILL, where gear is disabled, and the ultimate one everywhere else.
-        sprite_hp_bg_None.gameObject.SetActive(!(BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL));
-        sprite_hp_bg_Ultimate.gameObject.SetActive( (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL));
+        sprite_hp_bg_None.gameObject.SetActive(!(BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL));
+        sprite_hp_bg_Ultimate.gameObject.SetActive( (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL));
         if (ui_mode != null)
             ui_mode.SetVisible(true);
 
         var mytable = XTableManager.TableMap.Get(XEntityManager.Instance.nowMapCode);
         // The in-area preset change panel is created only for real matches on maps that allow
         // presets. When it exists, UpdatePresetUi leaves the button bar alone.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TRAINING &&
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING &&
             !XObserver.ObserverMode
             && mytable != null && mytable.PRESET_USE != TypeDefine.MAP_PRESET_USE.FALSE)
         {
@@ -430,7 +424,7 @@ public class XUIIngameController : XUIBase
                 // training.
                 if (index == FREE_PRESET_NUM)
                 {
-                    SwitchPrestButtons[FREE_PRESET_NUM].gameObject.SetActive(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TRAINING);
+                    SwitchPrestButtons[FREE_PRESET_NUM].gameObject.SetActive(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING);
                 }
             }
 
@@ -1110,7 +1104,7 @@ public class XUIIngameController : XUIBase
     public void SetGearItem(GameDesignData.ITEM_Table.Row[] gearItems)
     {
         // FATAL1_DOWN has no gear: all three gear buttons are hidden and no icons are loaded.
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.CONTROL)
         {
             objButtons[(int)eIngameButton.gear_01].SetActive(false);
             objButtons[(int)eIngameButton.gear_02].SetActive(false);
@@ -1160,8 +1154,8 @@ public class XUIIngameController : XUIBase
 
         // The ultimate button appears only outside FATAL1_DOWN and TWO_POINT_HILL, and only when a
         // third gear exists.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN
-            && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL
+            && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL
             && gearItems.Length > 2
             && gearItems[2] != null)
         {
@@ -1574,7 +1568,7 @@ public class XUIIngameController : XUIBase
 
     public void UpdateScore(ushort _red, ushort _blue)
     {
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.HUNTING)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.NONE)
             return;
 
         TypeDefine.TEAM myTeam = BSM_NetClient.Instance.myTeam;
@@ -1863,7 +1857,7 @@ public class XUIIngameController : XUIBase
 
         // Outside training the preset number must be in the range of the owned presets. Training
         // allows the free preset slot above them.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TRAINING
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING
             && MyIngamePreset.Count <= presetNum)
         {
             return;
@@ -1888,7 +1882,7 @@ public class XUIIngameController : XUIBase
             return;
         }
 
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TRAINING)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING)
         {
             OnClickSendSwitchFreePreset();
             return;

@@ -35,7 +35,7 @@ public class XUIIngamePresetChange : XUIBase
         if(isInit)
             return;
 
-        bool isTDM = BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM || BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH;
+        bool isTDM = BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM || BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM;
 
         nowPresetUI = isTDM ? presetUI_TDM : presetUI;
         presetUI.presetInfo.gameObject.SetActive(!isTDM);

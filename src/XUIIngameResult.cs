@@ -17,7 +17,7 @@ public class XUIIngameResult : XUIBase
             // close.
             Invoke("OnClickExitGame", AutoCloseTime);
             XDevice.OutGameScreenResolution();
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.INGAME_MOVE_EDIT, false);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, false);
             
             SetResult(BSM_NetClient.Instance.ingameResult.m_result);
         }

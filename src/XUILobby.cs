@@ -670,7 +670,7 @@ public class XUILobby : XUIBase
 
 	public void OnClickCompetitiveBattle()
 	{
-		XUIMatching_Group.gameMode = DEFINE_GAME_MODE.ARENA_1vs1;
+		XUIMatching_Group.gameMode = DEFINE_GAME_MODE.CONTROL;
 		XUIMatching_Group.gameType = GAME_TYPE.COMPETITION;
 		XEntityManager.Instance.matchMaxNum = 8;
 		XSceneManager.Instance.LoadScene(eSceneType.Matching, ready: true);
@@ -801,7 +801,7 @@ public class XUILobby : XUIBase
 		else
 		{
 			XUIManager.ShowBlockScreen = true;
-			BSM_NetClient.Instance.Sender.Send_GetRankList(1, 100, GAME_TYPE.COMPETITION, DEFINE_GAME_MODE.ARENA_1vs1, XEntityManager.Instance.GetLastProfile.m_seasonID, COUNTRYCODE_CODE.NONE, XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
+			BSM_NetClient.Instance.Sender.Send_GetRankList(1, 100, GAME_TYPE.COMPETITION, DEFINE_GAME_MODE.CONTROL, XEntityManager.Instance.GetLastProfile.m_seasonID, COUNTRYCODE_CODE.NONE, XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
 		}
 	}
 

@@ -104,7 +104,7 @@ public class XUIMatching_Group : XUIBase
     public static long masterID;
     public static List<GroupMemberInfo> memberList;
     public static TypeDefine.GAME_TYPE gameType = TypeDefine.GAME_TYPE.COMPETITION;
-    public static TypeDefine.DEFINE_GAME_MODE gameMode = TypeDefine.DEFINE_GAME_MODE.DEATHMATCH;
+    public static TypeDefine.DEFINE_GAME_MODE gameMode = TypeDefine.DEFINE_GAME_MODE.TDM;
 
     public static bool updateClanList = false;
     public static bool updateFriendList = false;
@@ -267,7 +267,7 @@ public class XUIMatching_Group : XUIBase
             XUIManager.ShowBlockScreen = true;
             // Team size is saved before the request; test mode overrides it to 1.
             XEntityManager.Instance.matchMaxNum = GetMaxPlayer();
-            if (gameMode == DEFINE_GAME_MODE.MODE_TEST)
+            if (gameMode == DEFINE_GAME_MODE.NONE)
             {
                 XEntityManager.Instance.matchMaxNum = 1;
             }

@@ -399,7 +399,7 @@ public class XUIMatching_PresetInfo : XUIBase
         }
 
         // 캔드 - 3 // 피지컬 훈련 - 6
-        bool isCandTest = (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.CAND || BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.PT);
+        bool isCandTest = (BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.NONE || BSM_NetClient.Instance.gameMode == DEFINE_GAME_MODE.NONE);
 
         // Gear1
         itemData = _presetInfo.m_itemList[2];
@@ -567,7 +567,7 @@ public class XUIMatching_PresetInfo : XUIBase
 
         // Competition games always show TEN mode stats; other game types show the stats of the
         // current game mode.
-        TypeDefine.DEFINE_GAME_MODE searchMode = TypeDefine.DEFINE_GAME_MODE.TEN;
+        TypeDefine.DEFINE_GAME_MODE searchMode = TypeDefine.DEFINE_GAME_MODE.CONTROL;
 
         if (BSM_NetClient.Instance.gameType != TypeDefine.GAME_TYPE.COMPETITION)
             searchMode = BSM_NetClient.Instance.gameMode;
@@ -585,7 +585,7 @@ public class XUIMatching_PresetInfo : XUIBase
                 label_gameScore.text = string.Format("{0}/R", (int)BaseModeInfo.m_avgScore);
 
             // Rank rates exist only for TEN mode, so other modes clear the TOP labels.
-            if (BaseModeInfo.m_mode == DEFINE_GAME_MODE.TEN)
+            if (BaseModeInfo.m_mode == DEFINE_GAME_MODE.CONTROL)
             {
                 if (label_win_perc != null)
                     label_win_perc.text = string.Format("TOP {0}%", (int)(BaseModeInfo.m_rankInfo.m_winTopRate * 100));

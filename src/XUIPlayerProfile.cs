@@ -273,7 +273,7 @@ public class XUIPlayerProfile : XUIBase {
                 txtSeasonRemainTime.text = "SEASON ENDED";
             }
 
-            baseInfo = d.GetModeData<TypeDefine.ProfileBaseModeInfo>(TypeDefine.DEFINE_GAME_MODE.RANK_SOLO_STANDARD);
+            baseInfo = d.GetModeData<TypeDefine.ProfileBaseModeInfo>(TypeDefine.DEFINE_GAME_MODE.CONTROL);
         }
 
         // Every card slot is reset to "no record" before UpdateModeData fills them, so slots

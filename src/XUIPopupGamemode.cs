@@ -21,7 +21,7 @@ public class XUIPopupGamemode : XUIBase
 
     public void OnClickFree_Control()
     {
-        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY);
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.CONTROL);
     }
 
     public void OnClickFree_AOS()
@@ -34,17 +34,17 @@ public class XUIPopupGamemode : XUIBase
 
     public void OnClickFree_TDM()
     {
-        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TDM);
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.TDM);
     }
 
     public void OnClickFree_TDM_GEAR()
     {
-        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_GEAR);
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.TDM_GEAR);
     }
 
     public void OnClickFree_Annihilation()
     {
-        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_ANNIHILATION);
+        SetDebugGameMode(TypeDefine.DEFINE_GAME_MODE.ANNIHILATION);
     }
 	
 	public void OnClickFree_TRAINNING()
@@ -61,17 +61,17 @@ public class XUIPopupGamemode : XUIBase
         // Every listed mode except the tutorial maps to the normal type, as does the default.
         switch(selectedMode)
         {
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY:
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_STRONGHOLD:
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TFM:
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TDM:
+            case TypeDefine.DEFINE_GAME_MODE.CONTROL:
+            case TypeDefine.DEFINE_GAME_MODE.AOS:
+            case TypeDefine.DEFINE_GAME_MODE.TFM:
+            case TypeDefine.DEFINE_GAME_MODE.TDM:
                 XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.NORMAL;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_TURTORIAL:
+            case TypeDefine.DEFINE_GAME_MODE.TUTORIAL:
                 XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.TRAINING;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_GEAR:
-            case TypeDefine.DEFINE_GAME_MODE.DEFINE_GAME_MODE_ANNIHILATION:
+            case TypeDefine.DEFINE_GAME_MODE.TDM_GEAR:
+            case TypeDefine.DEFINE_GAME_MODE.ANNIHILATION:
             default:
                 XUIMatching_Group.gameType = TypeDefine.GAME_TYPE.NORMAL;
                 break;

@@ -335,7 +335,7 @@ public class XUIRank : XUIBase
 			BSM_NetClient.Instance.Sender.Send_GetRankList((ushort)min,
 															(ushort)max,
 															GAME_TYPE.NORMAL,
-															DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY,
+															DEFINE_GAME_MODE.CONTROL,
 															XEntityManager.Instance.GetLastProfile.m_seasonID,
 															TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_NONE,
 															XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
