@@ -205,7 +205,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         if (findIndex < 0)
         {
-            TypeDefine.InventoryItem item = new TypeDefine.InventoryItem(pkt.m_code, pkt.m_level, 0, TypeDefine.ITEM_CODE.NORMAL, pkt.m_expireTime);
+            TypeDefine.InventoryItem item = new TypeDefine.InventoryItem(pkt.m_code, pkt.m_level, 0, TypeDefine.ITEM_CODE.NONE, pkt.m_expireTime);
 
             XEntityManager.Instance.myInfo.m_inventory.Add(item);
         }

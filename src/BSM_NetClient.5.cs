@@ -89,7 +89,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			// object is missing below.
 			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.INVALID)
 			{
-				XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_024, 0.5f);
+				XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Overtime_BGM, 0.5f);
 			}
 			if (XGroup.Instance.occupation == null)
 			{
@@ -155,7 +155,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		if (this.IsReplayMode)
 		{
 			XSceneManager.Instance.LoadScene(eSceneType.Lobby, true);
-			XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_038, 0.5f);
+			XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Main_BGM, 0.5f);
 		}
 	}
 
@@ -390,7 +390,7 @@ public partial class BSM_NetClient : MonoBehaviour
 						{
 							if (entity.TeamType == entity2.TeamType)
 							{
-								if (row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.VALUE || row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.DURATION)
+								if (row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.HEAL || row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.BUFF_TIME)
 								{
 									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.BUFF_PLAYER, 1);
 									// Ally highlight applies only to value or duration buffs;

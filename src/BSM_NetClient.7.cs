@@ -475,7 +475,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             IsReplayMode = false;
             XSceneManager.Instance.LoadScene(eSceneType.Lobby, true);
 
-            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.MUSIC_LOBBY);
+            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.Main_BGM);
         }
 	}
 

@@ -337,7 +337,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             BSM_NetClient.Instance.Handle_HS_C_DAMAGE(pkt, 0f);
         }
 
-        if (rowCommand.SPAWNOBJECT_CODE != ITEM_CODE.ENUM_BASE)
+        if (rowCommand.SPAWNOBJECT_CODE != ITEM_CODE.NONE)
         {
             var rowSpawn = XTableManager.GetItemTable(rowCommand.SPAWNOBJECT_CODE, 1);
             if (rowSpawn == null)
@@ -364,7 +364,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             list_pos.Add(transPortal.position.ToVector3D());
             list_rot.Add(transPortal.rotation.eulerAngles.ToVector3D());
 
-            ITEM_CODE spawnItemCode = ITEM_CODE.ENUM_BASE;
+            ITEM_CODE spawnItemCode = ITEM_CODE.NONE;
 
             var d1 = new PKT_HS_C_SPAWN_OBJECT(ref TYPE, ref buffID,
                 ref spawnObject, ref LEVEL, ref objInfo,
@@ -449,7 +449,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             {
                 // For MAX_HP_PERCENT the second value sent is the target's current MAXHP in place
                 // of the table value.
-                if (info.TYPE == DEFINE_BUFF_TYPE.MAX_HP_PERCENT)
+                if (info.TYPE == DEFINE_BUFF_TYPE.MAX_HP)
                     EFFECT_VALUE_02 = (int)entity.status.MAXHP;
 
                 var d2 = new PKT_HS_C_EXECUTE_BUFF(ref buffId, ref target, ref EFFECT_VALUE_01, ref EFFECT_VALUE_02, ref level);

@@ -233,7 +233,7 @@ public static class GameDesignDataExtend
 			SEASONGRADE_Table.Row seasonTable = XTableManager.TableSeason.List[i];
 			
 			// A row whose first unlock is NULL is skipped whole, even if its later slots are set.
-			if(seasonTable.UNLOCK_1 == ITEM_CODE.NULL) continue;
+			if(seasonTable.UNLOCK_1 == ITEM_CODE.NONE) continue;
 			if(seasonTable.UNLOCK_1 == item) return XTableManager.TableSeason.List[i];
 			if(seasonTable.UNLOCK_2 == item) return XTableManager.TableSeason.List[i];
 			if(seasonTable.UNLOCK_3 == item) return XTableManager.TableSeason.List[i];

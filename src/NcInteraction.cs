@@ -72,7 +72,7 @@ public class NcInteraction : NcEffectBehaviour
 				interValueList.RemoveAt(i);
 				continue;
 			}
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 				interValueList.RemoveAt(i);
@@ -133,7 +133,7 @@ public class NcInteraction : NcEffectBehaviour
 	/// </summary>
 	bool CheckAOECollider(NcInterValue interValue, out List<XAOEEntity> targets)
 	{
-		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.PATH)
+		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 		{
 			targets = null;
 			return false;
@@ -233,7 +233,7 @@ public class NcInteraction : NcEffectBehaviour
 			if (!CheckCondition(interVal))
 				continue;
 
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 			}
@@ -321,7 +321,7 @@ public class NcInteraction : NcEffectBehaviour
 			switch (interVal.cmdTable.TYPE)
 			{
 			case TypeDefine.DEFINE_COMMAND_TYPE.GRENADE:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.AOE1)
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1)
 				{
 
 					// Inside the AOE_2 radius (centimetres to metres) gives full damage; outside
@@ -337,7 +337,7 @@ public class NcInteraction : NcEffectBehaviour
 				}
 				break;
 			case TypeDefine.DEFINE_COMMAND_TYPE.MELEE_ATTACK:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.PATH)
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 					commandTarget.m_damageType = target.dmgType;
 				else
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.KNIFE_BODY;

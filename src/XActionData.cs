@@ -315,7 +315,7 @@ public class XActionData : MonoBehaviour
 		XUIManager.Instance.ShowHUDEffect(143, false);
 
 
-		GameDesignData.RESOURCE_Table.Row _tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.Hit_Body_Normal_SOUND);
+		GameDesignData.RESOURCE_Table.Row _tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.Hit_Success_Body);
 		if (_tblRes != null)
 		{
 			load_t load = new load_t(gameObject, LoadSound, _tblRes);
@@ -323,7 +323,7 @@ public class XActionData : MonoBehaviour
 			XUpdateManager.Open(load);
 		}
 
-		_tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.Hit_Head_Normal_SOUND);
+		_tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.Hit_Success_Head);
 		if (_tblRes != null)
 		{
 			load_t load = new load_t(gameObject, LoadSound, _tblRes);
@@ -356,18 +356,18 @@ public class XActionData : MonoBehaviour
 		TypeDefine.RESOURCE_CODE rcode = (TypeDefine.RESOURCE_CODE)data.Get("code");
 		switch (rcode)
 		{
-			case TypeDefine.RESOURCE_CODE.Hit_Body_Normal_SOUND: XEntity.hitSoundBody = (AudioClip)data.asset; break;
-			case TypeDefine.RESOURCE_CODE.Hit_Head_Normal_SOUND: XEntity.hitSoundHead = (AudioClip)data.asset; break;
-			case TypeDefine.RESOURCE_CODE.BUILT_01_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_02_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_03_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_04_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_05_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_06_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_07_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_08_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_09_SOUND:
-			case TypeDefine.RESOURCE_CODE.BUILT_10_SOUND:
+			case TypeDefine.RESOURCE_CODE.Hit_Success_Body: XEntity.hitSoundBody = (AudioClip)data.asset; break;
+			case TypeDefine.RESOURCE_CODE.Hit_Success_Head: XEntity.hitSoundHead = (AudioClip)data.asset; break;
+			case TypeDefine.RESOURCE_CODE.Bullet_01_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_02_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_03_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_04_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_05_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_06_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_07_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_08_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_09_SOUND:
+			case TypeDefine.RESOURCE_CODE.Bullet_10_SOUND:
 				// Takes the first empty slot; an eleventh clip would find none and be dropped.
 				for (int i = 0; i < XBuilt.builtSoundList.Length; i++)
 				{

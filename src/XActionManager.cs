@@ -60,7 +60,7 @@ public class XActionManager : MonoBehaviour {
     }
     public void LoadActionData()
     {
-        GameDesignData.RESOURCE_Table.Row resTable = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.RESOURCE_CODE_ACTION);
+        GameDesignData.RESOURCE_Table.Row resTable = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ACTION_DATA);
         load_t load = new load_t(gameObject, LoadActionList, resTable);
         XUpdateManager.Open(load);
     }
@@ -643,13 +643,13 @@ public class XActionManager : MonoBehaviour {
         Bounds boundsAOE = new Bounds();
         switch ((int)aoetype)
         {
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_BOX:
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM_BOX:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                 // Bounds takes full size, not half-extents, so r_1 = 4 spans 2 units each side of
                 // the center.
                 boundsAOE = new Bounds(transform.position, new Vector3(r_1, r_2, r_3));
                 break;
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_FIXED_TARGET:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.POSITION:
                 return targetList;
         }
 
@@ -664,28 +664,28 @@ public class XActionManager : MonoBehaviour {
             {
                 // Sphere accepts every entity, and only the angle and wall checks below narrow it
                 // down.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_SPHERE:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR:
                     bSearch = true;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_CIRCLE:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
                 // Donut tests only the outer radius r_2. The inner radius is not applied here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_DONUT:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_2:
                     bSearch = CheckInBoundary(transform.position, target, r_2);
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_BOX:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
                 // Random never selects anyone here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.COLLIDER:
                     bSearch = false;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM_BOX:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
 
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_FIXED:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.NONE:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
 
@@ -1057,7 +1057,7 @@ public class XActionManager : MonoBehaviour {
             {
                 XEntity heroEntity = caster as XEntity;
                 if(heroEntity != null)
-                    heroEntity.ChangeGear(TypeDefine.ITEM_CODE.ITEM_CODE_NONE, 1, hero);
+                    heroEntity.ChangeGear(TypeDefine.ITEM_CODE.NONE, 1, hero);
             }
         }
         else

@@ -4,10 +4,10 @@ using System.Collections;
 public class XAttrDummy : MonoBehaviour
 {
     public TypeDefine.TEAM OWNER_TEAM = TypeDefine.TEAM.RED;
-    public TypeDefine.ITEM_CODE characterCODE = TypeDefine.ITEM_CODE.CHARACTER_01;
-    public TypeDefine.ITEM_CODE weaponCode = TypeDefine.ITEM_CODE.WEAPON_01;
-    public TypeDefine.ITEM_CODE gearCode_1 = TypeDefine.ITEM_CODE.GEAR_01;
-    public TypeDefine.ITEM_CODE gearCode_2 = TypeDefine.ITEM_CODE.GEAR_01;
+    public TypeDefine.ITEM_CODE characterCODE = TypeDefine.ITEM_CODE.ADAM;
+    public TypeDefine.ITEM_CODE weaponCode = TypeDefine.ITEM_CODE.M4A1;
+    public TypeDefine.ITEM_CODE gearCode_1 = TypeDefine.ITEM_CODE.FRAG_GRENADE;
+    public TypeDefine.ITEM_CODE gearCode_2 = TypeDefine.ITEM_CODE.FRAG_GRENADE;
     public byte respawnPos = 0;
 
 

@@ -76,8 +76,8 @@ public class XBarrier : XGearObject
         {
             switch (tblItem.CODE)
             {
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_S1:	// shield
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_UPGRADE_S1:
+                case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
+                case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
                     XHUDObject hud = XUIManager.Instance.ShowHUDEffect(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier, true);
                     if (hud != null && hud.loadedHUD != null)
                     {
@@ -149,8 +149,8 @@ public class XBarrier : XGearObject
         {
             switch (table.CODE)
             {
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_S1:	// shield
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_UPGRADE_S1:
+                case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
+                case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
                     XUIManager.Instance.HideHUD(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier);
                     break;
             }

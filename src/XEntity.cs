@@ -166,7 +166,7 @@ public class XEntity : XRootEntity
 
         if (null == table)
         {
-            table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.CHARACTER, 1);
+            table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, 1);
         }
 
         // Gear Equipment.
@@ -223,7 +223,7 @@ public class XEntity : XRootEntity
         // GodMode Effect
         if (null == godmodeEffect)
         {
-            TypeDefine.RESOURCE_CODE target_code = IsEnemy ? TypeDefine.RESOURCE_CODE.GODMODE_EFFECT_3RD_ENEMY : TypeDefine.RESOURCE_CODE.GODMODE_EFFECT_3RD_TEAM;
+            TypeDefine.RESOURCE_CODE target_code = IsEnemy ? TypeDefine.RESOURCE_CODE.EFF_GODMODE_RED : TypeDefine.RESOURCE_CODE.EFF_GODMODE_BLUE;
             GameDesignData.RESOURCE_Table.Row effectRes = XTableManager.TableResource.Get(target_code);
             if (null != effectRes)
             {
@@ -236,7 +236,7 @@ public class XEntity : XRootEntity
         var weaponTbl = (GameDesignData.ITEM_Table.Row)_value[3];
         if (null == weaponTbl)
         {
-            m_WeaponTable = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.WEAPON, 1);
+            m_WeaponTable = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.M4A1, 1);
         }
         DataBegin(new object[] { m_WeaponTable });
         SetRenderer();
@@ -650,7 +650,7 @@ public class XEntity : XRootEntity
             {
                 case TypeDefine.DAMAGE_TYPE.GRENADE_FULL:
                 case TypeDefine.DAMAGE_TYPE.GRENADE_HALF:
-                    XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_GRENADE_HIT, true);
+                    XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_GRENADE, true);
                     break;
 
                 default:
@@ -767,7 +767,7 @@ public class XEntity : XRootEntity
         if (myViewer)
         {
             XUIManager.Instance.HideAllHUD();
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_DEATH, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_DEATH, true);
 
             var sc = property.cam_1st.GetComponent<UnityStandardAssets.ImageEffects.ScreenShot>();
             sc.enabled = false;
@@ -836,7 +836,7 @@ public class XEntity : XRootEntity
         status.HP = currentHP;
         UpdateHpUI();
 
-        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.HEAL);
+        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_COMMON_HEAL);
         if (null != tblRes)
         {
             load_t heal = new load_t(this.gameObject, LoadHitEffect, tblRes);
@@ -847,7 +847,7 @@ public class XEntity : XRootEntity
         // 회복 알림
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_RECOVER, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_OVER_HEAL, true);
         }
     }
 
@@ -955,7 +955,7 @@ public class XEntity : XRootEntity
 
     public override IEnumerator Revive(Vector3 pos, Vector3 rot, float maxhp, float hp, float exthp)
     {
-        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.AED_1);
+        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_AED_LOOP);
         if (null != tblRes)
         {
             load_t aed = new load_t(this.gameObject, LoadAedEffect, tblRes);
@@ -1041,7 +1041,7 @@ public class XEntity : XRootEntity
         status.HP = hp;
         UpdateHpUI();
 
-        tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.AED_2);
+        tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_AED_END);
         if (null != tblRes)
         {
             load_t aed = new load_t(this.gameObject, LoadAedEffect, tblRes);
@@ -1102,7 +1102,7 @@ public class XEntity : XRootEntity
 
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_REVIVE, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_AED, true);
         }
 
         // The AED end effect is kept on for 1 s before the renderer flags are cleared.
@@ -1818,7 +1818,7 @@ public class XEntity : XRootEntity
 
         this.FixTransform(interVal.targetPos, interVal.targetRot);
 
-        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ENTITY_WARP);
+        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_TELEPORT_AFTER);
         if (null == res) return;
         
         load_t warp = new load_t(this.gameObject, LoadWarpEffect, res);
@@ -1837,7 +1837,7 @@ public class XEntity : XRootEntity
 
         this.FixTransform(interVal.targetPos, interVal.targetRot);
 
-        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ENTITY_WARP);
+        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_TELEPORT_AFTER);
         if (null == res) return;
 
         load_t warp = new load_t(this.gameObject, LoadWarpEffect, res);
@@ -1870,11 +1870,11 @@ public class XEntity : XRootEntity
         // under 135 the side effect, and anything else the back effect.
         float dt = Vector3.Angle(dir, fwd);
         if (dt < 45f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_FRONT, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG1, true);
         else if (dt < 135f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_SIDE, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG2, true);
         else
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_BACK, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG3, true);
 
         if (null != loaded && null != loaded.loadedHUD)
         {

@@ -682,7 +682,7 @@ public class XRootEntity : MonoBehaviour
 
     void ResponseBeginWarp(XBuffInterValue interVal)
     {
-        RESOURCE_Table.Row resource = XTableManager.TableResource.Get(RESOURCE_CODE.WARP_FX_EXPLOSION);
+        RESOURCE_Table.Row resource = XTableManager.TableResource.Get(RESOURCE_CODE.EFF_TELEPORT_BEFORE);
         if (resource == null)
             return;
 
@@ -788,10 +788,10 @@ public class XRootEntity : MonoBehaviour
 
             switch (value.buffTable.TYPE)
             {
-                case DEFINE_BUFF_TYPE.ATTACK_UP:
+                case DEFINE_BUFF_TYPE.ATK_UP:
                     status.atkup = true;
                     return;
-                case DEFINE_BUFF_TYPE.MOVING_SPEED:
+                case DEFINE_BUFF_TYPE.SPEED_MOVE:
                     {
                         // Negative and positive buffs of the same type do not stack: BuffValue
                         // keeps only the largest amount on each side. Example with percent values:
@@ -803,17 +803,17 @@ public class XRootEntity : MonoBehaviour
                             BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, GetNormalSpeed(), ref postVal);
                         break;
                     }
-                case DEFINE_BUFF_TYPE.DEVICE_SPEED:
+                case DEFINE_BUFF_TYPE.SPEED_CONTROL:
                     if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
 
-                case DEFINE_BUFF_TYPE.KNOCKDOWN:
+                case DEFINE_BUFF_TYPE.PULLING_EFFECT:
                     ResponsePulling(value);
                     return;
-                case DEFINE_BUFF_TYPE.ROLLING:
+                case DEFINE_BUFF_TYPE.KNOCKBACK:
                     ResponseKnockBack(value);
                     return;
 
@@ -821,7 +821,7 @@ public class XRootEntity : MonoBehaviour
                     status.stun = true;
                     stunType = value.buffTable.EFFECT_VALUE_01;
                     return;
-                case DEFINE_BUFF_TYPE.BLIND:
+                case DEFINE_BUFF_TYPE.FLASHBANG:
                     status.flashbang = true;
                     if (property != null)
                         property.eUpperOverride = eANIMATION_UPPER.FLASH_BANG;
@@ -836,31 +836,31 @@ public class XRootEntity : MonoBehaviour
                     status.emp = true;
                     return;
 
-                case DEFINE_BUFF_TYPE.RELOAD_SPEED:
+                case DEFINE_BUFF_TYPE.RELOAD_UP:
                     if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
-                case DEFINE_BUFF_TYPE.AIMING_SPEED:
+                case DEFINE_BUFF_TYPE.ZOOM_SPD_UP:
                     if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
-                case DEFINE_BUFF_TYPE.AMMO:
+                case DEFINE_BUFF_TYPE.AMMO_UP:
                     if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, m_WeaponTable.AMMO, ref postVal);
                     break;
-                case DEFINE_BUFF_TYPE.INCREASE_ACCURACY:
+                case DEFINE_BUFF_TYPE.ACCURACY_UP:
                     if (value.buffTable.CLASS == BUFF_CLASS.DEBUFF)
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref prevVal);
                     else
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
-                case DEFINE_BUFF_TYPE.INFINITE_AMMO:
+                case DEFINE_BUFF_TYPE.INFINITY_AMMO:
                     status.infinityammo = true;
                     return;
                 case DEFINE_BUFF_TYPE.COOLTIME_DECREASE:
@@ -870,7 +870,7 @@ public class XRootEntity : MonoBehaviour
                         BuffValue(value.buffTable.VALUE_TYPE_01, value.buffVal01, 1f, ref postVal);
                     break;
 
-                case DEFINE_BUFF_TYPE.GODMODE:
+                case DEFINE_BUFF_TYPE.INVINCIBLE:
                     status.godmode = true;
                     if (godmodeEffect != null)
                         godmodeEffect.SetActive(true);
@@ -885,33 +885,33 @@ public class XRootEntity : MonoBehaviour
         // base value plus the larger negative minus the larger positive.
         switch (interVal.buffTable.TYPE)
         {
-            case DEFINE_BUFF_TYPE.ATTACK_UP:
+            case DEFINE_BUFF_TYPE.ATK_UP:
                 status.atkup = false;
                 break;
-            case DEFINE_BUFF_TYPE.MOVING_SPEED:
+            case DEFINE_BUFF_TYPE.SPEED_MOVE:
                 // Example: normal speed 1.2, strongest slow 0.36, strongest haste 0.12 gives
                 // SpeedMv 1.2 + 0.36 - 0.12 = 1.44. With no speed buffs left, this resets to
                 // GetNormalSpeed().
                 status.SpeedMv = GetNormalSpeed() + prevVal - postVal;
                 break;
-            case DEFINE_BUFF_TYPE.DEVICE_SPEED:
+            case DEFINE_BUFF_TYPE.SPEED_CONTROL:
                 status.SpeedCtl = 1 + prevVal - postVal;
                 break;
 
             case DEFINE_BUFF_TYPE.STUN:
                 status.stun = false;
                 break;
-            case DEFINE_BUFF_TYPE.KNOCKDOWN:
+            case DEFINE_BUFF_TYPE.PULLING_EFFECT:
                 status.pulling = false;
                 skillSpeed = 0;
                 break;
-            case DEFINE_BUFF_TYPE.ROLLING:
+            case DEFINE_BUFF_TYPE.KNOCKBACK:
                 status.knockback = false;
                 skillSpeed = 0;
                 // This case returns instead of breaking. Nothing follows the switch, so the effect
                 // is the same as break.
                 return;
-            case DEFINE_BUFF_TYPE.BLIND:
+            case DEFINE_BUFF_TYPE.FLASHBANG:
                 status.flashbang = false;
                 if (property != null)
                     property.eUpperOverride = eANIMATION_UPPER.NULL;
@@ -944,22 +944,22 @@ public class XRootEntity : MonoBehaviour
                 status.emp = false;
                 break;
 
-            case DEFINE_BUFF_TYPE.RELOAD_SPEED:
+            case DEFINE_BUFF_TYPE.RELOAD_UP:
                 status.SpeedLoad = 1 + (prevVal - postVal);
                 break;
-            case DEFINE_BUFF_TYPE.AIMING_SPEED:
+            case DEFINE_BUFF_TYPE.ZOOM_SPD_UP:
                 status.ZoomSpeedUp = 1 + (prevVal - postVal);
                 break;
-            case DEFINE_BUFF_TYPE.AMMO:
+            case DEFINE_BUFF_TYPE.AMMO_UP:
                 // Truncates toward zero. Example: a net 2.7 bonus rounds out to 2 rounds of ammo.
                 status.AmmoUp = (int)(prevVal - postVal);
                 break;
-            case DEFINE_BUFF_TYPE.INCREASE_ACCURACY:
+            case DEFINE_BUFF_TYPE.ACCURACY_UP:
                 // The sign is opposite to the other rate stats. A net positive buff of 0.2 gives
                 // 0.8 here, while SpeedLoad would become 1.2.
                 status.AccuracyUp = 1 - (prevVal - postVal);
                 break;
-            case DEFINE_BUFF_TYPE.INFINITE_AMMO:
+            case DEFINE_BUFF_TYPE.INFINITY_AMMO:
                 status.infinityammo = false;
                 break;
             case DEFINE_BUFF_TYPE.COOLTIME_DECREASE:
@@ -969,7 +969,7 @@ public class XRootEntity : MonoBehaviour
                 break;
 
 
-            case DEFINE_BUFF_TYPE.GODMODE:
+            case DEFINE_BUFF_TYPE.INVINCIBLE:
                 status.godmode = false;
                 if (godmodeEffect != null)
                     godmodeEffect.SetActive(false);
@@ -1026,7 +1026,7 @@ public class XRootEntity : MonoBehaviour
 
         switch (buffInterVal.buffTable.TYPE)
         {
-            case DEFINE_BUFF_TYPE.BLIND:
+            case DEFINE_BUFF_TYPE.FLASHBANG:
                 ResponseFlashBang(buffInterVal, effectPos, effectRot);
                 break;
             case DEFINE_BUFF_TYPE.WARP:
@@ -1062,16 +1062,16 @@ public class XRootEntity : MonoBehaviour
     {
         switch (type)
         {
-            case DEFINE_BUFF_TYPE.HEALING:
-            case DEFINE_BUFF_TYPE.QUICK_HEALING:
+            case DEFINE_BUFF_TYPE.HEAL:
+            case DEFINE_BUFF_TYPE.HOT:
                 // Heal values arrive already as absolute HP, not as an amount to add.
                 Heal((short)buffValue1);
                 break;
-            case DEFINE_BUFF_TYPE.EXT_HP_INCREASE:
+            case DEFINE_BUFF_TYPE.OVER_HEAL:
                 status.ExtHP = buffValue1;
                 status.HP = buffValue2;
                 break;
-            case DEFINE_BUFF_TYPE.MAX_HP_INCREASE:
+            case DEFINE_BUFF_TYPE.MAX_HP:
                 status.MAXHP = buffValue1;
                 status.HP = buffValue2;
                 break;
@@ -1111,13 +1111,13 @@ public class XRootEntity : MonoBehaviour
             case DEFINE_BUFF_TYPE.DASH:
                 ResponseDash(value);
                 break;
-            case DEFINE_BUFF_TYPE.JUMP_INCREASE:
+            case DEFINE_BUFF_TYPE.AIRBORNE:
                 ResponseJump(value, buffValue1);
                 break;
             case DEFINE_BUFF_TYPE.IMMUNITY:
                 ResponseImmunity();
                 break;
-            case DEFINE_BUFF_TYPE.COOLTIME_REDUCE:
+            case DEFINE_BUFF_TYPE.COOLTIME_CON:
                 ResponseCooltimeDecrease(value);
                 break;
         }
@@ -1267,7 +1267,7 @@ public class XRootEntity : MonoBehaviour
             interVal = BuffInterValueList[i];
             // Picks the oldest active buff that has a HUD icon. The HUD is redrawn only when that
             // icon changes, and lastHUD 0 means none is shown.
-            if (interVal != null && interVal.buffTable != null && interVal.buffTable.BUFF_HUD != RESOURCE_CODE.NULL)
+            if (interVal != null && interVal.buffTable != null && interVal.buffTable.BUFF_HUD != RESOURCE_CODE.NONE)
                 break;
 
             interVal = null;

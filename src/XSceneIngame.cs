@@ -405,7 +405,7 @@ public sealed class XSceneIngame : XBaseScene
 			if (BSM_NetClient.Instance.IsReplayMode)
 			{
 				XSceneManager.Instance.LoadScene(eSceneType.Lobby);
-				XSoundManager.Instance.PlayBGM(RESOURCE_CODE.SFX_00070);
+				XSoundManager.Instance.PlayBGM(RESOURCE_CODE.Main_BGM);
 			}
 		}
 		else

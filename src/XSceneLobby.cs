@@ -56,7 +56,7 @@ public class XSceneLobby : XBaseScene
 
 		XUIManager.AudioListenerEnable(true);
 
-		RESOURCE_Table.Row res = XTableManager.TableResource.Get(RESOURCE_CODE.PREFAB_RESOURCE_036);
+		RESOURCE_Table.Row res = XTableManager.TableResource.Get(RESOURCE_CODE.SKIN_VIEW_SCENE);
 		// "LoadScene" names the callback that sets bLoadSkinViewScene; the wait below depends on
 		// it.
 		load_t data = new load_t(gameObject, "LoadScene", res.FOLDER, res.RESOURCE, res.RESOURCE, string.Empty);
@@ -132,7 +132,7 @@ public class XSceneLobby : XBaseScene
 		XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
 		XUIManager.Instance.GenerateUIUnit(UI_CODE.Inventory);
 
-		XSoundManager.Instance.PlayBGM(RESOURCE_CODE.SFX_00070);
+		XSoundManager.Instance.PlayBGM(RESOURCE_CODE.Main_BGM);
 
 		if (XUpdateManager.Instance.tutorial && XUITutorialPopup.nextTutorialIndex < GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END))
 		{

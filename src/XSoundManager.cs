@@ -644,7 +644,7 @@ public class XSoundManager : MonoBehaviour
 
 		// Loads asynchronously. AddClipEvent returns early until the load completes, and those
 		// clips are not marked as done, so they can be retried.
-		var data = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.SOUNDCLIPEVENTDATA);
+		var data = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.SOUND_CLIP_EVENT_DATA);
 		load_t load = new load_t(gameObject, LoadClipEventData, data);
 		XUpdateManager.Open(load);
 	}

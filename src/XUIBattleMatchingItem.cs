@@ -19,7 +19,7 @@ public class XUIBattleMatchingItem : XUIBase
     {
         if (iconProfile != null)
         {
-            XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE_ICON, memberInfo.m_profileIcon, iconProfile);
+            XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, memberInfo.m_profileIcon, iconProfile);
         }
 
         txtNickName.text = memberInfo.m_summaryInfo.m_nickname;

@@ -168,7 +168,7 @@ public class XUICardUpgrade : XUIBase
         label_levelup_effect.cachedGameObject.SetActive(false);
 
         label_nickName.text = XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_nickname;
-        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.ACCOUNT, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile, true);
+        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile, true);
 
         // The info widget starts fully transparent and fades in through its TweenAlpha. If no
         // tween is attached, it stays hidden until the effect is skipped.

@@ -1535,7 +1535,7 @@ public class XUIIngameController : XUIBase
     public void StartBattle(float _remainTime)
     {
         XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.IngameCount);
-        XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_BATTLE, 0.5f);
+        XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Control_BGM, 0.5f);
         fRemainTime = _remainTime;
         isCountRemainTime = true;
         // The main timer is in seconds and shown as minutes and seconds. For example, 185 gives

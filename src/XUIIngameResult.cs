@@ -43,11 +43,11 @@ public class XUIIngameResult : XUIBase
         // 결과안에 있는 곡
         if (result == TypeDefine.GAME_RESULT.WIN)
         {
-            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.WIN_EFFECT_SOUND, 0.1f);
+            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Result_Victory_BGM, 0.1f);
         }
         else
         {
-            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.LOSE_EFFECT_SOUND, 0.1f);
+            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Result_Defeat_BGM, 0.1f);
         }
     }
 

@@ -299,7 +299,7 @@ public class XUILobby : XUIBase
 	/// </summary>
 	private void SetUserInfo()
 	{
-		XUpdateManager.SetBadgeTexture(ICON_TYPE.BG_PROFILE, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile);
+		XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile);
 		labelName.text = XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_nickname;
 		ProfileInfo lastProfile = XEntityManager.Instance.GetLastProfile;
 		GameDesignData.SEASONGRADE_Table.Row seasonTable = GameDesignDataExtend.GetSeasonTable((short)lastProfile.m_eloScore);
@@ -615,7 +615,7 @@ public class XUILobby : XUIBase
 				{
 					XUIManager.ShowBlockScreen = true;
 					BSM_NetClient.Instance.Sender.Send_Get_Reward_Box_Item(rewardBoxList[i].m_slotIndex, 0);
-					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.KINGDOM_00XX_GET, retryPlay: true);
+					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, retryPlay: true);
 					break;
 				}
 			}
@@ -643,7 +643,7 @@ public class XUILobby : XUIBase
 				{
 					XUIManager.ShowBlockScreen = true;
 					BSM_NetClient.Instance.Sender.Send_Get_Reward_Box_Item(rewardBoxList[i].m_slotIndex, 0);
-					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.KINGDOM_00XX_GET, retryPlay: true);
+					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, retryPlay: true);
 				}
 				break;
 			}

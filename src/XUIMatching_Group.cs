@@ -376,12 +376,12 @@ public class XUIMatching_Group : XUIBase
         {
             if (userList[i].iconProfile != null)
             {
-                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE_ICON, memberList[i].m_profileIcon, userList[i].iconProfile);
+                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, memberList[i].m_profileIcon, userList[i].iconProfile);
             }
 
             if (userList[i].iconClan != null)
             {
-                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN_MARK, memberList[i].m_clanMark, userList[i].iconClan);
+                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN, memberList[i].m_clanMark, userList[i].iconClan);
             }
 
             userList[i].objParent.SetActive(true);

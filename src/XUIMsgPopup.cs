@@ -134,11 +134,11 @@ public class XUIMsgPopup : XUIBase
 			break;
 		case eMessagePopupType.BUY_SHOP_ITEM_SUCCESS:
 			txtDesc.text = popupType.ToString().GetLocalize(); 
-			XSoundManager.Instance.PlayFXSound( TypeDefine.RESOURCE_CODE.UI_Shop_Buy_Success);
+			XSoundManager.Instance.PlayFXSound( TypeDefine.RESOURCE_CODE.BUY_ITEM);
 			break;
 		case eMessagePopupType.CREATE_CLAN_SUCCESS:
 			txtDesc.text = popupType.ToString().GetLocalize();
-			XSoundManager.Instance.PlayFXSound( TypeDefine.RESOURCE_CODE.UI_CreatClan_00006);
+			XSoundManager.Instance.PlayFXSound( TypeDefine.RESOURCE_CODE.CREATE_CLAN);
 			break;
 		case eMessagePopupType.APPLY_CLAN:
 			txtDesc.text = popupType.ToString().GetLocalize();

@@ -140,7 +140,7 @@ public class XUIPlayerProfile : XUIBase {
             selectProfile.m_clanInfo = XEntityManager.Instance.myGetProfile.m_clanInfo = XEntityManager.Instance.myClanInfo.clanInfo.m_summary;
         }
 
-        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.USER_PROFILE, selectProfile.m_profileIcon, iconUser);
+        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, selectProfile.m_profileIcon, iconUser);
         txtName.text = selectProfile.m_nickName;
 
         // 클랜 정보
@@ -148,7 +148,7 @@ public class XUIPlayerProfile : XUIBase {
         objClanInfo[1].SetActive(selectProfile.m_clanInfo.m_clanID != 0);
 
         if (selectProfile.m_clanInfo.m_clanID != 0) {
-            XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN_EMBLEM, selectProfile.m_clanInfo.m_markIndex, iconClan);
+            XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN, selectProfile.m_clanInfo.m_markIndex, iconClan);
             txtClanName.text = selectProfile.m_clanInfo.m_clanName;
             // The clan position is displayed as the enum's name.
             txtClanPosition.text = selectProfile.m_clanAuthority.ToString();
@@ -297,7 +297,7 @@ public class XUIPlayerProfile : XUIBase {
         if (XEntityManager.Instance.myInfo.m_accountData.m_profileIcon != (int)code)
             BSM_NetClient.Instance.Sender.Send_ChangeProfileIcon((short)code);
 
-        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.USER_PROFILE, (int)code, iconUser);
+        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, (int)code, iconUser);
     }
 
     void UpdateModeData(TypeDefine.ProfileBaseModeInfo modeData) {
@@ -400,7 +400,7 @@ public class XUIPlayerProfile : XUIBase {
     }
 
     public void OnClickProfileIcon() {
-        XUISelectBadge.iconType = TypeDefine.ICON_TYPE.USER_PROFILE;
+        XUISelectBadge.iconType = TypeDefine.ICON_TYPE.PROFILE;
         XUISelectBadge.parentUI = this;
         XUISelectBadge.selectBadge = XTableManager.TableIcon.Get((TypeDefine.ICON_CODE)XEntityManager.Instance.myInfo.m_accountData.m_profileIcon);
         XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SelectBadge, true);

@@ -57,7 +57,7 @@ public class XUIPlayerReplayItem : XUIBase
         // Positive scores get an explicit plus sign; zero and negative print as they are.
         label_addScore.text = (0 < info.m_eloScore) ? "+" + info.m_eloScore.ToString() : info.m_eloScore.ToString();
 
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_PROFILE, XUIPlayerProfile.selectProfile.m_profileIcon, texture_badge);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, XUIPlayerProfile.selectProfile.m_profileIcon, texture_badge);
 
         // Both preset panels are set only when at least two presets exist; otherwise they keep
         // what they showed before.

@@ -80,8 +80,8 @@ public class XUIRankItem : XUIBase
         {
             this.txtRank.text = info.m_EloRank.ToString();
         }
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_PROFILE, info.m_profileIcon, this.imgProfileIcon);
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_CLANMARK, info.m_clanMark, this.imgClanIcon);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, info.m_profileIcon, this.imgProfileIcon);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, info.m_clanMark, this.imgClanIcon);
 
         this.txtName.text = info.m_name;
         // Clan name is hidden for players with clan ID 0.
@@ -117,9 +117,9 @@ public class XUIRankItem : XUIBase
 		PKT_GS_C_GET_PLAYER_DATA myInfo = XEntityManager.Instance.myInfo;
 		XClanInfo clan = XEntityManager.Instance.myClanInfo;
         ProfileInfo profle = XEntityManager.Instance.GetLastProfile;    //EntityManager에서만 값을 갱신 함으로 오류때문에 직전 값을 보관함(이전 데이터는 문제 있음)
-		XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_PROFILE, myInfo.m_accountData.m_profileIcon, this.imgProfileIcon);
+		XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, myInfo.m_accountData.m_profileIcon, this.imgProfileIcon);
 		// Without clan info the mark index 0 is used and the clan name stays empty.
-		XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_CLANMARK,
+		XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN,
                                         clan == null ? 0 : clan.clanInfo.m_summary.m_markIndex,
 										this.imgClanIcon);
 

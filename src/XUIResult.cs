@@ -369,7 +369,7 @@ public class XUIResult : XUIBase
         if (nextScene == TypeDefine.SCENE_TYPE.GROUP)
         {
             XSceneManager.Instance.LoadScene(eSceneType.Matching);
-            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.MATCHING_MATCHINGING);
+            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.Main_BGM);
         }
         else
         {

@@ -196,7 +196,7 @@ public class XUISocial : XUIBase
         socialMyClan.objParent.SetActive(true);
         socialClan.objParent.SetActive(false);
 
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.BADGE, XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_markIndex, socialMyClan.iconClan);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_markIndex, socialMyClan.iconClan);
         socialMyClan.txtClanName.text = XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanName;
         socialMyClan.txtLeaderName.text = XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
         socialMyClan.txtClanScore.text = XEntityManager.Instance.myClanInfo.clanInfo.m_score.ToString();
@@ -325,7 +325,7 @@ public class XUISocial : XUIBase
 
         if (visible)
         {
-            XUpdateManager.SetBadgeTexture(ICON_TYPE.BADGE, selectClanInfo.clanInfo.m_summary.m_markIndex, socialClan.iconClan);
+            XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, selectClanInfo.clanInfo.m_summary.m_markIndex, socialClan.iconClan);
             socialClan.txtClanName.text = selectClanInfo.clanInfo.m_summary.m_clanName;
             socialClan.txtLeaderName.text = selectClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
             socialClan.txtClanMember.text = selectClanInfo.clanInfo.m_currentMemberCount.ToString();

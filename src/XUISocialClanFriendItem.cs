@@ -42,14 +42,14 @@ public class XUISocialClanFriendItem : XUIBase
 
 		if(iconProfile != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ProfilIE, friendInfo.m_profileIcon, iconProfile);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, friendInfo.m_profileIcon, iconProfile);
 		}
 
 		txtNickName.text = friendInfo.m_nickName;
 
 		if(iconClan != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, friendInfo.m_clanMark, iconClan);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, friendInfo.m_clanMark, iconClan);
 		}
 
 		// A clan ID of zero means no clan, so the clan name label is hidden for friends outside

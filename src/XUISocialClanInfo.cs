@@ -119,7 +119,7 @@ public class XUISocialClanInfo : XUIBase
 			bLeader = true;
 		}
 
-		XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, selectClanInfo.clanInfo.m_summary.m_markIndex, memberInfo.iconClan);
+		XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, selectClanInfo.clanInfo.m_summary.m_markIndex, memberInfo.iconClan);
 		memberInfo.txtClanName.text = selectClanInfo.clanInfo.m_summary.m_clanName;
 		memberInfo.txtMasterName.text = selectClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
 		memberInfo.txtMember.text = selectClanInfo.clanInfo.m_currentMemberCount.ToString();

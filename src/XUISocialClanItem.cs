@@ -55,7 +55,7 @@ public class XUISocialClanItem : XUIBase
 
 		if(iconClan != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, info.clanInfo.m_summary.m_markIndex, iconClan);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, info.clanInfo.m_summary.m_markIndex, iconClan);
 		}
 		txtClanName.text = info.clanInfo.m_summary.m_clanName;
 		txtClanLeader.text = info.clanInfo.m_summary.m_masterInfo.m_nickname;

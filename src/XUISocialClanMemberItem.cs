@@ -49,7 +49,7 @@ public class XUISocialClanMemberItem : XUIBase
 							XEntityManager.Instance.myInfo.m_accountData.m_profileIcon : member.m_profileIcon;
 		if(iconProfile != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ProfilIE, profileIcon, iconProfile);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, profileIcon, iconProfile);
 		}
 
 		// Connection state is known only for your own clan's members. For other clans, only your

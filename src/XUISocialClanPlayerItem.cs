@@ -36,14 +36,14 @@ public class XUISocialClanPlayerItem : XUIBase
 
 		if(iconProfile != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ProfilIE, playerInfo.m_profileIcon, iconProfile);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, playerInfo.m_profileIcon, iconProfile);
 		}
 
 		txtNickName.text = playerInfo.m_playerInfo.m_nickname;
 
 		if(iconClan != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, playerInfo.m_clanInfo.m_markIndex, iconClan);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, playerInfo.m_clanInfo.m_markIndex, iconClan);
 		}
 
 		// A clan ID of zero means the player has no clan, so the clan name is hidden.

@@ -82,7 +82,7 @@ public class XUISocialClanSetting : XUIBase
 
 			inputClanName.gameObject.GetComponent<BoxCollider>().enabled = false;
 
-			UpdateBadge(TypeDefine.ICON_CODE._slot000);
+			UpdateBadge(TypeDefine.ICON_CODE.CLAN_DEFAULT);
 			inputClanName.value = string.Empty;
 			inputClanDesc.value = string.Empty;
 			

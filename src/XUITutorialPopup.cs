@@ -96,7 +96,7 @@ public class XUITutorialPopup : XUIBase
 		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.IMAGE:
 			{
 				imagePanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
-				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NULL )
+				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NONE )
 				{
 					GameDesignData.RESOURCE_Table.Row tbl = XTableManager.TableResource.Get( tblTutorial.GUIDE_IMG );
 

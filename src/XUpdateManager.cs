@@ -1382,7 +1382,7 @@ public class XUpdateManager : MonoBehaviour
 		GameDesignData.ICON_Table.Row tableRow = XTableManager.TableIcon.Get((TypeDefine.ICON_CODE)code);
 		if (tableRow == null || (int)type != (int)tableRow.TYPE)
 		{
-			tableRow = XTableManager.TableIcon.Get((type == TypeDefine.ICON_TYPE.BACKGROUND) ? TypeDefine.ICON_CODE.DEFAULT_COLOR : TypeDefine.ICON_CODE.NO_ICON);
+			tableRow = XTableManager.TableIcon.Get((type == TypeDefine.ICON_TYPE.PROFILE) ? TypeDefine.ICON_CODE.PROFILE_01 : TypeDefine.ICON_CODE.CLAN_DEFAULT);
 		}
 
 		GameDesignData.RESOURCE_Table.Row resourceTableRow = XTableManager.TableResource.Get(isSmall ? tableRow.RESOURCE_S : tableRow.RESOURCE);
