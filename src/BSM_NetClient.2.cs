@@ -363,7 +363,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                         continue;
                     }
 
-                    if (shopData.TYPE == TypeDefine.DEFINE_SHOP_TYPE.DAILY && shopData.BUY_LIMIT > 0 && shopData.BUY_LIMIT <= pkt.m_product.m_buyCount)
+                    if (shopData.TYPE == TypeDefine.DEFINE_SHOP_TYPE.ITEM && shopData.BUY_LIMIT > 0 && shopData.BUY_LIMIT <= pkt.m_product.m_buyCount)
                     {
                         XUIShop.productList.RemoveAt(i);
                         continue;

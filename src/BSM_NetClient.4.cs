@@ -369,7 +369,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         XUIBoxOpen.boxInfo.m_code = REWARD_CODE.RC_SEASON_REWARD;
         // Season rewards are always shown with the platinum grade on the box screen, whatever the
         // player's own season grade.
-        XUIBoxOpen.boxInfo.m_grade = SEASONGRADE_CODE.SGC_PLATINUM;
+        XUIBoxOpen.boxInfo.m_grade = SEASONGRADE_CODE.PLATINUM_1;
 
         // Items are inserted and gold and bonus gems are set before the box-open scene loads, so
         // the new scene reads the updated totals.

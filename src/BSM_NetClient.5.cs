@@ -392,7 +392,7 @@ public partial class BSM_NetClient : MonoBehaviour
 							{
 								if (row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.HEAL || row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.BUFF_TIME)
 								{
-									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.BUFF_PLAYER, 1);
+									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.HEAL, 1);
 									// Ally highlight applies only to value or duration buffs;
 									// enemy highlight only to buffs of class BUFF.
 									highScore += (float)row2.SCORE;
@@ -400,7 +400,7 @@ public partial class BSM_NetClient : MonoBehaviour
 							}
 							else if (row.CLASS == TypeDefine.BUFF_CLASS.BUFF)
 							{
-								row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.BUFF_ENEMY_PLAYER, 1);
+								row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.DEBUFF, 1);
 								highScore += (float)row2.SCORE;
 							}
 							// Mode bonuses apply only once some buff score has been earned.
@@ -411,7 +411,7 @@ public partial class BSM_NetClient : MonoBehaviour
 								case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 									if (XGroup.Instance.occupation.IsInEntity((int)entity.index))
 									{
-										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
+										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 										highScore += (float)row2.SCORE;
 									}
 									break;
@@ -574,14 +574,14 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			return;
 		}
-		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESPAWN_ALLY_PASSIVE, 1);
+		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESURRECTION, 1);
 		float num = (float)row.SCORE;
 		switch (this.gameMode)
 		{
 		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			if (XGroup.Instance.occupation.IsInEntity((int)xRootEntity.index))
 			{
-				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
+				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 				num += (float)row.SCORE;
 			}
 			break;

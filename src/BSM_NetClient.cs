@@ -250,7 +250,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
     /// </summary>
     public bool IsSuccess(CAG_Status_Info info, TypeDefine.CAG_Result result) // 패킷 dummy 확인
     {
-        if (info == CAG_Status_Info.NONE)
+        if (info == CAG_Status_Info.TIMEOUT_STATUS)
             return false;
 
         bool rt = CAGSuccess.ContainsKey(result);

@@ -378,9 +378,9 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
 
         // Each of the three buff slots is sent separately. Send_Buff ignores ENUM_BASE and
         // ENUM_MAX codes.
-        Send_Buff(rowCommand.BUFF_ID_1, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
-        Send_Buff(rowCommand.BUFF_ID_2, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
-        Send_Buff(rowCommand.BUFF_ID_3, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
+        Send_Buff(rowCommand.BUFF_ID_1, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
+        Send_Buff(rowCommand.BUFF_ID_2, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
+        Send_Buff(rowCommand.BUFF_ID_3, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
     }
 
     public void Send_Buff(BUFF_CODE buffCode, ITEM_CODE itemCode, short level, ObjectInfo objInfo, CommandTargetInfo targetInfo, ACTION_TYPE actionType)
@@ -487,7 +487,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             buffList[i].duration -= Time.deltaTime;
             if (buffList[i].duration <= 0f)
             {
-                ACTION_TYPE actionType = ACTION_TYPE.CAS_ACTION;
+                ACTION_TYPE actionType = ACTION_TYPE.ACTIVE;
                 var d3 = new PKT_HS_C_DESPAWN_BUFF(ref buffList[i].buffId, ref buffList[i].target, ref zero, ref zero, ref buffList[i].buffLevel, ref actionType);
                 BSM_NetClient.Instance.Handle_HS_C_DESPAWN_BUFF(d3);
                 buffList.RemoveAt(i);

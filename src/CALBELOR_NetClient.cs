@@ -16,7 +16,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 {
 	#region GSPacket_H_AG
 	/// <summary>
-	/// Handles the host's login reply. DUPLICATE_ID counts as a connected session for the reconnect
+	/// Handles the host's login reply. GAME_END counts as a connected session for the reconnect
 	/// logic in the first switch, yet the second switch still shows it as a login failure and
 	/// returns before any room state is loaded.
 	/// </summary>
@@ -25,7 +25,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		switch (info)
 		{
 			case CAG_Status_Info.HOST_LOGIN__SUCCESS:
-			case CAG_Status_Info.HOST_LOGIN__DUPLICATE_ID:
+			case CAG_Status_Info.HOST_LOGIN__GAME_END:
 				HostSessionConnectState = true;
 				NetModule.Instance.Reconnecer.ReconnectSuccess(ServerType.Host);
 				break;
@@ -36,14 +36,14 @@ public partial class BSM_NetClient : MonoBehaviour,
 		// popup.
 		switch (info)
 		{
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__FILE_NOT_FOUND_ERROR:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVAILD_ID:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVAILD_PWD:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__ACCOUNT_BLOCKED:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__DUPLICATE_ID:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVALID_ACCESS_TOKEN:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__FAIL_RCV_STAT_INFO:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__PLAYER_INACTIVE:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_EXIST_ROOM:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_EXIST_PLAYER:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVALID_GAME_TOKEN:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_ALLOW_SPECTATOR:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__GAME_END:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__EXPIRE_ID_TOKEN:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__UNKNOWN_ERROR:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__LIMIT_SPECTATOR:
 				XUIManager.ShowErrorPopup(eErrorPopupType.HOST_LOGIN_FAIL, info.ToString());
 				return;
 			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__SUCCESS:
@@ -831,7 +831,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 						if (XGroup.Instance.occupation != null && XGroup.Instance.occupation.IsInEntity(shooter.index))
 						{
 							//점령거점에 있는 동시 킬 추가 득점             
-							tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_ZONE_KILL, 1);
+							tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.MAP_OBJECT_HILL, 1);
 							addScore += tableHScore.SCORE;
 						}
 						break;
@@ -840,7 +840,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 					case DEFINE_GAME_MODE.NONE:
 
 						//연속 킬 추가 득점
-						tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.MULTI_KILL, m_HighScoreInfo.killComboList[shooter.index]);
+						tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.KILL_COMBO, m_HighScoreInfo.killComboList[shooter.index]);
 						if (tableHScore != null)
 							addScore += tableHScore.SCORE;
 

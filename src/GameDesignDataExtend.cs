@@ -34,7 +34,7 @@ public static class GameDesignDataExtend
 	 	int price = table.PRICE;
 	 
 		 // A PIECE item the player already owns uses EXTEND_PRICE in place of PRICE.
-		 if(table.TYPE == DEFINE_SHOP_TYPE.PIECE && 0 <= XEntityManager.Instance.myInfo.m_inventory.FindIndex(i=> i.m_itemCode == table.ITEM_CODE))
+		 if(table.TYPE == DEFINE_SHOP_TYPE.ITEM && 0 <= XEntityManager.Instance.myInfo.m_inventory.FindIndex(i=> i.m_itemCode == table.ITEM_CODE))
 		 {
 		 	price = table.EXTEND_PRICE;
 		 }
@@ -368,11 +368,11 @@ public static class GameDesignDataExtend
 	{
 		switch(grade.m_value)
 		{
-			case (int)ITEMGRADE_GRADE.RARE:
+			case (int)ITEMGRADE_GRADE.STAR_2:
 				return UI_CODE.CARD_B_M;
-			case (int)ITEMGRADE_GRADE.VINTAGE:
+			case (int)ITEMGRADE_GRADE.STAR_4:
 				return UI_CODE.CARD_S_M;
-			case (int)ITEMGRADE_GRADE.EPIC:
+			case (int)ITEMGRADE_GRADE.STAR_3:
 				return UI_CODE.CARD_A_M;
 			default:
 				return UI_CODE.CARD_C_M;
@@ -382,11 +382,11 @@ public static class GameDesignDataExtend
 	{
 		switch(grade.m_value)
 		{
-			case (int)ITEMGRADE_GRADE.RARE:
+			case (int)ITEMGRADE_GRADE.STAR_2:
 				return UI_CODE.CARD_B_S;
-			case (int)ITEMGRADE_GRADE.VINTAGE:
+			case (int)ITEMGRADE_GRADE.STAR_4:
 				return UI_CODE.CARD_S_S;
-			case (int)ITEMGRADE_GRADE.EPIC:
+			case (int)ITEMGRADE_GRADE.STAR_3:
 				return UI_CODE.CARD_A_S;
 			default:
 				return UI_CODE.CARD_C_S;
@@ -451,7 +451,7 @@ public static class GameDesignDataExtend
 		if(XUIManager.Instance == null) return null;
 			
 		// Colour and icon items use their own card, whatever their grade.
-		if(table.TYPE == ITEM_TYPE.DYNAMIC_COLOR)
+		if(table.TYPE == ITEM_TYPE.NONE)
 		{
 			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_C_M);
 			if(prefab == null)
@@ -461,7 +461,7 @@ public static class GameDesignDataExtend
 			}
 			return prefab;
 		}
-		if(table.TYPE == ITEM_TYPE.DYNAMIC_ICON)
+		if(table.TYPE == ITEM_TYPE.NONE)
 		{
 			XUIBase prefab = XUIManager.Instance.GetUIUnit(UI_CODE.CARD_C_M);
 			if(prefab == null)
@@ -482,7 +482,7 @@ public static class GameDesignDataExtend
 			case (int)DEFINE_CLASS_TYPE.ATTACKER:		return "icon_attacker";
 			case (int)DEFINE_CLASS_TYPE.DEFENDER:		return "icon_defender";
 			case (int)DEFINE_CLASS_TYPE.SUPPORTER:		return "icon_supporter";
-			case (int)DEFINE_CLASS_TYPE.NON_CLASS:		return "icon_non_class";
+			case (int)DEFINE_CLASS_TYPE.NONE:		return "icon_non_class";
 			default:									return null;
 		}
 	}
@@ -494,22 +494,22 @@ public static class GameDesignDataExtend
 
 	public static DEFINE_CLASS_TYPE GetClassEffect(this List<PresetSlotItem> presetList)
 	{
-		if(presetList == null) return DEFINE_CLASS_TYPE.NON_CLASS;
+		if(presetList == null) return DEFINE_CLASS_TYPE.NONE;
 
 		// The first item sets the class; any later item with a different class, other than ALL, or
 		// any item with no table row, gives NON_CLASS. An empty list gives NON_CLASS.
-		DEFINE_CLASS_TYPE classType = DEFINE_CLASS_TYPE.NON_CLASS;
+		DEFINE_CLASS_TYPE classType = DEFINE_CLASS_TYPE.NONE;
 		
 		for(int i=0; i<presetList.Count; ++i)
 		{
 			ITEM_Table.Row item = presetList[i].GetItemTable();
-			if(item == null) return DEFINE_CLASS_TYPE.NON_CLASS;
+			if(item == null) return DEFINE_CLASS_TYPE.NONE;
 			if(i == 0) classType = item.CLASS;
 			else
 			{
-				if(classType != item.CLASS && item.CLASS != DEFINE_CLASS_TYPE.ALL)
+				if(classType != item.CLASS && item.CLASS != DEFINE_CLASS_TYPE.COMMON)
 				{
-					return DEFINE_CLASS_TYPE.NON_CLASS;
+					return DEFINE_CLASS_TYPE.NONE;
 				}
 			}
 		}

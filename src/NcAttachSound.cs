@@ -68,7 +68,7 @@ public class NcAttachSound : NcEffectBehaviour
 			{
 				flag = true;
 			}
-			if (m_updateValue == null || m_updateValue.actionCode == TypeDefine.ACTION_CODE.INVALID)
+			if (m_updateValue == null || m_updateValue.actionCode == TypeDefine.ACTION_CODE.NONE)
 			{
 				flag = true;
 			}

@@ -240,7 +240,7 @@ public class NcInteraction : NcEffectBehaviour
 			else if (interVal.cmdTable.RESET_TARGET == 0)
 			{
 				if (m_updateValue.targetEntity == null
-				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 				|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, m_updateValue.targetEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -267,7 +267,7 @@ public class NcInteraction : NcEffectBehaviour
 				{
 					target = list[j];
 					if (target == null || target.target == null
-						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 						|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, target.target, interVal.cmdTable.TARGET))
 						continue;
 					// With OVERLAP_TARGET 0, targets in realTimeTarget are skipped.
@@ -581,7 +581,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (results.Find((XFireTarget x) => x.target == rootEntity) != null)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -617,7 +617,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (rootEntity == null || rootEntity.myHero)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 

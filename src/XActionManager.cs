@@ -143,7 +143,7 @@ public class XActionManager : MonoBehaviour {
     /// </summary>
     public static bool PressAction(ushort casterID, GameDesignData.ITEM_Table.Row itemTable, GameDesignData.ACTION_Table.Row actionTable)
     {
-        if (actionTable == null || actionTable.TYPE != TypeDefine.ACTION_TYPE.ACTION_ACTIVE)
+        if (actionTable == null || actionTable.TYPE != TypeDefine.ACTION_TYPE.ACTIVE)
             return false;
 
         XActionProperty property = FindProperty(actionTable.CODE);
@@ -175,7 +175,7 @@ public class XActionManager : MonoBehaviour {
         // or cancelled.
         caster.castingAction.SetAction(itemTable.CODE, property, actionTable);
 
-        if (actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_RIFLE)
+        if (actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.NONE)
         {
             // Rifle action code 1 puts every weapon socket's shooter into manual shot mode and
             // sends nothing. UseActionState switches it back.
@@ -246,7 +246,7 @@ public class XActionManager : MonoBehaviour {
         bool isUse = false;
         switch ((int)caster.castingAction.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_AID:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     // Aid actions aim from the main camera and not from the caster, so they only
                     // make sense for the locally viewed player.
@@ -283,7 +283,7 @@ public class XActionManager : MonoBehaviour {
                     break;
                 }
 
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 {
                     XGearWeapon gear = null;
                     for (int i = 0; i < caster.gearSocket.Count; ++i)
@@ -336,10 +336,10 @@ public class XActionManager : MonoBehaviour {
         bool bCasted = false;
         switch ((int)action.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_INSTANT:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE:
                 bCasted = InstanceAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_AID:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     XRootEntity target = null;
                     // Same camera ray as IsUseAction, re-run at fire time, because the view may
@@ -373,13 +373,13 @@ public class XActionManager : MonoBehaviour {
                         bCasted = TargetAction(caster, target, action);
                 }
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_THROW:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.THROW:
                 bCasted = ThrowAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 bCasted = TriggerAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_CASTING:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING:
                 bCasted = CastingAction(caster, action);
                 break;
         }
@@ -429,8 +429,8 @@ public class XActionManager : MonoBehaviour {
 
         // Remote casters using trigger or casting gear do not switch gear models; viewers and the
         // local object always do.
-        if (caster.myViewer || caster.IsMyObject || (castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER && 
-            castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_CASTING))
+        if (caster.myViewer || caster.IsMyObject || (castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER && 
+            castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING))
             caster.SwitchGearWeapon(castingAction);
 
         if (caster.property != null)
@@ -459,7 +459,7 @@ public class XActionManager : MonoBehaviour {
 
         // The rifle case only ends manual shooting and clears the cast. No use packet is sent from
         // here.
-        if(castingAction.actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_RIFLE)
+        if(castingAction.actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.NONE)
         {
             for (int i = 0; i < caster.weaponSocket.Count; ++i)
             {
@@ -862,7 +862,7 @@ public class XActionManager : MonoBehaviour {
         buffInter.caster = casterEntity;
         buffInter.targetPos = targetPos;
         buffInter.targetRot = targetRot;
-        buffInter.isPassive = actionType == TypeDefine.ACTION_TYPE.ACTION_PASSIVE;
+        buffInter.isPassive = actionType == TypeDefine.ACTION_TYPE.PASSIVE;
         buffInter.updateValue = MakeUpdateValue(target, casterEntity, 0, itemCode, (TypeDefine.ACTION_CODE)0, buffLevel);
 
         return buffInter;
@@ -991,7 +991,7 @@ public class XActionManager : MonoBehaviour {
     /// </summary>
     public static XActionActive ActionAdd(TypeDefine.ITEM_CODE itemCode, GameDesignData.ACTION_Table.Row actionTable, XRootEntity caster, ref TypeDefine.ActionTargetInfo targetInfo, ushort actionId = 0)
     {
-        if (actionTable == null || actionTable.TYPE == TypeDefine.ACTION_TYPE.ACTION_PASSIVE)
+        if (actionTable == null || actionTable.TYPE == TypeDefine.ACTION_TYPE.PASSIVE)
             return null;
 
         XActionProperty property = FindProperty(actionTable.CODE);

@@ -1691,7 +1691,7 @@ public class XEntity : XRootEntity
 
                 BSM_NetClient.Instance.Sender.Send_Spawn_Buff((int)buffLink.buffTable.EFFECT_BUFF, (int)buffLink.itemCode,
                     new TypeDefine.ObjectInfo(buffLink.caster.entityType, buffLink.caster.index), GameDesignDataExtend.ToVector3D(this.transform.position), GameDesignDataExtend.ToVector3D(transform.rotation.eulerAngles), targetInfo, buffLink.buffTable.LEVEL,
-                    TypeDefine.ACTION_TYPE.CONTI, buffLink.buffID);
+                    TypeDefine.ACTION_TYPE.PASSIVE, buffLink.buffID);
             }
 
             bSendShockPacket = true;

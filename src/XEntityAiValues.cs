@@ -891,7 +891,7 @@ public class XEntityAiValues : ScriptableObject {
             && XActionManager.PressAction(m_Entity.index, m_Entity.gearTables[index], m_Entity.equipAction[index]))
         {
 
-            if (m_Entity.equipAction[index].GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.STAY)
+            if (m_Entity.equipAction[index].GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE)
             {
                 XActionManager.UseAction(m_Entity.index);
             }

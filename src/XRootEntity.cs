@@ -254,7 +254,7 @@ public class XRootEntity : MonoBehaviour
                !knockback &&
                !status.dash &&
                !emp && 
-               (!pulling || table.CODE == ACTION_CODE.CODE_06);
+               (!pulling || table.CODE == ACTION_CODE.EVASION);
     }
 
     public virtual bool IsGodMode

@@ -138,7 +138,7 @@ public class XShooter : MonoBehaviour {
 	private void Begin()
 	{
 		// A shotgun gets CASE_SHOT pellets and every other weapon gets one.
-		weapon.Begin(m_value.range_First, m_value.weaponRange, m_value.bulletForce,  weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGAN ? weapon.parentEntity.m_WeaponTable.CASE_SHOT : 1);
+		weapon.Begin(m_value.range_First, m_value.weaponRange, m_value.bulletForce,  weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ? weapon.parentEntity.m_WeaponTable.CASE_SHOT : 1);
 	}
 
 	protected virtual void ResetObject()
@@ -168,7 +168,7 @@ public class XShooter : MonoBehaviour {
 
 
         // One fire ray per pellet; this count must match the pellet count passed to weapon.Begin.
-        int fireRayCount = weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGAN ? weapon.parentEntity.m_WeaponTable.CASE_SHOT :  1;
+        int fireRayCount = weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ? weapon.parentEntity.m_WeaponTable.CASE_SHOT :  1;
 
         firerays.Clear();
         for (int i = 0; i < fireRayCount; i++)
@@ -187,7 +187,7 @@ public class XShooter : MonoBehaviour {
             property.OnReloadEnd += OnReloadEnd;
 
             float shotAnimSpeed = 1;
-            if( weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGAN ||
+            if( weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ||
                 weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.RIFLE )
             {
                 // Scales the shot clip to fit the fire interval. Example: a 0.5 s clip with a 0.25
@@ -272,7 +272,7 @@ public class XShooter : MonoBehaviour {
 			return;
 
         // During casting, only the zoom-cancel action still allows a shot.
-        if (weapon.parentEntity.isHoldAction || ( weapon.parentEntity.castingAction.IsCasting && weapon.parentEntity.castingAction.actionTable.CODE != TypeDefine.ACTION_CODE.ZOOMCANCEL ))
+        if (weapon.parentEntity.isHoldAction || ( weapon.parentEntity.castingAction.IsCasting && weapon.parentEntity.castingAction.actionTable.CODE != TypeDefine.ACTION_CODE.PISTOL ))
             return;
 
 		if (!m_value.shotAnimCancel)
@@ -794,7 +794,7 @@ public class XShooter : MonoBehaviour {
 	public float GetCrossHairMaxSize(TypeDefine.ITEM_SUB_TYPE type){
 		switch(type){
 			// Shotguns get 8 times the crosshair range of other weapons.
-			case TypeDefine.ITEM_SUB_TYPE.SHOTGAN :
+			case TypeDefine.ITEM_SUB_TYPE.SHOTGUN :
 			return 8f;
 			
 			default :

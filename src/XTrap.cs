@@ -84,7 +84,7 @@ public class XTrap : XGearObject
             target = entity[i].target;
 
             // Plate traps pass true to the target-fitness check, which the other trap kinds don't.
-            if (target.IsAptTarget(command.ACTION == ACTION_CODE.AC_ACTIVE_TRAP_PLATE) == false || XActionManager.CheckTargetType(this, target, command.TARGET) == false)
+            if (target.IsAptTarget(command.ACTION == ACTION_CODE.AED) == false || XActionManager.CheckTargetType(this, target, command.TARGET) == false)
             {
                 continue;
             }

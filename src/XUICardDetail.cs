@@ -48,7 +48,7 @@ public class XUICardDetail : XUIBase {
                 targetStatus = characterStatus; break;
             case TypeDefine.ITEM_TYPE.WEAPON: 
                 targetStatus = weaponStatus; break;
-            case TypeDefine.ITEM_TYPE.EQUIPMENT: 
+            case TypeDefine.ITEM_TYPE.GEAR: 
                 targetStatus = gearStatus; break;
         }
 

@@ -325,7 +325,7 @@ public class XUIIngameController : XUIBase
 
         sniperHUD.SetActive(false);
         crossHairTex = crossHairParent.GetComponentsInChildren<UI2DSprite>(true);
-        SetCrosshairUI(TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SNIPER);
+        SetCrosshairUI(TypeDefine.ITEM_SUB_TYPE.SNIPER);
 
         if (BSM_NetClient.Instance.SingleMode)
         {
@@ -679,8 +679,7 @@ public class XUIIngameController : XUIBase
             // found one.
             switch ((TypeDefine.ACTION_CODE)XEntityController.ViewEntity.castingAction.actionTable.CODE)
             {
-                case TypeDefine.ACTION_CODE.AED_ON_TEAM:
-                case TypeDefine.ACTION_CODE.AED_ON_TEAM_SP:
+                case TypeDefine.ACTION_CODE.AED:
                     {
                         crossHairAed.SetActive(true);
                         FindAedTarget = null;
@@ -801,7 +800,7 @@ public class XUIIngameController : XUIBase
         // 기어 사용시간 동안에
         if (XEntityController.Entity.castingAction.IsCasting &&
             XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.NONE &&
-            XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANT)
+            XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE)
         {
             objButtons[(int)eIngameButton.gear_cancel].SetActive(true);
         }
@@ -1705,10 +1704,10 @@ public class XUIIngameController : XUIBase
     {
         switch (weaponType)
         {
-            case TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SMG:
+            case TypeDefine.ITEM_SUB_TYPE.SMG:
                 crossHair = crossHairs[1];
                 break;
-            case TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SHOTGUN:
+            case TypeDefine.ITEM_SUB_TYPE.SHOTGUN:
                 crossHair = crossHairs[2];
                 break;
             default:
@@ -2209,7 +2208,7 @@ public class XUIIngameController : XUIBase
         foreach (TypeDefine.ITEM_CODE itemCode in TypeDefine.ITEM_CODE.GetValues())
         {
             GameDesignData.ITEM_Table.Row item = XTableManager.GetItemTable(itemCode, 1);
-            if (item == null || item.TYPE != TypeDefine.ITEM_TYPE.GEAR || item.SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.GEAR_BUFFDEBUFF)
+            if (item == null || item.TYPE != TypeDefine.ITEM_TYPE.GEAR || item.SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.NONE)
             {
                 continue;
             }

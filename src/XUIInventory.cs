@@ -1268,7 +1268,7 @@ public class XUIInventory : XUIBase
         foreach (TypeDefine.ITEM_CODE code in TypeDefine.ITEM_CODE.GetValues())
         {
             itemTable = XTableManager.GetItemTable(code, 1);
-            if (itemTable == null || itemTable.SUB_TYPE == TypeDefine.ITEM_SUB_TYPE.REIGN)
+            if (itemTable == null || itemTable.SUB_TYPE == TypeDefine.ITEM_SUB_TYPE.MAPTRIGGER)
                 continue;
 
             switch (itemTable.TYPE)
@@ -1290,7 +1290,7 @@ public class XUIInventory : XUIBase
         foreach (TypeDefine.ITEM_CODE code in TypeDefine.ITEM_CODE.GetValues())
         {
             itemTable = XTableManager.GetItemTable(code, 1);
-            if (itemTable == null || itemTable.TYPE != nowType || itemTable.SUB_TYPE == TypeDefine.ITEM_SUB_TYPE.REIGN)//폭군은 안배포하도록
+            if (itemTable == null || itemTable.TYPE != nowType || itemTable.SUB_TYPE == TypeDefine.ITEM_SUB_TYPE.MAPTRIGGER)//폭군은 안배포하도록
                 continue;
 
             debugPopupList.AddItem(code.ToString());
@@ -1311,7 +1311,7 @@ public class XUIInventory : XUIBase
         int targetIndex = XEntityManager.Instance.myInfo.m_inventory.FindIndex((i) => i.m_itemCode == code);
         GameDesignData.ITEM_Table.Row itemTable = XTableManager.GetItemTable(code, 1);
         // An item already owned is not created again, except for mastery items.
-        if (0 <= targetIndex && itemTable != null && itemTable.TYPE != TypeDefine.ITEM_TYPE.MASTERY)
+        if (0 <= targetIndex && itemTable != null && itemTable.TYPE != TypeDefine.ITEM_TYPE.NONE)
         {
             // 기본 마스터리가 기본 제공이 되면서 패킷은 파일상에 남아있지만 실제 쓰진 않기 때문에 체크를 두어야함
             return;
@@ -1319,7 +1319,7 @@ public class XUIInventory : XUIBase
 
         // New items are requested with a count of 999999, or 60 for mastery.
         int cnt = 999999;
-        if (itemTable != null && itemTable.TYPE == TypeDefine.ITEM_TYPE.MASTERY)
+        if (itemTable != null && itemTable.TYPE == TypeDefine.ITEM_TYPE.NONE)
             cnt = 60;
         //서버에게 만들어달라고 명령
         BSM_NetClient.Instance.Sender.Send_Develop_Item_Create(code, 1, 1, cnt);

@@ -320,7 +320,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < productList.Count; ++i)
         {
             GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.KR);
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.CARD)
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.ITEM)
             {
                 continue;
             }
@@ -360,7 +360,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < productList.Count; ++i)
         {
             GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.KR);
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.CHARTICKET)
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.SKIN)
             {
                 continue;
             }
@@ -436,7 +436,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.PACKET ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.BOX ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;
@@ -474,7 +474,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.POWDER ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.GEM ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;

@@ -63,7 +63,7 @@ public class XUIShopPopup : MonoBehaviour
 
         // The reward row is keyed by the player's last season grade, so the same box can show
         // different contents per grade.
-        if (TypeDefine.DEFINE_SHOP_TYPE.DEFINE_SHOP_TYPE_BOX == tblShop.TYPE)
+        if (TypeDefine.DEFINE_SHOP_TYPE.BOX == tblShop.TYPE)
         {
             //보상 테이블
             REWARD_Table.Row rowReward = XTableManager.TableReward.Get((TypeDefine.REWARD_CODE)(int)tblShop.REWARD_CODE, (TypeDefine.SEASONGRADE_CODE)(int)XEntityManager.Instance.GetLastSeasonGrade);
@@ -116,7 +116,7 @@ public class XUIShopPopup : MonoBehaviour
         selectShop = tblShop;
         switch (tblShop.TYPE)
         {
-            case TypeDefine.DEFINE_SHOP_TYPE.DEFINE_SHOP_TYPE_BOX:
+            case TypeDefine.DEFINE_SHOP_TYPE.BOX:
                 {
                     boxDetailPopup.objParent.SetActive(true);
 
@@ -131,7 +131,7 @@ public class XUIShopPopup : MonoBehaviour
                 }
                 break;
 
-            case TypeDefine.DEFINE_SHOP_TYPE.DEFINE_SHOP_TYPE_GEM:
+            case TypeDefine.DEFINE_SHOP_TYPE.GEM:
                 {
                     gemDetailPopup.objParent.SetActive(true);
                     if (null != gemDetailPopup.uiCard)
@@ -158,7 +158,7 @@ public class XUIShopPopup : MonoBehaviour
                 }
                 break;
 
-            case TypeDefine.DEFINE_SHOP_TYPE.DEFINE_SHOP_TYPE_GOLD:
+            case TypeDefine.DEFINE_SHOP_TYPE.GOLD:
                 {
                     goldDetailPopup.objParent.SetActive(true);
                     if (null != goldDetailPopup.uiCard)

@@ -76,10 +76,10 @@ public class XUISkinPage : XUIBase
                                 {
                                         switch ((ITEM_TYPE)item.TYPE)
                                         {
-                                                case ITEM_TYPE.BACK_SKIN:
+                                                case ITEM_TYPE.NONE:
                                                         backItem = itemList[i];
                                                         break;
-                                                case ITEM_TYPE.BODY_SKIN:
+                                                case ITEM_TYPE.SKIN:
                                                         bodyItem = itemList[i];
                                                         break;
                                         }
@@ -93,10 +93,10 @@ public class XUISkinPage : XUIBase
                         skinTargetItem = new PresetSlotItem(inventory.nowSelectedCard.m_Table.CODE, inventory.nowSelectedCard.m_SkinCode, inventory.nowSelectedCard.m_Level);
                         switch ((ITEM_TYPE)inventory.nowSelectedCard.m_Table.TYPE)
                         {
-                                case ITEM_TYPE.BACK_SKIN:
+                                case ITEM_TYPE.NONE:
                                         backItem = skinTargetItem;
                                         break;
-                                case ITEM_TYPE.BODY_SKIN:
+                                case ITEM_TYPE.SKIN:
                                         bodyItem = skinTargetItem;
                                         break;
                         }

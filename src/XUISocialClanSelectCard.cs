@@ -72,12 +72,12 @@ public class XUISocialClanSelectCard : XUIBase
 		{
 			selectTab[i].SetActive(i == tab);
 		}
-		ITEM_TYPE type = ITEM_TYPE.CHAMPION;
+		ITEM_TYPE type = ITEM_TYPE.CHARACTER;
 		switch (tab)
 		{
-			case 0: type = ITEM_TYPE.CHAMPION; break;
-			case 1: type = ITEM_TYPE.ITEM; break;
-			case 2: type = ITEM_TYPE.MATERIAL; break;
+			case 0: type = ITEM_TYPE.CHARACTER; break;
+			case 1: type = ITEM_TYPE.GEAR; break;
+			case 2: type = ITEM_TYPE.WEAPON; break;
 		}
 
 		// Rows are filtered by item-table type, so each inventory row appears under exactly one

@@ -63,7 +63,7 @@ public class XUISocialClanSetting : XUIBase
 			// Only the bronze grade is offered as a choice, yet the shown text is the clan's
 			// current grade, so the label and popup can differ until the user picks.
 			popupupReqScore.Clear();
-			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE));
+			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE));
 			GameDesignData.SEASONGRADE_Table.Row seasonTable = GameDesignDataExtend.GetSeasonTable(XUISocialClanInfo.selectClanInfo.clanInfo.m_requireScore);
 			// A score with no matching season row shows an empty string instead of failing.
 			popupupReqScore.value = txtReqScore.text = seasonTable == null ? string.Empty : GameDesignDataExtend.GetLocalize(seasonTable.CODE);
@@ -95,8 +95,8 @@ public class XUISocialClanSetting : XUIBase
 			objPublic[1].SetActive(false);
 
 			popupupReqScore.Clear();
-			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE));
-			popupupReqScore.value = txtReqScore.text = GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE);
+			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE));
+			popupupReqScore.value = txtReqScore.text = GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE);
 		}
 	}
 
