@@ -16,7 +16,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 {
 	#region GSPacket_H_AG
 	/// <summary>
-	/// Handles the host's login reply. DUPLICATE_ID counts as a connected session for the reconnect
+	/// Handles the host's login reply. GAME_END counts as a connected session for the reconnect
 	/// logic in the first switch, yet the second switch still shows it as a login failure and
 	/// returns before any room state is loaded.
 	/// </summary>
@@ -25,7 +25,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		switch (info)
 		{
 			case CAG_Status_Info.HOST_LOGIN__SUCCESS:
-			case CAG_Status_Info.HOST_LOGIN__DUPLICATE_ID:
+			case CAG_Status_Info.HOST_LOGIN__GAME_END:
 				HostSessionConnectState = true;
 				NetModule.Instance.Reconnecer.ReconnectSuccess(ServerType.Host);
 				break;
@@ -36,14 +36,14 @@ public partial class BSM_NetClient : MonoBehaviour,
 		// popup.
 		switch (info)
 		{
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__FILE_NOT_FOUND_ERROR:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVAILD_ID:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVAILD_PWD:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__ACCOUNT_BLOCKED:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__DUPLICATE_ID:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVALID_ACCESS_TOKEN:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__FAIL_RCV_STAT_INFO:
-			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__PLAYER_INACTIVE:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_EXIST_ROOM:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_EXIST_PLAYER:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__INVALID_GAME_TOKEN:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__NOT_ALLOW_SPECTATOR:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__GAME_END:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__EXPIRE_ID_TOKEN:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__UNKNOWN_ERROR:
+			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__LIMIT_SPECTATOR:
 				XUIManager.ShowErrorPopup(eErrorPopupType.HOST_LOGIN_FAIL, info.ToString());
 				return;
 			case CAG_Packet.CAG_Status_Info.HOST_LOGIN__SUCCESS:
@@ -58,7 +58,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 				XUIMatching_Group.gameType = roomInfo.m_gameType;
 				if (roomInfo.m_gameType == GAME_TYPE.COMPETITION)
 				{
-					XUIMatching_Group.gameMode = DEFINE_GAME_MODE.COMPETITION;
+					XUIMatching_Group.gameMode = DEFINE_GAME_MODE.CONTROL;
 				}
 				else
 				{
@@ -265,7 +265,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 							entity.SetDead(null, DAMAGE_TYPE.NONE, 0);
 
 						entity.dispNickName = info.m_nickname;
-						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 						if (awayIcon != null && awayIcon.Visible)
 							awayIcon.UpdateParam();
 					}
@@ -283,7 +283,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		// room size. In an addition match, the scene loads once the room list reaches
 		// m_roomMaxMember. For example, a 6-member room loads on the sixth actor.
 		var max = 2;
-		var ui = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(UI_CODE.MATCHING_GROUP);
+		var ui = (XUIMatching_Group)XUIManager.Instance.GetUIUnit(UI_CODE.Group);
 		if (ui != null)
 		{
 			max = ui.GetMaxPlayer();
@@ -339,7 +339,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 						if (actorInfo != null)
 							entity.dispNickName = GameDesignDataExtend.ToBotName(actorInfo.m_nickname);
 
-						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+						var awayIcon = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 						if (awayIcon != null && awayIcon.Visible)
 							awayIcon.UpdateParam();
 
@@ -384,8 +384,8 @@ public partial class BSM_NetClient : MonoBehaviour,
                 // replays that are not highlights.
                 if (!XObserver.ObserverMode || IsReplayMode && ReplayType != TypeDefine.REPLAY_DATA_TYPE.HIGHLIGHT)
                 {
-                    XUIManager.Instance.SetVisible(UI_CODE.INGAME_COUNT, true);
-					var count = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_COUNT) as XUIIngameCount;
+                    XUIManager.Instance.SetVisible(UI_CODE.IngameCount, true);
+					var count = XUIManager.Instance.GetUIUnit(UI_CODE.IngameCount) as XUIIngameCount;
 					if (count != null)
 					{
 						// m_value is in milliseconds. For example, 3000 becomes 3.0 seconds.
@@ -452,7 +452,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 			XPresetChangeArea.Instance.gameObject.SetActive(true);
 
 		// In these modes, respawning clears our own three gear slots, indexes 0 to 2.
-		if (gameMode == DEFINE_GAME_MODE.DEATH_MATCH || gameMode == DEFINE_GAME_MODE.MUTATION)
+		if (gameMode == DEFINE_GAME_MODE.TDM || gameMode == DEFINE_GAME_MODE.NONE)
 		{
 			if (entity.myHero)
 			{
@@ -481,15 +481,15 @@ public partial class BSM_NetClient : MonoBehaviour,
 
     public void Handle_HS_C_START_BATTLE(RenleVex.PKT_HS_C_START_BATTLE pkt)
 	{
-		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
 		if (uiIngame != null)
 		{
 			uiIngame.StartBattle(pkt.m_gameLeftTimeInSec);
 
 			switch (gameMode)
 			{
-				case DEFINE_GAME_MODE.OCCUPATION:
-				case DEFINE_GAME_MODE.IOV:
+				case DEFINE_GAME_MODE.CONTROL:
+				case DEFINE_GAME_MODE.NONE:
 					SetOccuyState(pkt.m_occupyState, pkt.m_extraTimeState);
 					break;
 
@@ -534,8 +534,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 
 		if (XObserver.ObserverMode)
 		{
-			XUIManager.Instance.SetVisible(UI_CODE.INGAME_COUNT, true);
-            var uiIngameCount = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+			XUIManager.Instance.SetVisible(UI_CODE.IngameCount, true);
+            var uiIngameCount = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
             if (uiIngameCount != null)
             {
                 uiIngameCount.isCountRemainTime = false;
@@ -547,8 +547,8 @@ public partial class BSM_NetClient : MonoBehaviour,
 	}
 	void HideIngameCount()
 	{
-		XUIManager.Instance.RemoveUI(UI_CODE.INGAME_COUNT);
-		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.INGAME);
+		XUIManager.Instance.RemoveUI(UI_CODE.IngameCount);
+		var uiIngame = (XUIIngameController)XUIManager.Instance.GetUIUnit(UI_CODE.IngameController);
 		if (uiIngame != null)
 		{
 			uiIngame.isCountRemainTime = true;
@@ -577,7 +577,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		if(!IsReplayMode && XEntityController.Entity != null && XEntityController.Entity.index == moveInfo.m_objectInfo.m_id)
 			return;
 
-		if (gameMode == DEFINE_GAME_MODE.MUTATION_ARENA)
+		if (gameMode == DEFINE_GAME_MODE.NONE)
 			return;
 
         var entity = XEntityManager.Instance.GetEntity(moveInfo.m_objectInfo.m_id);
@@ -779,7 +779,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		{
 			if (shooter.myViewer)
 			{
-				XUIIngameController ui = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME) as XUIIngameController;
+				XUIIngameController ui = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
 				if (ui) ui.deathInfo.AddDamageInfo(shooter, target, pkt.m_damage, shotDistance);
 			}
 		}
@@ -827,21 +827,20 @@ public partial class BSM_NetClient : MonoBehaviour,
 
                 switch (gameMode)
 				{
-					case DEFINE_GAME_MODE.OCCUPATION:
+					case DEFINE_GAME_MODE.CONTROL:
 						if (XGroup.Instance.occupation != null && XGroup.Instance.occupation.IsInEntity(shooter.index))
 						{
 							//점령거점에 있는 동시 킬 추가 득점             
-							tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_ZONE_KILL, 1);
+							tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.MAP_OBJECT_HILL, 1);
 							addScore += tableHScore.SCORE;
 						}
 						break;
 
-					case DEFINE_GAME_MODE.DEATH_MATCH:
-					case DEFINE_GAME_MODE.DOMINATION:
-					case DEFINE_GAME_MODE.MUTATION:
+					case DEFINE_GAME_MODE.TDM:
+					case DEFINE_GAME_MODE.NONE:
 
 						//연속 킬 추가 득점
-						tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.MULTI_KILL, m_HighScoreInfo.killComboList[shooter.index]);
+						tableHScore = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.KILL_COMBO, m_HighScoreInfo.killComboList[shooter.index]);
 						if (tableHScore != null)
 							addScore += tableHScore.SCORE;
 
@@ -851,7 +850,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 				if (0 < addScore)
 					AddScore(shooter.index, addScore);
 
-				var scoreboard = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME_SCORE);
+				var scoreboard = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
 				if (scoreboard != null && scoreboard.Visible)
 					scoreboard.UpdateParam();
 			}

@@ -530,7 +530,7 @@ public class XEntityAiValues : ScriptableObject {
     {
         if (null == uiIngame)
         {
-            uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            uiIngame = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
         }
 
         XRootEntity target = GetTargetEntity(value.Target);
@@ -891,7 +891,7 @@ public class XEntityAiValues : ScriptableObject {
             && XActionManager.PressAction(m_Entity.index, m_Entity.gearTables[index], m_Entity.equipAction[index]))
         {
 
-            if (m_Entity.equipAction[index].GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.STAY)
+            if (m_Entity.equipAction[index].GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE)
             {
                 XActionManager.UseAction(m_Entity.index);
             }

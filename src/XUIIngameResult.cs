@@ -17,7 +17,7 @@ public class XUIIngameResult : XUIBase
             // close.
             Invoke("OnClickExitGame", AutoCloseTime);
             XDevice.OutGameScreenResolution();
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.INGAME_MOVE_EDIT, false);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, false);
             
             SetResult(BSM_NetClient.Instance.ingameResult.m_result);
         }
@@ -43,11 +43,11 @@ public class XUIIngameResult : XUIBase
         // 결과안에 있는 곡
         if (result == TypeDefine.GAME_RESULT.WIN)
         {
-            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.WIN_EFFECT_SOUND, 0.1f);
+            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Result_Victory_BGM, 0.1f);
         }
         else
         {
-            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.LOSE_EFFECT_SOUND, 0.1f);
+            XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Result_Defeat_BGM, 0.1f);
         }
     }
 
@@ -55,7 +55,7 @@ public class XUIIngameResult : XUIBase
 
     public void OnClickExitGame()
     {
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.DIALOGUE_0, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.ResultRedBlue, true);
         SetVisible(false);
     }
 

@@ -164,7 +164,7 @@ public class XUIShop : XUIBase
             Initialize();
         }
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_SHOP, visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Shop, visible);
     }
 
     public void Initialize()
@@ -320,7 +320,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < productList.Count; ++i)
         {
             GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.KR);
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.CARD)
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.ITEM)
             {
                 continue;
             }
@@ -360,7 +360,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < productList.Count; ++i)
         {
             GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.KR);
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.CHARTICKET)
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.SKIN)
             {
                 continue;
             }
@@ -436,7 +436,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.PACKET ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.BOX ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;
@@ -474,7 +474,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.POWDER ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.GEM ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;
@@ -504,7 +504,7 @@ public class XUIShop : XUIBase
         }
 
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.UI_MAIN, true);
+        XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
     }
 	
 	public override void OnClickHomeTitle() 

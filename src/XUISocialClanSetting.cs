@@ -63,7 +63,7 @@ public class XUISocialClanSetting : XUIBase
 			// Only the bronze grade is offered as a choice, yet the shown text is the clan's
 			// current grade, so the label and popup can differ until the user picks.
 			popupupReqScore.Clear();
-			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE));
+			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE));
 			GameDesignData.SEASONGRADE_Table.Row seasonTable = GameDesignDataExtend.GetSeasonTable(XUISocialClanInfo.selectClanInfo.clanInfo.m_requireScore);
 			// A score with no matching season row shows an empty string instead of failing.
 			popupupReqScore.value = txtReqScore.text = seasonTable == null ? string.Empty : GameDesignDataExtend.GetLocalize(seasonTable.CODE);
@@ -82,7 +82,7 @@ public class XUISocialClanSetting : XUIBase
 
 			inputClanName.gameObject.GetComponent<BoxCollider>().enabled = false;
 
-			UpdateBadge(TypeDefine.ICON_CODE._slot000);
+			UpdateBadge(TypeDefine.ICON_CODE.CLAN_DEFAULT);
 			inputClanName.value = string.Empty;
 			inputClanDesc.value = string.Empty;
 			
@@ -95,8 +95,8 @@ public class XUISocialClanSetting : XUIBase
 			objPublic[1].SetActive(false);
 
 			popupupReqScore.Clear();
-			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE));
-			popupupReqScore.value = txtReqScore.text = GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE._BRONZE);
+			popupupReqScore.AddItem(GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE));
+			popupupReqScore.value = txtReqScore.text = GameDesignDataExtend.GetLocalize(TypeDefine.SEASONGRADE_CODE.BRONZE);
 		}
 	}
 
@@ -112,7 +112,7 @@ public class XUISocialClanSetting : XUIBase
 	{
 		// Closing is ignored while the badge picker is open, so the picker never outlives its
 		// parent.
-		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.B_SELECTBADGE))
+		if (XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.SelectBadge))
 			return;
 
 		SetVisible(false);
@@ -127,7 +127,7 @@ public class XUISocialClanSetting : XUIBase
 		XUISelectBadge.iconType = TypeDefine.ICON_TYPE.CLAN;
 		XUISelectBadge.parentUI = this;
 		XUISelectBadge.selectBadge = XTableManager.TableIcon.Get((TypeDefine.ICON_CODE)XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_markIndex);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.B_SELECTBADGE, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SelectBadge, true);
 	}
 
 	public void OnClickNameSetting()
