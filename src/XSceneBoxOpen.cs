@@ -27,7 +27,7 @@ public class XSceneBoxOpen : XBaseScene
 	{
 		XEntityManager.Instance.ClearAll();
 
-		RESOURCE_Table.Row res = XTableManager.TableResource.Get(RESOURCE_CODE.PREFAB_RESOURCE_UI_002);
+		RESOURCE_Table.Row res = XTableManager.TableResource.Get(RESOURCE_CODE.BOX_OPEN_SCENE);
 		// "LoadScene" is the name of the callback invoked once the resource bundle is ready, so
 		// renaming LoadScene breaks this load.
 		load_t data = new load_t(gameObject, "LoadScene", res.FOLDER, res.RESOURCE, res.RESOURCE, string.Empty);
@@ -41,7 +41,7 @@ public class XSceneBoxOpen : XBaseScene
 		AsyncOperation asyc = SceneManager.LoadSceneAsync("BoxOpenScene");
 		while (!asyc.isDone) yield return null;
 
-		XUIManager.Instance.SetVisible(UI_CODE.UI_IN_BOX_OPEN_SCENE, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Boxes, true);
 
 		// Memory is released only after the new scene is active, so the previous scene's assets
 		// are already unreferenced.

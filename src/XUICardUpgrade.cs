@@ -59,8 +59,8 @@ public class XUICardUpgrade : XUIBase
         {
             item_status[iLoop].gameObject.SetActive(false);
         }
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_GUILD_JOIN, !visible);
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_MAIN_MENU, !visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.HomeTitle, !visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.TopMyInfo, !visible);
         base.SetVisible(visible);
     }
 
@@ -69,7 +69,7 @@ public class XUICardUpgrade : XUIBase
         // Escape is ignored while buttons are blocked or while the level-up popup is open, so one
         // key press does not close both.
         if(XUIManager.Instance != null && XUIManager.IsBlockButton == false &&
-           Input.GetKeyUp(KeyCode.Escape) && XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_POPUP_LEVEL) == false)
+           Input.GetKeyUp(KeyCode.Escape) && XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.PopupExpUp) == false)
         {
             OnClickClose();
         }
@@ -168,7 +168,7 @@ public class XUICardUpgrade : XUIBase
         label_levelup_effect.cachedGameObject.SetActive(false);
 
         label_nickName.text = XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_nickname;
-        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.ACCOUNT, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile, true);
+        XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, XEntityManager.Instance.myInfo.m_accountData.m_profileIcon, iconProfile, true);
 
         // The info widget starts fully transparent and fades in through its TweenAlpha. If no
         // tween is attached, it stays hidden until the effect is skipped.
@@ -221,7 +221,7 @@ public class XUICardUpgrade : XUIBase
         // The level-up popup is created once and reused on later level-ups.
         if(popup_Level == null)
         {
-            popup_Level = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.XUI_POPUP_LEVEL, null);
+            popup_Level = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.PopupExpUp, null);
         }
 
         popup_Level.SetVisible(true);

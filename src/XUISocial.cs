@@ -90,7 +90,7 @@ public class XUISocial : XUIBase
             Initialize();
         }
 
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_TopMenu, visible);
+        XUIManager.Instance.SetVisible(UI_CODE.TopMyInfo, visible);
     }
 
     /// <summary>
@@ -196,7 +196,7 @@ public class XUISocial : XUIBase
         socialMyClan.objParent.SetActive(true);
         socialClan.objParent.SetActive(false);
 
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.BADGE, XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_markIndex, socialMyClan.iconClan);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_markIndex, socialMyClan.iconClan);
         socialMyClan.txtClanName.text = XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanName;
         socialMyClan.txtLeaderName.text = XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
         socialMyClan.txtClanScore.text = XEntityManager.Instance.myClanInfo.clanInfo.m_score.ToString();
@@ -325,7 +325,7 @@ public class XUISocial : XUIBase
 
         if (visible)
         {
-            XUpdateManager.SetBadgeTexture(ICON_TYPE.BADGE, selectClanInfo.clanInfo.m_summary.m_markIndex, socialClan.iconClan);
+            XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, selectClanInfo.clanInfo.m_summary.m_markIndex, socialClan.iconClan);
             socialClan.txtClanName.text = selectClanInfo.clanInfo.m_summary.m_clanName;
             socialClan.txtLeaderName.text = selectClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
             socialClan.txtClanMember.text = selectClanInfo.clanInfo.m_currentMemberCount.ToString();
@@ -569,7 +569,7 @@ public class XUISocial : XUIBase
     public void OnClickClose()
     {
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Lobby, true);
+        XUIManager.Instance.SetVisible(UI_CODE.Lobby, true);
     }
 
     public override void OnClickHomeTitle()
@@ -608,7 +608,7 @@ public class XUISocial : XUIBase
         }
 
         XUISocialClanSetting.isCreatePopup = true;
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Setting, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanSetting, true);
     }
 
     public void OnClickClanJoin()
@@ -632,7 +632,7 @@ public class XUISocial : XUIBase
 	{
         XUISocialClanInfo.selectClanInfo = selectClanInfo;
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Info, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanInfo, true);
 
         // Member data is requested only when the selected clan has none yet; the info screen is
         // shown before the reply arrives.
@@ -656,14 +656,14 @@ public class XUISocial : XUIBase
             return;
         }
 
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Request_Card, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SelectRequest, true);
     }
 
     public void OnClickInfo()
     {
         XUISocialClanInfo.selectClanInfo = XEntityManager.Instance.myClanInfo;
         SetVisible(false);
-        XUIManager.Instance.SetVisible(UI_CODE.XUIScene_Social_Clan_Info, true);
+        XUIManager.Instance.SetVisible(UI_CODE.SocialClanInfo, true);
 
         if (XUISocialClanInfo.selectClanInfo.memberList == null ||
             XUISocialClanInfo.selectClanInfo.memberList.Count == 0)

@@ -36,14 +36,14 @@ public class XUISocialClanPlayerItem : XUIBase
 
 		if(iconProfile != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ProfilIE, playerInfo.m_profileIcon, iconProfile);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, playerInfo.m_profileIcon, iconProfile);
 		}
 
 		txtNickName.text = playerInfo.m_playerInfo.m_nickname;
 
 		if(iconClan != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, playerInfo.m_clanInfo.m_markIndex, iconClan);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, playerInfo.m_clanInfo.m_markIndex, iconClan);
 		}
 
 		// A clan ID of zero means the player has no clan, so the clan name is hidden.
@@ -71,13 +71,13 @@ public class XUISocialClanPlayerItem : XUIBase
 
 	public void OnClickAddFriend()
 	{
-		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.FRIEND_POPUP);
+		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.Social);
 		if(friendPopup != null)
 		{
 			friendPopup.gameObject.SetActive(false);
 		}
-		XUIManager.Instance.SetVisible(UI_CODE.PLAYER_PROFILE, true);
-		XUIPlayerProfile.exitUI = UI_CODE.FRIEND_POPUP;
+		XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile.exitUI = UI_CODE.Social;
 		BSM_NetClient.Instance.Sender.Send_Get_Profile(selectPlayer.m_playerInfo.m_playerID);
 	}
 }
