@@ -12,7 +12,6 @@ using GooglePlayGames;
 using Firebase;
 using Firebase.Auth;
 using Play.InAppPurchasing;
-using Net;
 using TalnoLia;
 using UnityEngine.SocialPlatforms.GameCenter;
 using GameDataDefine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Net;
 using TalnoLia;
 using CAG_Packet;
 
