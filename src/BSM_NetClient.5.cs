@@ -207,7 +207,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity2.IsAI)
 		{
-			XActionManager.UseActionState((int)entity2.index, entity2.castingAction);
+			XActionManager.UseActionState(entity2.index, entity2.castingAction);
 		}
 		// Single-mode auto-fire repeats the same cast on every other valid actor.
 		if (this.SingleMode && XEntityManager.Instance.singleAutoFire)
@@ -222,7 +222,7 @@ public partial class BSM_NetClient : MonoBehaviour
 					XActionManager.PreActionState(entity3, action2);
 					if (entity2.myHero && XInputManager.gearButtonTouchID == -1)
 					{
-						XActionManager.UseActionState((int)entity3.index, entity3.castingAction);
+						XActionManager.UseActionState(entity3.index, entity3.castingAction);
 					}
 				}
 			}
@@ -238,7 +238,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_actorId);
 		if (entity != null && entity.IsMyObject)
 		{
-			XActionManager.CancelAction((int)pkt.m_actorId, false);
+			XActionManager.CancelAction(pkt.m_actorId, false);
 		}
 	}
 
@@ -410,7 +410,7 @@ public partial class BSM_NetClient : MonoBehaviour
 								switch (this.gameMode)
 								{
 								case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-									if (XGroup.Instance.occupation.IsInEntity((int)entity.index))
+									if (XGroup.Instance.occupation.IsInEntity(entity.index))
 									{
 										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
 										highScore += (float)row2.SCORE;
@@ -436,7 +436,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity != null && 0f < highScore)
 		{
-			this.AddScore((int)entity.index, highScore);
+			this.AddScore(entity.index, highScore);
 		}
 	}
 
@@ -546,7 +546,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_owner.m_id);
 			if (entity != null && entity.entityType == TypeDefine.OBJECT_TYPE.OBJECT)
 			{
-				(entity as XGearObject).AttackGearFx((int)pkt.m_actionId, (int)pkt.m_syncIndex);
+				(entity as XGearObject).AttackGearFx(pkt.m_actionId, pkt.m_syncIndex);
 			}
 		}
 	}
@@ -580,7 +580,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		switch (this.gameMode)
 		{
 		case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-			if (XGroup.Instance.occupation.IsInEntity((int)xRootEntity.index))
+			if (XGroup.Instance.occupation.IsInEntity(xRootEntity.index))
 			{
 				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
 				num += (float)row.SCORE;
@@ -589,7 +589,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (0f < num)
 		{
-			this.AddScore((int)xRootEntity.index, num);
+			this.AddScore(xRootEntity.index, num);
 		}
 	}
 

@@ -698,7 +698,7 @@ public class XActionManager : MonoBehaviour {
             if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.USE_GRENADE)))
                 continue;
 
-            targetList.Add(new XAOEEntity(target));
+            targetList.Add(new XAOEEntity(target, TypeDefine.DAMAGE_TYPE.NONE));
         }
         return targetList;
     }
@@ -871,7 +871,7 @@ public class XActionManager : MonoBehaviour {
     /// Builds the effect payload. Start and target positions are both the target's current
     /// position.
     /// </summary>
-    public static XValue MakeUpdateValue(XRootEntity target, XRootEntity casterEntity, ushort actionId, TypeDefine.ITEM_CODE itemCode, TypeDefine.ACTION_CODE code, short level)
+    public static XValue MakeUpdateValue(XRootEntity target, XRootEntity casterEntity, ushort actionId = 0, TypeDefine.ITEM_CODE itemCode = default, TypeDefine.ACTION_CODE code = default, short level = 0)
     {
         XValue updateValue = new XValue();
         updateValue.fxID = 2000;

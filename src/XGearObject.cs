@@ -147,17 +147,17 @@ public class XGearObject : XRootEntity
             obj.transform.localRotation = uavRenders[i].gameObject.transform.localRotation;
             obj.transform.localScale = uavRenders[i].gameObject.transform.localScale;
 
-            Renderer[] renders = obj.GetComponentsInChildren<Renderer>(true);
+            Renderer[] objRenders = obj.GetComponentsInChildren<Renderer>(true);
 
-            for (int j = 0; j < renders.Length; j++)
+            for (int j = 0; j < objRenders.Length; j++)
             {
            
-                for (int k = 0; k < renders[j].materials.Length; k++)
+                for (int k = 0; k < objRenders[j].materials.Length; k++)
                 {
                     // Accessing materials makes per-renderer copies, so only the duplicate gets
                     // the highlight shader.
-                    renders[j].materials[k].shader = shader;
-                    renders[j].allowOcclusionWhenDynamic = false;
+                    objRenders[j].materials[k].shader = shader;
+                    objRenders[j].allowOcclusionWhenDynamic = false;
                 }
             }
             uavObject.Add(obj);

@@ -486,7 +486,12 @@ public class XRootEntity : MonoBehaviour
             infinityammo = false;
         }
 
-        public void InitStatus(ITEM_Table.Row table, ITEM_Table.Row weaponTable, float _maxhp, float _hp, float _exthp)
+        public void InitStatus(ITEM_Table.Row table)
+        {
+            InitStatus(table, null, table.HP, table.HP);
+        }
+
+        public void InitStatus(ITEM_Table.Row table, ITEM_Table.Row weaponTable, float _maxhp, float _hp, float _exthp = 0)
         {
             MAXHP = _maxhp;
             HP = _hp;

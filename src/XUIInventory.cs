@@ -620,7 +620,7 @@ public class XUIInventory : XUIBase
             scrollWidget.height = (int)(boxCollider.size.y - grid.cellHeight * 0.5f);
         }
         grid.Reposition();
-        itemList.ResetPosition();
+        this.itemList.ResetPosition();
 
         UpdateCardEquipIcon();
         // 탭에 느낌표 표시
