@@ -398,3 +398,11 @@ public enum eNcRoomerangReturnType
     ToCaster,
     AtCasterPosToReturn,
 }
+
+/// <summary>
+/// Item, buff and command levels the table lookups name; levels start at 1.
+/// </summary>
+public enum LEVEL
+{
+    ONE = 1,
+}

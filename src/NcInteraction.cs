@@ -379,7 +379,7 @@ public class NcInteraction : NcEffectBehaviour
 
 		switch (buffTable.TYPE)
 		{
-			case TypeDefine.BUFF_TYPE.ENGINE:
+			case TypeDefine.DEFINE_BUFF_TYPE.DASH:
 				int curveIdx = buffTable.EFFECT_VALUE_01;
 				float cumTime = 0f, dtCurve;
 				float totTime = buffTable.HOLDING_TIME * 0.001f;
@@ -421,7 +421,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(cumPos);
 				rot = GameDesignDataExtend.ToVector3D(target.transform.rotation.eulerAngles);
 				break;
-			case TypeDefine.BUFF_TYPE.KNOCK_BACK:
+			case TypeDefine.DEFINE_BUFF_TYPE.KNOCKBACK:
 				int knockBackCurveIdx = buffTable.EFFECT_VALUE_01;
 				float knockBackCumTime = 0f, knockBackDtCurve;
 				float knockBackTotTime = buffTable.HOLDING_TIME * 0.001f;
@@ -444,7 +444,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(knockBackTargetPos);
 				rot = GameDesignDataExtend.ToVector3D(effectTras.rotation.eulerAngles);
 				break;
-		case TypeDefine.BUFF_TYPE.ACTION_REACTION:
+		case TypeDefine.DEFINE_BUFF_TYPE.PULLING_EFFECT:
 			int reactionCurveIdx = buffTable.EFFECT_VALUE_01;
 			float reactionCumTime = 0f, reactionDtCurve;
 			float reactionTotTime = buffTable.HOLDING_TIME * 0.001f;
@@ -471,7 +471,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(reactionTargetPos);
 			rot = GameDesignDataExtend.ToVector3D(target.transform.rotation.eulerAngles);
 			break;
-		case TypeDefine.BUFF_TYPE.DROP_ATTACK:
+		case TypeDefine.DEFINE_BUFF_TYPE.WARP:
 				Vector3 droppedPosition;
 				// The slot index picks a fixed spot in front of the drop origin: 2 m ahead, 3 m
 				// ahead, then 1 m left or right. Index 3 and above all share the right-hand spot.
@@ -504,7 +504,7 @@ public class NcInteraction : NcEffectBehaviour
 				rot = GameDesignDataExtend.ToVector3D(value.OriRotation.eulerAngles);
 
 				break;
-			case TypeDefine.BUFF_TYPE.BACK_HIT:
+			case TypeDefine.DEFINE_BUFF_TYPE.BLINK:
 				Vector3 backHitPos;
 				if (buffTable.EFFECT_VALUE_02 == (int)TypeDefine.MOVE_REF_TYPE.MOVE_DIR)
 				{

@@ -507,7 +507,7 @@ public class XActionManager : MonoBehaviour {
 
             // Fires immediately for AI, and for actions with neither an animation nor a
             // first-person weapon to wait on.
-            if (caster.IsAI || (castingAction.actionProperty.m_animState == TypeDefine.ANIM_STATE.NONE && castingAction.actionProperty.m_weapon1ST == null))
+            if (caster.IsAI || (castingAction.actionProperty.m_animState == eANIMATION_UPPER.NULL && castingAction.actionProperty.m_weapon1ST == null))
                 UseAction(caster.index);
         }
     }

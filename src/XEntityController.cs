@@ -9,6 +9,17 @@ public class XEntityController : MonoBehaviour
 {
     public static XEntityController Instance { get; set; }
 
+    /// <summary>
+    /// Action slots of an entity (actionCoolTime, equipAction): the two gear slots, then the slot of
+    /// the character's class action.
+    /// </summary>
+    public enum eACTION_ID
+    {
+        GEAR_01,
+        GEAR_02,
+        CLASS_ACTION,
+    }
+
     void Awake()
     {
         Instance = this;

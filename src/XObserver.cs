@@ -109,7 +109,7 @@ public class XObserver : XRootEntity
 
 		entityType = TypeDefine.OBJECT_TYPE.NONE;
 
-		table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, (byte)TypeDefine.ITEM_TYEP.HERO_NORMAL);
+		table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, 1);
 		status.InitStatus(table);
 
 		TeamType = BSM_NetClient.Instance.myTeam;
