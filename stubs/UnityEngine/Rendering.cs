@@ -252,6 +252,7 @@ namespace UnityEngine
 
     public static class Graphics
     {
+        public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat) { }
     }
 
