@@ -20,6 +20,9 @@ public static class MainScene
 
 	public static GameObject Build(string serverName, string serverIp, ushort serverPort, eFILE_ACCESS fileAccess)
 	{
+		// The project's prefab that XMain opens as Entity/EntityManager holds XEntityManager.
+		Resources.AddAsset("data/entity/EntityManager", Resources.Load<XEntityManager>("EntityManager").gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);
