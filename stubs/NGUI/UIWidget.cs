@@ -75,6 +75,10 @@ public class UITexture : UIBasicSprite
 	public Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
 }
 
+public class UI2DSprite : UIBasicSprite
+{
+}
+
 public class UILabel : UIWidget
 {
 	[SerializeField] string mText = "";

@@ -223,7 +223,7 @@ namespace UnityEngine
             {
                 try { result = go.AddComponent(type); }
                 catch (Exception) { result = null; }
-                if (result is MonoBehaviour mb && type.Assembly != typeof(Resources).Assembly) Fill(mb, depth + 1);
+                if (result is MonoBehaviour mb && !(type.Namespace ?? "").StartsWith("UnityEngine")) Fill(mb, depth + 1);
             }
             go.m_ActiveSelf = true;
             go.ActiveChanged(false);
