@@ -366,7 +366,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         XUIBoxOpen.rewardItem = pkt.m_getItemList;
         XUIBoxOpen.boxInfo = new RewardBoxInfo();
-        XUIBoxOpen.boxInfo.m_code = REWARD_CODE.RC_SEASON_REWARD;
+        XUIBoxOpen.boxInfo.m_code = REWARD_CODE.SEASON_REWARD;
         // Season rewards are always shown with the platinum grade on the box screen, whatever the
         // player's own season grade.
         XUIBoxOpen.boxInfo.m_grade = SEASONGRADE_CODE.PLATINUM_1;

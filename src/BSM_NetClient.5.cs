@@ -87,7 +87,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			// Any valid extra-time state restarts the extra-time music, even when the occupation
 			// object is missing below.
-			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.INVALID)
+			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.NONE)
 			{
 				XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Overtime_BGM, 0.5f);
 			}

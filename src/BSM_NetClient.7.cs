@@ -147,7 +147,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
         // m_timeTick comes from UtcNow ticks and doubles as the file name key.
-        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.LAST, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
+        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.REPLAY, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
 
         AddLocalReplay(info);
 

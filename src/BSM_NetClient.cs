@@ -260,7 +260,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
     public bool IsSuccess(CGS_Status_Info info, TypeDefine.CGS_Result result) // 패킷 dummy 확인
     {
-        if (info == CGS_Status_Info.NONE)
+        if (info == CGS_Status_Info.TIMEOUT_STATUS)
             return false;
 
         bool rt = CGSSuccess.ContainsKey(result);
@@ -335,7 +335,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
             // Only the moment of going to background is recorded; the check happens on resume.
             backgroundTime = Time.realtimeSinceStartup;
         }
-        else if (!SingleMode && backgroundTime != 0f && XSceneManager.CurrentSceneType != eSceneType.Login && XSceneManager.CurrentSceneType != eSceneType.None)
+        else if (!SingleMode && backgroundTime != 0f && XSceneManager.CurrentSceneType != eSceneType.Login && XSceneManager.CurrentSceneType != eSceneType.Null)
         {
             // Time away is compared with BackgroundLiveTime in whole seconds. Example: paused at
             // 200s, resumed at 206s with a limit of 5 gives a delay of 6, so state is cleared and
@@ -733,7 +733,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
         // A matching state at or past DECIDE_HOST means a match is still running, so the player is
         // sent back to its host instead of the lobby.
-        if((byte)(pkt.m_additionalData.m_matchingState) >= (byte)TypeDefine.MATCHING_STATE.DECIDE_HOST)
+        if((byte)(pkt.m_additionalData.m_matchingState) >= (byte)TypeDefine.MATCHING_STATE.INGAME_START)
         {
             // A missing or short preset (fewer than 2 entries) is rebuilt from saved prefs, with
             // slot i defaulting to i.

@@ -47,7 +47,7 @@ public class BSM_Net_Sender
 	{
 		// The country code is fixed to KR for every login, whatever the device locale; the int
 		// round trip leaves the value unchanged.
-		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_KR;
+		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.KR;
 
 		Net.CAG_Session.Send(new TSK_C_AG_NICKNAME_LOGIN(   nickname,
                                                             (TypeDefine.COUNTRYCODE_CODE)countryCode,
@@ -58,7 +58,7 @@ public class BSM_Net_Sender
 	public virtual void Send_GameLogin(TypeDefine.VENDOR_TYPE vendor, string idToken) // TYPE_FIREBASE_LOGIN
 	{
 		// Country is sent as KR regardless of the player's region.
-		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_KR;
+		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.KR;
 		Net.CAG_Session.Send( new TSK_C_AG_FIREBASE_LOGIN(  vendor, idToken,
                                                             (TypeDefine.COUNTRYCODE_CODE)countryCode,
                                                             BSM_NetClient.Instance.Handle_AG_C_FIREBASE_LOGIN ));
@@ -67,7 +67,7 @@ public class BSM_Net_Sender
 	public virtual void Send_LINK_FIREBASE_ACCOUNT(TypeDefine.VENDOR_TYPE vendor, string idToken) // TYPE_LINK_FIREBASE_ACCOUNT
 	{
 		// Country is sent as KR regardless of the player's region.
-		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_KR;
+		var countryCode = (int)TypeDefine.COUNTRYCODE_CODE.KR;
 		Net.CAG_Session.Send(new TSK_C_AG_LINK_FIREBASE_ACCOUNT(vendor, idToken,
                                                                 (TypeDefine.COUNTRYCODE_CODE)countryCode,
                                                                 BSM_NetClient.Instance.Handle_AG_LINK_FIREBASE_ACCOUNT));

@@ -325,7 +325,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             pkt.m_hitType = HIT_TYPE.UPPER1;
             pkt.m_shooter = objInfo;
             pkt.m_target = targetInfo.m_targetList[0].m_target;
-            if (rowCommand.VALUE_TYPE == DEFINE_VALUE_TYPE.REAL_VALUE)
+            if (rowCommand.VALUE_TYPE == DEFINE_VALUE_TYPE.ABSOLUTE)
                 pkt.m_damage = (short)rowCommand.EFFECT_VALUE;
             else
                 pkt.m_damage = (short)((float)1500 * rowCommand.EFFECT_VALUE * 0.01f);
@@ -386,7 +386,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
     public void Send_Buff(BUFF_CODE buffCode, ITEM_CODE itemCode, short level, ObjectInfo objInfo, CommandTargetInfo targetInfo, ACTION_TYPE actionType)
     {
         // ENUM_BASE and ENUM_MAX mark an empty slot, so nothing is sent for them.
-        if (buffCode == BUFF_CODE.ENUM_BASE || buffCode == BUFF_CODE.ENUM_MAX)
+        if (buffCode == BUFF_CODE.NONE || buffCode == BUFF_CODE.ENUM_MAX)
             return;
 
         List<BuffTarget> buffTargetList = new List<BuffTarget>();

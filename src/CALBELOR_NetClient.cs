@@ -143,7 +143,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 
                 // Joining a room that is already at STATISTICS or a later state asks for the
                 // result right away, since the match will not be played again.
-                if (pkt.m_roomInfo.m_roomState >= ROOM_STATE.STATISTICS)
+                if (pkt.m_roomInfo.m_roomState >= ROOM_STATE.RESULT)
                 {
                     Sender.Send_Request_GameResult(0);
                 }

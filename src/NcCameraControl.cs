@@ -31,7 +31,7 @@
           base.NcStart();
   
           XRootEntity enemyEntity = null;
-          if(targetType == eTargetType.CASTER)
+          if(targetType == eTargetType.Caster)
               enemyEntity = m_updateValue.casterEntity;
           else
               enemyEntity = m_updateValue.targetEntity;

@@ -320,7 +320,7 @@ public class NcInteraction : NcEffectBehaviour
 			commandTarget.m_target.m_id = target.target.index;
 			switch (interVal.cmdTable.TYPE)
 			{
-			case TypeDefine.DEFINE_COMMAND_TYPE.GRENADE:
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE:
 				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1)
 				{
 
@@ -336,7 +336,7 @@ public class NcInteraction : NcEffectBehaviour
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.GRENADE_FULL;
 				}
 				break;
-			case TypeDefine.DEFINE_COMMAND_TYPE.MELEE_ATTACK:
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_KNIFE:
 				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 					commandTarget.m_damageType = target.dmgType;
 				else

@@ -14,7 +14,7 @@ public class NcStopAnimator : NcEffectAniBehaviour
 		base.Start();
 
 		XValue		updateValue = this.m_updateValue;
-		GameObject	gobj = (this.m_targetType == eEFFECT_STARTPOINT_TYPE.Caster ? updateValue.casterEntity.gameObject : updateValue.targetEntity.gameObject);
+		GameObject	gobj = (this.m_targetType == eEFFECT_STARTPOINT_TYPE.CASTER ? updateValue.casterEntity.gameObject : updateValue.targetEntity.gameObject);
 
 		this.m_animator = gobj.GetComponentInChildren<Animator>();
 

@@ -695,7 +695,7 @@ public class XActionManager : MonoBehaviour {
 
             // Wall checks are skipped when the command pierces walls. Grenades are also blocked by
             // objects, see CheckPierceWall.
-            if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.USE_GRENADE)))
+            if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE)))
                 continue;
 
             targetList.Add(new XAOEEntity(target));
@@ -828,7 +828,7 @@ public class XActionManager : MonoBehaviour {
     {
         switch ((int)conditionType)
         {
-            case (int)TypeDefine.DEFINE_CONDITION_TYPE.CONDITION_DEATH:
+            case (int)TypeDefine.DEFINE_CONDITION_TYPE.PLAYER_DEAD:
                 if (target.IsDead != (conditionValue == 1f))
                     return false;
                 break;

@@ -23,7 +23,7 @@ public class XEffectType
 
 	public DEFINE_BUFF_TYPE effectType;
 
-	public BUFF_CLASS buffClass = BUFF_CLASS.BC_PASSIVE_SKILL;
+	public BUFF_CLASS buffClass = BUFF_CLASS.BUFF;
 
 	public XEffectMaterialData effectData;
 
@@ -98,22 +98,22 @@ public class XEntityRender : MonoBehaviour
 		XEffectMaterialData effectData = this.GetEffectData("DEATH");
 		if (effectData != null)
 		{
-			this.deathEffect = new XEffectType(0, (DEFINE_BUFF_TYPE)999, BUFF_CLASS.BC_ACTIVE_SKILL, effectData);
+			this.deathEffect = new XEffectType(0, (DEFINE_BUFF_TYPE)999, BUFF_CLASS.DEBUFF, effectData);
 		}
 		effectData = this.GetEffectData("AED_End");
 		if (effectData != null)
 		{
-			this.aed_loop_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1000, BUFF_CLASS.BC_PASSIVE_SKILL, effectData);
+			this.aed_loop_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1000, BUFF_CLASS.BUFF, effectData);
 		}
 		effectData = this.GetEffectData("AED_End");
 		if (effectData != null)
 		{
-			this.aed_end_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1001, BUFF_CLASS.BC_PASSIVE_SKILL, effectData);
+			this.aed_end_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1001, BUFF_CLASS.BUFF, effectData);
 		}
 		effectData = this.GetEffectData("AED_Target");
 		if (effectData != null)
 		{
-			this.aed_target_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1002, BUFF_CLASS.BC_PASSIVE_SKILL, effectData);
+			this.aed_target_Effect = new XEffectType(0, (DEFINE_BUFF_TYPE)1002, BUFF_CLASS.BUFF, effectData);
 		}
 	}
 

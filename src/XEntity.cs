@@ -1681,7 +1681,7 @@ public class XEntity : XRootEntity
                 if (null == buffLink || null == buffLink.buffTable || buffLink.buffTable.TYPE != TypeDefine.DEFINE_BUFF_TYPE.KNOCKBACK)
                     continue;
 
-                if (null == buffLink.caster || buffLink.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NON)
+                if (null == buffLink.caster || buffLink.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NONE)
                     continue;
 
                 var targetInfo = new List<TypeDefine.CommandTarget>();
@@ -1722,7 +1722,7 @@ public class XEntity : XRootEntity
         status.knockback = true;
         // A knockback whose buff has no EFFECT_BUFF starts with the flag already set, so hitting a
         // wall sends neither the buff spawn nor the stop.
-        bSendShockPacket = (interVal.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NON);
+        bSendShockPacket = (interVal.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NONE);
 
         skillSpeed = 0f;
         knockbackDestPos = interVal.targetPos;

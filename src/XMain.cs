@@ -9,7 +9,7 @@ public class XMain : MonoBehaviour
 	public GameObject VoiceChatObject;
 
 	[HideInInspector] 
-	public MAP_CODE mapKey = MAP_CODE.MASTER_V;
+	public MAP_CODE mapKey = MAP_CODE.NONE;
 	
 	public static int[] Layers;
 	public static int[] LayerMasks;

@@ -230,7 +230,7 @@ public class XTableManager : MonoBehaviour
 
 	IEnumerator PreBundleLoad()
 	{
-		if (XUpdateManager.fileAccess == eFILE_ACCESS.local || XUpdateManager.fileAccess == eFILE_ACCESS.localpackfile){
+		if (XUpdateManager.fileAccess == eFILE_ACCESS.localfile || XUpdateManager.fileAccess == eFILE_ACCESS.localpackfile){
 			yield break;
 		}
 
@@ -266,7 +266,7 @@ public class XTableManager : MonoBehaviour
 			szPath = "file://" + Application.dataPath + "/UpdateData/" + XUpdateManager.GetBundleTarget() + "/" + XUpdateManager.Instance.cdn_version + "/table/";
 		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.serverbundle) {
 			szPath = XUpdateManager.Instance.buildBundlePath + "/" + XUpdateManager.GetBundleTarget() + "/" + XUpdateManager.Instance.cdn_version + "/table/";
-		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.local) {
+		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.localfile) {
 			szPath = "Assets/Data/Table/";
 		} else {
 			szPath = "Data/Table/";
@@ -319,7 +319,7 @@ public class XTableManager : MonoBehaviour
 			szPath = "file://" + Application.dataPath + "/UpdateData/" + XUpdateManager.GetBundleTarget() + "/" + XUpdateManager.Instance.cdn_version + "/table/";
 		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.serverbundle) {
 			szPath = XUpdateManager.Instance.buildBundlePath + "/" + XUpdateManager.GetBundleTarget() + "/" + XUpdateManager.Instance.cdn_version + "/table/";
-		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.local) {
+		} else if (XUpdateManager.fileAccess == eFILE_ACCESS.localfile) {
 			szPath = "Assets/Data/Table/";
 		} else {
 			szPath = "Data/Table/";
@@ -411,7 +411,7 @@ public class XTableManager : MonoBehaviour
 			row.TEXT_ENG = row.TEXT_ENG.Replace("\\n", "\n");
 			// SYSTEM_MESSAGE rows go into Localization only and are taken out of both List and
 			// Map, so they cannot be looked up through TableText.
-			if(row.TYPE == TEXT_TYPE.SYSTEM_MESSAGE){
+			if(row.TYPE == TEXT_TYPE.SYSTEM){
 				Localization.Set(row.CODE, row.TEXT_ENG);
 				table.List.RemoveAt(i);
 				table.Map.Remove(row.CODE);

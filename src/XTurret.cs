@@ -386,7 +386,7 @@ public class XTurret : XGearObject
 
         XRootEntity newTarget = null;
 
-        var aoeTarget = XActionManager.FindAOETarget(transform, DEFINE_COMMAND_TYPE.DCT_ALL, DEFINE_AOE_TYPE.CIRCLE_1, control.range, control.range, control.range, control.pierceWall);
+        var aoeTarget = XActionManager.FindAOETarget(transform, DEFINE_COMMAND_TYPE.DMG, DEFINE_AOE_TYPE.CIRCLE_1, control.range, control.range, control.range, control.pierceWall);
         XRootEntity ent = null;
 
         for (int i = 0; i < aoeTarget.Count; ++i)
@@ -420,7 +420,7 @@ public class XTurret : XGearObject
 
         XRootEntity newTarget = null;
 
-        var aoeTarget = XActionManager.FindAOETarget(transform, DEFINE_COMMAND_TYPE.DCT_FRIEND, DEFINE_AOE_TYPE.CIRCLE_1, control.range, control.range, control.range, control.pierceWall);
+        var aoeTarget = XActionManager.FindAOETarget(transform, DEFINE_COMMAND_TYPE.BUFF, DEFINE_AOE_TYPE.CIRCLE_1, control.range, control.range, control.range, control.pierceWall);
 
         XRootEntity ent = null;
 

@@ -155,7 +155,7 @@ public class XUIErrorPopup : XUIBase
                 // SERVER_DISCONNECT expects the scene type at param index 1.
                 eSceneType type = (eSceneType)msgParam[1];
 
-                if (type == eSceneType.None)
+                if (type == eSceneType.Null)
                 {
                     // 연결 실패시 나가기만 지원한다
                     UnityEngine.Application.Quit();

@@ -150,7 +150,7 @@ public class XUIIngameBattleBoard : XUIBase
 		}
 		// Types ordered at or after DestroySupplyBox jump the queue; the rest wait in arrival
 		// order.
-		if (type >= eIngameBattleBoard.DestroySupplyBox)
+		if (type >= eIngameBattleBoard.GetFlag)
 		{
 			battleBoardList.Insert(0, xBattleBoardValue);
 		}
@@ -162,7 +162,7 @@ public class XUIIngameBattleBoard : XUIBase
 
 	public static void SetBattleBoard(XBattleBoardValue val)
 	{
-		if (val.type >= eIngameBattleBoard.DestroySupplyBox)
+		if (val.type >= eIngameBattleBoard.GetFlag)
 		{
 			battleBoardList.Insert(0, val);
 		}

@@ -395,7 +395,7 @@ public class XUIIngameController : XUIBase
         // presets. When it exists, UpdatePresetUi leaves the button bar alone.
         if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING &&
             !XObserver.ObserverMode
-            && mytable != null && mytable.PRESET_USE != TypeDefine.MAP_PRESET_USE.FALSE)
+            && mytable != null && mytable.PRESET_USE != TypeDefine.MAP_PRESET_USE.OFF)
         {
             SwitchPresetParent.SetActive(false);
             ui_Preset = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngamePresetChange, transform) as XUIIngamePresetChange;

@@ -103,7 +103,7 @@ public class XUIIngameController_Mode_Control : XUIIngameController_Mode_Base
 			tweenScore[1].PlayForward();
 		}
 
-		eIngameUiSoundEffect effectType = bBlueWin ? eIngameUiSoundEffect.control_increase : eIngameUiSoundEffect.control_decrease;
+		eIngameUiSoundEffect effectType = bBlueWin ? eIngameUiSoundEffect.control_score_up_our : eIngameUiSoundEffect.control_score_up_enemy;
 		PlayUISoundEffect(effectType);
 
 
@@ -116,13 +116,13 @@ public class XUIIngameController_Mode_Control : XUIIngameController_Mode_Base
             if (gameModeTable.MAX_POINT - _blue < 10)
             {
 				// Blue
-				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.BLUE ? eIngameBattleBoard.YOUR_TEAM_SCORE_10_LEFT : eIngameBattleBoard.ENEMY_TEAM_SCORE_10_LEFT);
+				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.BLUE ? eIngameBattleBoard.Remain10Per : eIngameBattleBoard.Remain10Per);
 				bCheckRemainScore = false;
 			}
             else if (gameModeTable.MAX_POINT - _red < 10)
             {
 				// Red
-				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.RED ? eIngameBattleBoard.YOUR_TEAM_SCORE_10_LEFT : eIngameBattleBoard.ENEMY_TEAM_SCORE_10_LEFT);
+				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.RED ? eIngameBattleBoard.Remain10Per : eIngameBattleBoard.Remain10Per);
 				bCheckRemainScore = false;
 			}
 		}

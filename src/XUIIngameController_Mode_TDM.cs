@@ -158,7 +158,7 @@ public class XUIIngameController_Mode_TDM : XUIIngameController_Mode_Base
 		}
 
 		// 틱레이트 전의 점수를 기억해둡니다
-		eIngameUiSoundEffect effect = (isTied ? eIngameUiSoundEffect.SCORE_UP_MINE : eIngameUiSoundEffect.SCORE_UP_ENEMY);
+		eIngameUiSoundEffect effect = (isTied ? eIngameUiSoundEffect.control_score_up_our : eIngameUiSoundEffect.control_score_up_enemy);
 		PlayUISoundEffect(effect);
 		// Stored after the comparisons above so the next call can tell which team just scored.
 		beforeBlueScore = _blue;
@@ -187,12 +187,12 @@ public class XUIIngameController_Mode_TDM : XUIIngameController_Mode_Base
         {
 			if((gameModeTable.MAX_POINT - _blue) < 10)
             {
-				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.BLUE ? eIngameBattleBoard.END_POINT_BLUE : eIngameBattleBoard.END_POINT_RED);
+				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.BLUE ? eIngameBattleBoard.Remain10Kill : eIngameBattleBoard.Remain10Kill);
 				bCheckRemainScore = false;
 			}
 			else if ((gameModeTable.MAX_POINT - _red) < 10)
 			{
-				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.RED ? eIngameBattleBoard.END_POINT_BLUE : eIngameBattleBoard.END_POINT_RED);
+				XUIIngameBattleBoard.SetBattleBoard(myTeam == TypeDefine.TEAM.RED ? eIngameBattleBoard.Remain10Kill : eIngameBattleBoard.Remain10Kill);
 				bCheckRemainScore = false;
 			}
 		}

@@ -573,7 +573,7 @@ public class XUIInventory : XUIBase
             itemList.Clear();
             // Only level 1 rows marked SHOW are listed as unowned, one card per item; for gear,
             // sub-typed rows are left out, and anything already owned is skipped.
-            List<GameDesignData.ITEM_Table.Row> allItemList = XTableManager.TableItemList.FindAll(i => (i.DECK_SHOW == TypeDefine.ITEM_DECK_SHOW.SHOW) && (i.TYPE == nowType) && (i.LEVEL == 1));
+            List<GameDesignData.ITEM_Table.Row> allItemList = XTableManager.TableItemList.FindAll(i => (i.DECK_SHOW == TypeDefine.ITEM_DECK_SHOW.ON) && (i.TYPE == nowType) && (i.LEVEL == 1));
             for (int i = 0, cnt = allItemList.Count; i < cnt; ++i)
             {
                 if (nowType == TypeDefine.ITEM_TYPE.GEAR && allItemList[i].SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.NONE)

@@ -459,8 +459,8 @@ public class XUILobby : XUIBase
 	public void InitBox()
 	{
 		// Only the bronze-grade rows are read; their TIME feeds the free box timer gauge.
-		tblFreeBox = XTableManager.TableReward.Get(REWARD_CODE.DAILY_FREE_BOX_2, SEASONGRADE_CODE.BRONZE);
-		tblVictoryBox = XTableManager.TableReward.Get(REWARD_CODE.MEDAL, SEASONGRADE_CODE.BRONZE);
+		tblFreeBox = XTableManager.TableReward.Get(REWARD_CODE.FREE_REWARD, SEASONGRADE_CODE.BRONZE);
+		tblVictoryBox = XTableManager.TableReward.Get(REWARD_CODE.MEDAL_REWARD, SEASONGRADE_CODE.BRONZE);
 		UpdateBoxPage();
 	}
 

@@ -67,7 +67,7 @@ public class XUILogin : XUIBase
                 var mapTable = XTableManager.TableMap.Get(code);
                 if (mapTable == null)
                     continue;
-                if (mapTable.USE == TypeDefine.MAP_USE._USE)
+                if (mapTable.USE == TypeDefine.MAP_USE.ON)
                 {
                     mapSelectPopupList.AddItem(mapNames[i]);
                     if (XMain.Instance.mapKey == code)

@@ -81,7 +81,7 @@ public class XUIMatching_PresetInfo : XUIBase
         GameDesignData.MAP_Table.Row tableData = XTableManager.TableMap.Get(XEntityManager.Instance.nowMapCode);
         // Maps that do not allow preset selection drop the middle info panel: with three panels,
         // panels 0 and 2 are kept and panel 1 is hidden.
-        if(tableData != null && tableData.PRESET_USE == TypeDefine.MAP_PRESET_USE.NOT_SELECT)
+        if(tableData != null && tableData.PRESET_USE == TypeDefine.MAP_PRESET_USE.OFF)
         {
             // InfoObject를 3개 가지고있으면 2개만 쓸 수 있도록 조정
 

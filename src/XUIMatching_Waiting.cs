@@ -113,7 +113,7 @@ public class XUIMatching_Waiting : XUIBase
 				label_MapName.text = map.MAP_NAME.GetLocalize();
 				// isUsePresetChange is only assigned when the map row exists, so a missing map
 				// keeps the value from the previous visit.
-				isUsePresetChange = map.PRESET_USE != MAP_PRESET_USE.NOT_USE;
+				isUsePresetChange = map.PRESET_USE != MAP_PRESET_USE.OFF;
 				var resData = XTableManager.TableResource.Get(map.MAP_ICON);
 				if (resData != null)
 				{

@@ -337,7 +337,7 @@ public class XUIRank : XUIBase
 															GAME_TYPE.NORMAL,
 															DEFINE_GAME_MODE.CONTROL,
 															XEntityManager.Instance.GetLastProfile.m_seasonID,
-															TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_NONE,
+															TypeDefine.COUNTRYCODE_CODE.NONE,
 															XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
 		}
 	}

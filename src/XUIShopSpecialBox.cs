@@ -59,7 +59,7 @@ public class XUIShopSpecialBox : XUIBase
     {
         // The lookup always uses the KR regional code. On a failed lookup the fields keep their
         // previous values.
-        shopTable = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)shopInfo.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.DEFINE_COUNTRY_CODE_KR);
+        shopTable = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)shopInfo.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.ASIA);
         if (null == shopTable)
             return;
 
@@ -84,13 +84,13 @@ public class XUIShopSpecialBox : XUIBase
         if (null == shopTable)
             return;
 
-        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_MONEY == shopTable.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.GEM == shopTable.SALE_TYPE &&
             XEntityManager.Instance.Gem < shopTable.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_MONEY);
             return;
         }
-        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_GOLD == shopTable.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.GOLD == shopTable.SALE_TYPE &&
             XEntityManager.Instance.Gold < shopTable.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_GEM);

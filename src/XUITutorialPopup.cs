@@ -73,7 +73,7 @@ public class XUITutorialPopup : XUIBase
 
 		for( int i = 0; i < objNext.Length; i++ )
 		{
-			objNext[i].SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.YES );
+			objNext[i].SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.ON );
 		}
 
 		transDialogue = null;
@@ -93,7 +93,7 @@ public class XUITutorialPopup : XUIBase
 
 		switch( (int)tblTutorial.PANEL_TYPE )
 		{
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.IMAGE:
+		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.MAIN:
 			{
 				imagePanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
 				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NONE )
@@ -112,7 +112,7 @@ public class XUITutorialPopup : XUIBase
 				cutPanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
 			}break;
 
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.DIALOG:
+		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.SUB:
 			{
 				if( childPanel != null )
 				{
@@ -136,7 +136,7 @@ public class XUITutorialPopup : XUIBase
 
 	void ShowMainPanel()
 	{
-		imagePanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.IMAGE );
+		imagePanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.MAIN );
 		cutPanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.CUT );
 
 		objBtnAccept = null;
@@ -154,11 +154,11 @@ public class XUITutorialPopup : XUIBase
 			}
 		}
 
-		btnTouch.SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.YES );
-		objBlock.SetActive( tblTutorial.USE_BLOCK_SCREEN == TypeDefine.TUTORIAL_USE_BLOCK_SCREEN.YES );
+		btnTouch.SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.ON );
+		objBlock.SetActive( tblTutorial.USE_BLOCK_SCREEN == TypeDefine.TUTORIAL_USE_BLOCK_SCREEN.ON );
 		for( int i = 0; i < btnSkip.Length; i++ )
 		{
-			btnSkip[i].SetActive( tblTutorial.SIKP_INSERT_INDEX == TypeDefine.TUTORIAL_SIKP_INSERT_INDEX.YES );
+			btnSkip[i].SetActive( tblTutorial.SIKP_INSERT_INDEX == TypeDefine.TUTORIAL_SIKP_INSERT_INDEX.ON );
 		}
 
 		tutorialPanel.SetActive( true );
@@ -261,7 +261,7 @@ public class XUITutorialPopup : XUIBase
 			{
 				// No wait loop here, so the lobby must already exist when this step starts.
 				XUILobby uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
-				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.ORANGE_BOX )
+				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.TUTORIAL_REWARD )
 				{
 					// If slot 0 holds no orange box, the box steps are skipped by showing step
 					// 1016 at once, and ShowMainPanel is never called for this step.
@@ -416,7 +416,7 @@ public class XUITutorialPopup : XUIBase
 
 				// Same orange-box check as PreAction step 1014; on a miss the chain continues from
 				// row 1016's NEXT_INDEX, so the box steps are bypassed.
-				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.ORANGE_BOX )
+				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.TUTORIAL_REWARD )
 				{
 					tmpTable = XTableManager.TableTutorial.Get(1016); // 처음 오픈 시 해당 상자가 없을 경우는 튜토리얼을 다음으로 진행시킴
 				}
