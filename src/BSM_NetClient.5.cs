@@ -206,7 +206,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity2.IsAI)
 		{
-			XActionManager.UseActionState((int)entity2.index, entity2.castingAction);
+			XActionManager.UseActionState(entity2.index, entity2.castingAction);
 		}
 		// Single-mode auto-fire repeats the same cast on every other valid actor.
 		if (this.SingleMode && XEntityManager.Instance.singleAutoFire)
@@ -221,7 +221,7 @@ public partial class BSM_NetClient : MonoBehaviour
 					XActionManager.PreActionState(entity3, action2);
 					if (entity2.myHero && XInputManager.gearButtonTouchID == -1)
 					{
-						XActionManager.UseActionState((int)entity3.index, entity3.castingAction);
+						XActionManager.UseActionState(entity3.index, entity3.castingAction);
 					}
 				}
 			}
@@ -237,7 +237,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_actorId);
 		if (entity != null && entity.IsMyObject)
 		{
-			XActionManager.CancelAction((int)pkt.m_actorId, false);
+			XActionManager.CancelAction(pkt.m_actorId, false);
 		}
 	}
 
@@ -409,7 +409,7 @@ public partial class BSM_NetClient : MonoBehaviour
 								switch (this.gameMode)
 								{
 								case TypeDefine.DEFINE_GAME_MODE.CONTROL:
-									if (XGroup.Instance.occupation.IsInEntity((int)entity.index))
+									if (XGroup.Instance.occupation.IsInEntity(entity.index))
 									{
 										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 										highScore += (float)row2.SCORE;
@@ -435,7 +435,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity != null && 0f < highScore)
 		{
-			this.AddScore((int)entity.index, highScore);
+			this.AddScore(entity.index, highScore);
 		}
 	}
 
@@ -545,7 +545,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_owner.m_id);
 			if (entity != null && entity.entityType == TypeDefine.OBJECT_TYPE.OBJECT)
 			{
-				(entity as XGearObject).AttackGearFx((int)pkt.m_actionId, (int)pkt.m_syncIndex);
+				(entity as XGearObject).AttackGearFx(pkt.m_actionId, pkt.m_syncIndex);
 			}
 		}
 	}
@@ -579,7 +579,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		switch (this.gameMode)
 		{
 		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
-			if (XGroup.Instance.occupation.IsInEntity((int)xRootEntity.index))
+			if (XGroup.Instance.occupation.IsInEntity(xRootEntity.index))
 			{
 				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 				num += (float)row.SCORE;
@@ -588,7 +588,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (0f < num)
 		{
-			this.AddScore((int)xRootEntity.index, num);
+			this.AddScore(xRootEntity.index, num);
 		}
 	}
 

@@ -23,9 +23,9 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
     /// </summary>
     public void Handle_HS_C_SYNC_GAME_EXTRA_TIME(RenleVex.PKT_HS_C_SYNC_GAME_EXTRA_TIME pkt)
     {
-        // Relies on DEFINE_ROOM_STATE values being ordered, with every state from ROOM_RESULT
-        // upward counting as finished.
-        if ((byte)roomState >= (byte)DEFINE_ROOM_STATE.ROOM_RESULT)
+        // Relies on ROOM_STATE values being ordered, with every state from RESULT upward counting
+        // as finished.
+        if ((byte)roomState >= (byte)ROOM_STATE.RESULT)
             return;
 
         // Only the AOS mode has a sudden death panel; the generic in-game UI gets the extra time

@@ -89,7 +89,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             if (!XEntityManager.Instance.GetEntity(target_idx))
                 continue;
 
-            target_hp = XEntityManager.Instance.GetEntity(target_idx).status.HP;
+            target_hp = (ushort)XEntityManager.Instance.GetEntity(target_idx).status.HP;
 
 
             PKT_HS_C_DAMAGE pkt = new PKT_HS_C_DAMAGE();

@@ -694,7 +694,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 		{
 			XWeapon weapon = null;
 
-			if (entity.myViewer && XObserver.eCameraView == XObserver.RefreeCamView.FIRST_VIEW)
+			if (entity.myViewer && XObserver.eCameraView == eCamera_View.eCAMERA_1st)
 			{
 				if (entity.property != null && entity.property._1st_Weapon != null)
 					weapon = entity.property._1st_Weapon.GetComponent<XWeapon>();

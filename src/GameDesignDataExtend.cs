@@ -525,7 +525,7 @@ public static class GameDesignDataExtend
     {
         account.m_level.SetExpUI(account.m_exp, labelExp, spriteGuage);
     }
-	public static void SetExpUI(short level, int nowExp, UILabel labelExp, UISprite spriteGuage)
+	public static void SetExpUI(this short level, int nowExp, UILabel labelExp, UISprite spriteGuage)
     {
         LEVEL_Table.Row levelTable = XTableManager.TableLevel.Get(level);
         // With no level row the label is cleared and the bar shown full.

@@ -698,7 +698,7 @@ public class XActionManager : MonoBehaviour {
             if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE)))
                 continue;
 
-            targetList.Add(new XAOEEntity(target));
+            targetList.Add(new XAOEEntity(target, TypeDefine.DAMAGE_TYPE.NONE));
         }
         return targetList;
     }

@@ -78,7 +78,7 @@ public class XBarrier : XGearObject
             {
                 case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
                 case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
-                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier, true);
+                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL, true);
                     if (hud != null && hud.loadedHUD != null)
                     {
                         DeactivebyTime dby = hud.loadedHUD.GetComponent<DeactivebyTime>();
@@ -151,7 +151,7 @@ public class XBarrier : XGearObject
             {
                 case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
                 case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
-                    XUIManager.Instance.HideHUD(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier);
+                    XUIManager.Instance.HideHUD((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL);
                     break;
             }
         }

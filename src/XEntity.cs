@@ -840,7 +840,7 @@ public class XEntity : XRootEntity
         if (null != tblRes)
         {
             load_t heal = new load_t(this.gameObject, LoadHitEffect, tblRes);
-            heal.Put("value", XActionManager.MakeUpdateValue(this, this));
+            heal.Put("value", XActionManager.MakeUpdateValue(this, this, 0, TypeDefine.ITEM_CODE.NONE, TypeDefine.ACTION_CODE.NONE, 1));
             XUpdateManager.Open(heal);
         }
 

@@ -147,17 +147,17 @@ public class XGearObject : XRootEntity
             obj.transform.localRotation = uavRenders[i].gameObject.transform.localRotation;
             obj.transform.localScale = uavRenders[i].gameObject.transform.localScale;
 
-            Renderer[] renders = obj.GetComponentsInChildren<Renderer>(true);
+            Renderer[] objRenders = obj.GetComponentsInChildren<Renderer>(true);
 
-            for (int j = 0; j < renders.Length; j++)
+            for (int j = 0; j < objRenders.Length; j++)
             {
            
-                for (int k = 0; k < renders[j].materials.Length; k++)
+                for (int k = 0; k < objRenders[j].materials.Length; k++)
                 {
                     // Accessing materials makes per-renderer copies, so only the duplicate gets
                     // the highlight shader.
-                    renders[j].materials[k].shader = shader;
-                    renders[j].allowOcclusionWhenDynamic = false;
+                    objRenders[j].materials[k].shader = shader;
+                    objRenders[j].allowOcclusionWhenDynamic = false;
                 }
             }
             uavObject.Add(obj);
@@ -324,7 +324,7 @@ public class XGearObject : XRootEntity
         oriRotation = rot;
 
         // Table HP is used for both current and maximum HP.
-        status.InitStatus(table, null, table.HP, table.HP);
+        status.InitStatus(table, null, table.HP, table.HP, 0);
         #endregion
 
         // Gadgets with no owner count as AI and act for themselves in the update value.
@@ -549,7 +549,7 @@ public class XGearObject : XRootEntity
 
         switch (interVal.buffTable.TYPE)
         {
-            case ENUM_BUFFTYPE_INFO.UAV:
+            case TypeDefine.DEFINE_BUFF_TYPE.UAV:
                 {
                     // Recon buffs only show the highlight on enemy gadgets; allied ones are left
                     // unchanged.

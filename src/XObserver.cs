@@ -110,7 +110,7 @@ public class XObserver : XRootEntity
 		entityType = TypeDefine.OBJECT_TYPE.NONE;
 
 		table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, 1);
-		status.InitStatus(table);
+		status.InitStatus(table, null, table.HP, table.HP, 0);
 
 		TeamType = BSM_NetClient.Instance.myTeam;
 
@@ -543,7 +543,7 @@ public class XObserver : XRootEntity
 			// and keeps the shoulder side the camera was already on.
 			if (targetLocalPos != originTargetLocalPos)
 			{
-				originLocalRot = isZoom ? camZoomRot : camRot;
+				originLocalRot = isZoom ? camZoomRot : this.camRot;
 				nowLocalRot = originLocalRot;
 
 				originTargetLocalPos = targetLocalPos;

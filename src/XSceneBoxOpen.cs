@@ -27,7 +27,7 @@ public class XSceneBoxOpen : XBaseScene
 	{
 		XEntityManager.Instance.ClearAll();
 
-		RESOURCE_Table.Row res = XTableManager.TableResource.Get(RESOURCE_CODE.BOX_OPEN_SCENE);
+		RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.BOX_OPEN_SCENE);
 		// "LoadScene" is the name of the callback invoked once the resource bundle is ready, so
 		// renaming LoadScene breaks this load.
 		load_t data = new load_t(gameObject, "LoadScene", res.FOLDER, res.RESOURCE, res.RESOURCE, string.Empty);

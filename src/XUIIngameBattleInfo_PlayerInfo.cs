@@ -98,7 +98,7 @@ public class XUIIngameBattleInfo_PlayerInfo : XUIMatching_PresetInfo
 		{
 			return;
 		}
-		ITEM_Table.Row itemTable = GameDesignDataExtend.GetItemTable(killItem);
+		ITEM_Table.Row itemTable = GameDesignDataExtend.GetItemTable(killItem, 1);
 		if (itemTable == null)
 		{
 			return;

@@ -2422,7 +2422,7 @@ public class XUIIngameController : XUIBase
             case TypeDefine.ITEM_SLOT.WEAPON:
                 break;
             case TypeDefine.ITEM_SLOT.GEAR1:
-                entity.ChangeGear(code, level);
+                entity.ChangeGear(code, level, 0);
                 if (debugGearSelectedItem01 != null)
                     debugGearSelectedItem01.text = code.ToString();
                 break;

@@ -92,11 +92,11 @@ public class XUIShopPopup : MonoBehaviour
 
             // Restart every child tween so the open animation plays again on each open, not only
             // the first.
-            var uiTweeners = gameObject.GetComponentsInChildren<UITweener>();
-            for (int i = 0; i < uiTweeners.Length; ++i)
+            var tweeners = gameObject.GetComponentsInChildren<UITweener>();
+            for (int i = 0; i < tweeners.Length; ++i)
             {
-                uiTweeners[i].ResetToBeginning();
-                uiTweeners[i].PlayForward();
+                tweeners[i].ResetToBeginning();
+                tweeners[i].PlayForward();
             }
             return;
         }

@@ -62,9 +62,9 @@ public class XUISkinPage : XUIBase
                 }
                 else
                 {
-                        // Used when the inventory screen is not open. Falls back to the saved
-                        // preset marked NOW_SELECTED.
-                        itemList = XEntityManager.Instance.myInfo.m_presetList.Find(i => i.m_presetSlot == (int)EPRESET_SLOT.NOW_SELECTED).m_itemList;
+                        // Used when the inventory screen is not open. Falls back to the preset
+                        // saved as selected (PRESET_SAVE_KEY).
+                        itemList = XEntityManager.Instance.myInfo.m_presetList.Find(i => i.m_presetSlot == PlayerPrefs.GetInt("PRESET_SAVE_KEY")).m_itemList;
                 }
 
                 if (itemList != null)

@@ -93,8 +93,8 @@ public class XUISocialClanMemberItem : XUIBase
 	public void OnClickWithdrow()
 	{
 		// Only a master or vice master can expel a member, and anyone else's click does nothing.
-		if (XEntityManager.Instance.myMemberInfo.m_authority != (int)ClanAuthority.MASTER &&
-			XEntityManager.Instance.myMemberInfo.m_authority != (int)ClanAuthority.VICE_MASTER)
+		if (XEntityManager.Instance.myMemberInfo.m_authority != (int)TypeDefine.CLAN_AUTHORITY.OWNER &&
+			XEntityManager.Instance.myMemberInfo.m_authority != (int)TypeDefine.CLAN_AUTHORITY.CO_OWNER)
 			return;
 
 		BSM_NetClient.Instance.Sender.Send_WithdrawClan(memberInfo.m_playerInfo.m_playerID);

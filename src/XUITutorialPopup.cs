@@ -34,6 +34,15 @@ public class XUITutorialPopup : XUIBase
 	private GameObject objBtnAccept = null;
 	public static uint nextTutorialIndex = 0;
 
+	/// <summary>
+	/// Tutorial steps the game itself saves: GAME_PLAY is the step shown on the result screen after
+	/// the tutorial match.
+	/// </summary>
+	public enum StepIndex : uint
+	{
+		GAME_PLAY = 1008,
+	}
+
 	// Use this for initialization
 	void Start ()
 	{

@@ -262,7 +262,7 @@ public class XWeapon : X1st
 
 		if(hideObjectAtFire != null && hideObjectAtFire.Length > 0)
 		{
-			XValue value = XActionManager.MakeUpdateValue( parentEntity, parentEntity, updateValue.IS_GRAPHIC_WEAPON, ITEM_CODE.NONE, ACTION_CODE.NONE, 0 );
+			XValue value = XActionManager.MakeUpdateValue( parentEntity, parentEntity, 0, ITEM_CODE.NONE, ACTION_CODE.NONE, 0 );
 			for(int i = 0; i < hideObjectAtFire.Length; i++)
 			{
 				hideObjectAtFire[i].SendMessage( "UpdateValue", value, SendMessageOptions.DontRequireReceiver );
