@@ -406,3 +406,12 @@ public enum LEVEL
 {
     ONE = 1,
 }
+
+/// <summary>
+/// Panel depths the tier flag is drawn at (XUpdateManager.SetTierFlag); Small is the one of list
+/// rows and small headers.
+/// </summary>
+public static class eTierFlagSize
+{
+    public const int Small = 25;
+}
