@@ -44,12 +44,14 @@ public class XEntityProperty : MonoBehaviour
 	public Action OnReloadBegin;
 
 	Vector3 _rotation;
+	Vector3 moveInput;
 	Transform _cam1stTrans;
 	float verticalSpeed;
 	bool delayFire;
 	eANIMATION_UPPER lastUpperState = eANIMATION_UPPER.NULL;
 	float[] upperSpeed = { 1f, 1f };
 	int moveBlendState;
+	bool started;
 
 	/// <summary>
 	/// x is the look pitch, y the body yaw, in degrees.
@@ -73,19 +75,19 @@ public class XEntityProperty : MonoBehaviour
 			_1stRootOriPosition = _1stRoot.transform.localPosition;
 	}
 
-	void Start()
-	{
-		if (parentEntity != null)
-		{
-			nextPosition = parentEntity.transform.position;
-			_rotation = new Vector3(0f, parentEntity.transform.eulerAngles.y, 0f);
-		}
-	}
-
 	void Update()
 	{
 		if (parentEntity == null)
 			return;
+
+		// The entity hands itself over in its own Start, so the targets start from where it stands
+		// on the first update after that.
+		if (!started)
+		{
+			started = true;
+			nextPosition = parentEntity.transform.position;
+			_rotation = new Vector3(0f, parentEntity.transform.eulerAngles.y, 0f);
+		}
 
 		if (parentEntity.IsMyObject)
 			UpdateMyMove();
@@ -109,17 +111,26 @@ public class XEntityProperty : MonoBehaviour
 
 		Move_Value value = XEntityController.Instance != null ? XEntityController.Instance.moveValue : new Move_Value();
 		Vector3 move = Vector3.zero;
+		Vector3 toNext = nextPosition - parentEntity.transform.position;
+		toNext.y = 0f;
 
 		if (parentEntity.IsWalkable)
 		{
-			float forward = moveDir.y * (moveDir.y >= 0 ? value.speed_F : value.speed_B);
-			float side = moveDir.x * value.speed_LR;
-			move = (parentEntity.transform.forward * forward + parentEntity.transform.right * side) * parentEntity.status.SpeedMv;
+			if (moveInput.sqrMagnitude > 0f)
+			{
+				float forward = moveInput.y * (moveInput.y >= 0 ? value.speed_F : value.speed_B);
+				float side = moveInput.x * value.speed_LR;
+				move = (parentEntity.transform.forward * forward + parentEntity.transform.right * side) * parentEntity.status.SpeedMv;
+			}
+			else if (toNext.sqrMagnitude > 0.0001f)
+			{
+				// An entity steered by its next position (the AI) walks there, not past it.
+				float speed = Mathf.Min(value.speed_F * parentEntity.status.SpeedMv, toNext.magnitude / Mathf.Max(Time.deltaTime, 0.0001f));
+				move = toNext.normalized * speed;
+			}
 		}
 		else if (!parentEntity.IsDead && (parentEntity.status.dash || parentEntity.knockback || parentEntity.pulling || parentEntity.fixmove))
 		{
-			Vector3 toNext = nextPosition - parentEntity.transform.position;
-			toNext.y = 0f;
 			move = toNext.normalized * value.speed_F * parentEntity.skillMoveSpeed;
 		}
 
@@ -139,6 +150,7 @@ public class XEntityProperty : MonoBehaviour
 			verticalSpeed = value.jumpPower * parentEntity.airbornePower;
 		}
 
+		moveDir = move;
 		verticalSpeed -= GRAVITY * value.jumpDecrease * 0.5f * Time.deltaTime;
 		move.y = verticalSpeed;
 		controller.Move(move * Time.deltaTime);
@@ -167,7 +179,10 @@ public class XEntityProperty : MonoBehaviour
 	{
 		parentEntity.jump = false;
 		float t = Mathf.Clamp01(Time.deltaTime * REMOTE_LERP_SPEED);
-		parentEntity.transform.position = Vector3.Lerp(parentEntity.transform.position, nextPosition, t);
+		Vector3 before = parentEntity.transform.position;
+		parentEntity.transform.position = Vector3.Lerp(before, nextPosition, t);
+		moveDir = Time.deltaTime > 0f ? (parentEntity.transform.position - before) / Time.deltaTime : Vector3.zero;
+		moveDir.y = 0f;
 
 		Quaternion body = Quaternion.Euler(0f, _rotation.y, 0f);
 		parentEntity.transform.rotation = Quaternion.Slerp(parentEntity.transform.rotation, body, t);
@@ -175,13 +190,18 @@ public class XEntityProperty : MonoBehaviour
 			cam_1st_cachedTrans.localRotation = Quaternion.Slerp(cam_1st_cachedTrans.localRotation, Quaternion.Euler(_rotation.x, 0f, 0f), t);
 	}
 
+	/// <summary>
+	/// The move input of the own entity: x sideways, y forward, each -1 to 1. moveDir then holds
+	/// the horizontal speed it gives.
+	/// </summary>
 	public void SetMove(Vector3 desiredMove)
 	{
-		moveDir = desiredMove;
+		moveInput = desiredMove;
 	}
 
 	public void FixTransform(Vector3 position)
 	{
+		started = true;
 		verticalSpeed = 0f;
 		nextPosition = position;
 		parentEntity.transform.position = position;
@@ -267,8 +287,7 @@ public class XEntityProperty : MonoBehaviour
 		if (!GameDesignDataExtend.IsCanUse(animator))
 			return;
 
-		Vector3 speed = moveDir;
-		animator.SetFloat("Speed Blend", new Vector2(speed.x, speed.y).magnitude);
+		animator.SetFloat("Speed Blend", new Vector2(moveDir.x, moveDir.z).magnitude);
 		animator.SetInteger("Move State", (int)eJumpSate);
 		animator.SetInteger("Shock State", (int)eShockState);
 		eANIMATION_UPPER upper = eUpperOverride != eANIMATION_UPPER.NULL ? eUpperOverride : eUpperState;
@@ -359,6 +378,7 @@ public class XEntityProperty : MonoBehaviour
 		eUpperState = eANIMATION_UPPER.NULL;
 		eUpperOverride = eANIMATION_UPPER.NULL;
 		moveDir = Vector3.zero;
+		moveInput = Vector3.zero;
 		verticalSpeed = 0f;
 		delayFire = false;
 		if (GameDesignDataExtend.IsCanUse(animator))
