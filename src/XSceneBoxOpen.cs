@@ -1,4 +1,5 @@
 using UnityEngine;
+using TypeDefine;
 using GameDesignData;
 using System.Collections;
 using UnityEngine.SceneManagement;
