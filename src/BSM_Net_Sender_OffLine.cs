@@ -128,7 +128,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
         // landed.
         if (1 < pickObjectList.Count && 0 < actDamage)
         {
-            var uiCtrl = XUIManager.Instance.GetUIUnit(UI_CODE.INGAME) as XUIIngameController;
+            var uiCtrl = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
             if (uiCtrl != null)
             {
                 var shooter2 = XEntityManager.Instance.GetEntity(shooterIndex);
@@ -337,7 +337,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             BSM_NetClient.Instance.Handle_HS_C_DAMAGE(pkt, 0f);
         }
 
-        if (rowCommand.SPAWNOBJECT_CODE != ITEM_CODE.ENUM_BASE)
+        if (rowCommand.SPAWNOBJECT_CODE != ITEM_CODE.NONE)
         {
             var rowSpawn = XTableManager.GetItemTable(rowCommand.SPAWNOBJECT_CODE, 1);
             if (rowSpawn == null)
@@ -364,7 +364,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             list_pos.Add(transPortal.position.ToVector3D());
             list_rot.Add(transPortal.rotation.eulerAngles.ToVector3D());
 
-            ITEM_CODE spawnItemCode = ITEM_CODE.ENUM_BASE;
+            ITEM_CODE spawnItemCode = ITEM_CODE.NONE;
 
             var d1 = new PKT_HS_C_SPAWN_OBJECT(ref TYPE, ref buffID,
                 ref spawnObject, ref LEVEL, ref objInfo,
@@ -378,9 +378,9 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
 
         // Each of the three buff slots is sent separately. Send_Buff ignores ENUM_BASE and
         // ENUM_MAX codes.
-        Send_Buff(rowCommand.BUFF_ID_1, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
-        Send_Buff(rowCommand.BUFF_ID_2, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
-        Send_Buff(rowCommand.BUFF_ID_3, itemCode, level, objInfo, targetInfo, ACTION_TYPE.CAS_ACTION);
+        Send_Buff(rowCommand.BUFF_ID_1, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
+        Send_Buff(rowCommand.BUFF_ID_2, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
+        Send_Buff(rowCommand.BUFF_ID_3, itemCode, level, objInfo, targetInfo, ACTION_TYPE.ACTIVE);
     }
 
     public void Send_Buff(BUFF_CODE buffCode, ITEM_CODE itemCode, short level, ObjectInfo objInfo, CommandTargetInfo targetInfo, ACTION_TYPE actionType)
@@ -449,7 +449,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             {
                 // For MAX_HP_PERCENT the second value sent is the target's current MAXHP in place
                 // of the table value.
-                if (info.TYPE == DEFINE_BUFF_TYPE.MAX_HP_PERCENT)
+                if (info.TYPE == DEFINE_BUFF_TYPE.MAX_HP)
                     EFFECT_VALUE_02 = (int)entity.status.MAXHP;
 
                 var d2 = new PKT_HS_C_EXECUTE_BUFF(ref buffId, ref target, ref EFFECT_VALUE_01, ref EFFECT_VALUE_02, ref level);
@@ -487,7 +487,7 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             buffList[i].duration -= Time.deltaTime;
             if (buffList[i].duration <= 0f)
             {
-                ACTION_TYPE actionType = ACTION_TYPE.CAS_ACTION;
+                ACTION_TYPE actionType = ACTION_TYPE.ACTIVE;
                 var d3 = new PKT_HS_C_DESPAWN_BUFF(ref buffList[i].buffId, ref buffList[i].target, ref zero, ref zero, ref buffList[i].buffLevel, ref actionType);
                 BSM_NetClient.Instance.Handle_HS_C_DESPAWN_BUFF(d3);
                 buffList.RemoveAt(i);

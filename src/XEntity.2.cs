@@ -227,7 +227,7 @@ public class XEntityRender : MonoBehaviour
 		{
 			if (this.nowEffectList[num].effectData != null && this.nowEffectList[num].effectData.materials != null)
 			{
-				if (this.nowEffectList[num].effectType == DEFINE_BUFF_TYPE.DO_OUTLINE)
+				if (this.nowEffectList[num].effectType == DEFINE_BUFF_TYPE.UAV)
 				{
 					// Outline buffs are applied only to enemies; on allies they are skipped
 					// entirely.

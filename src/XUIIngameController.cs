@@ -320,12 +320,12 @@ public class XUIIngameController : XUIBase
 
         if (BSM_NetClient.Instance.SingleMode)
         {
-            XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.INGAME_START);
+            XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.IngameCount);
         }
 
         sniperHUD.SetActive(false);
         crossHairTex = crossHairParent.GetComponentsInChildren<UI2DSprite>(true);
-        SetCrosshairUI(TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SNIPER);
+        SetCrosshairUI(TypeDefine.ITEM_SUB_TYPE.SNIPER);
 
         if (BSM_NetClient.Instance.SingleMode)
         {
@@ -344,7 +344,7 @@ public class XUIIngameController : XUIBase
         if (battleInfo == null)
         {
             {
-                battleInfo = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameBattleInfo) as XUIIngameBattleInfo;
+                battleInfo = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.BattleInfo) as XUIIngameBattleInfo;
             }
         }
 
@@ -365,41 +365,35 @@ public class XUIIngameController : XUIBase
         #region Generate Mode UI
         switch (BSM_NetClient.Instance.gameMode)
         {
-            case TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_TDM, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.TDM:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_TDM, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.COUNTER_ATTACK:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_COUNTER_ATTACK, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.AOS:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_AOS, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.CONTROL:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_Control, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_Trainning, transform) as XUIIngameController_Mode_Base;
                 break;
-            case TypeDefine.DEFINE_GAME_MODE.THREE_POINT_HILL_NORMAL:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_FATAL1DOWN, transform) as XUIIngameController_Mode_Base;
-                break;
-            case TypeDefine.DEFINE_GAME_MODE.TRAINING:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_TRAINING, transform) as XUIIngameController_Mode_Base;
-                break;
-            case TypeDefine.DEFINE_GAME_MODE.HUNTING:
-                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.GM_HUNTING, transform) as XUIIngameController_Mode_Base;
+            case TypeDefine.DEFINE_GAME_MODE.TFM:
+                ui_mode = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameController_TFM, transform) as XUIIngameController_Mode_Base;
                 break;
         }
         #endregion
         
         // The two HP backgrounds are exclusive. The plain one is used for FATAL1_DOWN and
         // TWO_POINT_HILL, where gear is disabled, and the ultimate one everywhere else.
-        sprite_hp_bg_None.gameObject.SetActive(!(BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL));
-        sprite_hp_bg_Ultimate.gameObject.SetActive( (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL));
+        sprite_hp_bg_None.gameObject.SetActive(!(BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL));
+        sprite_hp_bg_Ultimate.gameObject.SetActive( (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL));
         if (ui_mode != null)
             ui_mode.SetVisible(true);
 
         var mytable = XTableManager.TableMap.Get(XEntityManager.Instance.nowMapCode);
         // The in-area preset change panel is created only for real matches on maps that allow
         // presets. When it exists, UpdatePresetUi leaves the button bar alone.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TRAINING &&
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING &&
             !XObserver.ObserverMode
             && mytable != null && mytable.PRESET_USE != TypeDefine.MAP_PRESET_USE.FALSE)
         {
@@ -430,7 +424,7 @@ public class XUIIngameController : XUIBase
                 // training.
                 if (index == FREE_PRESET_NUM)
                 {
-                    SwitchPrestButtons[FREE_PRESET_NUM].gameObject.SetActive(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TRAINING);
+                    SwitchPrestButtons[FREE_PRESET_NUM].gameObject.SetActive(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING);
                 }
             }
 
@@ -685,8 +679,7 @@ public class XUIIngameController : XUIBase
             // found one.
             switch ((TypeDefine.ACTION_CODE)XEntityController.ViewEntity.castingAction.actionTable.CODE)
             {
-                case TypeDefine.ACTION_CODE.AED_ON_TEAM:
-                case TypeDefine.ACTION_CODE.AED_ON_TEAM_SP:
+                case TypeDefine.ACTION_CODE.AED:
                     {
                         crossHairAed.SetActive(true);
                         FindAedTarget = null;
@@ -807,7 +800,7 @@ public class XUIIngameController : XUIBase
         // 기어 사용시간 동안에
         if (XEntityController.Entity.castingAction.IsCasting &&
             XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.NONE &&
-            XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANT)
+            XEntityController.Entity.castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE)
         {
             objButtons[(int)eIngameButton.gear_cancel].SetActive(true);
         }
@@ -1110,7 +1103,7 @@ public class XUIIngameController : XUIBase
     public void SetGearItem(GameDesignData.ITEM_Table.Row[] gearItems)
     {
         // FATAL1_DOWN has no gear: all three gear buttons are hidden and no icons are loaded.
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.CONTROL)
         {
             objButtons[(int)eIngameButton.gear_01].SetActive(false);
             objButtons[(int)eIngameButton.gear_02].SetActive(false);
@@ -1160,8 +1153,8 @@ public class XUIIngameController : XUIBase
 
         // The ultimate button appears only outside FATAL1_DOWN and TWO_POINT_HILL, and only when a
         // third gear exists.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.FATAL1_DOWN
-            && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TWO_POINT_HILL
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL
+            && BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.CONTROL
             && gearItems.Length > 2
             && gearItems[2] != null)
         {
@@ -1540,8 +1533,8 @@ public class XUIIngameController : XUIBase
 
     public void StartBattle(float _remainTime)
     {
-        XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.INGAME_START);
-        XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_BATTLE, 0.5f);
+        XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.IngameCount);
+        XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Control_BGM, 0.5f);
         fRemainTime = _remainTime;
         isCountRemainTime = true;
         // The main timer is in seconds and shown as minutes and seconds. For example, 185 gives
@@ -1574,7 +1567,7 @@ public class XUIIngameController : XUIBase
 
     public void UpdateScore(ushort _red, ushort _blue)
     {
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.HUNTING)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.NONE)
             return;
 
         TypeDefine.TEAM myTeam = BSM_NetClient.Instance.myTeam;
@@ -1711,10 +1704,10 @@ public class XUIIngameController : XUIBase
     {
         switch (weaponType)
         {
-            case TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SMG:
+            case TypeDefine.ITEM_SUB_TYPE.SMG:
                 crossHair = crossHairs[1];
                 break;
-            case TypeDefine.ITEM_SUB_TYPE.SUB_TYPE_SHOTGUN:
+            case TypeDefine.ITEM_SUB_TYPE.SHOTGUN:
                 crossHair = crossHairs[2];
                 break;
             default:
@@ -1768,7 +1761,7 @@ public class XUIIngameController : XUIBase
 
         var myInfos = XEntityManager.Instance.nowMatchingInfo.Find(i => i.m_summaryInfo.m_nickname.Equals(XEntityController.Instance.lastAttacker.nickName));
 
-        XUIBase validTab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.SETTING);
+        XUIBase validTab = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Option);
         if(validTab != null && validTab.Visible)
         {
             validTab.SetVisible(false);
@@ -1848,7 +1841,7 @@ public class XUIIngameController : XUIBase
             return;
         }
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SETTING, true);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Option, true);
     }
 
     /// <summary>
@@ -1863,7 +1856,7 @@ public class XUIIngameController : XUIBase
 
         // Outside training the preset number must be in the range of the owned presets. Training
         // allows the free preset slot above them.
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TRAINING
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING
             && MyIngamePreset.Count <= presetNum)
         {
             return;
@@ -1888,7 +1881,7 @@ public class XUIIngameController : XUIBase
             return;
         }
 
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TRAINING)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.SINGLE_TRAINING)
         {
             OnClickSendSwitchFreePreset();
             return;
@@ -1915,7 +1908,7 @@ public class XUIIngameController : XUIBase
     {
         ushort curStage = 1;
 
-        XUIIngameController_Mode_Trainning ui_train = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.GM_TRAINING) as XUIIngameController_Mode_Trainning;
+        XUIIngameController_Mode_Trainning ui_train = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_Trainning) as XUIIngameController_Mode_Trainning;
         if(ui_train != null)
         {
             curStage = ui_train.nowEnemyLevel;
@@ -2215,7 +2208,7 @@ public class XUIIngameController : XUIBase
         foreach (TypeDefine.ITEM_CODE itemCode in TypeDefine.ITEM_CODE.GetValues())
         {
             GameDesignData.ITEM_Table.Row item = XTableManager.GetItemTable(itemCode, 1);
-            if (item == null || item.TYPE != TypeDefine.ITEM_TYPE.GEAR || item.SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.GEAR_BUFFDEBUFF)
+            if (item == null || item.TYPE != TypeDefine.ITEM_TYPE.GEAR || item.SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.NONE)
             {
                 continue;
             }
