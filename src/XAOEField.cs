@@ -74,9 +74,9 @@ public class XAOEField : XGearObject
 
         // All three buff slots are passed in order, so a later buff sees the position an earlier
         // one produced.
-        NcInteraction.CheckTargetPos(command.BUFF_ID_1, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot);
-        NcInteraction.CheckTargetPos(command.BUFF_ID_2, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot);
-        NcInteraction.CheckTargetPos(command.BUFF_ID_3, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot);
+        NcInteraction.CheckTargetPos(command.BUFF_ID_1, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot, 0);
+        NcInteraction.CheckTargetPos(command.BUFF_ID_2, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot, 0);
+        NcInteraction.CheckTargetPos(command.BUFF_ID_3, command.LEVEL, transform, target, m_updateValue, ref targetPos, ref targetRot, 0);
 
         BSM_NetClient.Instance.Sender.Send_EAObject_Control(index, action.CODE, command.ID, info, targetPos, targetRot, bEnter ? TypeDefine.OCCUPYING_AREA.IN : TypeDefine.OCCUPYING_AREA.OUT);
     }

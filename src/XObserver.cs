@@ -543,7 +543,7 @@ public class XObserver : XRootEntity
 			// and keeps the shoulder side the camera was already on.
 			if (targetLocalPos != originTargetLocalPos)
 			{
-				originLocalRot = isZoom ? camZoomRot : camRot;
+				originLocalRot = isZoom ? camZoomRot : this.camRot;
 				nowLocalRot = originLocalRot;
 
 				originTargetLocalPos = targetLocalPos;

@@ -349,7 +349,7 @@ public class XUIInventory : XUIBase
         // skin; 15 is used only when the level has no table row. For example, MAX_GRADE_COUNT 12
         // with one skin adding 2 gives a limit of 14.
         nowMaxCost = 15;
-        GameDesignData.LEVEL_Table.Row levelTable = GameDesignData.XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
+        GameDesignData.LEVEL_Table.Row levelTable = XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
         if (levelTable != null)
             nowMaxCost = levelTable.MAX_GRADE_COUNT + totalSkinCost;
 
@@ -952,7 +952,7 @@ public class XUIInventory : XUIBase
 
         //자리를 바꾸거나 같은걸 제외하고 새로 끼워 넣을 때 Lv.제한이 걸려있는지 체크한다.
         int maxCost;
-        GameDesignData.LEVEL_Table.Row levelTable = GameDesignData.XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
+        GameDesignData.LEVEL_Table.Row levelTable = XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
         if (levelTable == null)
             maxCost = 15;
         else

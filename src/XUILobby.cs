@@ -615,7 +615,7 @@ public class XUILobby : XUIBase
 				{
 					XUIManager.ShowBlockScreen = true;
 					BSM_NetClient.Instance.Sender.Send_Get_Reward_Box_Item(rewardBoxList[i].m_slotIndex, 0);
-					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, retryPlay: true);
+					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, bMine: true);
 					break;
 				}
 			}
@@ -643,7 +643,7 @@ public class XUILobby : XUIBase
 				{
 					XUIManager.ShowBlockScreen = true;
 					BSM_NetClient.Instance.Sender.Send_Get_Reward_Box_Item(rewardBoxList[i].m_slotIndex, 0);
-					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, retryPlay: true);
+					XSoundManager.Instance.PlayFXSound(RESOURCE_CODE.BUY_ITEM, bMine: true);
 				}
 				break;
 			}
@@ -673,7 +673,7 @@ public class XUILobby : XUIBase
 		XUIMatching_Group.gameMode = DEFINE_GAME_MODE.CONTROL;
 		XUIMatching_Group.gameType = GAME_TYPE.COMPETITION;
 		XEntityManager.Instance.matchMaxNum = 8;
-		XSceneManager.Instance.LoadScene(eSceneType.Matching, ready: true);
+		XSceneManager.Instance.LoadScene(eSceneType.Matching, bLoading: true);
 	}
 
 	public void OnClickFreeBattle()
@@ -757,7 +757,7 @@ public class XUILobby : XUIBase
 		// a new request.
 		if ((DateTime.Now - lastRewardTime).TotalSeconds < 20.0)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, isVisible: false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, visible: false);
 			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Boxes, true);
 		}
 		else
@@ -795,7 +795,7 @@ public class XUILobby : XUIBase
 		// season is requested.
 		if ((DateTime.Now - lastRankData).TotalSeconds < 30.0)
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, isVisible: false);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, visible: false);
 			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Rank, true);
 		}
 		else

@@ -61,7 +61,7 @@ public class XUIRank : XUIBase
 	/// <summary>
 	/// 현재 서버에서 정보받은 순위 정보
 	/// </summary>
-	public static PKT_GS_C_GET_RANK_LIST rankData = null;
+	public static PKT_GS_C_GET_RANK_LIST rankData;
 	/// <summary> Button을 클릭한 UI를 표시할 수 있게 내부적으로 가지고 있는 Button의 타입입니다.</summary>
 	private int selectType;
 

@@ -119,7 +119,7 @@ public class XUISkinViewer : MonoBehaviour
     private Vector3 mousePrevPos;
     private bool IsMoveByMouse;
 
-    private TypeDefine.PresetSlotItem characterItem = null;
+    private TypeDefine.PresetSlotItem characterItem;
     private Animator m_animator;
     private float m_remainAnimChangeTime = 5f;
     private int m_nowIdleNum = 0;

@@ -288,7 +288,7 @@ public class XWeapon : X1st
 	/// Expects value as inaccuracy, range and force as float and shootcount as int; a different
 	/// boxed type throws an invalid cast.
 	/// </summary>
-	public void Begin(object[] value)
+	public void Begin(params object[] value)
 	{
 		if( raycastFire == null)
 		{
