@@ -26,8 +26,8 @@ public class XEntityManager : MonoBehaviour
 	/// <summary>
 	/// Prefab of one actor (XEntity with its data object) and of the free observer camera.
 	/// </summary>
-	public GameObject entityPrefab;
-	public GameObject observerPrefab;
+	public XEntity entityPrefab;
+	public XObserver observerPrefab;
 
 	// Actor ids of the single-mode room: the hero first, then the dummies.
 	const ushort SINGLE_HERO_ID = 100;
@@ -374,9 +374,8 @@ public class XEntityManager : MonoBehaviour
 		else
 			isMine = !XObserver.ObserverMode && !BSM_NetClient.Instance.IsReplayMode && roomInfo.m_actorId == BSM_NetClient.Instance.myActorID;
 
-		GameObject go = (GameObject)Instantiate(entityPrefab);
-		go.name = roomInfo.m_nickname;
-		XEntity entity = go.GetComponent<XEntity>();
+		XEntity entity = Instantiate(entityPrefab);
+		entity.name = roomInfo.m_nickname;
 		entity.Begin2(new object[] {
 			roomInfo.m_actorId,
 			GetSlotTable(items, ITEM_SLOT.CHARACTER),
@@ -461,8 +460,8 @@ public class XEntityManager : MonoBehaviour
 	/// </summary>
 	void CreateObserver()
 	{
-		GameObject go = (GameObject)Instantiate(observerPrefab);
-		go.GetComponent<XObserver>().Initialize();
+		XObserver observer = Instantiate(observerPrefab);
+		observer.Initialize();
 	}
 
 	/// <summary>
