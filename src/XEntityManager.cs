@@ -360,6 +360,12 @@ public class XEntityManager : MonoBehaviour
 			buffList = new List<XBuffInterValue>();
 			position = old.transform.position;
 			rotation = old.transform.eulerAngles;
+			// Its pooled meshes and weapons go back to the pool; it is no longer the hero, so its
+			// destruction leaves the controller to the new one.
+			XEntity oldEntity = old as XEntity;
+			if (oldEntity != null)
+				oldEntity.DisposePresets();
+			old.myHero = false;
 			RemoveEntity(old.index);
 			Destroy(old.gameObject);
 		}
