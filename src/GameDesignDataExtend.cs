@@ -217,7 +217,7 @@ public static class GameDesignDataExtend
 	{
 		return GetItemTable(item.m_itemCode, item.m_level);
 	}
-	public static ITEM_Table.Row GetItemTable(this ITEM_CODE item, short level)
+	public static ITEM_Table.Row GetItemTable(this ITEM_CODE item, short level = 1)
 	{
 		return GetItemTable((int)item, level);
 	}

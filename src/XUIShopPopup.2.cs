@@ -92,11 +92,11 @@ public class XUIShopPopup : MonoBehaviour
 
             // Restart every child tween so the open animation plays again on each open, not only
             // the first.
-            var tweeners = gameObject.GetComponentsInChildren<UITweener>();
-            for (int i = 0; i < tweeners.Length; ++i)
+            var boxTweeners = gameObject.GetComponentsInChildren<UITweener>();
+            for (int i = 0; i < boxTweeners.Length; ++i)
             {
-                tweeners[i].ResetToBeginning();
-                tweeners[i].PlayForward();
+                boxTweeners[i].ResetToBeginning();
+                boxTweeners[i].PlayForward();
             }
             return;
         }
@@ -238,13 +238,13 @@ public class XUIShopPopup : MonoBehaviour
     /// </summary>
     public void OnClickBuy()
     {
-        if (TypeDefine.SHOP_SALE_TYPE.GEM == selectShop.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_MONEY == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gem < selectShop.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_MONEY);
             return;
         }
-        if (TypeDefine.SHOP_SALE_TYPE.GOLD == selectShop.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_GOLD == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gold < selectShop.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_GEM);
