@@ -371,7 +371,7 @@ public class NcInteraction : NcEffectBehaviour
     /// here leave pos and rot as they are.
     /// </summary>
     public static void CheckTargetPos(int buffCode, short level, Transform effectTras, XRootEntity target, XValue value
-	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num = 0)
+	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num)
     {
 		GameDesignData.BUFF_Table.Row buffTable = XTableManager.TableBuff.Get((TypeDefine.BUFF_CODE)buffCode, level);
 		if (buffTable == null)

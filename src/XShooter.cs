@@ -138,7 +138,7 @@ public class XShooter : MonoBehaviour {
 	private void Begin()
 	{
 		// A shotgun gets CASE_SHOT pellets and every other weapon gets one.
-		weapon.Begin(new object[] { m_value.range_First, m_value.weaponRange, m_value.bulletForce, weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ? (int)weapon.parentEntity.m_WeaponTable.CASE_SHOT : 1 });
+		weapon.Begin(m_value.range_First, m_value.weaponRange, m_value.bulletForce,  weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ? weapon.parentEntity.m_WeaponTable.CASE_SHOT : 1);
 	}
 
 	protected virtual void ResetObject()
