@@ -147,7 +147,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
         // m_timeTick comes from UtcNow ticks and doubles as the file name key.
-        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.LAST, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
+        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.REPLAY, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
 
         AddLocalReplay(info);
 
@@ -209,9 +209,9 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 		// the match that set them.
 		if (ReplayType == REPLAY_DATA_TYPE.HIGHLIGHT)
 		{
-			HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR).SCORE;
-			HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER).SCORE;
-			HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE).SCORE;
+			HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR, 1).SCORE;
+			HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER, 1).SCORE;
+			HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE, 1).SCORE;
 		}
 
         if (isLocal)
@@ -357,9 +357,9 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         }
 
 
-        HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR).SCORE;
-        HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER).SCORE;
-		HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE).SCORE;
+        HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR, 1).SCORE;
+        HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER, 1).SCORE;
+		HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE, 1).SCORE;
 	}
 
     public void RestoreReplayInfo()

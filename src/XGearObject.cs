@@ -324,7 +324,7 @@ public class XGearObject : XRootEntity
         oriRotation = rot;
 
         // Table HP is used for both current and maximum HP.
-        status.InitStatus(table, null, table.HP, table.HP);
+        status.InitStatus(table, null, table.HP, table.HP, 0);
         #endregion
 
         // Gadgets with no owner count as AI and act for themselves in the update value.
@@ -549,7 +549,7 @@ public class XGearObject : XRootEntity
 
         switch (interVal.buffTable.TYPE)
         {
-            case ENUM_BUFFTYPE_INFO.UAV:
+            case TypeDefine.DEFINE_BUFF_TYPE.UAV:
                 {
                     // Recon buffs only show the highlight on enemy gadgets; allied ones are left
                     // unchanged.
