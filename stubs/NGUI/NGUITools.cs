@@ -10,7 +10,7 @@ public static class NGUITools
 
 	/// <summary>Makes a copy of the prefab under the parent, at the parent's origin with no rotation
 	/// and unit scale, on the parent's layer.</summary>
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
+	public static GameObject AddChild(this GameObject parent, GameObject prefab)
 	{
 		GameObject go = Object.Instantiate(prefab);
 		if (go != null && parent != null)

@@ -56,6 +56,7 @@ namespace UnityEngine
         public static int height { get { return 720; } }
         public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
         public static int sleepTimeout = SleepTimeout.SystemSetting;
+        public static void SetResolution(int width, int height, bool fullscreen) { }
     }
 
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }

@@ -58,6 +58,13 @@ namespace UnityEngine
         public Vector3 center;
         public float slopeLimit = 45f;
         public bool isGrounded = true;
+
+        /// <summary>Moves the object; with no ground colliders here, a grounded controller keeps its height.</summary>
+        public void Move(Vector3 motion)
+        {
+            if (isGrounded && motion.y < 0f) motion.y = 0f;
+            transform.position += motion;
+        }
     }
 
     public class Rigidbody : Component

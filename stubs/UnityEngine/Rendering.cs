@@ -270,6 +270,9 @@ namespace UnityEngine
         public static ShadowQuality shadows = ShadowQuality.All;
         public static float shadowDistance = 150f;
         public static int vSyncCount = 1;
+        public static int masterTextureLimit;
+        public static int antiAliasing;
+        public static AnisotropicFiltering anisotropicFiltering;
 
         public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { }
     }
