@@ -29,7 +29,14 @@ public static class MainScene
 		Fill(main.AddComponent<XMain>());
 		Fill(main.AddComponent<XUpdateManager>()).eFileAccess = fileAccess;
 		Fill(main.AddComponent<XTableManager>());
-		Fill(main.AddComponent<XSoundManager>());
+
+		var sound = Child(main, "SoundManager");
+		foreach (string source in new[] { "BGM", "OtherEffect", "MyEffect" })
+			Child(sound, source);
+		XSoundManager soundManager = Fill(sound.AddComponent<XSoundManager>());
+		soundManager.LayerVolume = new List<XSoundManager.SoundLayerVolumes>();
+		foreach (eSoundLayer layer in Enum.GetValues(typeof(eSoundLayer)))
+			soundManager.LayerVolume.Add(new XSoundManager.SoundLayerVolumes { layer = layer, volume = 1f, minDistance = 1f, maxDistance = 50f });
 
 		var camera = Child(main, "MainCamera");
 		camera.tag = "MainCamera";
@@ -40,7 +47,13 @@ public static class MainScene
 		BSM_NetClient client = Fill(network.AddComponent<BSM_NetClient>());
 		client.m_ServerInfos = new[] { new BSM_NetClient.ServerInfo { ServerName = serverName, Ip = serverIp, Port = serverPort } };
 
-		Fill(Child(main, "UIRoot").AddComponent<XUIManager>());
+		// The scene's windows are saved hidden but for the start screen (the logo), which starts the
+		// update check; the code shows each window when it needs it.
+		XUIManager ui = Fill(Child(main, "UIRoot").AddComponent<XUIManager>());
+		foreach (XUIBase window in ui.GetComponentsInChildren<XUIBase>(true))
+			window.gameObject.SetActive(window == ui.uiLogo);
+		ui.uiBlockScreen.SetActive(false);
+		ui.uiClause.screenPos = new[] { Child(ui.uiClause.gameObject, "screenPosTop"), Child(ui.uiClause.gameObject, "screenPosBottom") };
 
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();

@@ -179,7 +179,11 @@ namespace UnityEngine
         /// </summary>
         public static void FillPlaceholders(Component c) => Fill(c, 0);
 
-        static void Fill(Component c, int depth)
+        static void Fill(Component c, int depth) => Fill(c, c, depth);
+
+        // The fields of a component, or of a serializable class it holds, whose placeholders are
+        // children of the component's object.
+        static void Fill(object c, Component owner, int depth)
         {
             if (depth > 2) return;
             foreach (FieldInfo f in Object.AllFields(c.GetType()))
@@ -190,7 +194,7 @@ namespace UnityEngine
                 object cur = f.GetValue(c);
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
                 {
-                    Object child = Child(c, f.Name, ft.GetElementType(), depth);
+                    Object child = Child(owner, f.Name, ft.GetElementType(), depth);
                     if (child == null) continue;
                     Array a = Array.CreateInstance(ft.GetElementType(), 1);
                     a.SetValue(child, 0);
@@ -198,11 +202,14 @@ namespace UnityEngine
                 }
                 else if (IsRef(ft) && (cur as Object) == null)
                 {
-                    Object child = Child(c, f.Name, ft, depth);
+                    Object child = Child(owner, f.Name, ft, depth);
                     if (child != null) f.SetValue(c, child);
                 }
-                else if (cur == null && !typeof(Object).IsAssignableFrom(ft) && Object.CanSerialize(ft))
-                    f.SetValue(c, Object.Blank(ft, 0));
+                else if (!typeof(Object).IsAssignableFrom(ft) && Object.CanSerialize(ft))
+                {
+                    if (cur == null) f.SetValue(c, cur = Object.Blank(ft, 0));
+                    if (cur != null && ft.IsClass && ft != typeof(string) && !ft.IsArray && !ft.IsGenericType) Fill(cur, owner, depth + 1);
+                }
             }
         }
 
