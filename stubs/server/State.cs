@@ -11,7 +11,7 @@ namespace Server
     /// One player's account as the game server keeps it. Data is the packet's own PlayerAccount,
     /// so the player data answer hands out what the earlier requests changed.
     /// </summary>
-    public class Account
+    public partial class Account
     {
         public PlayerAccount Data;
         public List<InventoryItem> Inventory = new List<InventoryItem>();
@@ -21,7 +21,8 @@ namespace Server
         public DateTime MedalRewardTime;
         public DateTime ShopRefreshTime;
         public List<ShopProductInfo> ShopProducts = new List<ShopProductInfo>();
-        public int EloScore = 1000;
+        public int EloScore;
+        public short RewardSeasonID;
         public short RewardedSeasonID;
         public COUNTRYCODE_CODE Country;
         public string GameToken;
@@ -136,7 +137,7 @@ namespace Server
     /// A match made by the matching requests: its players (accounts, or AI fill-ins by summary),
     /// map and mode, and the room the battle is played in.
     /// </summary>
-    public class Match
+    public partial class Match
     {
         public ulong MatchingID;
         public RoomId RoomId;
@@ -153,7 +154,7 @@ namespace Server
     /// Every account by id, credential, nickname and game token, and the counters that number new
     /// accounts, matches and rooms.
     /// </summary>
-    public class State
+    public partial class State
     {
         public readonly Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
         public readonly Dictionary<string, Account> ByCredential = new Dictionary<string, Account>();
@@ -162,6 +163,7 @@ namespace Server
 
         long m_nextPlayerID = 1000;
         ulong m_nextMatchingID = 1;
+        long m_nextPurchaseID = 1;
 
         public State()
         {
@@ -171,6 +173,11 @@ namespace Server
         public ulong NextMatchingID()
         {
             return m_nextMatchingID++;
+        }
+
+        public long NextPurchaseID()
+        {
+            return m_nextPurchaseID++;
         }
 
         public static string CredentialKey(VENDOR_TYPE vendor, string idToken)

@@ -28,6 +28,7 @@ namespace Server
         public static GLOBALVARIABLE_Table GlobalVariable { get; private set; }
         public static MAP_Table Map { get; private set; }
         public static GAMEMODEVALUE_Table GameModeValue { get; private set; }
+        public static SEASONGRADE_Table SeasonGrade { get; private set; }
 
         public static void Load()
         {
@@ -54,6 +55,7 @@ namespace Server
                 GlobalVariable = Read<GLOBALVARIABLE_Table>("GLOBALVARIABLE");
                 Map = Read<MAP_Table>("MAP");
                 GameModeValue = Read<GAMEMODEVALUE_Table>("GAMEMODEVALUE");
+                SeasonGrade = Read<SEASONGRADE_Table>("SEASONGRADE");
                 ms_loaded = true;
             }
         }
@@ -80,6 +82,20 @@ namespace Server
         {
             GLOBALVARIABLE_Table.Row row = GlobalVariable.Get(code);
             return row == null ? fallback : Convert.ToInt32(row.VALUE);
+        }
+
+        /// <summary>
+        /// The season grade whose score range holds the elo score (the lowest grade below them all).
+        /// </summary>
+        public static SEASONGRADE_Table.Row GradeOf(int eloScore)
+        {
+            SEASONGRADE_Table.Row found = null;
+            foreach (SEASONGRADE_Table.Row row in SeasonGrade.List)
+            {
+                if (row.MIN_SCORE <= eloScore && (found == null || row.MIN_SCORE > found.MIN_SCORE))
+                    found = row;
+            }
+            return found ?? (SeasonGrade.List.Count > 0 ? SeasonGrade.List[0] : null);
         }
 
         /// <summary>
