@@ -72,7 +72,7 @@ public class NcInteraction : NcEffectBehaviour
 				interValueList.RemoveAt(i);
 				continue;
 			}
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 				interValueList.RemoveAt(i);
@@ -133,7 +133,7 @@ public class NcInteraction : NcEffectBehaviour
 	/// </summary>
 	bool CheckAOECollider(NcInterValue interValue, out List<XAOEEntity> targets)
 	{
-		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.PATH)
+		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 		{
 			targets = null;
 			return false;
@@ -233,14 +233,14 @@ public class NcInteraction : NcEffectBehaviour
 			if (!CheckCondition(interVal))
 				continue;
 
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 			}
 			else if (interVal.cmdTable.RESET_TARGET == 0)
 			{
 				if (m_updateValue.targetEntity == null
-				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 				|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, m_updateValue.targetEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -267,7 +267,7 @@ public class NcInteraction : NcEffectBehaviour
 				{
 					target = list[j];
 					if (target == null || target.target == null
-						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 						|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, target.target, interVal.cmdTable.TARGET))
 						continue;
 					// With OVERLAP_TARGET 0, targets in realTimeTarget are skipped.
@@ -321,7 +321,7 @@ public class NcInteraction : NcEffectBehaviour
 			switch (interVal.cmdTable.TYPE)
 			{
 			case TypeDefine.DEFINE_COMMAND_TYPE.GRENADE:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.AOE1)
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1)
 				{
 
 					// Inside the AOE_2 radius (centimetres to metres) gives full damage; outside
@@ -337,7 +337,7 @@ public class NcInteraction : NcEffectBehaviour
 				}
 				break;
 			case TypeDefine.DEFINE_COMMAND_TYPE.MELEE_ATTACK:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.PATH)
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 					commandTarget.m_damageType = target.dmgType;
 				else
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.KNIFE_BODY;
@@ -581,7 +581,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (results.Find((XFireTarget x) => x.target == rootEntity) != null)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -617,7 +617,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (rootEntity == null || rootEntity.myHero)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 

@@ -104,7 +104,7 @@ public class XUIMatching_Group : XUIBase
     public static long masterID;
     public static List<GroupMemberInfo> memberList;
     public static TypeDefine.GAME_TYPE gameType = TypeDefine.GAME_TYPE.COMPETITION;
-    public static TypeDefine.DEFINE_GAME_MODE gameMode = TypeDefine.DEFINE_GAME_MODE.DEATHMATCH;
+    public static TypeDefine.DEFINE_GAME_MODE gameMode = TypeDefine.DEFINE_GAME_MODE.TDM;
 
     public static bool updateClanList = false;
     public static bool updateFriendList = false;
@@ -267,7 +267,7 @@ public class XUIMatching_Group : XUIBase
             XUIManager.ShowBlockScreen = true;
             // Team size is saved before the request; test mode overrides it to 1.
             XEntityManager.Instance.matchMaxNum = GetMaxPlayer();
-            if (gameMode == DEFINE_GAME_MODE.MODE_TEST)
+            if (gameMode == DEFINE_GAME_MODE.NONE)
             {
                 XEntityManager.Instance.matchMaxNum = 1;
             }
@@ -301,7 +301,7 @@ public class XUIMatching_Group : XUIBase
             }
             else
             {
-                XUIPopupGamemode page = (XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_POPUP_GAMEMODE) as XUIPopupGamemode);
+                XUIPopupGamemode page = (XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.SelectModeFree) as XUIPopupGamemode);
                 this.SetVisible(false);
                 page.SetVisible(true);
                 page.StartCoroutine(page.FadeIn(0.5f));
@@ -376,12 +376,12 @@ public class XUIMatching_Group : XUIBase
         {
             if (userList[i].iconProfile != null)
             {
-                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE_ICON, memberList[i].m_profileIcon, userList[i].iconProfile);
+                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.PROFILE, memberList[i].m_profileIcon, userList[i].iconProfile);
             }
 
             if (userList[i].iconClan != null)
             {
-                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN_MARK, memberList[i].m_clanMark, userList[i].iconClan);
+                XUpdateManager.SetBadgeTexture(TypeDefine.ICON_TYPE.CLAN, memberList[i].m_clanMark, userList[i].iconClan);
             }
 
             userList[i].objParent.SetActive(true);

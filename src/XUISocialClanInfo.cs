@@ -119,7 +119,7 @@ public class XUISocialClanInfo : XUIBase
 			bLeader = true;
 		}
 
-		XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, selectClanInfo.clanInfo.m_summary.m_markIndex, memberInfo.iconClan);
+		XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, selectClanInfo.clanInfo.m_summary.m_markIndex, memberInfo.iconClan);
 		memberInfo.txtClanName.text = selectClanInfo.clanInfo.m_summary.m_clanName;
 		memberInfo.txtMasterName.text = selectClanInfo.clanInfo.m_summary.m_masterInfo.m_nickname;
 		memberInfo.txtMember.text = selectClanInfo.clanInfo.m_currentMemberCount.ToString();
@@ -241,7 +241,7 @@ public class XUISocialClanInfo : XUIBase
 
 	public void OnClickClose()
 	{
-		XUIManager.Instance.SetVisible(UI_CODE.FRIEND_POPUP, true);
+		XUIManager.Instance.SetVisible(UI_CODE.Social, true);
 		SetVisible(false);
 	}
 	public override void OnClickHomeTitle()
@@ -264,7 +264,7 @@ public class XUISocialClanInfo : XUIBase
 	public void OnClickSetting()
 	{
 		XUISocialClanSetting.isCreatePopup = false;
-		XUIManager.Instance.SetVisible(UI_CODE.CLAN_SETTING, true);
+		XUIManager.Instance.SetVisible(UI_CODE.SocialClanSetting, true);
 	}
 
 	public void OnClickJoin()
