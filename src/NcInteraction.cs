@@ -320,7 +320,7 @@ public class NcInteraction : NcEffectBehaviour
 			commandTarget.m_target.m_id = target.target.index;
 			switch (interVal.cmdTable.TYPE)
 			{
-			case TypeDefine.DEFINE_COMMAND_TYPE.GRENADE:
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE:
 				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1)
 				{
 
@@ -336,7 +336,7 @@ public class NcInteraction : NcEffectBehaviour
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.GRENADE_FULL;
 				}
 				break;
-			case TypeDefine.DEFINE_COMMAND_TYPE.MELEE_ATTACK:
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_KNIFE:
 				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 					commandTarget.m_damageType = target.dmgType;
 				else
@@ -371,7 +371,7 @@ public class NcInteraction : NcEffectBehaviour
     /// here leave pos and rot as they are.
     /// </summary>
     public static void CheckTargetPos(int buffCode, short level, Transform effectTras, XRootEntity target, XValue value
-	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num)
+	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num = 0)
     {
 		GameDesignData.BUFF_Table.Row buffTable = XTableManager.TableBuff.Get((TypeDefine.BUFF_CODE)buffCode, level);
 		if (buffTable == null)
