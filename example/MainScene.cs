@@ -1,0 +1,67 @@
+// The main scene of the game as Unity would load it: XMain and the managers that the code reaches
+// through Instance or FindObjectOfType, XSceneManager with one scene entry per eSceneType holding
+// that scene's X*Scene component, and blank placeholders in the serialized reference fields.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class MainScene
+{
+	static readonly Dictionary<eSceneType, string> Scenes = new Dictionary<eSceneType, string>
+	{
+		{ eSceneType.Login, "XSceneLogin" },
+		{ eSceneType.Ingame, "XSceneIngame" },
+		{ eSceneType.Lobby, "XSceneLobby" },
+		{ eSceneType.Inventory, "XSceneInventory" },
+		{ eSceneType.Matching, "XSceneMatching" },
+		{ eSceneType.Wating, "XSceneWaitingRoom" },
+		{ eSceneType.BoxOpen, "XSceneBoxOpen" },
+	};
+
+	public static GameObject Build(string serverName, string serverIp, ushort serverPort, eFILE_ACCESS fileAccess)
+	{
+		// The project's prefab that XMain opens as Entity/EntityManager holds XEntityManager.
+		Resources.AddAsset("data/entity/EntityManager", Resources.Load<XEntityManager>("EntityManager").gameObject);
+
+		// XMain keeps its object across scene loads, so the managers are its children.
+		var main = new GameObject("XMain");
+		main.SetActive(false);
+		Fill(main.AddComponent<XMain>());
+		Fill(main.AddComponent<XUpdateManager>()).eFileAccess = fileAccess;
+		Fill(main.AddComponent<XTableManager>());
+		Fill(main.AddComponent<XSoundManager>());
+
+		var camera = Child(main, "MainCamera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+
+		var network = Child(main, "Network");
+		Fill(network.AddComponent<NetModule>());
+		BSM_NetClient client = Fill(network.AddComponent<BSM_NetClient>());
+		client.m_ServerInfos = new[] { new BSM_NetClient.ServerInfo { ServerName = serverName, Ip = serverIp, Port = serverPort } };
+
+		Fill(Child(main, "UIRoot").AddComponent<XUIManager>());
+
+		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
+		var entries = new List<XSceneObject>();
+		foreach (KeyValuePair<eSceneType, string> scene in Scenes)
+			entries.Add(new XSceneObject { sceneType = scene.Key, sceneObject = Resources.Load<GameObject>(scene.Value) });
+		scenes.SceneObject = entries.ToArray();
+
+		main.SetActive(true);
+		return main;
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	static T Fill<T>(T component) where T : Component
+	{
+		Resources.FillPlaceholders(component);
+		return component;
+	}
+}
