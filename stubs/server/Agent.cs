@@ -142,11 +142,15 @@ namespace Server
             }
             else
             {
+                // The account's older connection is told of the duplicate login and dropped.
                 foreach (ServerSession other in session.Host.Sessions)
                 {
                     if (other != session && other.Account == account)
                     {
                         other.Account = null;
+                        CAG_Result kick = CAG_Result.SESSION_KICKED__DUPLICATE_LOGIN;
+                        string text = string.Empty;
+                        other.Push(CAG_Protocol.AG_C_SESSION_KICKED, new PKT_AG_C_SESSION_KICKED(ref kick, ref text));
                     }
                 }
                 session.Account = account;
@@ -234,9 +238,15 @@ namespace Server
         {
         }
 
+        /// <summary>
+        /// A lost connection leaves the pool and a match not yet started; a started match is kept
+        /// for the player's next login (additional data).
+        /// </summary>
         [SessionClosed]
         static void Closed(ServerSession session)
         {
+            if (session.Account != null && session.Account.Match != null && session.Account.Match.Started)
+                return;
             Matching.Leave(session);
         }
     }
