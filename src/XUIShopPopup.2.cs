@@ -238,13 +238,13 @@ public class XUIShopPopup : MonoBehaviour
     /// </summary>
     public void OnClickBuy()
     {
-        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_MONEY == selectShop.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.GEM == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gem < selectShop.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_MONEY);
             return;
         }
-        if (TypeDefine.SHOP_SALE_TYPE.SHOP_SALE_TYPE_GOLD == selectShop.SALE_TYPE &&
+        if (TypeDefine.SHOP_SALE_TYPE.GOLD == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gold < selectShop.PRICE)
         {
             XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_GEM);
