@@ -20,8 +20,21 @@ public static class MainScene
 
 	public static GameObject Build(string serverName, string serverIp, ushort serverPort, eFILE_ACCESS fileAccess)
 	{
-		// The project's prefab that XMain opens as Entity/EntityManager holds XEntityManager.
-		Resources.AddAsset("data/entity/EntityManager", Resources.Load<XEntityManager>("EntityManager").gameObject);
+		// Prefabs that the project's prefabs refer to, by "Class.field".
+		XEntity entity = Resources.Load<XEntity>("XEntity");
+		entity.dataObject.AddComponent<XEntityProperty>();
+		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
+		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
+		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+
+		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
+		// fire and the entity controller.
+		XEntityManager entities = Resources.Load<XEntityManager>("EntityManager");
+		entities.gameObject.AddComponent<XRaycastFire>();
+		XEntityController controller = Resources.Load<XEntityController>("EntityController");
+		controller.enabled = false;
+		controller.transform.SetParent(entities.transform, false);
+		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
 
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
@@ -51,7 +64,8 @@ public static class MainScene
 		// update check; the code shows each window when it needs it.
 		XUIManager ui = Fill(Child(main, "UIRoot").AddComponent<XUIManager>());
 		foreach (XUIBase window in ui.GetComponentsInChildren<XUIBase>(true))
-			window.gameObject.SetActive(window == ui.uiLogo);
+			window.gameObject.SetActive(window == ui.uiLogo || window == ui.uiChat);
+		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
 		ui.uiClause.screenPos = new[] { Child(ui.uiClause.gameObject, "screenPosTop"), Child(ui.uiClause.gameObject, "screenPosBottom") };
 

@@ -62,6 +62,15 @@ namespace UnityEngine
         /// </summary>
         public static void AddAsset(string path, Object asset) => s_Project[path.ToLowerInvariant()] = asset;
 
+        static readonly Dictionary<string, Object> s_FieldAssets = new Dictionary<string, Object>();
+
+        /// <summary>
+        /// Makes the project's prefab the placeholder of a serialized field ("Class.field"), where the
+        /// prefab refers to another prefab rather than to a blank child. Stand-in addition, for the
+        /// start program.
+        /// </summary>
+        public static void AddFieldAsset(string classDotField, Object asset) => s_FieldAssets[classDotField] = asset;
+
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
@@ -150,7 +159,7 @@ namespace UnityEngine
                 {
                     Type[] types;
                     try { types = a.GetTypes(); } catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(x => x != null).ToArray(); }
-                    t = types.FirstOrDefault(x => x.Name == name && !x.IsAbstract && !x.IsGenericTypeDefinition && typeof(MonoBehaviour).IsAssignableFrom(x));
+                    t = types.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase) && !x.IsAbstract && !x.IsGenericTypeDefinition && typeof(MonoBehaviour).IsAssignableFrom(x));
                     if (t != null) break;
                 }
                 return s_ComponentTypes[name] = t;
@@ -192,6 +201,11 @@ namespace UnityEngine
                 if (f.IsDefined(typeof(HideInInspector), true) && (typeof(Object).IsAssignableFrom(f.FieldType) || (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())))) continue;
                 Type ft = f.FieldType;
                 object cur = f.GetValue(c);
+                if (s_FieldAssets.TryGetValue(f.DeclaringType.Name + "." + f.Name, out Object asset))
+                {
+                    if ((cur as Object) == null) f.SetValue(c, asset is GameObject g && ft != typeof(GameObject) ? g.GetComponent(ft) : asset);
+                    continue;
+                }
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
                 {
                     Object child = Child(owner, f.Name, ft.GetElementType(), depth);
