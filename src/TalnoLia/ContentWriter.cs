@@ -29,16 +29,12 @@ namespace TalnoLia
 
         public void Write(byte param)
         {
-            // Writes a byte as 2 bytes, while ContentReader reads a byte as 1, so the two don't
-            // pair for byte or sbyte.
-            byte[] temp = BitConverter.GetBytes((short)param);
-            m_message.AddRange(temp);
+            m_message.Add(param);
         }
 
         public void Write(sbyte param)
         {
-            byte[] temp = BitConverter.GetBytes((short)param);
-            m_message.AddRange(temp);
+            m_message.Add((byte)param);
         }
 
         public void Write(short param)

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using CAG_Packet;
+using CGS_Packet;
+using RenleVex;
+using TalnoLia;
+using TypeDefine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Messages built as Session.Send builds them (PacketWriter, RPC or Serialize, PostBuild), sent
+    /// frame by frame through one ARC4 stream when the writer has a cipher, and joined again as
+    /// Session.ParsePacket joins them (RecvPacketMessage, Inflate for the compress option).
+    /// </summary>
+    public class PacketTests
+    {
+        static List<NetBuffer> Frames(PacketWriter writer)
+        {
+            writer.PostBuild();
+            return writer.GetPacketMessage().BufferList;
+        }
+
+        /// <summary>What Session.PostSend does to each frame of a ciphered message.</summary>
+        static void Encrypt(List<NetBuffer> frames, string key)
+        {
+            Arc4 stream = new Arc4(key);
+            foreach (NetBuffer frame in frames)
+            {
+                if (frame.IsEncrypt())
+                {
+                    stream.Encrypt(frame.BUFFER, frame.BUFFER, 4, frame.LENGTH - 4);
+                }
+            }
+        }
+
+        static PacketReader Receive(List<NetBuffer> frames, string key = null)
+        {
+            Arc4 recv = key == null ? null : new Arc4(key);
+            RecvPacketMessage message = null;
+            foreach (NetBuffer frame in frames)
+            {
+                NetHeader header = new NetHeader(frame.BUFFER, 0);
+                Assert.Equal(frame.LENGTH, header.m_length);
+                if (header.m_cipher != 0)
+                {
+                    recv.Decrypt(frame.BUFFER, frame.BUFFER, 4, header.m_length - 4);
+                }
+                if (header.m_type == (byte)NetHeaderType.NORMAL)
+                {
+                    message = new RecvPacketMessage(frame, 0);
+                }
+                else
+                {
+                    message = message ?? new RecvPacketMessage();
+                    Assert.True(message.AddFragment(header, frame, 0));
+                }
+            }
+            if ((message.ContentHeader.m_option & Definition.CONTENT_HEADER_OPTION_COMPRESS) != 0)
+            {
+                message.Inflate();
+            }
+            return new PacketReader(message);
+        }
+
+        static ObjectInfo Actor(ushort id) { return new ObjectInfo(OBJECT_TYPE.ACTOR, id); }
+
+        [Fact]
+        public void RenleVexShot_CarriesNestedStructsVectorsAndListInOneFrame()
+        {
+            var picks = new List<PickObject>
+            {
+                new PickObject(Actor(7), DAMAGE_TYPE.SHOT_HEAD, 3, new Vector3D(-150, 20, 99999), new Vector3D(0, -90, 180), HIT_TYPE.HEAD),
+                new PickObject(Actor(300), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(1, 2, 3), new Vector3D(4, 5, 6), HIT_TYPE.NONE),
+            };
+            ISND snd = new SND_C_HS_SHOT(Actor(2), ITEM_CODE.AK47, 4, new Vector3D(-1, 0, 1), new Vector3D(10, 20, 30), picks);
+            PacketWriter writer = new PacketWriter(snd.GetCipher());
+            snd.RPC(ref writer);
+            List<NetBuffer> frames = Frames(writer);
+
+            Assert.Single(frames);
+            Assert.Equal((byte)NetHeaderType.NORMAL, new NetHeader(frames[0].BUFFER, 0).m_type);
+            Assert.Equal(snd.GetProtocol(), new ContentHeader(frames[0].BUFFER, 4).m_protocol);
+
+            PacketReader reader = Receive(frames);
+            var shot = new PKT_C_HS_SHOT(ref reader);
+            Assert.Equal(2, shot.m_shooter.m_id);
+            Assert.Equal(OBJECT_TYPE.ACTOR, shot.m_shooter.m_type);
+            Assert.Equal(ITEM_CODE.AK47, (int)shot.m_itemCode);
+            Assert.Equal(4, shot.m_itemLevel);
+            Assert.Equal(new Vector3D(-1, 0, 1), shot.m_shooterPos);
+            Assert.Equal(new Vector3D(10, 20, 30), shot.m_shooterRot);
+            Assert.Equal(picks, shot.m_pickObjList);
+        }
+
+        [Fact]
+        public void RenleVexShot_WithoutPickList_ReadsBackNull()
+        {
+            ISND snd = new SND_C_HS_SHOT(Actor(2), ITEM_CODE.AWP, 1, new Vector3D(), new Vector3D(), null);
+            PacketWriter writer = new PacketWriter();
+            snd.RPC(ref writer);
+            PacketReader reader = Receive(Frames(writer));
+            Assert.Null(new PKT_C_HS_SHOT(ref reader).m_pickObjList);
+        }
+
+        [Fact]
+        public void CgsRewardBoxReply_CarriesDateTimesAndStructList()
+        {
+            DateTime free = new DateTime(2026, 12, 24, 8, 30, 15, 123), medal = DateTime.MinValue;
+            var boxes = new List<RewardBoxInfo> { new RewardBoxInfo(5, SEASONGRADE_CODE.SILVER_1, 42, (BOX_SLOT)2, free.AddHours(3)) };
+            int taskId = 77;
+            CGS_Result result = (CGS_Result)0;
+            var sent = new PKT_GS_C_GET_PLAYER_REWARD_BOX(ref taskId, ref result, ref free, ref medal, boxes);
+            PacketWriter writer = new PacketWriter();
+            sent.Serialize(ref writer);
+
+            PacketReader reader = Receive(Frames(writer));
+            var got = new PKT_GS_C_GET_PLAYER_REWARD_BOX(ref reader);
+            Assert.Equal(77, got.m_taskId);
+            Assert.Equal(free, got.m_freeRewardTime);
+            Assert.Equal(medal, got.m_medalRewardTime);
+            Assert.Equal(boxes, got.m_rewardBoxList);
+        }
+
+        [Fact]
+        public void LongCagLogin_SplitsIntoFragmentsThatJoinBack()
+        {
+            int taskId = 3;
+            string nickname = new string('n', 1500), accessKey = "key-é-한";
+            COUNTRYCODE_CODE country = 82;
+            var sent = new PKT_C_AG_NICKNAME_LOGIN(ref taskId, ref nickname, ref country, ref accessKey);
+            PacketWriter writer = new PacketWriter();
+            sent.Serialize(ref writer);
+            List<NetBuffer> frames = Frames(writer);
+
+            Assert.Equal(2, frames.Count);
+            Assert.Equal((byte)NetHeaderType.FRAGMENT, new NetHeader(frames[0].BUFFER, 0).m_type);
+            Assert.Equal((byte)NetHeaderType.FRAGMENT_END, new NetHeader(frames[1].BUFFER, 0).m_type);
+            Assert.All(frames, f => Assert.True(f.LENGTH <= Definition.NET_BUFFER_SIZE));
+
+            PacketReader reader = Receive(frames);
+            var got = new PKT_C_AG_NICKNAME_LOGIN(ref reader);
+            Assert.Equal(nickname, got.m_nickname);
+            Assert.Equal(82, (int)got.m_coutryCode);
+            Assert.Equal(accessKey, got.m_accessKey);
+        }
+
+        [Fact]
+        public void Arc4CipheredFragments_AreUnreadableOnTheWireAndDecryptInFrameOrder()
+        {
+            PacketWriter writer = new PacketWriter(Definition.ARC4_CIPHER);
+            writer.ContentHeader.m_protocol = 1234;
+            string text = new string('x', 1200);
+            writer.Write(text);
+            List<NetBuffer> frames = Frames(writer);
+            Assert.Equal(2, frames.Count);
+
+            Encrypt(frames, "0123456789abcdef");
+
+            // On the wire the NetHeader stays plain, the rest (content header included) is not.
+            Assert.Equal(Definition.ARC4_CIPHER, new NetHeader(frames[1].BUFFER, 0).m_cipher);
+            Assert.NotEqual(1234, new ContentHeader(frames[0].BUFFER, 4).m_protocol);
+
+            PacketReader reader = Receive(frames, "0123456789abcdef");
+            string got;
+            reader.Read(out got);
+            Assert.Equal(text, got);
+        }
+
+        [Fact]
+        public void CompressedMessage_SpanningFrames_InflatesBehindItsPlainSequenceSlot()
+        {
+            var random = new Random(5);
+            var text = new StringBuilder();
+            for (int i = 0; i < 3000; ++i)
+            {
+                text.Append((char)('a' + random.Next(16)));
+            }
+            PacketWriter writer = new PacketWriter();
+            writer.ContentHeader.m_option = Definition.CONTENT_HEADER_OPTION_COMPRESS;
+            writer.Write(0);                  // sequence slot (CAG_Session.ReserveInitializationPacket)
+            writer.Write(text.ToString());   // 6004 bytes plain
+            writer.Write(-5L);
+            List<NetBuffer> frames = Frames(writer);
+
+            Assert.Equal(2, frames.Count);    // smaller than the 3 frames it takes plain
+            // The session writes its sequence number after PostBuild, in the plain slot.
+            BitConverter.GetBytes(9).CopyTo(frames[0].BUFFER, 16);
+
+            PacketReader reader = Receive(frames);
+            int sequence;
+            string got;
+            long tail;
+            reader.Read(out sequence);
+            reader.Read(out got);
+            reader.Read(out tail);
+            Assert.Equal(9, sequence);
+            Assert.Equal(text.ToString(), got);
+            Assert.Equal(-5L, tail);
+            Assert.Throws<Exception>(() => { int more; reader.Read(out more); });
+        }
+
+        [Fact]
+        public void ContentWriterAndReader_PairForEveryFieldOfAShot()
+        {
+            var picks = new List<PickObject> { new PickObject(Actor(9), DAMAGE_TYPE.KNIFE_BODY, 2, new Vector3D(1, -2, 3), new Vector3D(), HIT_TYPE.HEAD) };
+            ObjectInfo shooter = Actor(1);
+            ITEM_CODE item = ITEM_CODE.M4A1;
+            byte level = 3;
+            Vector3D pos = new Vector3D(5, 6, 7), rot = new Vector3D(-8, 0, 8);
+            var sent = new PKT_HS_C_SHOT(ref shooter, ref item, ref level, ref pos, ref rot, picks);
+            ContentWriter writer = new ContentWriter();
+            sent.Serialize(ref writer);
+
+            ContentReader reader = new ContentReader(writer.GetMessage());
+            var got = new PKT_HS_C_SHOT(ref reader);
+            Assert.Equal(shooter, got.m_shooter);
+            Assert.Equal(3, got.m_itemLevel);
+            Assert.Equal(pos, got.m_shooterPos);
+            Assert.Equal(rot, got.m_shooterRot);
+            Assert.Equal(picks, got.m_pickObjList);
+            Assert.Throws<Exception>(() => { byte more; reader.Read(out more); });
+        }
+
+        [Fact]
+        public void ContentReader_RefusesAStringLongerThanTheBytesLeft()
+        {
+            ContentWriter writer = new ContentWriter();
+            writer.Write(5);
+            writer.Write('a');
+            ContentReader reader = new ContentReader(writer.GetMessage());
+            Assert.Throws<Exception>(() => { string s; reader.Read(out s); });
+        }
+    }
+}
