@@ -53,6 +53,7 @@ namespace TalnoLia
 					if (m_taskList[i].Close())
 					{
 						UnRegister(m_taskList[i]);
+						--i;
 					}
 				}
 			}
