@@ -349,7 +349,7 @@ public class XUIInventory : XUIBase
         // skin; 15 is used only when the level has no table row. For example, MAX_GRADE_COUNT 12
         // with one skin adding 2 gives a limit of 14.
         nowMaxCost = 15;
-        GameDesignData.LEVEL_Table.Row levelTable = GameDesignData.XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
+        GameDesignData.LEVEL_Table.Row levelTable = XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
         if (levelTable != null)
             nowMaxCost = levelTable.MAX_GRADE_COUNT + totalSkinCost;
 
@@ -573,7 +573,7 @@ public class XUIInventory : XUIBase
             itemList.Clear();
             // Only level 1 rows marked SHOW are listed as unowned, one card per item; for gear,
             // sub-typed rows are left out, and anything already owned is skipped.
-            List<GameDesignData.ITEM_Table.Row> allItemList = XTableManager.TableItemList.FindAll(i => (i.DECK_SHOW == TypeDefine.ITEM_DECK_SHOW.SHOW) && (i.TYPE == nowType) && (i.LEVEL == 1));
+            List<GameDesignData.ITEM_Table.Row> allItemList = XTableManager.TableItemList.FindAll(i => (i.DECK_SHOW == TypeDefine.ITEM_DECK_SHOW.ON) && (i.TYPE == nowType) && (i.LEVEL == 1));
             for (int i = 0, cnt = allItemList.Count; i < cnt; ++i)
             {
                 if (nowType == TypeDefine.ITEM_TYPE.GEAR && allItemList[i].SUB_TYPE != TypeDefine.ITEM_SUB_TYPE.NONE)
@@ -952,7 +952,7 @@ public class XUIInventory : XUIBase
 
         //자리를 바꾸거나 같은걸 제외하고 새로 끼워 넣을 때 Lv.제한이 걸려있는지 체크한다.
         int maxCost;
-        GameDesignData.LEVEL_Table.Row levelTable = GameDesignData.XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
+        GameDesignData.LEVEL_Table.Row levelTable = XTableManager.TableLevel.Get(XEntityManager.Instance.Level);
         if (levelTable == null)
             maxCost = 15;
         else
