@@ -36,33 +36,48 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>A session with no socket: frames go straight to ParsePacket, ARC4 as CAG_Session.</summary>
+        class ParseSession : Session
+        {
+            Arc4 m_recv;
+            public List<RecvPacketMessage> Received = new List<RecvPacketMessage>();
+            public ParseSession(string key) { m_recv = key == null ? null : new Arc4(key); }
+            protected override void DecryptPacket(byte cipher, byte[] buffer, int offset, int length) { m_recv.Decrypt(buffer, buffer, offset, length); }
+            protected override void OnRecvMessage(RecvPacketMessage message) { message.AddRef(); Received.Add(message); }
+            public override string ConvertProtocol(ushort protocol) { return protocol.ToString(); }
+            public override void SendKeepAlive() { }
+        }
+
         static PacketReader Receive(List<NetBuffer> frames, string key = null)
         {
-            Arc4 recv = key == null ? null : new Arc4(key);
-            RecvPacketMessage message = null;
+            var session = new ParseSession(key);
             foreach (NetBuffer frame in frames)
             {
-                NetHeader header = new NetHeader(frame.BUFFER, 0);
-                Assert.Equal(frame.LENGTH, header.m_length);
-                if (header.m_cipher != 0)
-                {
-                    recv.Decrypt(frame.BUFFER, frame.BUFFER, 4, header.m_length - 4);
-                }
-                if (header.m_type == (byte)NetHeaderType.NORMAL)
-                {
-                    message = new RecvPacketMessage(frame, 0);
-                }
-                else
-                {
-                    message = message ?? new RecvPacketMessage();
-                    Assert.True(message.AddFragment(header, frame, 0));
-                }
+                int used = 0;
+                Assert.True(session.ParsePacket(frame, 0, ref used));
+                Assert.Equal(frame.LENGTH, used);
             }
-            if ((message.ContentHeader.m_option & Definition.CONTENT_HEADER_OPTION_COMPRESS) != 0)
+            session.ProcessEvent();
+            return new PacketReader(Assert.Single(session.Received));
+        }
+
+        static NetBuffer Join(params NetBuffer[] frames)
+        {
+            var joined = new NetBuffer();
+            foreach (NetBuffer frame in frames)
             {
-                message.Inflate();
+                Buffer.BlockCopy(frame.BUFFER, 0, joined.BUFFER, joined.LENGTH, frame.LENGTH);
+                joined.LENGTH += frame.LENGTH;
             }
-            return new PacketReader(message);
+            return joined;
+        }
+
+        static NetBuffer Message(ushort protocol, string text)
+        {
+            PacketWriter writer = new PacketWriter();
+            writer.ContentHeader.m_protocol = protocol;
+            writer.Write(text);
+            return Frames(writer)[0];
         }
 
         static ObjectInfo Actor(ushort id) { return new ObjectInfo(OBJECT_TYPE.ACTOR, id); }
@@ -232,6 +247,56 @@ namespace Game.Tests
             writer.Write('a');
             ContentReader reader = new ContentReader(writer.GetMessage());
             Assert.Throws<Exception>(() => { string s; reader.Read(out s); });
+        }
+
+        [Fact]
+        public void ParsePacket_TakesWholeMessagesFromOneReceive_AndWaitsForTheRestOfAPartOne()
+        {
+            NetBuffer first = Message(1, "one"), second = Message(2, "two"), third = Message(3, "three");
+            NetBuffer received = Join(first, second, third);
+            received.LENGTH -= 2;
+            var session = new ParseSession(null);
+
+            int offset = 0, used = 0;
+            Assert.True(session.ParsePacket(received, offset, ref used));
+            offset += used;
+            Assert.True(session.ParsePacket(received, offset, ref used));
+            offset += used;
+            Assert.Equal(first.LENGTH + second.LENGTH, offset);
+            Assert.False(session.ParsePacket(received, offset, ref used));
+            Assert.Equal(0, used);
+
+            session.ProcessEvent();
+            Assert.Equal(new ushort[] { 1, 2 }, session.Received.ConvertAll(m => m.ContentHeader.m_protocol));
+            string text;
+            new PacketReader(session.Received[1]).Read(out text);
+            Assert.Equal("two", text);
+            Assert.False(session.IsClosed());
+        }
+
+        [Fact]
+        public void ParsePacket_ClosesOnAFrameLongerThanABuffer()
+        {
+            NetBuffer frame = Message(1, "x");
+            frame.BUFFER[0] = 0x01;
+            frame.BUFFER[1] = 0x08;     // 2049
+            frame.LENGTH = 2048;
+            var session = new ParseSession(null);
+            int used = 0;
+            Assert.False(session.ParsePacket(frame, 0, ref used));
+            Assert.True(session.IsClosed());
+        }
+
+        [Fact]
+        public void ParsePacket_ClosesOnAWholeMessageInsideAFragmentedOne()
+        {
+            PacketWriter writer = new PacketWriter();
+            writer.Write(new string('f', 1500));
+            var session = new ParseSession(null);
+            int used = 0;
+            Assert.True(session.ParsePacket(Frames(writer)[0], 0, ref used));
+            Assert.False(session.ParsePacket(Message(1, "whole"), 0, ref used));
+            Assert.True(session.IsClosed());
         }
     }
 }
