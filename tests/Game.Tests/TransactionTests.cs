@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CAG_Packet;
 using CGS_Packet;
 using TalnoLia;
 using TypeDefine;
@@ -47,23 +48,52 @@ namespace Game.Tests
             Assert.Empty(manager.GetTaskList());
         }
 
-        [Fact]
-        public void Task_IsDoneOnlyByItsOwnReply_AndPassesTheReplyResult()
+        static NetBuffer Reply(ushort protocol, byte cipher, IPKT pkt)
         {
-            CGS_Status_Info? seen = null;
-            var task = new TSK_C_GS_GET_INVITE_CLAN_LIST((status, reply) => seen = status);
-            int taskId = 4;
-            CGS_Result result = CGS_Result.GET_INVITE_CLAN_LIST__UNKNOWN_ERROR;
-            var sent = new PKT_GS_C_GET_INVITE_CLAN_LIST(ref taskId, ref result, new List<ClanInviteInfo>());
-            PacketWriter writer = new PacketWriter();
-            sent.Serialize(ref writer);
+            PacketWriter writer = new PacketWriter(cipher);
+            writer.ContentHeader.m_option = Definition.CONTENT_HEADER_OPTION_TRANSACTION_TASK;
+            writer.ContentHeader.m_protocol = protocol;
+            ((dynamic)pkt).Serialize(ref writer);
             writer.PostBuild();
-            PacketReader reader = new PacketReader(new RecvPacketMessage(writer.GetPacketMessage().BufferList[0], 0));
+            return writer.GetPacketMessage().BufferList[0];
+        }
 
-            Assert.Equal(ETransactionResult.ER_Progress, task.Execute(20183, ref reader));
-            Assert.Null(seen);
-            Assert.Equal(ETransactionResult.ER_Done, task.Execute(20182, ref reader));
-            Assert.Equal(CGS_Status_Info.GET_INVITE_CLAN_LIST__UNKNOWN_ERROR, seen);
+        [Fact]
+        public void CagSession_TakesItsCipherKeyFromTheVersionReply_AndRoutesRepliesByTaskId()
+        {
+            var manager = new TransactionTaskManager();
+            var session = new CAG_Session();
+            session.Initialize(new List<CallbackManager>(), manager);
+            var version = new TSK_C_AG_CHECK_VERSION(1, 2, 3, (status, reply) => Assert.Equal(CAG_Status_Info.CHECK_VERSION__SUCCESS, status));
+            string token = null;
+            var login = new TSK_C_AG_NICKNAME_LOGIN("nick", 82, "key", (status, reply) => token = reply.m_gameToken);
+            manager.Register(version);
+            manager.Register(login);
+            version.SetSession(session);
+            login.SetSession(session);
+
+            int id = version.TaskId, used = 0;
+            CAG_Result result = CAG_Result.CHECK_VERSION__SUCCESS;
+            string hexKey = "00112233445566778899aabbccddeeff", key = Aes256.Encrypt(hexKey, "");
+            Assert.True(session.ParsePacket(Reply(5000, 0, new PKT_AG_C_CHECK_VERSION(ref id, ref result, ref key)), 0, ref used));
+            session.ProcessEvent();
+            Assert.Null(manager.GetTask(version.TaskId));
+
+            // The next frames come ARC4-ciphered with that key; one for a task id nobody waits for.
+            var server = new Arc4(hexKey);
+            result = CAG_Result.NICKNAME_LOGIN__SUCCESS;
+            foreach (int taskId in new[] { 999, login.TaskId })
+            {
+                id = taskId;
+                string gameToken = "token-" + taskId;
+                NetBuffer frame = Reply(5100, Definition.ARC4_CIPHER, new PKT_AG_C_NICKNAME_LOGIN(ref id, ref result, ref gameToken));
+                server.Encrypt(frame.BUFFER, frame.BUFFER, 4, frame.LENGTH - 4);
+                Assert.True(session.ParsePacket(frame, 0, ref used));
+            }
+            session.ProcessEvent();
+
+            Assert.Equal("token-" + login.TaskId, token);
+            Assert.Empty(manager.GetTaskList());
         }
     }
 }
