@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using CAG_Packet;
 using CGS_Packet;
 using RenleVex;
@@ -297,6 +300,58 @@ namespace Game.Tests
             Assert.True(session.ParsePacket(Frames(writer)[0], 0, ref used));
             Assert.False(session.ParsePacket(Message(1, "whole"), 0, ref used));
             Assert.True(session.IsClosed());
+        }
+
+        [Fact]
+        public void CagSession_SendsNumberedArc4FramesOverTheSocket()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var session = new CAG_Session();
+            session.Initialize(new List<CallbackManager> { new CallbackManager() }, new TransactionTaskManager());
+            Assert.True(session.InternalConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            using (TcpClient peer = listener.AcceptTcpClient())
+            {
+                peer.ReceiveTimeout = 5000;
+                for (int i = 0; i < 500 && !session.CanPost(); ++i)
+                {
+                    Thread.Sleep(10);
+                    session.ProcessEvent();
+                }
+                const string hexKey = "00112233445566778899aabbccddeeff";
+                session.InitializeCipher(Aes256.Encrypt(hexKey, ""));
+                var first = new TSK_C_AG_NICKNAME_LOGIN("first", 82, "k1");
+                var second = new TSK_C_AG_NICKNAME_LOGIN("second", 1, "k2");
+                session.Send(first);
+                session.Send(second);
+
+                var server = new Arc4(hexKey);
+                NetworkStream stream = peer.GetStream();
+                int sequence = 0;
+                foreach (TSK_C_AG_NICKNAME_LOGIN task in new[] { first, second })
+                {
+                    NetBuffer frame = new NetBuffer();
+                    stream.ReadExactly(frame.BUFFER, 0, 4);
+                    NetHeader header = new NetHeader(frame.BUFFER, 0);
+                    Assert.Equal(Definition.ARC4_CIPHER, header.m_cipher);
+                    stream.ReadExactly(frame.BUFFER, 4, header.m_length - 4);
+                    frame.LENGTH = header.m_length;
+                    server.Decrypt(frame.BUFFER, frame.BUFFER, 4, frame.LENGTH - 4);
+
+                    var message = new RecvPacketMessage(frame, 0);
+                    Assert.Equal(100, message.ContentHeader.m_protocol);
+                    Assert.Equal(Definition.CONTENT_HEADER_OPTION_TRANSACTION_TASK, message.ContentHeader.m_option);
+                    PacketReader reader = new PacketReader(message);
+                    int number;
+                    reader.Read(out number);
+                    Assert.Equal(++sequence, number);
+                    var request = new PKT_C_AG_NICKNAME_LOGIN(ref reader);
+                    Assert.Equal(task.TaskId, request.m_taskId);
+                    Assert.Equal(task == first ? "first" : "second", request.m_nickname);
+                }
+            }
+            session.InternalClose();
+            listener.Stop();
         }
     }
 }
