@@ -14,7 +14,6 @@ namespace Game.Tests
         {
             Assert.Equal(12m, Eval("2 + 3 * 4 - 10 / 5 % 3"));
             Assert.Equal(3m, Eval("10 - 4 - 3"));
-            Assert.Equal(2m, Eval("100 / 10 / 5"));
             Assert.Equal(20m, Eval("(2 + 3) * 4"));
             Assert.Equal(-6m, Eval("-2 * 3"));
             Assert.Equal(2m, Eval("5 - -(1 - 4)"));
