@@ -20,6 +20,12 @@ public static class MainScene
 
 	public static GameObject Build(string serverName, string serverIp, ushort serverPort, eFILE_ACCESS fileAccess)
 	{
+		// Arrays of the project's prefabs that hold more than one element, by "Class.field".
+		Resources.SetFieldLength("XUIClause.screenPos", 2);
+		Resources.SetFieldLength("XUINotice.screenPos", 2);
+		Resources.SetFieldLength("XUILobby.objNew", 9);
+		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
 		entity.dataObject.AddComponent<XEntityProperty>();
@@ -67,7 +73,6 @@ public static class MainScene
 			window.gameObject.SetActive(window == ui.uiLogo || window == ui.uiChat);
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
-		ui.uiClause.screenPos = new[] { Child(ui.uiClause.gameObject, "screenPosTop"), Child(ui.uiClause.gameObject, "screenPosBottom") };
 
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();

@@ -47,8 +47,8 @@ namespace TalnoLia
 
         /// <summary>
         /// Starts connecting the session of that type; the result arrives through OnConnect. A
-        /// session whose socket was used before (closed or failed) cannot connect again, so it is
-        /// replaced by a new one that keeps the callback managers and the task manager.
+        /// session whose socket was used before (connected, closed or failed) cannot connect again, so
+        /// it is replaced by a new one that keeps the callback managers and the task manager.
         /// </summary>
         public bool Connect<T>(string address, ushort port) where T : Session, new()
         {
@@ -61,9 +61,15 @@ namespace TalnoLia
             Session session = m_sessionList[index];
             if (session.IsInitialized())
             {
-                if (session.IsConnecting() || (session.IsConnected() && !session.IsClosed()))
+                if (session.IsConnecting())
                 {
                     return false;
+                }
+
+                // A connected session is closed and connected anew, so a login starts over.
+                if (session.IsConnected() && !session.IsClosed())
+                {
+                    session.InternalClose();
                 }
 
                 // Events the old socket left (its close) are delivered before the new connect's.

@@ -71,6 +71,14 @@ namespace UnityEngine
         /// </summary>
         public static void AddFieldAsset(string classDotField, Object asset) => s_FieldAssets[classDotField] = asset;
 
+        static readonly Dictionary<string, int> s_FieldLengths = new Dictionary<string, int>();
+
+        /// <summary>
+        /// How many blank placeholders a serialized array field ("Class.field") of the project's
+        /// prefabs holds (one unless set). Stand-in addition, for the start program.
+        /// </summary>
+        public static void SetFieldLength(string classDotField, int length) => s_FieldLengths[classDotField] = length;
+
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
@@ -208,10 +216,9 @@ namespace UnityEngine
                 }
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
                 {
-                    Object child = Child(owner, f.Name, ft.GetElementType(), depth);
-                    if (child == null) continue;
-                    Array a = Array.CreateInstance(ft.GetElementType(), 1);
-                    a.SetValue(child, 0);
+                    if (!s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)) length = 1;
+                    Array a = Array.CreateInstance(ft.GetElementType(), length);
+                    for (int i = 0; i < length; i++) a.SetValue(Child(owner, f.Name, ft.GetElementType(), depth), i);
                     f.SetValue(c, a);
                 }
                 else if (IsRef(ft) && (cur as Object) == null)
