@@ -1,0 +1,1000 @@
+// Stands in for the game's servers (agent, game and host server on one loopback port): the host
+// server (RenleVex) that plays a match's battle room: host login through the agent, loading,
+// room states, respawns, the moves, shots, motions and actions each player sends, broadcast to the
+// room as the host would, damage, scores and the game result.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using CAG_Packet;
+using GameDesignData;
+using RenleVex;
+using TalnoLia;
+using TypeDefine;
+
+namespace Server
+{
+    /// <summary>
+    /// One actor of a battle room: its room info (the packet's own RoomActorInfo), the session
+    /// playing it (null for an AI fill-in until a player takes it over), where it was last seen and
+    /// what it scored.
+    /// </summary>
+    public class HostActor
+    {
+        public RoomActorInfo Info;
+        public ClientMatchingInfo Matching;
+        public Account Account;
+        public ServerSession Session;
+        public bool Loaded;
+        public bool Left;
+        public Vector3D Pos;
+        public Vector3D Rot;
+        public bool HasPos;
+        public ushort Kill;
+        public ushort Death;
+        public ushort DamageScore;
+        public ushort UseAbility;
+        public OCCUPYING_AREA Area;
+    }
+
+    /// <summary>
+    /// A battle room made from a match: its RoomInfo, actors, viewers and the running battle.
+    /// </summary>
+    public class HostRoom
+    {
+        public RoomInfo Info;
+        public Match Match;
+        public readonly List<HostActor> Actors = new List<HostActor>();
+        public readonly List<ServerSession> Viewers = new List<ServerSession>();
+        public List<ushort> Score = new List<ushort>(new ushort[(int)TEAM.MAX]);
+        public DateTime BattleStart;
+        public int RespawnSeconds = 5;
+        public ushort NextId = 1;
+        public OCCUPYING_STATE Occupying;
+        public bool Finished;
+
+        public HostActor Actor(ushort actorId)
+        {
+            return Actors.Find(a => a.Info.m_actorId == actorId);
+        }
+
+        public IEnumerable<ServerSession> Sessions()
+        {
+            foreach (HostActor actor in Actors)
+            {
+                if (actor.Session != null && !actor.Left)
+                    yield return actor.Session;
+            }
+            foreach (ServerSession viewer in Viewers)
+                yield return viewer;
+        }
+    }
+
+    /// <summary>
+    /// The host requests (RenleVex protocol 30001 and up, host login through the agent). The
+    /// client keeps one connection for every server, so a session is matched to its room actor.
+    /// </summary>
+    public static class Host
+    {
+        const int CountdownMilliseconds = 3000;
+
+        static readonly Dictionary<ulong, HostRoom> ms_rooms = new Dictionary<ulong, HostRoom>();
+        static readonly Dictionary<ServerSession, HostActor> ms_actorOf = new Dictionary<ServerSession, HostActor>();
+        static readonly Dictionary<ServerSession, HostRoom> ms_viewing = new Dictionary<ServerSession, HostRoom>();
+        static MAP_OBJECT_Table ms_mapObject;
+        static GAMEMODEVALUE_Table ms_modeValue;
+
+        static T ReadTable<T>(string name) where T : XmlData
+        {
+            Tables.Load();
+            string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Data", "Table", name + ".xml");
+            using (StringReader reader = new StringReader(File.ReadAllText(path)))
+            {
+                T table = (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                table.PostProcess();
+                return table;
+            }
+        }
+
+        static MAP_OBJECT_Table MapObject { get { return ms_mapObject ?? (ms_mapObject = ReadTable<MAP_OBJECT_Table>("MAP_OBJECT")); } }
+        static GAMEMODEVALUE_Table ModeValue { get { return ms_modeValue ?? (ms_modeValue = ReadTable<GAMEMODEVALUE_Table>("GAMEMODEVALUE")); } }
+
+        /// <summary>
+        /// The room of a running match, made on the first host login from the match's players.
+        /// </summary>
+        public static HostRoom RoomOf(Match match)
+        {
+            HostRoom room;
+            if (ms_rooms.TryGetValue(match.RoomId.m_id, out room))
+                return room;
+
+            GAMEMODEVALUE_Table.Row mode = ModeValue.Get(match.GameMode);
+            room = new HostRoom();
+            room.Match = match;
+            ushort time = (ushort)(mode != null && mode.TIME_LIMIT > 0 ? mode.TIME_LIMIT : 300);
+            ushort goal = (ushort)(mode != null ? mode.MAX_POINT : 0);
+            room.RespawnSeconds = mode != null && mode.RESPAWN_TIME > 0 ? mode.RESPAWN_TIME : 5;
+            room.Info = new RoomInfo(match.RoomId, match.GameType, match.GameMode, match.MaxPlayer, match.MapCode,
+                time, time, goal, ROOM_STATE.LOADING, match.GameType != GAME_TYPE.TRAINING);
+
+            byte[] spawnOfTeam = new byte[(int)TEAM.MAX];
+            for (int i = 0; i < match.Players.Count; ++i)
+            {
+                ClientMatchingInfo player = match.Players[i];
+                HostActor actor = new HostActor();
+                actor.Matching = player;
+                actor.Account = match.Accounts.Find(a => a.PlayerID == player.m_summaryInfo.m_playerID && player.m_actorType == ACTOR_TYPE.PLAYER);
+                short hp = CharacterHP(player.m_presetInfo, player.m_selectPreset);
+                RoomActorInfo info = new RoomActorInfo();
+                info.m_objectType = OBJECT_TYPE.ACTOR;
+                info.m_actorType = player.m_actorType;
+                info.m_actorId = room.NextId++;
+                info.m_nickname = player.m_summaryInfo.m_nickname;
+                info.m_team = player.m_team;
+                info.m_actorLevel = actor.Account != null ? (ushort)actor.Account.Data.m_level : (ushort)1;
+                info.m_actorRoomState = ACTOR_ROOM_STATE.LOADING;
+                info.m_spawnPos = spawnOfTeam[(int)player.m_team]++;
+                info.m_maxHp = hp;
+                info.m_currentHp = hp;
+                info.m_currentPreset = (byte)player.m_selectPreset;
+                info.m_presetList = new List<byte>();
+                foreach (PresetSlotInfo preset in player.m_presetInfo)
+                    info.m_presetList.Add(preset.m_presetSlot);
+                info.m_actionItemID = ITEM_CODE.NONE;
+                SpawnPoint(room, info, out actor.Pos, out actor.Rot);
+                info.m_pos = actor.Pos;
+                info.m_rot = actor.Rot;
+                actor.Info = info;
+                room.Actors.Add(actor);
+            }
+            ms_rooms.Add(match.RoomId.m_id, room);
+            return room;
+        }
+
+        static short CharacterHP(List<PresetSlotInfo> presets, int selected)
+        {
+            PresetSlotInfo preset = presets.Find(p => p.m_presetSlot == selected);
+            if (preset.m_itemList == null && presets.Count > 0)
+                preset = presets[0];
+            if (preset.m_itemList == null)
+                return 0;
+            foreach (PresetSlotItem item in preset.m_itemList)
+            {
+                ITEM_Table.Row row = Tables.Item.Get(item.m_itemCode, Math.Max((short)1, item.m_level)) ?? Tables.Item.Get(item.m_itemCode, 1);
+                if (row != null && row.TYPE == ITEM_TYPE.CHARACTER)
+                    return row.HP;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The map's respawn point for the actor's team and spawn index (MAP_OBJECT table).
+        /// </summary>
+        static void SpawnPoint(HostRoom room, RoomActorInfo info, out Vector3D pos, out Vector3D rot)
+        {
+            pos = new Vector3D();
+            rot = new Vector3D();
+            MAP_OBJECT_Table.Row map = MapObject.Get(room.Info.m_mapId);
+            if (map == null)
+                return;
+            Vector3D[] positions = info.m_team == TEAM.RED ? map.RED_RESPAWN_POS : map.BLUE_RESPAWN_POS;
+            Vector3D[] rotations = info.m_team == TEAM.RED ? map.RED_RESPAWN_ROT : map.BLUE_RESPAWN_ROT;
+            if (positions != null && positions.Length > 0)
+                pos = positions[info.m_spawnPos % positions.Length];
+            if (rotations != null && rotations.Length > 0)
+                rot = rotations[info.m_spawnPos % rotations.Length];
+        }
+
+        static HostRoom FindRoom(RoomId roomId)
+        {
+            HostRoom room;
+            if (ms_rooms.TryGetValue(roomId.m_id, out room))
+                return room;
+            return null;
+        }
+
+        static void Send(HostRoom room, Enum protocol, IPKT pkt)
+        {
+            foreach (ServerSession session in room.Sessions())
+                session.Push(protocol, pkt);
+        }
+
+        static void SendOthers(HostRoom room, ServerSession except, Enum protocol, IPKT pkt)
+        {
+            foreach (ServerSession session in room.Sessions())
+            {
+                if (session != except)
+                    session.Push(protocol, pkt);
+            }
+        }
+
+        static HostRoom RoomOf(ServerSession session)
+        {
+            HostActor actor;
+            if (ms_actorOf.TryGetValue(session, out actor))
+                return RoomOfActor(actor);
+            HostRoom room;
+            ms_viewing.TryGetValue(session, out room);
+            return room;
+        }
+
+        static HostRoom RoomOfActor(HostActor actor)
+        {
+            foreach (HostRoom room in ms_rooms.Values)
+            {
+                if (room.Actors.Contains(actor))
+                    return room;
+            }
+            return null;
+        }
+
+        [Handler(CAG_Protocol.C_AG_HOST_LOGIN)]
+        static void HostLogin(ServerSession session, PKT_C_AG_HOST_LOGIN req)
+        {
+            PKT_AG_C_HOST_LOGIN ack = new PKT_AG_C_HOST_LOGIN();
+            ack.m_taskId = req.m_taskId;
+            ack.m_roomInfo = new RoomInfo();
+            ack.m_actorInfo = new List<RoomActorInfo>();
+            ack.m_pendingActorInfo = new List<RoomActorInfo>();
+            ack.m_structureInfo = new List<SpawnActorInfo>();
+            ack.m_viewer = req.m_viewer;
+            ack.m_viewTargetPlayerID = req.m_viewerTarget;
+
+            Account account;
+            session.State.ByToken.TryGetValue(req.m_gameToken ?? string.Empty, out account);
+            HostRoom room = FindRoom(req.m_roomId);
+            if (room == null && account != null && account.Match != null && account.Match.RoomId.m_id == req.m_roomId.m_id)
+                room = RoomOf(account.Match);
+
+            if (account == null)
+                ack.m_result = CAG_Result.HOST_LOGIN__INVALID_GAME_TOKEN;
+            else if (room == null)
+                ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_ROOM;
+            else if (room.Finished && !req.m_viewer)
+                ack.m_result = CAG_Result.HOST_LOGIN__GAME_END;
+            else
+            {
+                HostActor actor = null;
+                if (req.m_viewer)
+                {
+                    actor = room.Actors.Find(a => a.Matching.m_summaryInfo.m_playerID == req.m_viewerTarget);
+                    if (actor == null)
+                        ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_PLAYER;
+                    else
+                    {
+                        if (!room.Viewers.Contains(session))
+                            room.Viewers.Add(session);
+                        ms_viewing[session] = room;
+                        ack.m_result = CAG_Result.HOST_LOGIN__SUCCESS;
+                    }
+                }
+                else
+                {
+                    actor = room.Actors.Find(a => a.Account == account);
+                    if (actor == null)
+                        ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_PLAYER;
+                    else
+                    {
+                        actor.Session = session;
+                        actor.Left = false;
+                        actor.Info.m_actorType = ACTOR_TYPE.PLAYER;
+                        ms_actorOf[session] = actor;
+                        ack.m_result = CAG_Result.HOST_LOGIN__SUCCESS;
+                    }
+                }
+
+                if (ack.m_result == CAG_Result.HOST_LOGIN__SUCCESS)
+                {
+                    ack.m_actorId = actor.Info.m_actorId;
+                    ack.m_roomInfo = CurrentInfo(room);
+                    foreach (HostActor each in room.Actors)
+                        ack.m_actorInfo.Add(each.Info);
+                }
+            }
+            session.Reply(CAG_Protocol.AG_C_HOST_LOGIN, ack);
+        }
+
+        static RoomInfo CurrentInfo(HostRoom room)
+        {
+            RoomInfo info = room.Info;
+            if (info.m_roomState == ROOM_STATE.PLAYING)
+            {
+                int left = info.m_gameTimeInSec - (int)(DateTime.Now - room.BattleStart).TotalSeconds;
+                info.m_leftTimeInSec = (ushort)Math.Max(0, left);
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// When every player of the room has loaded, the battle gets ready: the count-down room
+        /// state, everyone at the map's spawn points, then the battle starts and runs for the
+        /// mode's time limit. A player joining a running battle gets its state at once.
+        /// </summary>
+        [Handler(30100)]
+        static void LoadingCompleted(ServerSession session, PKT_C_HS_ACTOR_LOADING_COMPLETED req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            HostActor me;
+            if (ms_actorOf.TryGetValue(session, out me))
+            {
+                me.Loaded = true;
+                me.Info.m_actorRoomState = ACTOR_ROOM_STATE.LOADING_COMPLETED;
+            }
+
+            if (room.Info.m_roomState == ROOM_STATE.LOADING)
+            {
+                if (room.Actors.Exists(a => a.Session != null && !a.Left && !a.Loaded))
+                    return;
+                room.Info.m_roomState = ROOM_STATE.BATTLE_READY;
+                PKT_HS_C_ROOMSTATE ready = new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.BATTLE_READY, m_value = CountdownMilliseconds };
+                Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, ready);
+                Send(room, ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
+                session.Host.Schedule(CountdownMilliseconds, () => StartBattle(room));
+            }
+            else if (room.Info.m_roomState == ROOM_STATE.BATTLE_READY || room.Info.m_roomState == ROOM_STATE.PLAYING)
+            {
+                session.Push(ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = room.Info.m_roomState, m_value = 0 });
+                session.Push(ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
+                if (room.Info.m_roomState == ROOM_STATE.PLAYING)
+                    session.Push(ELRATIA_Protocol.HS_C_START_BATTLE, StartPacket(room));
+            }
+            else if (room.Finished && me != null)
+            {
+                SendResult(room, me);
+            }
+        }
+
+        static RespawnInfo Respawn(HostActor actor)
+        {
+            return new RespawnInfo(actor.Info.m_actorId, actor.Pos, actor.Rot, actor.Info.m_maxHp, actor.Info.m_currentHp, actor.Info.m_extraHp, actor.Info.m_extendHp);
+        }
+
+        static PKT_HS_C_START_BATTLE StartPacket(HostRoom room)
+        {
+            return new PKT_HS_C_START_BATTLE
+            {
+                m_gameLeftTimeInSec = CurrentInfo(room).m_leftTimeInSec,
+                m_gameLeftExtraTimeInSec = 0,
+                m_occupyState = room.Occupying,
+                m_extraTimeState = OCCUPYING_EXTRATIME_STATE.NONE,
+                m_score = new List<ushort>(room.Score),
+                m_HideTime = (byte)(CountdownMilliseconds / 1000),
+            };
+        }
+
+        static void StartBattle(HostRoom room)
+        {
+            if (room.Info.m_roomState != ROOM_STATE.BATTLE_READY)
+                return;
+            room.Info.m_roomState = ROOM_STATE.PLAYING;
+            room.BattleStart = DateTime.Now;
+            foreach (HostActor actor in room.Actors)
+                actor.Info.m_actorRoomState = ACTOR_ROOM_STATE.PLAYING;
+            Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.PLAYING, m_value = 0 });
+            Send(room, ELRATIA_Protocol.HS_C_START_BATTLE, StartPacket(room));
+            Session(room).Host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(room));
+        }
+
+        static ServerSession Session(HostRoom room)
+        {
+            foreach (ServerSession session in room.Sessions())
+                return session;
+            return null;
+        }
+
+        /// <summary>
+        /// Ends the battle: ENDING, each player's in-game result, the game result with its rewards
+        /// (applied to the account) and the room's DESTORY state.
+        /// </summary>
+        static void EndBattle(HostRoom room)
+        {
+            if (room.Finished)
+                return;
+            room.Finished = true;
+            room.Info.m_roomState = ROOM_STATE.ENDING;
+            Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.ENDING, m_value = 0 });
+
+            List<playerScoreResult> scores = room.Actors.ConvertAll(a => new playerScoreResult(a.Matching.m_summaryInfo.m_playerID, a.Info.m_actorId, a.Kill, Total(a)));
+            foreach (HostActor actor in room.Actors)
+            {
+                if (actor.Account == null)
+                    continue;
+                ApplyReward(room, actor);
+                if (actor.Session != null && !actor.Left)
+                {
+                    actor.Session.Push(ELRATIA_Protocol.HS_C_INGAME_RESULT, new PKT_HS_C_INGAME_RESULT
+                    {
+                        m_result = new IngameResult(actor.Account.PlayerID, actor.Info.m_actorId, Outcome(room, actor.Info.m_team), new List<ushort>(room.Score)),
+                        m_playScoreList = scores,
+                    });
+                    SendResult(room, actor);
+                }
+            }
+            room.Info.m_roomState = ROOM_STATE.RESULT;
+            if (room.Match != null)
+                room.Match.Started = false;
+        }
+
+        static ushort Total(HostActor actor)
+        {
+            return (ushort)Math.Min(ushort.MaxValue, actor.Kill * 100 + actor.DamageScore + actor.UseAbility * 10);
+        }
+
+        static GAME_RESULT Outcome(HostRoom room, TEAM team)
+        {
+            TEAM other = team == TEAM.RED ? TEAM.BLUE : TEAM.RED;
+            if (room.Score[(int)team] == room.Score[(int)other])
+                return GAME_RESULT.DRAW;
+            return room.Score[(int)team] > room.Score[(int)other] ? GAME_RESULT.WIN : GAME_RESULT.LOSE;
+        }
+
+        class Reward
+        {
+            public GameResult Result;
+        }
+
+        static readonly Dictionary<HostActor, Reward> ms_rewards = new Dictionary<HostActor, Reward>();
+
+        /// <summary>
+        /// The battle's reward, worked out once per actor from its score and the outcome: exp and
+        /// gold from the total score, elo up or down by the outcome; an escaped player gets none.
+        /// </summary>
+        static void ApplyReward(HostRoom room, HostActor actor)
+        {
+            if (ms_rewards.ContainsKey(actor))
+                return;
+            Account account = actor.Account;
+            GAME_RESULT outcome = actor.Left ? GAME_RESULT.LOSE : Outcome(room, actor.Info.m_team);
+            ushort total = Total(actor);
+            ushort addedExp = actor.Left ? (ushort)0 : (ushort)(total / 10 + (outcome == GAME_RESULT.WIN ? 20 : 10));
+            ushort addedGold = actor.Left ? (ushort)0 : (ushort)(total / 20 + (outcome == GAME_RESULT.WIN ? 10 : 5));
+            int elo = room.Info.m_gameType == GAME_TYPE.TRAINING ? 0 : outcome == GAME_RESULT.WIN ? 20 : outcome == GAME_RESULT.LOSE ? -20 : 0;
+            account.AddExp(addedExp);
+            account.AddGold(addedGold);
+            account.EloScore = Math.Max(0, account.EloScore + elo);
+
+            BattleResult battle = new BattleResult();
+            battle.m_playerID = account.PlayerID;
+            battle.m_escaped = actor.Left;
+            battle.m_team = actor.Info.m_team;
+            battle.m_result = outcome;
+            battle.m_kill = actor.Kill;
+            battle.m_damageScore = actor.DamageScore;
+            battle.m_useAbility = actor.UseAbility;
+            battle.m_total = total;
+            battle.m_addedExp = addedExp;
+            battle.m_addedGold = addedGold;
+            battle.m_modeData = new List<ModeData>();
+            battle.m_playTime = room.BattleStart == default(DateTime) ? 0 : (int)(DateTime.Now - room.BattleStart).TotalSeconds;
+            GameReward reward = new GameReward((ushort)account.Data.m_level, account.Data.m_exp, (uint)account.Data.m_gold, (short)addedGold, 0, elo, new RewardBoxInfo());
+            ms_rewards[actor] = new Reward { Result = new GameResult(room.Info.m_gameType, room.Info.m_gameMode, battle, reward, new CompetitionResult()) };
+        }
+
+        static void SendResult(HostRoom room, HostActor actor)
+        {
+            Reward reward;
+            if (actor.Session == null || !ms_rewards.TryGetValue(actor, out reward))
+                return;
+            List<PlayerEloScoreSync> elo = new List<PlayerEloScoreSync>();
+            foreach (HostActor each in room.Actors)
+            {
+                if (each.Account != null)
+                    elo.Add(new PlayerEloScoreSync(each.Account.PlayerID, each.Account.EloScore));
+            }
+            actor.Session.Push(ELRATIA_Protocol.HS_C_GAME_RESULT, new PKT_HS_C_GAME_RESULT
+            {
+                m_playerID = actor.Account.PlayerID,
+                m_result = reward.Result,
+                m_eloSyncList = elo,
+                m_nextScene = SCENE_TYPE.LOBBY,
+                m_leaveGroup = false,
+            });
+        }
+
+        /// <summary>
+        /// A player asking for the result gets it once the battle is over (the battle ends early
+        /// when nobody is left playing).
+        /// </summary>
+        [Handler(30123)]
+        static void RequestBattleResult(ServerSession session, PKT_C_HS_REQUEST_BATTLE_RESULT req)
+        {
+            HostActor actor;
+            if (!ms_actorOf.TryGetValue(session, out actor))
+                return;
+            HostRoom room = RoomOfActor(actor);
+            if (room != null && room.Finished)
+                SendResult(room, actor);
+        }
+
+        /// <summary>
+        /// Leaving takes the player out of the room (the others see it leave, an AI takes its
+        /// place); its result counts as escaped. The battle ends when no player is left in it.
+        /// </summary>
+        [Handler(30105)]
+        static void LeaveRoom(ServerSession session, PKT_C_HS_LEAVE_ROOM req)
+        {
+            Leave(session);
+        }
+
+        [SessionClosed]
+        static void Closed(ServerSession session)
+        {
+            Leave(session);
+        }
+
+        static void Leave(ServerSession session)
+        {
+            HostRoom viewed;
+            if (ms_viewing.TryGetValue(session, out viewed))
+            {
+                viewed.Viewers.Remove(session);
+                ms_viewing.Remove(session);
+            }
+            HostActor actor;
+            if (!ms_actorOf.TryGetValue(session, out actor))
+                return;
+            ms_actorOf.Remove(session);
+            HostRoom room = RoomOfActor(actor);
+            if (room == null)
+                return;
+            if (!room.Finished)
+            {
+                actor.Left = true;
+                actor.Info.m_actorType = ACTOR_TYPE.AI;
+                actor.Info.m_actorRoomState = ACTOR_ROOM_STATE.LEAVE;
+                session.Push(ELRATIA_Protocol.HS_C_LEAVE_ROOM, new PKT_HS_C_LEAVE_ROOM { m_actorId = actor.Info.m_actorId });
+                Send(room, ELRATIA_Protocol.HS_C_LEAVE_ROOM, new PKT_HS_C_LEAVE_ROOM { m_actorId = actor.Info.m_actorId });
+                if (actor.Account != null)
+                {
+                    ApplyReward(room, actor);
+                    actor.Account.Match = null;
+                    actor.Account.MatchingState = MATCHING_STATE.INIT;
+                }
+                if (!room.Actors.Exists(a => a.Session != null && !a.Left))
+                    EndBattle(room);
+            }
+            actor.Session = null;
+        }
+
+        [Handler(30101)]
+        static void Move(ServerSession session, PKT_C_HS_MOVE req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            Track(room, req.m_moveInfo);
+            SendOthers(room, session, ELRATIA_Protocol.HS_C_MOVE, new PKT_HS_C_MOVE { m_moveInfo = req.m_moveInfo });
+        }
+
+        [Handler(30102)]
+        static void FixMove(ServerSession session, PKT_C_HS_FIX_MOVE req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            Track(room, req.m_moveInfo);
+            SendOthers(room, session, ELRATIA_Protocol.HS_C_FIX_MOVE, new PKT_HS_C_FIX_MOVE { m_moveInfo = req.m_moveInfo });
+        }
+
+        static void Track(HostRoom room, MoveInfo move)
+        {
+            if (move.m_objectInfo.m_type != OBJECT_TYPE.ACTOR)
+                return;
+            HostActor actor = room.Actor(move.m_objectInfo.m_id);
+            if (actor == null)
+                return;
+            actor.Pos = move.m_pos;
+            actor.Rot = move.m_rot;
+            actor.HasPos = true;
+        }
+
+        [Handler(30103)]
+        static void Motion(ServerSession session, PKT_C_HS_MOTION req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null)
+                SendOthers(room, session, ELRATIA_Protocol.HS_C_MOTION, new PKT_HS_C_MOTION { m_actorId = req.m_actorId, m_motion = req.m_motion, m_upperMotion = req.m_upperMotion });
+        }
+
+        /// <summary>
+        /// A shot goes to the whole room; each actor it picked takes the weapon's damage by hit
+        /// part and distance (ITEM table), dies at 0 HP (a kill scores for the shooter's team) and
+        /// respawns at its spawn point after the mode's respawn time.
+        /// </summary>
+        [Handler(30104)]
+        static void Shot(ServerSession session, PKT_C_HS_SHOT req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            List<PickObject> picks = req.m_pickObjList ?? new List<PickObject>();
+            SendOthers(room, session, ELRATIA_Protocol.HS_C_SHOT, new PKT_HS_C_SHOT
+            {
+                m_shooter = req.m_shooter, m_itemCode = req.m_itemCode, m_itemLevel = req.m_itemLevel,
+                m_shooterPos = req.m_shooterPos, m_shooterRot = req.m_shooterRot, m_pickObjList = picks,
+            });
+            if (room.Info.m_roomState != ROOM_STATE.PLAYING)
+                return;
+            ITEM_Table.Row weapon = Tables.Item.Get(req.m_itemCode, Math.Max((short)1, (short)req.m_itemLevel)) ?? Tables.Item.Get(req.m_itemCode, 1);
+            if (weapon == null)
+                return;
+            HostActor shooter = req.m_shooter.m_type == OBJECT_TYPE.ACTOR ? room.Actor(req.m_shooter.m_id) : null;
+            foreach (PickObject pick in picks)
+            {
+                if (pick.m_objectInfo.m_type != OBJECT_TYPE.ACTOR)
+                    continue;
+                HostActor target = room.Actor(pick.m_objectInfo.m_id);
+                if (target == null || target.Info.m_currentHp <= 0)
+                    continue;
+                if (shooter != null && shooter.Info.m_team == target.Info.m_team)
+                    continue;
+                short damage = Damage(weapon, req.m_shooterPos, target.HasPos ? target.Pos : pick.m_pos, pick.m_damageType);
+                Hit(session, room, shooter, req.m_shooter, target, req.m_itemCode, damage, pick.m_damageType, pick.m_hitType);
+            }
+        }
+
+        static short Damage(ITEM_Table.Row weapon, Vector3D from, Vector3D to, DAMAGE_TYPE type)
+        {
+            short damage;
+            switch (type)
+            {
+                case DAMAGE_TYPE.SHOT_HEAD: damage = weapon.HEADSHOT_DAMAGE; break;
+                case DAMAGE_TYPE.SHOT_UPPER_BODY: damage = weapon.CHEST_DAMAGE; break;
+                default: damage = weapon.DAMAGE; break;
+            }
+            long dx = from.m_x - to.m_x, dy = from.m_y - to.m_y, dz = from.m_z - to.m_z;
+            long lengthSqr = dx * dx + dy * dy + dz * dz;
+            long maxLength = (long)weapon.DAMAGE_MAX_RANGE * weapon.DAMAGE_MAX_RANGE;
+            long minLength = (long)weapon.DAMAGE_MIN_RANGE * weapon.DAMAGE_MIN_RANGE;
+            float rangeRate = weapon.DAMAGE_RATE * 0.01f;
+            if (maxLength == minLength)
+            {
+                if (minLength < lengthSqr)
+                    damage = (short)(damage * rangeRate);
+            }
+            else if (maxLength < lengthSqr && lengthSqr <= minLength)
+            {
+                damage -= (short)(damage * (1f - rangeRate) * (lengthSqr - maxLength) / (minLength - maxLength));
+            }
+            else if (minLength < lengthSqr)
+            {
+                damage = (short)(damage * rangeRate);
+            }
+            return damage;
+        }
+
+        static void Hit(ServerSession session, HostRoom room, HostActor shooter, ObjectInfo shooterInfo, HostActor target, ITEM_CODE item, short damage, DAMAGE_TYPE type, HIT_TYPE hit)
+        {
+            short hp = (short)Math.Max(0, target.Info.m_currentHp - damage);
+            damage = (short)(target.Info.m_currentHp - hp);
+            target.Info.m_currentHp = hp;
+            if (shooter != null)
+                shooter.DamageScore = (ushort)Math.Min(ushort.MaxValue, shooter.DamageScore + damage);
+            if (hp == 0)
+            {
+                target.Death++;
+                if (shooter != null)
+                {
+                    shooter.Kill++;
+                    room.Score[(int)shooter.Info.m_team]++;
+                }
+                HostActor dead = target;
+                session.Host.Schedule(room.RespawnSeconds * 1000L, () => RespawnActor(room, dead));
+            }
+            Send(room, ELRATIA_Protocol.HS_C_DAMAGE, new PKT_HS_C_DAMAGE
+            {
+                m_damageType = type, m_itemCode = item, m_shooter = shooterInfo,
+                m_target = new ObjectInfo(OBJECT_TYPE.ACTOR, target.Info.m_actorId),
+                m_damage = damage, m_currentHp = hp, m_currentExtraHp = target.Info.m_extraHp, m_hitType = hit,
+            });
+            if (hp == 0)
+            {
+                Send(room, ELRATIA_Protocol.HS_C_GAME_SCORE, new PKT_HS_C_GAME_SCORE { m_redTeamScore = room.Score[(int)TEAM.RED], m_blueTeamScore = room.Score[(int)TEAM.BLUE] });
+                if (room.Info.m_goalScore > 0 && (room.Score[(int)TEAM.RED] >= room.Info.m_goalScore || room.Score[(int)TEAM.BLUE] >= room.Info.m_goalScore))
+                    EndBattle(room);
+            }
+        }
+
+        static void RespawnActor(HostRoom room, HostActor actor)
+        {
+            if (room.Finished || actor.Info.m_currentHp > 0)
+                return;
+            actor.Info.m_currentHp = actor.Info.m_maxHp;
+            SpawnPoint(room, actor.Info, out actor.Pos, out actor.Rot);
+            Send(room, ELRATIA_Protocol.HS_C_RESPAWN, new PKT_HS_C_RESPAWN { m_respawnInfo = Respawn(actor) });
+        }
+
+        [Handler(30106)]
+        static void OccupyingControl(ServerSession session, PKT_C_HS_OCCUPYING_CONTROL req)
+        {
+            HostRoom room = RoomOf(session);
+            HostActor actor = room == null ? null : room.Actor(req.m_actorId);
+            if (actor == null)
+                return;
+            actor.Area = req.m_occupyingControl;
+            bool red = room.Actors.Exists(a => a.Area == OCCUPYING_AREA.IN && a.Info.m_team == TEAM.RED && a.Info.m_currentHp > 0);
+            bool blue = room.Actors.Exists(a => a.Area == OCCUPYING_AREA.IN && a.Info.m_team == TEAM.BLUE && a.Info.m_currentHp > 0);
+            OCCUPYING_STATE state = red && blue ? OCCUPYING_STATE.BOTH : red ? OCCUPYING_STATE.RED : blue ? OCCUPYING_STATE.BLUE : OCCUPYING_STATE.NONE;
+            if (state == room.Occupying)
+                return;
+            room.Occupying = state;
+            Send(room, ELRATIA_Protocol.HS_C_OCCUPYING_STATE, new PKT_HS_C_OCCUPYING_STATE { m_occupyingState = state, m_occupyingExtraTimeState = OCCUPYING_EXTRATIME_STATE.NONE });
+        }
+
+        [Handler(30107)]
+        static void CastAction(ServerSession session, PKT_C_HS_CAST_ACTION req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            Send(room, ELRATIA_Protocol.HS_C_CAST_ACTION, new PKT_HS_C_CAST_ACTION
+            {
+                m_result = ELRATIA_Result.CAST_ACTION__SUCCESS, m_actorId = req.m_objectInfo.m_id,
+                m_actionCode = req.m_actionCode, m_actionItem = req.m_actionItem, m_leftCoolTime = 0, m_level = req.m_level,
+            });
+        }
+
+        [Handler(30108)]
+        static void CancelAction(ServerSession session, PKT_C_HS_CANCEL_ACTION req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            Send(room, ELRATIA_Protocol.HS_C_CANCEL_ACTION, new PKT_HS_C_CANCEL_ACTION
+            {
+                m_result = ELRATIA_Result.CANCEL_ACTION__SUCCESS, m_objectInfo = req.m_objectInfo, m_actorId = req.m_actionId, m_level = req.m_level,
+            });
+        }
+
+        /// <summary>
+        /// Using an action gives it a room-wide action id, which the later commands and the finish
+        /// carry.
+        /// </summary>
+        [Handler(30109)]
+        static void UseAction(ServerSession session, PKT_C_HS_USE_ACTION req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            HostActor actor = req.m_objectInfo.m_type == OBJECT_TYPE.ACTOR ? room.Actor(req.m_objectInfo.m_id) : null;
+            if (actor != null)
+                actor.UseAbility++;
+            Send(room, ELRATIA_Protocol.HS_C_USE_ACTION, new PKT_HS_C_USE_ACTION
+            {
+                m_result = ELRATIA_Result.USE_ACTION__SUCCESS, m_objectInfo = req.m_objectInfo, m_actionId = room.NextId++,
+                m_actionCode = req.m_actionCode, m_itemCode = req.m_actionItem, m_leftCoolTime = 0,
+                m_pos = req.m_pos, m_rot = req.m_rot, m_targetInfo = req.m_targetInfo, m_level = req.m_level,
+            });
+        }
+
+        [Handler(30110)]
+        static void ExecuteCommand(ServerSession session, PKT_C_HS_EXECUTE_COMMAND req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null)
+                SendCommand(room, req.m_objectInfo, req.m_actionId, req.m_actionCode, ITEM_CODE.NONE, req.m_commandId, req.m_pos, req.m_rot, req.m_targetInfo, req.m_level);
+        }
+
+        static void SendCommand(HostRoom room, ObjectInfo caster, ushort actionId, ACTION_CODE action, ITEM_CODE item, ushort command, Vector3D pos, Vector3D rot, CommandTargetInfo targets, short level)
+        {
+            if (targets.m_targetList == null)
+                targets.m_targetList = new List<CommandTarget>();
+            Send(room, ELRATIA_Protocol.HS_C_EXECUTE_COMMAND, new PKT_HS_C_EXECUTE_COMMAND
+            {
+                m_result = ELRATIA_Result.EXECUTE_COMMAND__SUCCESS, m_objectInfo = caster, m_actionId = actionId, m_actionCode = action,
+                m_actionItem = item, m_commandId = command, m_pos = pos, m_rot = rot, m_targetInfo = targets, m_level = level,
+            });
+        }
+
+        [Handler(30111)]
+        static void FinishAction(ServerSession session, PKT_C_HS_FINISH_ACTION req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null)
+                Send(room, ELRATIA_Protocol.HS_C_FINISH_ACTION, new PKT_HS_C_FINISH_ACTION { m_result = ELRATIA_Result.FINISH_ACTION__SUCCESS, m_objectInfo = req.m_objectInfo, m_actionId = req.m_actionId });
+        }
+
+        /// <summary>
+        /// Picking a map object of the room's map (MAP_OBJECT table): a heal pack heals the actor
+        /// by its value up to full HP; anything else is refused as not pickable.
+        /// </summary>
+        [Handler(30112)]
+        static void PickMapObject(ServerSession session, PKT_C_HS_PICK_MAPOBJECT req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            MAP_OBJECT_Table.Row map = MapObject.Get(room.Info.m_mapId);
+            MAP_OBJECT_Table.MapObjectInfo found = null;
+            if (map != null && map.MAP_OBJECT_INFO != null)
+                found = Array.Find(map.MAP_OBJECT_INFO, o => o.ID == req.m_objectId);
+            HostActor actor = req.m_owner.m_type == OBJECT_TYPE.ACTOR ? room.Actor(req.m_owner.m_id) : null;
+            ELRATIA_Result result;
+            if (found == null || actor == null)
+                result = ELRATIA_Result.PICK_MAPOBJECT__FIND_MAPOBJECT;
+            else if (found.TYPE != MAPOBJECT_TYPE.HEALPACK)
+                result = ELRATIA_Result.PICK_MAPOBJECT__NOT_PICK_STATE;
+            else if (actor.Info.m_currentHp >= actor.Info.m_maxHp || actor.Info.m_currentHp <= 0)
+                result = ELRATIA_Result.PICK_MAPOBJECT__FAIL_HP;
+            else
+            {
+                short heal = (short)Math.Min(found.OBJECTVALUE, actor.Info.m_maxHp - actor.Info.m_currentHp);
+                actor.Info.m_currentHp += heal;
+                Send(room, ELRATIA_Protocol.HS_C_HEAL, new PKT_HS_C_HEAL { m_objectId = req.m_objectId, m_target = req.m_owner, m_heal = heal, m_currentHp = actor.Info.m_currentHp });
+                return;
+            }
+            session.Push(ELRATIA_Protocol.HS_C_PICK_MAPOBJECT, new PKT_HS_C_PICK_MAPOBJECT { m_result = result, m_owner = req.m_owner, m_objectId = req.m_objectId });
+        }
+
+        [Handler(30113)]
+        static void SpawnBuff(ServerSession session, PKT_C_HS_SPAWN_BUFF req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            List<BuffTarget> targets = new List<BuffTarget>();
+            if (req.m_targetList != null)
+            {
+                foreach (CommandTarget target in req.m_targetList)
+                    targets.Add(new BuffTarget(room.NextId++, target.m_target, target.m_targetPos, target.m_targetRot));
+            }
+            Send(room, ELRATIA_Protocol.HS_C_SPAWN_BUFF, new PKT_HS_C_SPAWN_BUFF
+            {
+                m_buffCode = req.m_buffCode, m_itemCode = req.m_itemCode, m_caster = req.m_caster, m_effecPos = req.m_effecPos,
+                m_effectRot = req.m_effectRot, m_targetList = targets, m_level = req.m_level, m_actionType = req.m_actionType,
+            });
+        }
+
+        [Handler(30114)]
+        static void SyncGear(ServerSession session, PKT_C_HS_SYNC_GEAR req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null)
+                SendOthers(room, session, ELRATIA_Protocol.HS_C_SYNC_GEAR, new PKT_HS_C_SYNC_GEAR { m_owner = req.m_owner, m_actionId = req.m_actionId, m_syncIndex = req.m_syncIndex, m_syncType = req.m_syncType });
+        }
+
+        [Handler(30116)]
+        static void Chat(ServerSession session, PKT_C_HS_CHAT req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            HostActor me;
+            ms_actorOf.TryGetValue(session, out me);
+            PKT_HS_C_SYNC_CHAT chat = new PKT_HS_C_SYNC_CHAT { m_type = req.m_type, m_senderName = req.m_name, m_chatMessage = req.m_chatMessage };
+            foreach (HostActor actor in room.Actors)
+            {
+                // Team chat goes to the sender's team only.
+                if (actor.Session == null || actor.Left || (req.m_type == CHAT_TYPE.IN_GAME_OUR && me != null && actor.Info.m_team != me.Info.m_team))
+                    continue;
+                actor.Session.Push(ELRATIA_Protocol.HS_C_SYNC_CHAT, chat);
+            }
+        }
+
+        /// <summary>
+        /// Changing preset in the battle: the character of the new preset sets the HP.
+        /// </summary>
+        [Handler(30117)]
+        static void ChangePreset(ServerSession session, PKT_C_HS_CHANGE_PRESET req)
+        {
+            HostActor actor;
+            if (!ms_actorOf.TryGetValue(session, out actor))
+                return;
+            HostRoom room = RoomOfActor(actor);
+            if (actor.Matching.m_presetInfo == null || !actor.Matching.m_presetInfo.Exists(p => p.m_presetSlot == req.m_presetNo))
+                return;
+            short hp = CharacterHP(actor.Matching.m_presetInfo, req.m_presetNo);
+            actor.Info.m_currentPreset = req.m_presetNo;
+            actor.Info.m_maxHp = hp;
+            actor.Info.m_currentHp = hp;
+            Send(room, ELRATIA_Protocol.HS_C_SYNC_CHANGE_PRESET, new PKT_HS_C_SYNC_CHANGE_PRESET
+            {
+                m_actorID = actor.Info.m_actorId, m_presetNo = req.m_presetNo, m_maxHp = hp, m_currentHp = hp, m_extraHp = actor.Info.m_extraHp, m_extendHp = actor.Info.m_extendHp,
+            });
+        }
+
+        /// <summary>
+        /// The training room's character change: the player's actor takes the items, its HP from
+        /// the new character.
+        /// </summary>
+        [Handler(30118)]
+        static void ChangePlayerItem(ServerSession session, PKT_C_HS_CHANGE_PLAYER_ITEM req)
+        {
+            HostActor actor;
+            if (!ms_actorOf.TryGetValue(session, out actor))
+                return;
+            HostRoom room = RoomOfActor(actor);
+            ITEM_Table.Row character = Tables.Item.Get(req.m_character, 1);
+            short hp = character != null ? character.HP : actor.Info.m_maxHp;
+            actor.Info.m_maxHp = hp;
+            actor.Info.m_currentHp = hp;
+            Send(room, ELRATIA_Protocol.HS_C_CHANGE_PLAYER_ITEM, new PKT_HS_C_CHANGE_PLAYER_ITEM
+            {
+                m_actorID = actor.Info.m_actorId, m_character = req.m_character, m_weapon = req.m_weapon, m_gear1 = req.m_gear1, m_gear2 = req.m_gear2,
+                m_enemyLevel = req.m_enemyLevel, m_maxHp = hp, m_currentHp = hp, m_extendHp = actor.Info.m_extendHp, m_extraHp = actor.Info.m_extraHp,
+            });
+        }
+
+        /// <summary>
+        /// Training reset: every actor back to full HP at its spawn point, scores cleared.
+        /// </summary>
+        [Handler(30119)]
+        static void TrainingReset(ServerSession session, PKT_C_HS_TRAINING_RESET req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            for (int i = 0; i < room.Score.Count; ++i)
+                room.Score[i] = 0;
+            foreach (HostActor actor in room.Actors)
+            {
+                actor.Info.m_currentHp = actor.Info.m_maxHp;
+                SpawnPoint(room, actor.Info, out actor.Pos, out actor.Rot);
+            }
+            Send(room, ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
+            Send(room, ELRATIA_Protocol.HS_C_GAME_SCORE, new PKT_HS_C_GAME_SCORE { m_redTeamScore = 0, m_blueTeamScore = 0 });
+        }
+
+        /// <summary>
+        /// An EA object (turret, drone) acting on a target: the command goes to the room as the
+        /// object's own.
+        /// </summary>
+        [Handler(30120)]
+        static void EAObjectControl(ServerSession session, PKT_C_HS_EAOBJECT_CONTROL req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null)
+                return;
+            CommandTargetInfo targets = new CommandTargetInfo(req.m_targetPos, req.m_targetRot, new List<CommandTarget>
+            {
+                new CommandTarget(DAMAGE_TYPE.SHOT_BODY, req.m_targetInfo, req.m_targetPos, req.m_targetRot, 0),
+            });
+            SendCommand(room, new ObjectInfo(OBJECT_TYPE.OBJECT, req.m_objectId), 0, req.m_actionCode, ITEM_CODE.NONE, req.m_commandId, req.m_targetPos, req.m_targetRot, targets, 1);
+        }
+
+        [Handler(30121)]
+        static void ObjectTarget(ServerSession session, PKT_C_HS_OBJECT_TARGET req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null)
+                SendOthers(room, session, ELRATIA_Protocol.HS_C_OBJECT_TARGET, new PKT_HS_C_OBJECT_TARGET { m_objectId = req.m_objectId, m_targetObjectID = req.m_targetObjectID });
+        }
+
+        /// <summary>
+        /// The asking player's client takes over running the AI actors.
+        /// </summary>
+        [Handler(30122)]
+        static void RequestAiHostChange(ServerSession session, PKT_C_HS_REQUEST_AI_HOST_CHANGE req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room != null && room.Actor(req.m_actorID) != null)
+                Send(room, ELRATIA_Protocol.HS_C_SYNC_AI_CONTROL_HOST, new PKT_HS_C_SYNC_AI_CONTROL_HOST { m_actorID = req.m_actorID });
+        }
+
+        [Handler(30050)]
+        static void DevelopChangeItem(ServerSession session, PKT_C_HS_DEVELOP_CHEAT_CHANGE_ITEM req)
+        {
+            HostRoom room = RoomOf(session);
+            if (room == null || room.Actor(req.m_actorId) == null)
+                return;
+            Send(room, ELRATIA_Protocol.HS_C_DEVELOP_CHEAT_CHANGE_ITEM, new PKT_HS_C_DEVELOP_CHEAT_CHANGE_ITEM
+            {
+                m_actorId = req.m_actorId, m_slot = req.m_slot, m_item = req.m_item, m_level = req.m_level, m_enableGear = req.m_enableGear,
+            });
+        }
+
+        [Handler(30001)]
+        static void Ping(ServerSession session, PKT_C_HS_PING req)
+        {
+            session.Push(ELRATIA_Protocol.HS_C_PING, new PKT_HS_C_PING { m_value = req.m_value });
+        }
+
+        [Handler(30002)]
+        static void PingStatistics(ServerSession session, PKT_C_HS_PING_STATISTICS req)
+        {
+            Console.WriteLine("host ping: min " + req.m_min + " max " + req.m_max + " avg " + req.m_avg);
+        }
+    }
+}
