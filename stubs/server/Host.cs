@@ -1,12 +1,11 @@
 // Stands in for the game's servers (agent, game and host server on one loopback port): the host
-// server (RenleVex) that plays a match's battle room: host login through the agent, loading,
-// room states, respawns, the moves, shots, motions and actions each player sends, broadcast to the
+// server (RenleVex) that plays a match's battle room after the host login: loading, room states,
+// respawns, the moves, shots, motions and actions each player sends, broadcast to the
 // room as the host would, damage, scores and the game result.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
-using CAG_Packet;
 using GameDesignData;
 using RenleVex;
 using TalnoLia;
@@ -100,7 +99,8 @@ namespace Server
         static GAMEMODEVALUE_Table ModeValue { get { return ms_modeValue ?? (ms_modeValue = ReadTable<GAMEMODEVALUE_Table>("GAMEMODEVALUE")); } }
 
         /// <summary>
-        /// The room of a running match, made on the first host login from the match's players.
+        /// The room of a started match, made on its first host request from the room info and
+        /// actors the host login handed out.
         /// </summary>
         public static HostRoom RoomOf(Match match)
         {
@@ -108,45 +108,29 @@ namespace Server
             if (ms_rooms.TryGetValue(match.RoomId.m_id, out room))
                 return room;
 
-            GAMEMODEVALUE_Table.Row mode = ModeValue.Get(match.GameMode);
+            GAMEMODEVALUE_Table.Row mode = Tables.GameModeValue.Get(match.GameMode);
             room = new HostRoom();
             room.Match = match;
-            ushort time = (ushort)(mode != null && mode.TIME_LIMIT > 0 ? mode.TIME_LIMIT : 300);
-            ushort goal = (ushort)(mode != null ? mode.MAX_POINT : 0);
             room.RespawnSeconds = mode != null && mode.RESPAWN_TIME > 0 ? mode.RESPAWN_TIME : 5;
-            room.Info = new RoomInfo(match.RoomId, match.GameType, match.GameMode, match.MaxPlayer, match.MapCode,
-                time, time, goal, ROOM_STATE.LOADING, match.GameType != GAME_TYPE.TRAINING);
+            room.Info = Matching.RoomInfoOf(match);
+            if (room.Info.m_gameTimeInSec == 0)
+                room.Info.m_gameTimeInSec = room.Info.m_leftTimeInSec = 300;
+            room.Info.m_roomState = ROOM_STATE.LOADING;
 
-            byte[] spawnOfTeam = new byte[(int)TEAM.MAX];
-            for (int i = 0; i < match.Players.Count; ++i)
+            List<RoomActorInfo> infos = Matching.ActorInfosOf(match);
+            for (int i = 0; i < infos.Count; ++i)
             {
-                ClientMatchingInfo player = match.Players[i];
                 HostActor actor = new HostActor();
-                actor.Matching = player;
-                actor.Account = match.Accounts.Find(a => a.PlayerID == player.m_summaryInfo.m_playerID && player.m_actorType == ACTOR_TYPE.PLAYER);
-                short hp = CharacterHP(player.m_presetInfo, player.m_selectPreset);
-                RoomActorInfo info = new RoomActorInfo();
-                info.m_objectType = OBJECT_TYPE.ACTOR;
-                info.m_actorType = player.m_actorType;
-                info.m_actorId = room.NextId++;
-                info.m_nickname = player.m_summaryInfo.m_nickname;
-                info.m_team = player.m_team;
-                info.m_actorLevel = actor.Account != null ? (ushort)actor.Account.Data.m_level : (ushort)1;
-                info.m_actorRoomState = ACTOR_ROOM_STATE.LOADING;
-                info.m_spawnPos = spawnOfTeam[(int)player.m_team]++;
-                info.m_maxHp = hp;
-                info.m_currentHp = hp;
-                info.m_currentPreset = (byte)player.m_selectPreset;
-                info.m_presetList = new List<byte>();
-                foreach (PresetSlotInfo preset in player.m_presetInfo)
-                    info.m_presetList.Add(preset.m_presetSlot);
-                info.m_actionItemID = ITEM_CODE.NONE;
-                SpawnPoint(room, info, out actor.Pos, out actor.Rot);
-                info.m_pos = actor.Pos;
-                info.m_rot = actor.Rot;
-                actor.Info = info;
+                actor.Matching = match.Players[i];
+                actor.Account = match.Accounts.Find(a => a.PlayerID == actor.Matching.m_summaryInfo.m_playerID && actor.Matching.m_actorType == ACTOR_TYPE.PLAYER);
+                actor.Info = infos[i];
+                actor.Info.m_actorRoomState = ACTOR_ROOM_STATE.LOADING;
+                SpawnPoint(room, actor.Info, out actor.Pos, out actor.Rot);
+                actor.Info.m_pos = actor.Pos;
+                actor.Info.m_rot = actor.Rot;
                 room.Actors.Add(actor);
             }
+            room.NextId = (ushort)(infos.Count + 1);
             ms_rooms.Add(match.RoomId.m_id, room);
             return room;
         }
@@ -185,14 +169,6 @@ namespace Server
                 rot = rotations[info.m_spawnPos % rotations.Length];
         }
 
-        static HostRoom FindRoom(RoomId roomId)
-        {
-            HostRoom room;
-            if (ms_rooms.TryGetValue(roomId.m_id, out room))
-                return room;
-            return null;
-        }
-
         static void Send(HostRoom room, Enum protocol, IPKT pkt)
         {
             foreach (ServerSession session in room.Sessions())
@@ -210,6 +186,7 @@ namespace Server
 
         static HostRoom RoomOf(ServerSession session)
         {
+            Attach(session);
             HostActor actor;
             if (ms_actorOf.TryGetValue(session, out actor))
                 return RoomOfActor(actor);
@@ -228,70 +205,68 @@ namespace Server
             return null;
         }
 
-        [Handler(CAG_Protocol.C_AG_HOST_LOGIN)]
-        static void HostLogin(ServerSession session, PKT_C_AG_HOST_LOGIN req)
+        /// <summary>
+        /// Who watches whom: set by the view server info request, read when the viewer's host
+        /// requests come in.
+        /// </summary>
+        static readonly Dictionary<Account, long> ms_viewTarget = new Dictionary<Account, long>();
+
+        public static void SetViewTarget(Account viewer, long targetPlayerID)
         {
-            PKT_AG_C_HOST_LOGIN ack = new PKT_AG_C_HOST_LOGIN();
-            ack.m_taskId = req.m_taskId;
-            ack.m_roomInfo = new RoomInfo();
-            ack.m_actorInfo = new List<RoomActorInfo>();
-            ack.m_pendingActorInfo = new List<RoomActorInfo>();
-            ack.m_structureInfo = new List<SpawnActorInfo>();
-            ack.m_viewer = req.m_viewer;
-            ack.m_viewTargetPlayerID = req.m_viewerTarget;
+            ms_viewTarget[viewer] = targetPlayerID;
+        }
 
-            Account account;
-            session.State.ByToken.TryGetValue(req.m_gameToken ?? string.Empty, out account);
-            HostRoom room = FindRoom(req.m_roomId);
-            if (room == null && account != null && account.Match != null && account.Match.RoomId.m_id == req.m_roomId.m_id)
-                room = RoomOf(account.Match);
-
-            if (account == null)
-                ack.m_result = CAG_Result.HOST_LOGIN__INVALID_GAME_TOKEN;
-            else if (room == null)
-                ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_ROOM;
-            else if (room.Finished && !req.m_viewer)
-                ack.m_result = CAG_Result.HOST_LOGIN__GAME_END;
-            else
+        /// <summary>
+        /// The room a started match plays in, if the player (or the player a viewer watches) is in
+        /// one.
+        /// </summary>
+        public static HostRoom FindRoomOfPlayer(State state, long playerID)
+        {
+            foreach (HostRoom room in ms_rooms.Values)
             {
-                HostActor actor = null;
-                if (req.m_viewer)
-                {
-                    actor = room.Actors.Find(a => a.Matching.m_summaryInfo.m_playerID == req.m_viewerTarget);
-                    if (actor == null)
-                        ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_PLAYER;
-                    else
-                    {
-                        if (!room.Viewers.Contains(session))
-                            room.Viewers.Add(session);
-                        ms_viewing[session] = room;
-                        ack.m_result = CAG_Result.HOST_LOGIN__SUCCESS;
-                    }
-                }
-                else
-                {
-                    actor = room.Actors.Find(a => a.Account == account);
-                    if (actor == null)
-                        ack.m_result = CAG_Result.HOST_LOGIN__NOT_EXIST_PLAYER;
-                    else
-                    {
-                        actor.Session = session;
-                        actor.Left = false;
-                        actor.Info.m_actorType = ACTOR_TYPE.PLAYER;
-                        ms_actorOf[session] = actor;
-                        ack.m_result = CAG_Result.HOST_LOGIN__SUCCESS;
-                    }
-                }
+                if (!room.Finished && room.Actors.Exists(a => a.Matching.m_summaryInfo.m_playerID == playerID && !a.Left))
+                    return room;
+            }
+            Account account;
+            if (state.Accounts.TryGetValue(playerID, out account) && account.Match != null && account.Match.Started)
+                return RoomOf(account.Match);
+            return null;
+        }
 
-                if (ack.m_result == CAG_Result.HOST_LOGIN__SUCCESS)
+        /// <summary>
+        /// The connection's place in a room, found from its logged-in account the first time: the
+        /// actor of its started match, or a viewer seat in the room of the player it watches.
+        /// </summary>
+        static void Attach(ServerSession session)
+        {
+            if (ms_actorOf.ContainsKey(session) || ms_viewing.ContainsKey(session))
+                return;
+            Account account = session.Account;
+            if (account == null)
+                return;
+            long target;
+            if (ms_viewTarget.TryGetValue(account, out target))
+            {
+                HostRoom watched = FindRoomOfPlayer(session.State, target);
+                if (watched != null)
                 {
-                    ack.m_actorId = actor.Info.m_actorId;
-                    ack.m_roomInfo = CurrentInfo(room);
-                    foreach (HostActor each in room.Actors)
-                        ack.m_actorInfo.Add(each.Info);
+                    ms_viewTarget.Remove(account);
+                    watched.Viewers.Add(session);
+                    ms_viewing[session] = watched;
+                    return;
                 }
             }
-            session.Reply(CAG_Protocol.AG_C_HOST_LOGIN, ack);
+            if (account.Match == null || !account.Match.Started)
+                return;
+            HostRoom room = RoomOf(account.Match);
+            HostActor actor = room.Actor(Matching.ActorIdOf(account.Match, account));
+            if (actor == null)
+                return;
+            actor.Session = session;
+            actor.Account = account;
+            actor.Left = false;
+            actor.Info.m_actorType = ACTOR_TYPE.PLAYER;
+            ms_actorOf[session] = actor;
         }
 
         static RoomInfo CurrentInfo(HostRoom room)
@@ -325,13 +300,14 @@ namespace Server
 
             if (room.Info.m_roomState == ROOM_STATE.LOADING)
             {
-                if (room.Actors.Exists(a => a.Session != null && !a.Left && !a.Loaded))
+                // Players still loading are waited for, up to 15 seconds from the first one.
+                if (room.Actors.Exists(a => a.Account != null && !a.Left && !a.Loaded))
+                {
+                    if (room.Actors.FindAll(a => a.Loaded).Count == 1)
+                        session.Host.Schedule(15000, () => Ready(session.Host, room));
                     return;
-                room.Info.m_roomState = ROOM_STATE.BATTLE_READY;
-                PKT_HS_C_ROOMSTATE ready = new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.BATTLE_READY, m_value = CountdownMilliseconds };
-                Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, ready);
-                Send(room, ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
-                session.Host.Schedule(CountdownMilliseconds, () => StartBattle(room));
+                }
+                Ready(session.Host, room);
             }
             else if (room.Info.m_roomState == ROOM_STATE.BATTLE_READY || room.Info.m_roomState == ROOM_STATE.PLAYING)
             {
@@ -344,6 +320,16 @@ namespace Server
             {
                 SendResult(room, me);
             }
+        }
+
+        static void Ready(ServerHost host, HostRoom room)
+        {
+            if (room.Info.m_roomState != ROOM_STATE.LOADING)
+                return;
+            room.Info.m_roomState = ROOM_STATE.BATTLE_READY;
+            Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.BATTLE_READY, m_value = CountdownMilliseconds });
+            Send(room, ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
+            host.Schedule(CountdownMilliseconds, () => StartBattle(host, room));
         }
 
         static RespawnInfo Respawn(HostActor actor)
@@ -364,7 +350,7 @@ namespace Server
             };
         }
 
-        static void StartBattle(HostRoom room)
+        static void StartBattle(ServerHost host, HostRoom room)
         {
             if (room.Info.m_roomState != ROOM_STATE.BATTLE_READY)
                 return;
@@ -374,14 +360,7 @@ namespace Server
                 actor.Info.m_actorRoomState = ACTOR_ROOM_STATE.PLAYING;
             Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.PLAYING, m_value = 0 });
             Send(room, ELRATIA_Protocol.HS_C_START_BATTLE, StartPacket(room));
-            Session(room).Host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(room));
-        }
-
-        static ServerSession Session(HostRoom room)
-        {
-            foreach (ServerSession session in room.Sessions())
-                return session;
-            return null;
+            host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(room));
         }
 
         /// <summary>
@@ -413,8 +392,15 @@ namespace Server
                 }
             }
             room.Info.m_roomState = ROOM_STATE.RESULT;
-            if (room.Match != null)
-                room.Match.Started = false;
+            foreach (HostActor actor in room.Actors)
+            {
+                if (actor.Account != null && actor.Account.Match == room.Match)
+                {
+                    actor.Account.Match = null;
+                    actor.Account.MatchingState = MATCHING_STATE.INIT;
+                    actor.Account.Ready = false;
+                }
+            }
         }
 
         static ushort Total(HostActor actor)
@@ -500,6 +486,7 @@ namespace Server
         [Handler(30123)]
         static void RequestBattleResult(ServerSession session, PKT_C_HS_REQUEST_BATTLE_RESULT req)
         {
+            Attach(session);
             HostActor actor;
             if (!ms_actorOf.TryGetValue(session, out actor))
                 return;
@@ -532,6 +519,7 @@ namespace Server
                 viewed.Viewers.Remove(session);
                 ms_viewing.Remove(session);
             }
+            Attach(session);
             HostActor actor;
             if (!ms_actorOf.TryGetValue(session, out actor))
                 return;
@@ -879,6 +867,7 @@ namespace Server
         [Handler(30117)]
         static void ChangePreset(ServerSession session, PKT_C_HS_CHANGE_PRESET req)
         {
+            Attach(session);
             HostActor actor;
             if (!ms_actorOf.TryGetValue(session, out actor))
                 return;
@@ -902,6 +891,7 @@ namespace Server
         [Handler(30118)]
         static void ChangePlayerItem(ServerSession session, PKT_C_HS_CHANGE_PLAYER_ITEM req)
         {
+            Attach(session);
             HostActor actor;
             if (!ms_actorOf.TryGetValue(session, out actor))
                 return;
