@@ -16,7 +16,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		// Only outside replay in CTF: records when a shooter hit the holder of its own team's
 		// flag, so a later buff on that carrier can check how recent the attack was (see
 		// Handle_HS_C_SPAWN_BUFF).
-		if (!this.IsReplayMode && this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF && shooter != null && XAttrFlag.GetFlagHolder(shooter.TeamType) == target && this.m_HighScoreInfo.FlagHolderAttacker.ContainsKey(target.TeamType))
+		if (!this.IsReplayMode && this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM && shooter != null && XAttrFlag.GetFlagHolder(shooter.TeamType) == target && this.m_HighScoreInfo.FlagHolderAttacker.ContainsKey(target.TeamType))
 		{
 			this.m_HighScoreInfo.FlagHolderAttacker[target.TeamType][shooter.index] = DateTime.Now;
 		}
@@ -28,9 +28,9 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		// Any damage packet that leaves hp at zero or below counts as a death here, whether or not
 		// isKillDamage is set.
-		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF && pkt.m_currentHp <= 0)
+		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM && pkt.m_currentHp <= 0)
 		{
-			XUIIngameController_Mode_TFM xUIIngameController_Mode_TFM = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE_TDM) as XUIIngameController_Mode_TFM;
+			XUIIngameController_Mode_TFM xUIIngameController_Mode_TFM = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_TFM) as XUIIngameController_Mode_TFM;
 			if (xUIIngameController_Mode_TFM != null)
 			{
 				xUIIngameController_Mode_TFM.UpdateExtraDeath_TFM();
@@ -47,7 +47,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			XEntityManager.Instance.recordList[target.index] = value;
 			// A death resets the victim's kill combo to zero.
 			this.m_HighScoreInfo.killComboList[target.index] = 0;
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -57,13 +57,13 @@ public partial class BSM_NetClient : MonoBehaviour
 
 	public void Handle_HS_C_GAME_SCORE(RenleVex.PKT_HS_C_GAME_SCORE pkt)
 	{
-		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 		if (xUIIngameController != null)
 		{
 			xUIIngameController.UpdateScore(pkt.m_redTeamScore, pkt.m_blueTeamScore);
 		}
 		// In CTF a score change cancels any in-progress use on every flag map object.
-		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.CTF)
+		if (this.gameMode == TypeDefine.DEFINE_GAME_MODE.TFM)
 		{
 			for (int i = 0; i < XGroup.Instance.mapObjects.Length; i++)
 			{
@@ -84,20 +84,19 @@ public partial class BSM_NetClient : MonoBehaviour
 	{
 		switch (this.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-		case TypeDefine.DEFINE_GAME_MODE.DOM:
+		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			// Any valid extra-time state restarts the extra-time music, even when the occupation
 			// object is missing below.
-			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.INVALID)
+			if (extraTimeState != TypeDefine.OCCUPYING_EXTRATIME_STATE.NONE)
 			{
-				XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_024, 0.5f);
+				XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Overtime_BGM, 0.5f);
 			}
 			if (XGroup.Instance.occupation == null)
 			{
 				return;
 			}
 			XGroup.Instance.occupation.OnChangeOccupyingControl(state);
-			XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+			XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 			if (xUIIngameController != null)
 			{
 				xUIIngameController.SetControlChange(state, extraTimeState);
@@ -142,13 +141,13 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			XEntityController.Instance.ChangeViewEntity(XEntityController.Entity.index);
 		}
-		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE);
+		XUIIngameController xUIIngameController = (XUIIngameController)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 		if (xUIIngameController != null)
 		{
 			xUIIngameController.SetVisible(false);
 			if (!this.IsReplayMode)
 			{
-				XUIIngameResult xUIIngameResult = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_BATTLE_RESULT) as XUIIngameResult;
+				XUIIngameResult xUIIngameResult = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.IngameResult) as XUIIngameResult;
 				xUIIngameResult.SetVisible(true);
 			}
 		}
@@ -156,7 +155,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		if (this.IsReplayMode)
 		{
 			XSceneManager.Instance.LoadScene(eSceneType.Lobby, true);
-			XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.SOUND_BGM_038, 0.5f);
+			XSoundManager.Instance.PlayBGM(TypeDefine.RESOURCE_CODE.Main_BGM, 0.5f);
 		}
 	}
 
@@ -207,7 +206,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity2.IsAI)
 		{
-			XActionManager.UseActionState((int)entity2.index, entity2.castingAction);
+			XActionManager.UseActionState(entity2.index, entity2.castingAction);
 		}
 		// Single-mode auto-fire repeats the same cast on every other valid actor.
 		if (this.SingleMode && XEntityManager.Instance.singleAutoFire)
@@ -222,7 +221,7 @@ public partial class BSM_NetClient : MonoBehaviour
 					XActionManager.PreActionState(entity3, action2);
 					if (entity2.myHero && XInputManager.gearButtonTouchID == -1)
 					{
-						XActionManager.UseActionState((int)entity3.index, entity3.castingAction);
+						XActionManager.UseActionState(entity3.index, entity3.castingAction);
 					}
 				}
 			}
@@ -238,7 +237,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_actorId);
 		if (entity != null && entity.IsMyObject)
 		{
-			XActionManager.CancelAction((int)pkt.m_actorId, false);
+			XActionManager.CancelAction(pkt.m_actorId, false);
 		}
 	}
 
@@ -391,9 +390,9 @@ public partial class BSM_NetClient : MonoBehaviour
 						{
 							if (entity.TeamType == entity2.TeamType)
 							{
-								if (row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.VALUE || row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.DURATION)
+								if (row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.HEAL || row.TYPE == TypeDefine.DEFINE_BUFF_TYPE.BUFF_TIME)
 								{
-									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.BUFF_PLAYER, 1);
+									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.HEAL, 1);
 									// Ally highlight applies only to value or duration buffs;
 									// enemy highlight only to buffs of class BUFF.
 									highScore += (float)row2.SCORE;
@@ -401,7 +400,7 @@ public partial class BSM_NetClient : MonoBehaviour
 							}
 							else if (row.CLASS == TypeDefine.BUFF_CLASS.BUFF)
 							{
-								row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.BUFF_ENEMY_PLAYER, 1);
+								row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.DEBUFF, 1);
 								highScore += (float)row2.SCORE;
 							}
 							// Mode bonuses apply only once some buff score has been earned.
@@ -409,14 +408,14 @@ public partial class BSM_NetClient : MonoBehaviour
 							{
 								switch (this.gameMode)
 								{
-								case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-									if (XGroup.Instance.occupation.IsInEntity((int)entity.index))
+								case TypeDefine.DEFINE_GAME_MODE.CONTROL:
+									if (XGroup.Instance.occupation.IsInEntity(entity.index))
 									{
-										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
+										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 										highScore += (float)row2.SCORE;
 									}
 									break;
-								case TypeDefine.DEFINE_GAME_MODE.CTF:
+								case TypeDefine.DEFINE_GAME_MODE.TFM:
 									if (entity.TeamType != entity2.TeamType && this.m_HighScoreInfo.FlagHolderAttacker[entity2.TeamType].ContainsKey(entity.index))
 									{
 										// Attacker entries older than 5 seconds are dropped when
@@ -436,7 +435,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		if (entity != null && 0f < highScore)
 		{
-			this.AddScore((int)entity.index, highScore);
+			this.AddScore(entity.index, highScore);
 		}
 	}
 
@@ -493,7 +492,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				break;
 			}
 			XEntityManager.Instance.recordList[pkt.m_actorId] = value;
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -546,7 +545,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_owner.m_id);
 			if (entity != null && entity.entityType == TypeDefine.OBJECT_TYPE.OBJECT)
 			{
-				(entity as XGearObject).AttackGearFx((int)pkt.m_actionId, (int)pkt.m_syncIndex);
+				(entity as XGearObject).AttackGearFx(pkt.m_actionId, pkt.m_syncIndex);
 			}
 		}
 	}
@@ -575,21 +574,21 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			return;
 		}
-		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESPAWN_ALLY_PASSIVE, 1);
+		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESURRECTION, 1);
 		float num = (float)row.SCORE;
 		switch (this.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.OCCUPATION:
-			if (XGroup.Instance.occupation.IsInEntity((int)xRootEntity.index))
+		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
+			if (XGroup.Instance.occupation.IsInEntity(xRootEntity.index))
 			{
-				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.OCCUPATION_IN_ENTITY, 1);
+				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
 				num += (float)row.SCORE;
 			}
 			break;
 		}
 		if (0f < num)
 		{
-			this.AddScore((int)xRootEntity.index, num);
+			this.AddScore(xRootEntity.index, num);
 		}
 	}
 
@@ -707,7 +706,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				}
 				i++;
 			}
-			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_INGAME_SCORE);
+			XUIBase uIUnit = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.BattleInfo);
 			if (uIUnit != null && uIUnit.Visible)
 			{
 				uIUnit.UpdateParam();
@@ -730,7 +729,7 @@ public partial class BSM_NetClient : MonoBehaviour
 
 	public void Handle_HS_C_OVERTIME_TDM_KILL_STATE(RenleVex.PKT_HS_C_OVERTIME_TDM_KILL_STATE pkt)
 	{
-		XUIIngameController_Mode_TDM xUIIngameController_Mode_TDM = (XUIIngameController_Mode_TDM)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_BATTLE_FFA);
+		XUIIngameController_Mode_TDM xUIIngameController_Mode_TDM = (XUIIngameController_Mode_TDM)XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController_TDM);
 		if (xUIIngameController_Mode_TDM != null)
 		{
 			xUIIngameController_Mode_TDM.UpdateExtraDeath(pkt.m_killState);

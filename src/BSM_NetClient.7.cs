@@ -8,7 +8,6 @@ using TypeDefine;
 using System.IO;
 using RenleVex;
 using CGS_Packet;
-using App;
 using System;
 using System.Text;
 using System.Security.Cryptography;
@@ -148,7 +147,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
         // m_timeTick comes from UtcNow ticks and doubles as the file name key.
-        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.LAST, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
+        ReplayInfo info = new ReplayInfo(DateTime.UtcNow.Ticks, replayRecord.gameType, gameResult.m_battleResult.m_result, REPLAY_DATA_TYPE.REPLAY, (int)replayRecord.TotalTimeDisplay, lastElo, (short)gameResult.m_gameReward.m_applyEloScore, null, true, true, XEntityManager.Instance.myInfo.m_presetList);
 
         AddLocalReplay(info);
 
@@ -210,9 +209,9 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 		// the match that set them.
 		if (ReplayType == REPLAY_DATA_TYPE.HIGHLIGHT)
 		{
-			HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_REPLAY_BEFORE_SECOND).SCORE;
-			HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_REPLAY_AFTER_SECOND).SCORE;
-			HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_MINIMUM_SCORE).SCORE;
+			HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR, 1).SCORE;
+			HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER, 1).SCORE;
+			HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE, 1).SCORE;
 		}
 
         if (isLocal)
@@ -350,7 +349,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         m_HighScoreInfo = new HIGHLIGHT_SCORE_INFO(); 
 
-        if (gameMode == DEFINE_GAME_MODE.TREASURE)
+        if (gameMode == DEFINE_GAME_MODE.TFM)
         {
             m_HighScoreInfo.FlagHolderAttacker = new Dictionary<TEAM, Dictionary<ushort, DateTime>>();
             m_HighScoreInfo.FlagHolderAttacker[TEAM.BLUE] = new Dictionary<ushort, DateTime>();
@@ -358,9 +357,9 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         }
 
 
-        HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_REPLAY_BEFORE_SECOND).SCORE;
-        HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_REPLAY_AFTER_SECOND).SCORE;
-		HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_MINIMUM_SCORE).SCORE;
+        HIGHLIGHT_RECORD_REPLAY_BEFORE_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_BEFOR, 1).SCORE;
+        HIGHLIGHT_RECORD_REPLAY_AFTER_SECOND = XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_AFTER, 1).SCORE;
+		HIGHLIGHT_MINIMUM_SCORE = (uint)XTableManager.TableHighlightObject.Get(HIGHLIGHTSCORE_CODE.HIGHLIGHT_SCORE, 1).SCORE;
 	}
 
     public void RestoreReplayInfo()
@@ -476,7 +475,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             IsReplayMode = false;
             XSceneManager.Instance.LoadScene(eSceneType.Lobby, true);
 
-            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.MUSIC_LOBBY);
+            XSoundManager.Instance.PlayBGM(RESOURCE_CODE.Main_BGM);
         }
 	}
 
@@ -604,7 +603,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             }
         }
 
-            XUIBase killLog = XUIManager.Instance.GetUIUnit(UI_CODE.BATTLE_LOG);
+            XUIBase killLog = XUIManager.Instance.GetUIUnit(UI_CODE.BattleInfo);
         if (killLog != null && killLog.Visible)
         {
             killLog.UpdateParam();

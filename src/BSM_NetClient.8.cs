@@ -1,19 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-using VallaVik;
 using System.Linq;
-using XTableDataSet;
 
-using TAG_ROOM = TagPacket.AG_ROOM;
-using TAG_AG = TagPacket.AG;
-using TAG_GS = TagPacket.GS;
-using TAG_HS = TagPacket.HS;
-using TAG_CA = TagPacket.CA;
-using TAG_AC = TagPacket.AC;
-using TAG_MOVE = TagPacket.MOVE;
-using TAG_MOTION = TagPacket.MOTION;
-using TAG_VIDEO = TagPacket.VIDEO;
 
 //-- Common
 using TYPE_DEFINE = TypeDefine;
@@ -71,7 +60,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                 {
                     // Flags are seeded only in capture-the-flag mode. In any other mode, flags are
                     // neither added to either list nor tracked.
-                    if (gameMode == TypeDefine.DEFINE_GAME_MODE.FLAG_CTF)
+                    if (gameMode == TypeDefine.DEFINE_GAME_MODE.TFM)
                     {
                         ushort flagIndex = 0;
                         TypeDefine.FLAG_STATE flagState = TypeDefine.FLAG_STATE.HOME;
@@ -565,7 +554,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             m_HighScoreInfo.BestScoreTime = playTime;
         }
 
-        XUIIngameController XUIIC = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME_CONTROLLER) as XUIIngameController;
+        XUIIngameController XUIIC = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
         if (XUIIC != null)
         {
             XUIIC.label_highScore.text = GetHighlightAllScoreText();

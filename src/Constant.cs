@@ -398,3 +398,20 @@ public enum eNcRoomerangReturnType
     ToCaster,
     AtCasterPosToReturn,
 }
+
+/// <summary>
+/// Item, buff and command levels the table lookups name; levels start at 1.
+/// </summary>
+public enum LEVEL
+{
+    ONE = 1,
+}
+
+/// <summary>
+/// Panel depths the tier flag is drawn at (XUpdateManager.SetTierFlag); Small is the one of list
+/// rows and small headers.
+/// </summary>
+public static class eTierFlagSize
+{
+    public const int Small = 25;
+}

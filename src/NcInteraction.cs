@@ -72,7 +72,7 @@ public class NcInteraction : NcEffectBehaviour
 				interValueList.RemoveAt(i);
 				continue;
 			}
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 				interValueList.RemoveAt(i);
@@ -133,7 +133,7 @@ public class NcInteraction : NcEffectBehaviour
 	/// </summary>
 	bool CheckAOECollider(NcInterValue interValue, out List<XAOEEntity> targets)
 	{
-		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.PATH)
+		if (interValue.cmdTable.AOE_TYPE != TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 		{
 			targets = null;
 			return false;
@@ -233,14 +233,14 @@ public class NcInteraction : NcEffectBehaviour
 			if (!CheckCondition(interVal))
 				continue;
 
-			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.BIND_FIRE)
+			if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR)
 			{
 				SetFire(m_updateValue.casterEntity, interVal);
 			}
 			else if (interVal.cmdTable.RESET_TARGET == 0)
 			{
 				if (m_updateValue.targetEntity == null
-				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				|| !m_updateValue.targetEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 				|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, m_updateValue.targetEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -267,7 +267,7 @@ public class NcInteraction : NcEffectBehaviour
 				{
 					target = list[j];
 					if (target == null || target.target == null
-						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+						|| !target.target.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 						|| !XActionManager.CheckTargetType(m_updateValue.casterEntity, target.target, interVal.cmdTable.TARGET))
 						continue;
 					// With OVERLAP_TARGET 0, targets in realTimeTarget are skipped.
@@ -320,8 +320,8 @@ public class NcInteraction : NcEffectBehaviour
 			commandTarget.m_target.m_id = target.target.index;
 			switch (interVal.cmdTable.TYPE)
 			{
-			case TypeDefine.DEFINE_COMMAND_TYPE.GRENADE:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.AOE1)
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE:
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1)
 				{
 
 					// Inside the AOE_2 radius (centimetres to metres) gives full damage; outside
@@ -336,8 +336,8 @@ public class NcInteraction : NcEffectBehaviour
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.GRENADE_FULL;
 				}
 				break;
-			case TypeDefine.DEFINE_COMMAND_TYPE.MELEE_ATTACK:
-				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.PATH)
+			case TypeDefine.DEFINE_COMMAND_TYPE.DMG_KNIFE:
+				if (interVal.cmdTable.AOE_TYPE == TypeDefine.DEFINE_AOE_TYPE.COLLIDER)
 					commandTarget.m_damageType = target.dmgType;
 				else
 					commandTarget.m_damageType = TypeDefine.DAMAGE_TYPE.KNIFE_BODY;
@@ -371,7 +371,7 @@ public class NcInteraction : NcEffectBehaviour
     /// here leave pos and rot as they are.
     /// </summary>
     public static void CheckTargetPos(int buffCode, short level, Transform effectTras, XRootEntity target, XValue value
-	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num)
+	, ref TypeDefine.Vector3D pos, ref TypeDefine.Vector3D rot, int num = 0)
     {
 		GameDesignData.BUFF_Table.Row buffTable = XTableManager.TableBuff.Get((TypeDefine.BUFF_CODE)buffCode, level);
 		if (buffTable == null)
@@ -379,7 +379,7 @@ public class NcInteraction : NcEffectBehaviour
 
 		switch (buffTable.TYPE)
 		{
-			case TypeDefine.BUFF_TYPE.ENGINE:
+			case TypeDefine.DEFINE_BUFF_TYPE.DASH:
 				int curveIdx = buffTable.EFFECT_VALUE_01;
 				float cumTime = 0f, dtCurve;
 				float totTime = buffTable.HOLDING_TIME * 0.001f;
@@ -421,7 +421,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(cumPos);
 				rot = GameDesignDataExtend.ToVector3D(target.transform.rotation.eulerAngles);
 				break;
-			case TypeDefine.BUFF_TYPE.KNOCK_BACK:
+			case TypeDefine.DEFINE_BUFF_TYPE.KNOCKBACK:
 				int knockBackCurveIdx = buffTable.EFFECT_VALUE_01;
 				float knockBackCumTime = 0f, knockBackDtCurve;
 				float knockBackTotTime = buffTable.HOLDING_TIME * 0.001f;
@@ -444,7 +444,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(knockBackTargetPos);
 				rot = GameDesignDataExtend.ToVector3D(effectTras.rotation.eulerAngles);
 				break;
-		case TypeDefine.BUFF_TYPE.ACTION_REACTION:
+		case TypeDefine.DEFINE_BUFF_TYPE.PULLING_EFFECT:
 			int reactionCurveIdx = buffTable.EFFECT_VALUE_01;
 			float reactionCumTime = 0f, reactionDtCurve;
 			float reactionTotTime = buffTable.HOLDING_TIME * 0.001f;
@@ -471,7 +471,7 @@ public class NcInteraction : NcEffectBehaviour
 				pos = GameDesignDataExtend.ToVector3D(reactionTargetPos);
 			rot = GameDesignDataExtend.ToVector3D(target.transform.rotation.eulerAngles);
 			break;
-		case TypeDefine.BUFF_TYPE.DROP_ATTACK:
+		case TypeDefine.DEFINE_BUFF_TYPE.WARP:
 				Vector3 droppedPosition;
 				// The slot index picks a fixed spot in front of the drop origin: 2 m ahead, 3 m
 				// ahead, then 1 m left or right. Index 3 and above all share the right-hand spot.
@@ -504,7 +504,7 @@ public class NcInteraction : NcEffectBehaviour
 				rot = GameDesignDataExtend.ToVector3D(value.OriRotation.eulerAngles);
 
 				break;
-			case TypeDefine.BUFF_TYPE.BACK_HIT:
+			case TypeDefine.DEFINE_BUFF_TYPE.BLINK:
 				Vector3 backHitPos;
 				if (buffTable.EFFECT_VALUE_02 == (int)TypeDefine.MOVE_REF_TYPE.MOVE_DIR)
 				{
@@ -581,7 +581,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (results.Find((XFireTarget x) => x.target == rootEntity) != null)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 
@@ -617,7 +617,7 @@ public class NcInteraction : NcEffectBehaviour
 				if (rootEntity == null || rootEntity.myHero)
 					continue;
 
-				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.REACTION)
+				if (!rootEntity.IsAptTarget(interVal.cmdTable.ACTION == TypeDefine.ACTION_CODE.AED)
 					|| !XActionManager.CheckTargetType(caster, rootEntity, interVal.cmdTable.TARGET))
 					continue;
 

@@ -60,7 +60,7 @@ public class XActionManager : MonoBehaviour {
     }
     public void LoadActionData()
     {
-        GameDesignData.RESOURCE_Table.Row resTable = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.RESOURCE_CODE_ACTION);
+        GameDesignData.RESOURCE_Table.Row resTable = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ACTION_DATA);
         load_t load = new load_t(gameObject, LoadActionList, resTable);
         XUpdateManager.Open(load);
     }
@@ -143,7 +143,7 @@ public class XActionManager : MonoBehaviour {
     /// </summary>
     public static bool PressAction(ushort casterID, GameDesignData.ITEM_Table.Row itemTable, GameDesignData.ACTION_Table.Row actionTable)
     {
-        if (actionTable == null || actionTable.TYPE != TypeDefine.ACTION_TYPE.ACTION_ACTIVE)
+        if (actionTable == null || actionTable.TYPE != TypeDefine.ACTION_TYPE.ACTIVE)
             return false;
 
         XActionProperty property = FindProperty(actionTable.CODE);
@@ -175,7 +175,7 @@ public class XActionManager : MonoBehaviour {
         // or cancelled.
         caster.castingAction.SetAction(itemTable.CODE, property, actionTable);
 
-        if (actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_RIFLE)
+        if (actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.NONE)
         {
             // Rifle action code 1 puts every weapon socket's shooter into manual shot mode and
             // sends nothing. UseActionState switches it back.
@@ -246,7 +246,7 @@ public class XActionManager : MonoBehaviour {
         bool isUse = false;
         switch ((int)caster.castingAction.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_AID:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     // Aid actions aim from the main camera and not from the caster, so they only
                     // make sense for the locally viewed player.
@@ -283,7 +283,7 @@ public class XActionManager : MonoBehaviour {
                     break;
                 }
 
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 {
                     XGearWeapon gear = null;
                     for (int i = 0; i < caster.gearSocket.Count; ++i)
@@ -336,10 +336,10 @@ public class XActionManager : MonoBehaviour {
         bool bCasted = false;
         switch ((int)action.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_INSTANT:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE:
                 bCasted = InstanceAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_AID:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     XRootEntity target = null;
                     // Same camera ray as IsUseAction, re-run at fire time, because the view may
@@ -373,13 +373,13 @@ public class XActionManager : MonoBehaviour {
                         bCasted = TargetAction(caster, target, action);
                 }
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_THROW:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.THROW:
                 bCasted = ThrowAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 bCasted = TriggerAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_CASTING:
+            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING:
                 bCasted = CastingAction(caster, action);
                 break;
         }
@@ -429,8 +429,8 @@ public class XActionManager : MonoBehaviour {
 
         // Remote casters using trigger or casting gear do not switch gear models; viewers and the
         // local object always do.
-        if (caster.myViewer || caster.IsMyObject || (castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_TRIGGER && 
-            castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_CASTING))
+        if (caster.myViewer || caster.IsMyObject || (castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER && 
+            castingAction.actionTable.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING))
             caster.SwitchGearWeapon(castingAction);
 
         if (caster.property != null)
@@ -459,7 +459,7 @@ public class XActionManager : MonoBehaviour {
 
         // The rifle case only ends manual shooting and clears the cast. No use packet is sent from
         // here.
-        if(castingAction.actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.GEAR_USE_RIFLE)
+        if(castingAction.actionTable.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.NONE)
         {
             for (int i = 0; i < caster.weaponSocket.Count; ++i)
             {
@@ -507,7 +507,7 @@ public class XActionManager : MonoBehaviour {
 
             // Fires immediately for AI, and for actions with neither an animation nor a
             // first-person weapon to wait on.
-            if (caster.IsAI || (castingAction.actionProperty.m_animState == TypeDefine.ANIM_STATE.NONE && castingAction.actionProperty.m_weapon1ST == null))
+            if (caster.IsAI || (castingAction.actionProperty.m_animState == eANIMATION_UPPER.NULL && castingAction.actionProperty.m_weapon1ST == null))
                 UseAction(caster.index);
         }
     }
@@ -643,13 +643,13 @@ public class XActionManager : MonoBehaviour {
         Bounds boundsAOE = new Bounds();
         switch ((int)aoetype)
         {
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_BOX:
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM_BOX:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                 // Bounds takes full size, not half-extents, so r_1 = 4 spans 2 units each side of
                 // the center.
                 boundsAOE = new Bounds(transform.position, new Vector3(r_1, r_2, r_3));
                 break;
-            case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_FIXED_TARGET:
+            case (int)TypeDefine.DEFINE_AOE_TYPE.POSITION:
                 return targetList;
         }
 
@@ -664,28 +664,28 @@ public class XActionManager : MonoBehaviour {
             {
                 // Sphere accepts every entity, and only the angle and wall checks below narrow it
                 // down.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_SPHERE:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR:
                     bSearch = true;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_CIRCLE:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
                 // Donut tests only the outer radius r_2. The inner radius is not applied here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_DONUT:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_2:
                     bSearch = CheckInBoundary(transform.position, target, r_2);
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_BOX:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
                 // Random never selects anyone here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.COLLIDER:
                     bSearch = false;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_RANDOM_BOX:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
 
-                case (int)TypeDefine.DEFINE_AOE_TYPE.AOE_FIXED:
+                case (int)TypeDefine.DEFINE_AOE_TYPE.NONE:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
 
@@ -695,10 +695,10 @@ public class XActionManager : MonoBehaviour {
 
             // Wall checks are skipped when the command pierces walls. Grenades are also blocked by
             // objects, see CheckPierceWall.
-            if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.USE_GRENADE)))
+            if (!bSearch || !CheckAngle(target.gameObject, transform, dot) || (!isPierceWall && !CheckPierceWall(transform.position, target, type == TypeDefine.DEFINE_COMMAND_TYPE.DMG_GRENADE)))
                 continue;
 
-            targetList.Add(new XAOEEntity(target));
+            targetList.Add(new XAOEEntity(target, TypeDefine.DAMAGE_TYPE.NONE));
         }
         return targetList;
     }
@@ -828,7 +828,7 @@ public class XActionManager : MonoBehaviour {
     {
         switch ((int)conditionType)
         {
-            case (int)TypeDefine.DEFINE_CONDITION_TYPE.CONDITION_DEATH:
+            case (int)TypeDefine.DEFINE_CONDITION_TYPE.PLAYER_DEAD:
                 if (target.IsDead != (conditionValue == 1f))
                     return false;
                 break;
@@ -862,7 +862,7 @@ public class XActionManager : MonoBehaviour {
         buffInter.caster = casterEntity;
         buffInter.targetPos = targetPos;
         buffInter.targetRot = targetRot;
-        buffInter.isPassive = actionType == TypeDefine.ACTION_TYPE.ACTION_PASSIVE;
+        buffInter.isPassive = actionType == TypeDefine.ACTION_TYPE.PASSIVE;
         buffInter.updateValue = MakeUpdateValue(target, casterEntity, 0, itemCode, (TypeDefine.ACTION_CODE)0, buffLevel);
 
         return buffInter;
@@ -871,7 +871,7 @@ public class XActionManager : MonoBehaviour {
     /// Builds the effect payload. Start and target positions are both the target's current
     /// position.
     /// </summary>
-    public static XValue MakeUpdateValue(XRootEntity target, XRootEntity casterEntity, ushort actionId, TypeDefine.ITEM_CODE itemCode, TypeDefine.ACTION_CODE code, short level)
+    public static XValue MakeUpdateValue(XRootEntity target, XRootEntity casterEntity, ushort actionId = 0, TypeDefine.ITEM_CODE itemCode = default, TypeDefine.ACTION_CODE code = default, short level = 0)
     {
         XValue updateValue = new XValue();
         updateValue.fxID = 2000;
@@ -991,7 +991,7 @@ public class XActionManager : MonoBehaviour {
     /// </summary>
     public static XActionActive ActionAdd(TypeDefine.ITEM_CODE itemCode, GameDesignData.ACTION_Table.Row actionTable, XRootEntity caster, ref TypeDefine.ActionTargetInfo targetInfo, ushort actionId = 0)
     {
-        if (actionTable == null || actionTable.TYPE == TypeDefine.ACTION_TYPE.ACTION_PASSIVE)
+        if (actionTable == null || actionTable.TYPE == TypeDefine.ACTION_TYPE.PASSIVE)
             return null;
 
         XActionProperty property = FindProperty(actionTable.CODE);
@@ -1038,7 +1038,7 @@ public class XActionManager : MonoBehaviour {
 
         // In online captain mode a use spends a charge, and the last one removes the gear from its
         // slot instead of starting a cooldown.
-        if(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.CaptainMode && caster.entityType == TypeDefine.OBJECT_TYPE.ACTOR && !BSM_NetClient.Instance.SingleMode)
+        if(BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.NONE && caster.entityType == TypeDefine.OBJECT_TYPE.ACTOR && !BSM_NetClient.Instance.SingleMode)
         {
             // Starts at slot 0, which stays in use when the table is not found among the equipped
             // actions.
@@ -1057,7 +1057,7 @@ public class XActionManager : MonoBehaviour {
             {
                 XEntity heroEntity = caster as XEntity;
                 if(heroEntity != null)
-                    heroEntity.ChangeGear(TypeDefine.ITEM_CODE.ITEM_CODE_NONE, 1, hero);
+                    heroEntity.ChangeGear(TypeDefine.ITEM_CODE.NONE, 1, hero);
             }
         }
         else

@@ -76,9 +76,9 @@ public class XBarrier : XGearObject
         {
             switch (tblItem.CODE)
             {
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_S1:	// shield
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_UPGRADE_S1:
-                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier, true);
+                case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
+                case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
+                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL, true);
                     if (hud != null && hud.loadedHUD != null)
                     {
                         DeactivebyTime dby = hud.loadedHUD.GetComponent<DeactivebyTime>();
@@ -149,9 +149,9 @@ public class XBarrier : XGearObject
         {
             switch (table.CODE)
             {
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_S1:	// shield
-                case TypeDefine.ITEM_CODE.OBJECT_BARRIER_UPGRADE_S1:
-                    XUIManager.Instance.HideHUD(XHud.Factory.eHUD.Gimmick_IngameIcon_Barrier);
+                case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
+                case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
+                    XUIManager.Instance.HideHUD((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL);
                     break;
             }
         }

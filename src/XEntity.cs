@@ -166,7 +166,7 @@ public class XEntity : XRootEntity
 
         if (null == table)
         {
-            table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.CHARACTER, 1);
+            table = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, 1);
         }
 
         // Gear Equipment.
@@ -188,7 +188,7 @@ public class XEntity : XRootEntity
             }
         }
 
-        bool isPartSelect = (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH_PART) || (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.GUN_GAME_PART);
+        bool isPartSelect = (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM_GEAR) || (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TDM_GEAR);
         // 캐릭터 직업 액션 넣기
         if (!isPartSelect && equipAction.Length > (int)XEntityController.eACTION_ID.CLASS_ACTION && table != null && table.CLASS_ACTION_ITEM != TypeDefine.ITEM_CODE.NONE)
         {
@@ -223,7 +223,7 @@ public class XEntity : XRootEntity
         // GodMode Effect
         if (null == godmodeEffect)
         {
-            TypeDefine.RESOURCE_CODE target_code = IsEnemy ? TypeDefine.RESOURCE_CODE.GODMODE_EFFECT_3RD_ENEMY : TypeDefine.RESOURCE_CODE.GODMODE_EFFECT_3RD_TEAM;
+            TypeDefine.RESOURCE_CODE target_code = IsEnemy ? TypeDefine.RESOURCE_CODE.EFF_GODMODE_RED : TypeDefine.RESOURCE_CODE.EFF_GODMODE_BLUE;
             GameDesignData.RESOURCE_Table.Row effectRes = XTableManager.TableResource.Get(target_code);
             if (null != effectRes)
             {
@@ -236,7 +236,7 @@ public class XEntity : XRootEntity
         var weaponTbl = (GameDesignData.ITEM_Table.Row)_value[3];
         if (null == weaponTbl)
         {
-            m_WeaponTable = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.WEAPON, 1);
+            m_WeaponTable = XTableManager.GetItemTable(TypeDefine.ITEM_CODE.M4A1, 1);
         }
         DataBegin(new object[] { m_WeaponTable });
         SetRenderer();
@@ -326,7 +326,7 @@ public class XEntity : XRootEntity
             XEntityController.ViewEntity = this;
 
             // 아군 체력 정보 표기 해주기
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.UpdateTopActorInfo();
         }
@@ -629,7 +629,7 @@ public class XEntity : XRootEntity
             //킬로그
             if (_shooter != null && _shooter.TeamType != this.TeamType) // 우호 공격으로 인한 죽음은 제외
             {
-                XUIIngameController uiContoller = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController uiContoller = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                 if (null != uiContoller)
                     uiContoller.deathInfo.AddKillInfo(_shooter, this);
             }
@@ -650,7 +650,7 @@ public class XEntity : XRootEntity
             {
                 case TypeDefine.DAMAGE_TYPE.GRENADE_FULL:
                 case TypeDefine.DAMAGE_TYPE.GRENADE_HALF:
-                    XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_GRENADE_HIT, true);
+                    XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_GRENADE, true);
                     break;
 
                 default:
@@ -767,7 +767,7 @@ public class XEntity : XRootEntity
         if (myViewer)
         {
             XUIManager.Instance.HideAllHUD();
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_DEATH, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_DEATH, true);
 
             var sc = property.cam_1st.GetComponent<UnityStandardAssets.ImageEffects.ScreenShot>();
             sc.enabled = false;
@@ -776,7 +776,7 @@ public class XEntity : XRootEntity
         // 죽었다면, Kill Log UI를 비활성화
         if (myHero)
         {
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
             {
                 uiController.SetKillLog((TypeDefine.ITEM_CODE)itemCode);
@@ -836,18 +836,18 @@ public class XEntity : XRootEntity
         status.HP = currentHP;
         UpdateHpUI();
 
-        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.HEAL);
+        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_COMMON_HEAL);
         if (null != tblRes)
         {
             load_t heal = new load_t(this.gameObject, LoadHitEffect, tblRes);
-            heal.Put("value", XActionManager.MakeUpdateValue(this, this));
+            heal.Put("value", XActionManager.MakeUpdateValue(this, this, 0, TypeDefine.ITEM_CODE.NONE, TypeDefine.ACTION_CODE.NONE, 1));
             XUpdateManager.Open(heal);
         }
 
         // 회복 알림
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_RECOVER, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_OVER_HEAL, true);
         }
     }
 
@@ -884,7 +884,7 @@ public class XEntity : XRootEntity
             XUIIngameController.FindTarget = null;
 
             // Wait Kill Log
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.DisableKillLog();
 
@@ -936,7 +936,7 @@ public class XEntity : XRootEntity
         {
             if (XEntityController.Instance != null && XEntityController.Instance.IsFixMove)
             {
-                XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                 if (null != uiController)
                     uiController.OnClickFixMove();
             }
@@ -955,7 +955,7 @@ public class XEntity : XRootEntity
 
     public override IEnumerator Revive(Vector3 pos, Vector3 rot, float maxhp, float hp, float exthp)
     {
-        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.AED_1);
+        GameDesignData.RESOURCE_Table.Row tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_AED_LOOP);
         if (null != tblRes)
         {
             load_t aed = new load_t(this.gameObject, LoadAedEffect, tblRes);
@@ -1023,7 +1023,7 @@ public class XEntity : XRootEntity
             XUIIngameController.FindTarget = null;
 
             // Wait Kill Log
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.DisableKillLog();
 
@@ -1041,7 +1041,7 @@ public class XEntity : XRootEntity
         status.HP = hp;
         UpdateHpUI();
 
-        tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.AED_2);
+        tblRes = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_AED_END);
         if (null != tblRes)
         {
             load_t aed = new load_t(this.gameObject, LoadAedEffect, tblRes);
@@ -1102,7 +1102,7 @@ public class XEntity : XRootEntity
 
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_REVIVE, true);
+            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_AED, true);
         }
 
         // The AED end effect is kept on for 1 s before the renderer flags are cleared.
@@ -1183,7 +1183,7 @@ public class XEntity : XRootEntity
 
         if (myViewer)
         {
-            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+            XUIIngameController uiController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
             if (null != uiController)
                 uiController.SetGearItem(gearTables);
         }
@@ -1472,7 +1472,7 @@ public class XEntity : XRootEntity
     // 캐릭터 레벨 변경
     public void ChangeCharacterLevel(short level)
     {
-        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TEAM_DEATH_MATCH_UP)
+        if (BSM_NetClient.Instance.gameMode != TypeDefine.DEFINE_GAME_MODE.TDM_GEAR)
             return;
 
         // If no row exists for this level, table becomes null.
@@ -1681,7 +1681,7 @@ public class XEntity : XRootEntity
                 if (null == buffLink || null == buffLink.buffTable || buffLink.buffTable.TYPE != TypeDefine.DEFINE_BUFF_TYPE.KNOCKBACK)
                     continue;
 
-                if (null == buffLink.caster || buffLink.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NON)
+                if (null == buffLink.caster || buffLink.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NONE)
                     continue;
 
                 var targetInfo = new List<TypeDefine.CommandTarget>();
@@ -1691,7 +1691,7 @@ public class XEntity : XRootEntity
 
                 BSM_NetClient.Instance.Sender.Send_Spawn_Buff((int)buffLink.buffTable.EFFECT_BUFF, (int)buffLink.itemCode,
                     new TypeDefine.ObjectInfo(buffLink.caster.entityType, buffLink.caster.index), GameDesignDataExtend.ToVector3D(this.transform.position), GameDesignDataExtend.ToVector3D(transform.rotation.eulerAngles), targetInfo, buffLink.buffTable.LEVEL,
-                    TypeDefine.ACTION_TYPE.CONTI, buffLink.buffID);
+                    TypeDefine.ACTION_TYPE.PASSIVE, buffLink.buffID);
             }
 
             bSendShockPacket = true;
@@ -1722,7 +1722,7 @@ public class XEntity : XRootEntity
         status.knockback = true;
         // A knockback whose buff has no EFFECT_BUFF starts with the flag already set, so hitting a
         // wall sends neither the buff spawn nor the stop.
-        bSendShockPacket = (interVal.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NON);
+        bSendShockPacket = (interVal.buffTable.EFFECT_BUFF == TypeDefine.BUFF_CODE.NONE);
 
         skillSpeed = 0f;
         knockbackDestPos = interVal.targetPos;
@@ -1818,7 +1818,7 @@ public class XEntity : XRootEntity
 
         this.FixTransform(interVal.targetPos, interVal.targetRot);
 
-        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ENTITY_WARP);
+        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_TELEPORT_AFTER);
         if (null == res) return;
         
         load_t warp = new load_t(this.gameObject, LoadWarpEffect, res);
@@ -1837,7 +1837,7 @@ public class XEntity : XRootEntity
 
         this.FixTransform(interVal.targetPos, interVal.targetRot);
 
-        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.ENTITY_WARP);
+        GameDesignData.RESOURCE_Table.Row res = XTableManager.TableResource.Get(TypeDefine.RESOURCE_CODE.EFF_TELEPORT_AFTER);
         if (null == res) return;
 
         load_t warp = new load_t(this.gameObject, LoadWarpEffect, res);
@@ -1870,11 +1870,11 @@ public class XEntity : XRootEntity
         // under 135 the side effect, and anything else the back effect.
         float dt = Vector3.Angle(dir, fwd);
         if (dt < 45f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_FRONT, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG1, true);
         else if (dt < 135f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_SIDE, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG2, true);
         else
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.HUD_STUN_BACK, true);
+            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG3, true);
 
         if (null != loaded && null != loaded.loadedHUD)
         {

@@ -9,6 +9,17 @@ public class XEntityController : MonoBehaviour
 {
     public static XEntityController Instance { get; set; }
 
+    /// <summary>
+    /// Action slots of an entity (actionCoolTime, equipAction): the two gear slots, then the slot of
+    /// the character's class action.
+    /// </summary>
+    public enum eACTION_ID
+    {
+        GEAR_01,
+        GEAR_02,
+        CLASS_ACTION,
+    }
+
     void Awake()
     {
         Instance = this;
@@ -624,7 +635,7 @@ public class XEntityController : MonoBehaviour
         if (BSM_NetClient.Instance.IsReplayMode)
             return;
 
-        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.tutorial)
+        if (BSM_NetClient.Instance.gameMode == TypeDefine.DEFINE_GAME_MODE.TUTORIAL)
             return;
 
         // Sends position at most once per SendMoveTerm (0.1 s, about 10 per second). Dead
@@ -766,7 +777,7 @@ public class XEntityController : MonoBehaviour
                     }
                 }
 
-                XUIBase uiBase = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME);
+                XUIBase uiBase = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController);
 
                 if (uiBase != null)
                 {
@@ -831,7 +842,7 @@ public class XEntityController : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.F1))
             {
-                XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
 
                 if (!BSM_NetClient.Instance.SingleMode || XObserver.Instance == null)
                 {
@@ -851,7 +862,7 @@ public class XEntityController : MonoBehaviour
             {
                 if (!BSM_NetClient.Instance.SingleMode)
                 {
-                    XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.INGAME) as XUIIngameController;
+                    XUIIngameController _ingameController = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) as XUIIngameController;
                     if (_ingameController != null)
                     {
                         // 3인칭으로 보기 

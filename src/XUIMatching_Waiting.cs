@@ -113,7 +113,7 @@ public class XUIMatching_Waiting : XUIBase
 				label_MapName.text = map.MAP_NAME.GetLocalize();
 				// isUsePresetChange is only assigned when the map row exists, so a missing map
 				// keeps the value from the previous visit.
-				isUsePresetChange = map.PRESET_USE != MAP_PRESET_USE.NOT_USE;
+				isUsePresetChange = map.PRESET_USE != MAP_PRESET_USE.OFF;
 				var resData = XTableManager.TableResource.Get(map.MAP_ICON);
 				if (resData != null)
 				{
@@ -260,7 +260,7 @@ public class XUIMatching_Waiting : XUIBase
 		// each hanger.
 		if (InfoPrefab == null)
 		{
-			InfoPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_MATCHING_STAT_INLINE_INFO, transform).gameObject;
+			InfoPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.NONE, transform).gameObject;
 			InfoPrefab.SetActive(false);
 		}
 
@@ -285,7 +285,7 @@ public class XUIMatching_Waiting : XUIBase
 		}
 
 		// The template stays in InfoPrefab; only the manager's registration is dropped.
-		XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.UI_MATCHING_STAT_INLINE_INFO);
+		XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.NONE);
 
 		BSM_NetClient.Instance.Sender.Send_WaitRoomPresetChange(MyIngamePreset);
 

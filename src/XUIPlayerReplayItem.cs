@@ -57,7 +57,7 @@ public class XUIPlayerReplayItem : XUIBase
         // Positive scores get an explicit plus sign; zero and negative print as they are.
         label_addScore.text = (0 < info.m_eloScore) ? "+" + info.m_eloScore.ToString() : info.m_eloScore.ToString();
 
-        XUpdateManager.SetBadgeTexture(ICON_TYPE.ICON_TYPE_PROFILE, XUIPlayerProfile.selectProfile.m_profileIcon, texture_badge);
+        XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, XUIPlayerProfile.selectProfile.m_profileIcon, texture_badge);
 
         // Both preset panels are set only when at least two presets exist; otherwise they keep
         // what they showed before.
@@ -128,7 +128,7 @@ public class XUIPlayerReplayItem : XUIBase
         if(m_isLocal == true)
         {
             BSM_NetClient.Instance.RemoveLocalReplay(m_Info);
-            XUIBase popup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.UI_CODE_MESAGE_POPUP);
+            XUIBase popup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.NONE);
             if(popup != null)
             {
                 popup.UpdateParam();

@@ -61,7 +61,7 @@ public class XUIRank : XUIBase
 	/// <summary>
 	/// 현재 서버에서 정보받은 순위 정보
 	/// </summary>
-	public static PKT_GS_C_GET_RANK_LIST rankData = null;
+	public static PKT_GS_C_GET_RANK_LIST rankData;
 	/// <summary> Button을 클릭한 UI를 표시할 수 있게 내부적으로 가지고 있는 Button의 타입입니다.</summary>
 	private int selectType;
 
@@ -292,7 +292,7 @@ public class XUIRank : XUIBase
 	public void OnClickClose()
 	{
 		this.SetVisible(false);
-		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_CODE_LOBBY, true);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Lobby, true);
 	}
 
 	/// <summary>
@@ -335,9 +335,9 @@ public class XUIRank : XUIBase
 			BSM_NetClient.Instance.Sender.Send_GetRankList((ushort)min,
 															(ushort)max,
 															GAME_TYPE.NORMAL,
-															DEFINE_GAME_MODE.DEFINE_GAME_MODE_CONTROL_DESTROY,
+															DEFINE_GAME_MODE.CONTROL,
 															XEntityManager.Instance.GetLastProfile.m_seasonID,
-															TypeDefine.COUNTRYCODE_CODE.COUNTRYCODE_NONE,
+															TypeDefine.COUNTRYCODE_CODE.NONE,
 															XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID);
 		}
 	}

@@ -42,14 +42,14 @@ public class XUISocialClanFriendItem : XUIBase
 
 		if(iconProfile != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ProfilIE, friendInfo.m_profileIcon, iconProfile);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.PROFILE, friendInfo.m_profileIcon, iconProfile);
 		}
 
 		txtNickName.text = friendInfo.m_nickName;
 
 		if(iconClan != null)
 		{
-			XUpdateManager.SetBadgeTexture(ICON_TYPE.ClanMark, friendInfo.m_clanMark, iconClan);
+			XUpdateManager.SetBadgeTexture(ICON_TYPE.CLAN, friendInfo.m_clanMark, iconClan);
 		}
 
 		// A clan ID of zero means no clan, so the clan name label is hidden for friends outside
@@ -125,13 +125,13 @@ public class XUISocialClanFriendItem : XUIBase
 	/// </summary>
 	public void OnClickFriendProfile()
 	{
-		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.FRIEND_POPUP);
+		XUIBase friendPopup = XUIManager.Instance.GetUIUnit(UI_CODE.Social);
 		if(friendPopup != null)
 		{
 			friendPopup.gameObject.SetActive(false);
 		}
-		XUIManager.Instance.SetVisible(UI_CODE.PLAYER_PROFILE, true);
-		XUIPlayerProfile.exitUI = UI_CODE.FRIEND_POPUP;
+		XUIManager.Instance.SetVisible(UI_CODE.PlayerProfile, true);
+		XUIPlayerProfile.exitUI = UI_CODE.Social;
 		BSM_NetClient.Instance.Sender.Send_Get_Profile(selectFriend.m_playerID);
 	}
 }

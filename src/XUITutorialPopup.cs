@@ -34,6 +34,15 @@ public class XUITutorialPopup : XUIBase
 	private GameObject objBtnAccept = null;
 	public static uint nextTutorialIndex = 0;
 
+	/// <summary>
+	/// Tutorial steps the game itself saves: GAME_PLAY is the step shown on the result screen after
+	/// the tutorial match.
+	/// </summary>
+	public enum StepIndex : uint
+	{
+		GAME_PLAY = 1008,
+	}
+
 	// Use this for initialization
 	void Start ()
 	{
@@ -73,7 +82,7 @@ public class XUITutorialPopup : XUIBase
 
 		for( int i = 0; i < objNext.Length; i++ )
 		{
-			objNext[i].SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.YES );
+			objNext[i].SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.ON );
 		}
 
 		transDialogue = null;
@@ -93,10 +102,10 @@ public class XUITutorialPopup : XUIBase
 
 		switch( (int)tblTutorial.PANEL_TYPE )
 		{
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.IMAGE:
+		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.MAIN:
 			{
 				imagePanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
-				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NULL )
+				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NONE )
 				{
 					GameDesignData.RESOURCE_Table.Row tbl = XTableManager.TableResource.Get( tblTutorial.GUIDE_IMG );
 
@@ -112,7 +121,7 @@ public class XUITutorialPopup : XUIBase
 				cutPanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
 			}break;
 
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.DIALOG:
+		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.SUB:
 			{
 				if( childPanel != null )
 				{
@@ -136,7 +145,7 @@ public class XUITutorialPopup : XUIBase
 
 	void ShowMainPanel()
 	{
-		imagePanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.IMAGE );
+		imagePanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.MAIN );
 		cutPanel.objParent.SetActive( tblTutorial.PANEL_TYPE == TypeDefine.TUTORIAL_PANEL_TYPE.CUT );
 
 		objBtnAccept = null;
@@ -154,11 +163,11 @@ public class XUITutorialPopup : XUIBase
 			}
 		}
 
-		btnTouch.SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.YES );
-		objBlock.SetActive( tblTutorial.USE_BLOCK_SCREEN == TypeDefine.TUTORIAL_USE_BLOCK_SCREEN.YES );
+		btnTouch.SetActive( tblTutorial.USE_TAB_BUTTON == TypeDefine.TUTORIAL_USE_TAB_BUTTON.ON );
+		objBlock.SetActive( tblTutorial.USE_BLOCK_SCREEN == TypeDefine.TUTORIAL_USE_BLOCK_SCREEN.ON );
 		for( int i = 0; i < btnSkip.Length; i++ )
 		{
-			btnSkip[i].SetActive( tblTutorial.SIKP_INSERT_INDEX == TypeDefine.TUTORIAL_SIKP_INSERT_INDEX.YES );
+			btnSkip[i].SetActive( tblTutorial.SIKP_INSERT_INDEX == TypeDefine.TUTORIAL_SIKP_INSERT_INDEX.ON );
 		}
 
 		tutorialPanel.SetActive( true );
@@ -176,7 +185,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while( uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -186,7 +195,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiinven = null;
 				while( uiinven == null )
 				{
-					uiinven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiinven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 				yield return new WaitForSeconds(0.5f);
@@ -197,7 +206,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardUpgrade uiUpgrade = null;
 				while( uiUpgrade == null )
 				{
-					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_UPGRADE) as XUICardUpgrade;
+					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardUpgrade) as XUICardUpgrade;
 					yield return null;
 				}
 
@@ -210,7 +219,7 @@ public class XUITutorialPopup : XUIBase
 				while(uiUpgrade.Visible)
 					yield return null;
 
-				XUIAccountLevelUp uiLevelup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_ACCOUNT_LEVELUP) as XUIAccountLevelUp;
+				XUIAccountLevelUp uiLevelup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.PopupExpUp) as XUIAccountLevelUp;
 				while(uiLevelup != null && uiLevelup.Visible)
 					yield return null;
 
@@ -223,7 +232,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Group uiGroup = null;
 				while( uiGroup == null )
 				{
-					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_GROUP) as XUIMatching_Group;
+					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 					yield return new WaitForSeconds(0.1f);
 				}
 			}break;
@@ -233,7 +242,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResult uiResult = null;
 				while( uiResult == null )
 				{
-					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.XUI_RESULT ) as XUIResult;
+					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.OutgameResult ) as XUIResult;
 					yield return new WaitForSeconds(0.1f);
 				}
 
@@ -260,8 +269,8 @@ public class XUITutorialPopup : XUIBase
 		case 1014:
 			{
 				// No wait loop here, so the lobby must already exist when this step starts.
-				XUILobby uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
-				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.ORANGE_BOX )
+				XUILobby uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
+				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.TUTORIAL_REWARD )
 				{
 					// If slot 0 holds no orange box, the box steps are skipped by showing step
 					// 1016 at once, and ShowMainPanel is never called for this step.
@@ -276,7 +285,7 @@ public class XUITutorialPopup : XUIBase
 			XUIInventory uiInventory = null;
 			while( uiInventory == null )
 			{
-				uiInventory = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+				uiInventory = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 				yield return new WaitForSeconds(0.1f);
 			}
 
@@ -313,7 +322,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby1 = null;
 				while (uiLobby1 == null )
 				{
-					uiLobby1 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby1 = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 				uiLobby1.OnClickCompetitiveBattle();
@@ -329,7 +338,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Group uiGroup = null;
 				while (uiGroup == null )
 				{
-					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_GROUP) as XUIMatching_Group;
+					uiGroup = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Group) as XUIMatching_Group;
 					yield return null;
 				}
 
@@ -343,7 +352,7 @@ public class XUITutorialPopup : XUIBase
 				XUIMatching_Waiting uiWait = null;
 				while (uiWait == null )
 				{
-					uiWait = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_MATCHING_WAITING) as XUIMatching_Waiting;
+					uiWait = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.WaitingRoom) as XUIMatching_Waiting;
 					yield return null;
 				}
 
@@ -365,7 +374,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResultRedBlue uiRedBlue = null;
 				while( uiRedBlue == null )
 				{
-					uiRedBlue = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_RESULT_REDBLUE) as XUIResultRedBlue;
+					uiRedBlue = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.ResultRedBlue) as XUIResultRedBlue;
 					yield return null;
 				}
 
@@ -373,7 +382,7 @@ public class XUITutorialPopup : XUIBase
 
 				// The next step waits until the result info screen is visible, because step 1009
 				// presses its exit button.
-				while( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_RESULT_INFO) == false )
+				while( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.RESULT_INFO) == false )
 				{
 					yield return new WaitForSeconds(0.1f);
 				}
@@ -384,7 +393,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResultInfo uiMVP = null;
 				while (uiMVP == null )
 				{
-					uiMVP = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_RESULT_INFO) as XUIResultInfo;
+					uiMVP = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.RESULT_INFO) as XUIResultInfo;
 					yield return null;
 				}
 
@@ -396,7 +405,7 @@ public class XUITutorialPopup : XUIBase
 				XUIResult uiResult = null;
 				while( uiResult == null )
 				{
-					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.XUI_RESULT ) as XUIResult;
+					uiResult = XUIManager.Instance.GetUIUnit( TypeDefine.UI_CODE.OutgameResult ) as XUIResult;
 					yield return null;
 				}
 				
@@ -410,13 +419,13 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
 				// Same orange-box check as PreAction step 1014; on a miss the chain continues from
 				// row 1016's NEXT_INDEX, so the box steps are bypassed.
-				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.ORANGE_BOX )
+				if( uiLobby.boxSlot[0] == null || uiLobby.boxSlot[0].selectTable == null || uiLobby.boxSlot[0].selectTable.CODE != TypeDefine.REWARD_CODE.TUTORIAL_REWARD )
 				{
 					tmpTable = XTableManager.TableTutorial.Get(1016); // 처음 오픈 시 해당 상자가 없을 경우는 튜토리얼을 다음으로 진행시킴
 				}
@@ -427,7 +436,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -440,7 +449,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -466,7 +475,7 @@ public class XUITutorialPopup : XUIBase
 				XUILobby uiLobby = null;
 				while (uiLobby == null )
 				{
-					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_LOBBY) as XUILobby;
+					uiLobby = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Lobby) as XUILobby;
 					yield return null;
 				}
 
@@ -479,7 +488,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -497,7 +506,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -510,7 +519,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -522,7 +531,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardDetail uiInfo = null;
 				while (uiInfo == null )
 				{
-					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_DETAIL) as XUICardDetail;
+					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
 					yield return null;
 				}
 
@@ -534,7 +543,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardUpgrade uiUpgrade = null;
 				while (uiUpgrade == null )
 				{
-					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_UPGRADE) as XUICardUpgrade;
+					uiUpgrade = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardUpgrade) as XUICardUpgrade;
 					yield return null;
 				}
 
@@ -546,7 +555,7 @@ public class XUITutorialPopup : XUIBase
 				XUICardDetail uiInfo = null;
 				while (uiInfo == null )
 				{
-					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_CARD_DETAIL) as XUICardDetail;
+					uiInfo = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.CardDetail) as XUICardDetail;
 					yield return null;
 				}
 
@@ -558,7 +567,7 @@ public class XUITutorialPopup : XUIBase
 				XUIInventory uiInven = null;
 				while (uiInven == null )
 				{
-					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.XUI_INVENTORY) as XUIInventory;
+					uiInven = XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.Inventory) as XUIInventory;
 					yield return null;
 				}
 
@@ -583,9 +592,9 @@ public class XUITutorialPopup : XUIBase
 
 		com.adjust.sdk.AdjustEvent adEvent = new com.adjust.sdk.AdjustEvent("ADJUST_EVENT_TOKEN_TUTORIAL_FINISH");
 		com.adjust.sdk.Adjust.trackEvent(adEvent);
-		if( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.XUI_LOBBY) && XUpdateManager.Instance.notice )
+		if( XUIManager.Instance.GetVisible(TypeDefine.UI_CODE.Lobby) && XUpdateManager.Instance.notice )
 		{
-			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.XUI_GAME_NOTICE_POPUP, true);
+			XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Notice, true);
 		}
 	}
 

@@ -262,7 +262,7 @@ public class XWeapon : X1st
 
 		if(hideObjectAtFire != null && hideObjectAtFire.Length > 0)
 		{
-			XValue value = XActionManager.MakeUpdateValue( parentEntity, parentEntity, updateValue.IS_GRAPHIC_WEAPON, ITEM_CODE.NONE, ACTION_CODE.NONE, 0 );
+			XValue value = XActionManager.MakeUpdateValue( parentEntity, parentEntity, 0, ITEM_CODE.NONE, ACTION_CODE.NONE, 0 );
 			for(int i = 0; i < hideObjectAtFire.Length; i++)
 			{
 				hideObjectAtFire[i].SendMessage( "UpdateValue", value, SendMessageOptions.DontRequireReceiver );
@@ -288,7 +288,7 @@ public class XWeapon : X1st
 	/// Expects value as inaccuracy, range and force as float and shootcount as int; a different
 	/// boxed type throws an invalid cast.
 	/// </summary>
-	public void Begin(object[] value)
+	public void Begin(params object[] value)
 	{
 		if( raycastFire == null)
 		{
