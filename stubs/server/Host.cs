@@ -80,6 +80,8 @@ namespace Server
         static readonly Dictionary<ulong, HostRoom> ms_rooms = new Dictionary<ulong, HostRoom>();
         static readonly Dictionary<ServerSession, HostActor> ms_actorOf = new Dictionary<ServerSession, HostActor>();
         static readonly Dictionary<ServerSession, HostRoom> ms_viewing = new Dictionary<ServerSession, HostRoom>();
+        // The actor a connection left a battle as, for the result it may ask for afterwards.
+        static readonly Dictionary<ServerSession, HostActor> ms_leftActor = new Dictionary<ServerSession, HostActor>();
         static MAP_OBJECT_Table ms_mapObject;
         static GAMEMODEVALUE_Table ms_modeValue;
 
@@ -239,10 +241,16 @@ namespace Server
         /// </summary>
         static void Attach(ServerSession session)
         {
-            if (ms_actorOf.ContainsKey(session) || ms_viewing.ContainsKey(session))
-                return;
             Account account = session.Account;
-            if (account == null)
+            HostActor mapped;
+            if (ms_actorOf.TryGetValue(session, out mapped))
+            {
+                // A new battle of the same connection replaces the finished one.
+                if (account == null || account.Match == null || !account.Match.Started || RoomOfActor(mapped).Match == account.Match)
+                    return;
+                ms_actorOf.Remove(session);
+            }
+            if (ms_viewing.ContainsKey(session) || account == null)
                 return;
             long target;
             if (ms_viewTarget.TryGetValue(account, out target))
@@ -460,8 +468,13 @@ namespace Server
 
         static void SendResult(HostRoom room, HostActor actor)
         {
+            SendResult(room, actor, actor.Session);
+        }
+
+        static void SendResult(HostRoom room, HostActor actor, ServerSession session)
+        {
             Reward reward;
-            if (actor.Session == null || !ms_rewards.TryGetValue(actor, out reward))
+            if (session == null || !ms_rewards.TryGetValue(actor, out reward))
                 return;
             List<PlayerEloScoreSync> elo = new List<PlayerEloScoreSync>();
             foreach (HostActor each in room.Actors)
@@ -469,7 +482,7 @@ namespace Server
                 if (each.Account != null)
                     elo.Add(new PlayerEloScoreSync(each.Account.PlayerID, each.Account.EloScore));
             }
-            actor.Session.Push(ELRATIA_Protocol.HS_C_GAME_RESULT, new PKT_HS_C_GAME_RESULT
+            session.Push(ELRATIA_Protocol.HS_C_GAME_RESULT, new PKT_HS_C_GAME_RESULT
             {
                 m_playerID = actor.Account.PlayerID,
                 m_result = reward.Result,
@@ -487,12 +500,13 @@ namespace Server
         static void RequestBattleResult(ServerSession session, PKT_C_HS_REQUEST_BATTLE_RESULT req)
         {
             Attach(session);
+            Attach(session);
             HostActor actor;
-            if (!ms_actorOf.TryGetValue(session, out actor))
+            if (!ms_actorOf.TryGetValue(session, out actor) && !ms_leftActor.TryGetValue(session, out actor))
                 return;
             HostRoom room = RoomOfActor(actor);
-            if (room != null && room.Finished)
-                SendResult(room, actor);
+            if (room != null && (room.Finished || actor.Left))
+                SendResult(room, actor, session);
         }
 
         /// <summary>
@@ -509,6 +523,7 @@ namespace Server
         static void Closed(ServerSession session)
         {
             Leave(session);
+            ms_leftActor.Remove(session);
         }
 
         static void Leave(ServerSession session)
@@ -537,6 +552,8 @@ namespace Server
                 if (actor.Account != null)
                 {
                     ApplyReward(room, actor);
+                    SendResult(room, actor, session);
+                    ms_leftActor[session] = actor;
                     actor.Account.Match = null;
                     actor.Account.MatchingState = MATCHING_STATE.INIT;
                 }
@@ -858,6 +875,11 @@ namespace Server
                 if (actor.Session == null || actor.Left || (req.m_type == CHAT_TYPE.IN_GAME_OUR && me != null && actor.Info.m_team != me.Info.m_team))
                     continue;
                 actor.Session.Push(ELRATIA_Protocol.HS_C_SYNC_CHAT, chat);
+            }
+            if (req.m_type != CHAT_TYPE.IN_GAME_OUR)
+            {
+                foreach (ServerSession viewer in room.Viewers)
+                    viewer.Push(ELRATIA_Protocol.HS_C_SYNC_CHAT, chat);
             }
         }
 

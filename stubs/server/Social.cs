@@ -1,5 +1,5 @@
 // Stands in for the game's servers (agent, game and host server on one loopback port): groups,
-// friends, out-game chat, the game ping, watching a game and the rank lists.
+// friends, out-game chat, watching a game and the rank lists.
 using System;
 using System.Collections.Generic;
 using CGS_Packet;
@@ -491,13 +491,6 @@ namespace Server
             string message = req.m_chatMessage;
             foreach (long id in to)
                 Push(session.Host, id, CGS_Protocol.GS_C_SYNC_CHAT, new PKT_GS_C_SYNC_CHAT(ref type, ref name, ref message));
-        }
-
-        [Handler(CGS_Protocol.C_GS_PING)]
-        static void Ping(ServerSession session, PKT_C_GS_PING req)
-        {
-            long value = req.m_value;
-            session.Push(CGS_Protocol.GS_C_PING, new PKT_GS_C_PING(ref value));
         }
 
         /// <summary>
