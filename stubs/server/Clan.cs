@@ -230,6 +230,10 @@ namespace Server
             session.Reply(CGS_Protocol.GS_C_GET_CLAN_INFO, ack);
         }
 
+        /// <summary>
+        /// The clan's log. The first time in a connection (the client asks for it after the player
+        /// data), the members are told the player is online; they are told when it goes.
+        /// </summary>
         [Handler(CGS_Protocol.C_GS_GET_CLAN_CHAT_LOG)]
         static void GetClanChatLog(ServerSession session, PKT_C_GS_GET_CLAN_CHAT_LOG req)
         {
@@ -239,6 +243,18 @@ namespace Server
                 m_taskId = req.m_taskId, m_result = clan == null ? CGS_Result.GET_CLAN_CHAT_LOG__NOT_JOINED_CLAN : CGS_Result.GET_CLAN_CHAT_LOG__SUCCESS,
                 m_syncLogList = clan == null ? new List<ClanSyncMessage>() : new List<ClanSyncMessage>(clan.Log),
             });
+            if (clan != null && ms_connected.Add(session))
+                Message(session, clan, session.Account.Summary, string.Empty, CLAN_SYNC_TYPE.CONNECT, new ClanMemberInfo());
+        }
+
+        static readonly HashSet<ServerSession> ms_connected = new HashSet<ServerSession>();
+
+        [SessionClosed]
+        static void Closed(ServerSession session)
+        {
+            Clan clan = ClanOf(session.Account);
+            if (ms_connected.Remove(session) && clan != null && Social.Online(session.Host, session.Account.PlayerID) == null)
+                Message(session, clan, session.Account.Summary, string.Empty, CLAN_SYNC_TYPE.DISCONNECT, new ClanMemberInfo());
         }
 
         /// <summary>
