@@ -368,14 +368,19 @@ namespace Server
                 actor.Info.m_actorRoomState = ACTOR_ROOM_STATE.PLAYING;
             Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.PLAYING, m_value = 0 });
             Send(room, ELRATIA_Protocol.HS_C_START_BATTLE, StartPacket(room));
-            host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(room));
+            foreach (HostActor actor in room.Actors)
+            {
+                if (actor.Account != null)
+                    Social.NotifyBattle(host, actor.Account, room.Info.m_roomId, true);
+            }
+            host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(host, room));
         }
 
         /// <summary>
         /// Ends the battle: ENDING, each player's in-game result, the game result with its rewards
         /// (applied to the account) and the room's DESTORY state.
         /// </summary>
-        static void EndBattle(HostRoom room)
+        static void EndBattle(ServerHost host, HostRoom room)
         {
             if (room.Finished)
                 return;
@@ -389,6 +394,7 @@ namespace Server
                 if (actor.Account == null)
                     continue;
                 ApplyReward(room, actor);
+                Social.NotifyBattle(host, actor.Account, room.Info.m_roomId, false);
                 if (actor.Session != null && !actor.Left)
                 {
                     actor.Session.Push(ELRATIA_Protocol.HS_C_INGAME_RESULT, new PKT_HS_C_INGAME_RESULT
@@ -558,7 +564,7 @@ namespace Server
                     actor.Account.MatchingState = MATCHING_STATE.INIT;
                 }
                 if (!room.Actors.Exists(a => a.Session != null && !a.Left))
-                    EndBattle(room);
+                    EndBattle(session.Host, room);
             }
             actor.Session = null;
         }
@@ -698,7 +704,7 @@ namespace Server
             {
                 Send(room, ELRATIA_Protocol.HS_C_GAME_SCORE, new PKT_HS_C_GAME_SCORE { m_redTeamScore = room.Score[(int)TEAM.RED], m_blueTeamScore = room.Score[(int)TEAM.BLUE] });
                 if (room.Info.m_goalScore > 0 && (room.Score[(int)TEAM.RED] >= room.Info.m_goalScore || room.Score[(int)TEAM.BLUE] >= room.Info.m_goalScore))
-                    EndBattle(room);
+                    EndBattle(session.Host, room);
             }
         }
 

@@ -453,6 +453,33 @@ namespace Server
         #endregion
 
         /// <summary>
+        /// Tells the player's clan members and friends that its battle can be watched (or is
+        /// over), and its elo score after the battle.
+        /// </summary>
+        public static void NotifyBattle(ServerHost host, Account account, RoomId roomId, bool open)
+        {
+            long id = account.PlayerID;
+            int elo = account.EloScore;
+            foreach (SOCIAL_TYPE type in new[] { SOCIAL_TYPE.CLAN, SOCIAL_TYPE.FRIEND })
+            {
+                SOCIAL_TYPE t = type;
+                IEnumerable<long> targets = type == SOCIAL_TYPE.CLAN ? Clans.MembersOf(account.Data.m_clanID) : FriendsOf(id);
+                foreach (long target in targets)
+                {
+                    if (target == id)
+                        continue;
+                    if (open)
+                        Push(host, target, CGS_Protocol.GS_C_SYNC_WATCH_GAME, new PKT_GS_C_SYNC_WATCH_GAME(ref t, ref id, ref roomId));
+                    else
+                    {
+                        Push(host, target, CGS_Protocol.GS_C_SYNC_WATCH_GAME_CLOSE, new PKT_GS_C_SYNC_WATCH_GAME_CLOSE(ref t, ref id));
+                        Push(host, target, CGS_Protocol.GS_C_SOCIAL_ELO_SCORE_SYNC, new PKT_GS_C_SOCIAL_ELO_SCORE_SYNC(ref id, ref elo, ref t));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Out-game chat: group chat to the sender's group, ready-room chat to its match (all, or
         /// its team); the sender gets its own line back as the others do.
         /// </summary>
