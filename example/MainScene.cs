@@ -25,6 +25,11 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// Matching (job 8): three group members, the wait time's minutes, seconds and hundredths.
+		Resources.SetFieldLength("XUIMatching_Group.userList", 3);
+		Resources.SetFieldLength("XUIMatching_Group.labelMatchWaitTime", 3);
+		// The waiting room's preset info shows the two presets taken into the battle.
+		Resources.SetFieldLength("XUIMatching_PresetInfo.Presets", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
@@ -32,6 +37,18 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+
+		// The waiting room's preset info panels (its own and the teammates' inline ones) rotate
+		// between parents whose tweens restart (job 8).
+		XUIMatching_Waiting waiting = Resources.Load<XUIMatching_Waiting>("XUIMatching_Waiting");
+		XUIMatching_PresetInfo inlineInfo = Resources.Load<XUIMatching_PresetInfo>("XUIMatching_PresetInfo");
+		foreach (XUIMatching_PresetInfo info in new[] { waiting.myPresetInfo, inlineInfo })
+		{
+			info.OffParentObject.gameObject.AddComponent<XTweenResetEnable>();
+			info.TotalParentObject.gameObject.AddComponent<XTweenResetEnable>();
+		}
+		Resources.AddAsset("data/ui/matching/XUIMatching_Waiting", waiting.gameObject);
+		Resources.AddAsset("data/ui/matching/XUIMatching_PresetInfo", inlineInfo.gameObject);
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.

@@ -260,7 +260,7 @@ public class XUIMatching_Waiting : XUIBase
 		// each hanger.
 		if (InfoPrefab == null)
 		{
-			InfoPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.NONE, transform).gameObject;
+			InfoPrefab = XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.UI_MATCHING_STAT_INLINE_INFO, transform).gameObject;
 			InfoPrefab.SetActive(false);
 		}
 
@@ -285,7 +285,7 @@ public class XUIMatching_Waiting : XUIBase
 		}
 
 		// The template stays in InfoPrefab; only the manager's registration is dropped.
-		XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.NONE);
+		XUIManager.Instance.RemoveUI(TypeDefine.UI_CODE.UI_MATCHING_STAT_INLINE_INFO);
 
 		BSM_NetClient.Instance.Sender.Send_WaitRoomPresetChange(MyIngamePreset);
 

@@ -33,8 +33,36 @@ namespace Server
         static void StartMatching(ServerSession session, PKT_C_GS_START_MATCHING req)
         {
             CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, default(MAP_CODE), 0,
-                CGS_Result.START_MATCHING__SUCCESS, CGS_Result.START_MATCHING__ALREADY_MATCHING, CGS_Result.START_MATCHING__NOT_AVAILABLE_GAME_MODE);
+                CGS_Result.START_MATCHING__SUCCESS, CGS_Result.START_MATCHING__NOT_MASTER, CGS_Result.START_MATCHING__ALREADY_MATCHING, CGS_Result.START_MATCHING__NOT_AVAILABLE_GAME_MODE);
             session.Reply(CGS_Protocol.GS_C_START_MATCHING, new PKT_GS_C_START_MATCHING { m_taskId = req.m_taskId, m_result = result, m_panelyTime = DateTime.MinValue });
+            if (result == CGS_Result.START_MATCHING__SUCCESS)
+                TellGroup(session, null, CGS_Protocol.GS_C_START_MATCHING_OTHER, new PKT_GS_C_START_MATCHING_OTHER { m_result = CGS_Result.START_MATCHING_OTHER__SUCCESS });
+        }
+
+        /// <summary>
+        /// Tells the player and the members of its group (but the one left out) that matching
+        /// started or stopped for them.
+        /// </summary>
+        static void TellGroup(ServerSession session, Account except, CGS_Protocol protocol, TalnoLia.IPKT pkt)
+        {
+            foreach (Account member in GroupAccounts(session))
+            {
+                ServerSession target = member == except ? null : Social.Online(session.Host, member.PlayerID);
+                if (target != null)
+                    target.Push(protocol, pkt);
+            }
+        }
+
+        /// <summary>
+        /// The player's group members (the player first when it has no group).
+        /// </summary>
+        static List<Account> GroupAccounts(ServerSession session)
+        {
+            List<Account> accounts = new List<Account> { session.Account };
+            Group group = Social.GroupOf(session.Account.PlayerID);
+            if (group != null)
+                accounts = group.Members.ConvertAll(id => Social.Find(session, id)).FindAll(a => a != null);
+            return accounts;
         }
 
         /// <summary>
@@ -44,26 +72,38 @@ namespace Server
         static void StartDevelopMatching(ServerSession session, PKT_C_GS_DEVELOPMENT_START_MATCHING req)
         {
             CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, req.m_mapCode, req.m_maxPlayer,
-                CGS_Result.DEVELOPMENT_START_MATCHING__SUCCESS, CGS_Result.DEVELOPMENT_START_MATCHING__ALREADY_MATCHING, CGS_Result.DEVELOPMENT_START_MATCHING__NOT_AVAILABLE_GAME_MODE);
+                CGS_Result.DEVELOPMENT_START_MATCHING__SUCCESS, CGS_Result.DEVELOPMENT_START_MATCHING__NOT_MASTER, CGS_Result.DEVELOPMENT_START_MATCHING__ALREADY_MATCHING, CGS_Result.DEVELOPMENT_START_MATCHING__NOT_AVAILABLE_GAME_MODE);
             session.Reply(CGS_Protocol.GS_C_DEVELOPMENT_START_MATCHING, new PKT_GS_C_DEVELOPMENT_START_MATCHING { m_taskId = req.m_taskId, m_result = result, m_panelyTime = DateTime.MinValue });
+            if (result == CGS_Result.DEVELOPMENT_START_MATCHING__SUCCESS)
+                TellGroup(session, null, CGS_Protocol.GS_C_START_MATCHING_OTHER, new PKT_GS_C_START_MATCHING_OTHER { m_result = CGS_Result.START_MATCHING_OTHER__SUCCESS });
         }
 
         static CGS_Result Start(ServerSession session, GAME_TYPE gameType, DEFINE_GAME_MODE gameMode, MAP_CODE mapCode, int maxPlayer,
-            CGS_Result success, CGS_Result already, CGS_Result notAvailable)
+            CGS_Result success, CGS_Result notMaster, CGS_Result already, CGS_Result notAvailable)
         {
             Account account = session.Account;
             if (account == null)
                 return CGS_Result.START_MATCHING__UNKNOWN_ERROR;
-            if (account.MatchingState != MATCHING_STATE.INIT)
+            Group group = Social.GroupOf(account.PlayerID);
+            if (group != null && group.Master != account.PlayerID)
+                return notMaster;
+            List<Account> members = GroupAccounts(session);
+            if (members.Exists(a => a.MatchingState != MATCHING_STATE.INIT))
                 return already;
 
             MAP_Table.Row map = mapCode != default(MAP_CODE) ? Tables.Map.Get(mapCode) : FindMap(gameMode);
             if (map == null)
                 return notAvailable;
 
-            Request request = new Request { Account = account, GameType = gameType, GameMode = gameMode, MapCode = map.CODE, MaxPlayer = maxPlayer > 0 ? maxPlayer : map.MAX_PLAYER };
-            ms_pool.Add(request);
-            account.MatchingState = MATCHING_STATE.MATCHING;
+            // The group's members are matched together, the master's request first.
+            Request request = null;
+            foreach (Account member in members)
+            {
+                Request each = new Request { Account = member, GameType = gameType, GameMode = gameMode, MapCode = map.CODE, MaxPlayer = maxPlayer > 0 ? maxPlayer : map.MAX_PLAYER };
+                request = request ?? each;
+                ms_pool.Add(each);
+                member.MatchingState = MATCHING_STATE.MATCHING;
+            }
             ServerHost host = session.Host;
             host.Schedule(MATCHING_DELAY, () => Complete(host, request));
             return success;
@@ -100,10 +140,15 @@ namespace Server
             }
             else
             {
-                ms_pool.RemoveAll(r => r.Account == account);
-                account.MatchingState = MATCHING_STATE.INIT;
+                foreach (Account member in GroupAccounts(session))
+                {
+                    ms_pool.RemoveAll(r => r.Account == member);
+                    member.MatchingState = MATCHING_STATE.INIT;
+                }
             }
             session.Reply(CGS_Protocol.GS_C_STOP_MATCHING, new PKT_GS_C_STOP_MATCHING { m_taskId = req.m_taskId, m_result = result });
+            if (result == CGS_Result.STOP_MATCHING__SUCCESS)
+                TellGroup(session, account, CGS_Protocol.GS_C_STOP_MATCHING_OTHER, new PKT_GS_C_STOP_MATCHING_OTHER { m_result = CGS_Result.STOP_MATCHING_OTHER__SUCCESS });
         }
 
         static void Complete(ServerHost host, Request request)
@@ -128,7 +173,8 @@ namespace Server
 
             for (int i = 0; i < request.MaxPlayer; ++i)
             {
-                TEAM team = i % 2 == 0 ? TEAM.RED : TEAM.BLUE;
+                // Players in pool order (a group together) fill the red team first.
+                TEAM team = i < (request.MaxPlayer + 1) / 2 ? TEAM.RED : TEAM.BLUE;
                 if (i < members.Count)
                 {
                     Account account = members[i].Account;
