@@ -37,6 +37,11 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		// The battle's loading screen lists both teams (job 9).
+		Resources.SetFieldLength("XUIBattleMatching.memberGrid", 2);
+		Resources.SetFieldLength("XUIBattleMatching.teamScore", 2);
+		Resources.SetFieldLength("XUIBattleMatching.memberItem", 2);
+		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
 
 		// The waiting room's preset info panels (its own and the teammates' inline ones) rotate
 		// between parents whose tweens restart (job 8).

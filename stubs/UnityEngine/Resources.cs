@@ -211,7 +211,17 @@ namespace UnityEngine
                 object cur = f.GetValue(c);
                 if (s_FieldAssets.TryGetValue(f.DeclaringType.Name + "." + f.Name, out Object asset))
                 {
-                    if ((cur as Object) == null) f.SetValue(c, asset is GameObject g && ft != typeof(GameObject) ? g.GetComponent(ft) : asset);
+                    Type et = ft.IsArray ? ft.GetElementType() : ft;
+                    object item = asset is GameObject g && et != typeof(GameObject) ? g.GetComponent(et) : asset;
+                    if (ft.IsArray && (cur == null || ((Array)cur).Length == 0))
+                    {
+                        // An array field: each element refers to the prefab.
+                        if (!s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int n)) n = 1;
+                        Array a = Array.CreateInstance(et, n);
+                        for (int i = 0; i < n; i++) a.SetValue(item, i);
+                        f.SetValue(c, a);
+                    }
+                    else if (!ft.IsArray && (cur as Object) == null) f.SetValue(c, item);
                     continue;
                 }
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
@@ -221,12 +231,12 @@ namespace UnityEngine
                     for (int i = 0; i < length; i++) a.SetValue(Child(owner, f.Name, ft.GetElementType(), depth), i);
                     f.SetValue(c, a);
                 }
-                else if (ft.IsArray && !IsRef(ft.GetElementType()) && Object.CanSerialize(ft) && ft.GetElementType().IsClass && (cur == null || ((Array)cur).Length == 0)
-                    && s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int count))
+                else if (ft.IsArray && !typeof(Object).IsAssignableFrom(ft.GetElementType()) && ft.GetElementType().IsClass && Object.CanSerialize(ft)
+                    && (cur == null || ((Array)cur).Length == 0) && s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int count))
                 {
-                    // An array of a serializable class: that many elements, each with its own placeholders.
+                    // An array of a serializable class holds as many filled elements as its set length.
                     Array a = Array.CreateInstance(ft.GetElementType(), count);
-                    for (int i = 0; i < count; i++) { object e = Object.Blank(ft.GetElementType(), 0); if (e != null) Fill(e, owner, depth + 1); a.SetValue(e, i); }
+                    for (int i = 0; i < count; i++) { object e = Object.Blank(ft.GetElementType(), 0); Fill(e, owner, depth + 1); a.SetValue(e, i); }
                     f.SetValue(c, a);
                 }
                 else if (IsRef(ft) && (cur as Object) == null)

@@ -36,7 +36,7 @@ namespace Game.Tests
                 ok = game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame, 15);
                 m_out.WriteLine("ingame " + ok + " " + XSceneManager.CurrentSceneType);
                 game.Frames(300);
-                m_out.WriteLine(game.Screen());
+                m_out.WriteLine("stage " + (XStage.Instance != null) + " group " + (XGroup.Instance != null) + " entity " + (XEntityController.Entity != null) + " loaded " + XEntityManager.Instance.loadEntityComplete + " all " + UnityEngine.Object.FindObjectOfType<XSceneIngame>().isAllLoad);
             }
         }
     }
