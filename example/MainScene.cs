@@ -25,6 +25,9 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
+		Resources.SetFieldLength("XUILobby.boxSlot", 4);
+		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");

@@ -21,8 +21,8 @@ namespace Server
     }
 
     /// <summary>
-    /// The two free slots open when the free reward time has come, then wait the FREE_REWARD
-    /// time again; the medal slot opens once its box has collected enough medals; slots 1 to 4
+    /// A free box comes into each of the two free slots every FREE_REWARD time; the medal slot
+    /// opens once its box has collected enough medals; slots 1 to 4
     /// hold won boxes, which start opening one at a time (ACTIVE) and open when their time is up,
     /// or earlier for the gems the time left is worth.
     /// </summary>
@@ -91,6 +91,26 @@ namespace Server
             return false;
         }
 
+        /// <summary>
+        /// The boxes that have come by now: a free box in an empty free slot each FREE_REWARD time
+        /// (two at most; the time runs again once one is opened), a medal box with no medals yet
+        /// in the empty medal slot once the medal time has come.
+        /// </summary>
+        public static void Due(Account account, DateTime now)
+        {
+            REWARD_Table.Row free = RewardRow(REWARD_CODE.FREE_REWARD);
+            for (BOX_SLOT slot = BOX_SLOT.FREE_SLOT_1; free != null && slot <= BOX_SLOT.FREE_SLOT_2 && account.FreeRewardTime <= now; ++slot)
+            {
+                if (account.RewardBoxes.Exists(b => b.m_slotIndex == slot))
+                    continue;
+                account.RewardBoxes.Add(new RewardBoxInfo(REWARD_CODE.FREE_REWARD, free.TYPE, 0, slot, DateTime.MinValue));
+                account.FreeRewardTime = account.FreeRewardTime.AddSeconds(free.TIME);
+            }
+            REWARD_Table.Row medal = RewardRow(REWARD_CODE.MEDAL_REWARD);
+            if (medal != null && account.MedalRewardTime <= now && !account.RewardBoxes.Exists(b => b.m_slotIndex == BOX_SLOT.MEDAL_SLOT))
+                account.RewardBoxes.Add(new RewardBoxInfo(REWARD_CODE.MEDAL_REWARD, medal.TYPE, 0, BOX_SLOT.MEDAL_SLOT, DateTime.MinValue));
+        }
+
         [Handler(CGS_Protocol.C_GS_GET_PLAYER_REWARD_BOX)]
         static void GetList(ServerSession session, PKT_C_GS_GET_PLAYER_REWARD_BOX req)
         {
@@ -103,6 +123,7 @@ namespace Server
             else
             {
                 pkt.m_result = CGS_Result.GET_PLAYER_REWARD_BOX__SUCCESS;
+                Due(account, DateTime.Now);
                 pkt.m_freeRewardTime = account.FreeRewardTime;
                 pkt.m_medalRewardTime = account.MedalRewardTime;
                 pkt.m_rewardBoxList = new List<RewardBoxInfo>(account.RewardBoxes);
@@ -178,12 +199,14 @@ namespace Server
             else if (req.m_slotIndex == BOX_SLOT.FREE_SLOT_1 || req.m_slotIndex == BOX_SLOT.FREE_SLOT_2)
             {
                 REWARD_Table.Row row = RewardRow(REWARD_CODE.FREE_REWARD);
-                if (account.FreeRewardTime > now)
+                Due(account, now);
+                if (account.RewardBoxes.RemoveAll(b => b.m_slotIndex == req.m_slotIndex) == 0)
                     result = CGS_Result.GET_REWARD_BOX_ITEM__TIME_NOT_YET;
                 else
                 {
                     code = REWARD_CODE.FREE_REWARD;
-                    account.FreeRewardTime = now.AddSeconds(row == null ? 0 : row.TIME);
+                    if (account.FreeRewardTime <= now)
+                        account.FreeRewardTime = now.AddSeconds(row == null ? 0 : row.TIME);
                 }
             }
             else
@@ -222,7 +245,7 @@ namespace Server
                         code = box.m_code;
                         account.RewardBoxes.RemoveAt(index);
                         if (req.m_slotIndex == BOX_SLOT.MEDAL_SLOT)
-                            account.MedalRewardTime = now;
+                            account.MedalRewardTime = now.AddSeconds(row == null ? 0 : row.TIME);
                     }
                 }
             }
@@ -236,6 +259,7 @@ namespace Server
             pkt.m_result = result;
             if (account != null)
             {
+                Due(account, now);
                 pkt.m_freeRewardTime = account.FreeRewardTime;
                 pkt.m_medalRewardTime = account.MedalRewardTime;
                 pkt.m_totalGold = account.Data.m_gold;
