@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class MainScene
 {
@@ -35,6 +36,14 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
+
+		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
+		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
+		if (s_BoxOpenStage.boxCamera.GetComponent<Animator>() == null)
+			s_BoxOpenStage.boxCamera.gameObject.AddComponent<Animator>();
+		SceneManager.sceneLoaded -= SceneObjects;
+		SceneManager.sceneLoaded += SceneObjects;
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.
@@ -85,6 +94,15 @@ public static class MainScene
 
 		main.SetActive(true);
 		return main;
+	}
+
+	static XBoxOpenScene s_BoxOpenStage;
+
+	// The objects of the Unity scenes that the code loads by name.
+	static void SceneObjects(Scene scene, LoadSceneMode mode)
+	{
+		if (scene.name == "BoxOpenScene")
+			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -10,7 +10,7 @@ namespace Server
 {
     /// <summary>
     /// What opening a reward gives: gold and bonus gems in the REWARD row's ranges and, for each
-    /// of its box groups, that many cards of one card of the item table.
+    /// of its box groups, that many cards of one card of the item table (gold and gems are no cards).
     /// </summary>
     public class RewardResult
     {
@@ -45,7 +45,7 @@ namespace Server
             account.AddGold(result.Gold);
             account.Data.m_bonusGem += result.Gem;
 
-            List<ITEM_Table.Row> cards = Tables.Item.List.FindAll(r => r.LEVEL == 1 && r.TYPE != ITEM_TYPE.SKIN);
+            List<ITEM_Table.Row> cards = Tables.Item.List.FindAll(r => r.LEVEL == 1 && r.TYPE != ITEM_TYPE.SKIN && r.TYPE != ITEM_TYPE.GOLD && r.TYPE != ITEM_TYPE.GEM);
             short[] counts = { row.BOX_1_COUNT, row.BOX_2_COUNT, row.BOX_3_COUNT, row.BOX_4_COUNT };
             foreach (short count in counts)
             {
