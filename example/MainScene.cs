@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class MainScene
 {
@@ -25,6 +26,9 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
+		Resources.SetFieldLength("XUILobby.boxSlot", 4);
+		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
 		// Matching (job 8): three group members, the wait time's minutes, seconds and hundredths.
 		Resources.SetFieldLength("XUIMatching_Group.userList", 3);
 		Resources.SetFieldLength("XUIMatching_Group.labelMatchWaitTime", 3);
@@ -37,6 +41,15 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
+
+		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
+		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
+		if (s_BoxOpenStage.boxCamera.GetComponent<Animator>() == null)
+			s_BoxOpenStage.boxCamera.gameObject.AddComponent<Animator>();
+		SceneManager.sceneLoaded -= SceneObjects;
+		SceneManager.sceneLoaded += SceneObjects;
+
 		// The battle's loading screen lists both teams (job 9).
 		Resources.SetFieldLength("XUIBattleMatching.memberGrid", 2);
 		Resources.SetFieldLength("XUIBattleMatching.teamScore", 2);
@@ -104,6 +117,15 @@ public static class MainScene
 
 		main.SetActive(true);
 		return main;
+	}
+
+	static XBoxOpenScene s_BoxOpenStage;
+
+	// The objects of the Unity scenes that the code loads by name.
+	static void SceneObjects(Scene scene, LoadSceneMode mode)
+	{
+		if (scene.name == "BoxOpenScene")
+			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
 	}
 
 	static GameObject Child(GameObject parent, string name)
