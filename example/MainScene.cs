@@ -126,6 +126,14 @@ public static class MainScene
 	{
 		if (scene.name == "BoxOpenScene")
 			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
+		// A map's scene (online and training battles): its stage, its group of spawn points and the
+		// action manager.
+		if (XTableManager.TableMap != null && XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
+		{
+			UnityEngine.Object.Instantiate(Resources.Load<XStage>("XStage").gameObject);
+			UnityEngine.Object.Instantiate(Resources.Load<XGroup>("XGroup").gameObject);
+			UnityEngine.Object.Instantiate(Resources.Load<XActionManager>("XActionManager").gameObject);
+		}
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -16,13 +16,16 @@ namespace Game.Tests
         {
             using (var game = GameSession.LoggedIn("Matcher"))
             {
-                game.Do("XUILobby.OnClickCompetitiveBattle");
+                game.Do("XUILobby.OnClickFreeBattle");
+                game.Frames(30);
+                game.Do("XUIPopupGamemode.OnClickFree_TDM");
                 bool ok = game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && UnityEngine.Object.FindObjectOfType<XUIMatching_Group>() != null);
                 m_out.WriteLine("matching scene " + ok);
                 game.Frames(30);
                 game.Do("XUIMatching_Group.OnClickMatching");
                 ok = game.Run(() => UnityEngine.Object.FindObjectOfType<XUIMatching_Group>().IsWaitingMatching);
-                m_out.WriteLine("waiting " + ok);
+                m_out.WriteLine("waiting " + ok + " popup " + XUIManager.Instance.uiMsgPopup.Visible + " block " + XUIManager.ShowBlockScreen + " " + game.Server.State.Accounts.Count);
+                m_out.WriteLine(game.Screen());
                 game.Do("XUIMatching_Group.OnClickMatching");
                 ok = game.Run(() => !UnityEngine.Object.FindObjectOfType<XUIMatching_Group>().IsWaitingMatching);
                 m_out.WriteLine("stopped " + ok);
