@@ -3,6 +3,7 @@
 // that scene's X*Scene component, and blank placeholders in the serialized reference fields.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -37,7 +38,12 @@ public static class MainScene
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
-		entity.dataObject.AddComponent<XEntityProperty>();
+		XEntityProperty property = Fill(entity.dataObject.AddComponent<XEntityProperty>());
+		// The entity's cameras (battles).
+		foreach (GameObject cam in new[] { property.cam_1st, property.cam_3rd, property.cam_Death, property.cam_Hand })
+			cam.AddComponent<Camera>();
+		// The action data's outline material (battles).
+		Resources.AddFieldAsset("XActionData.outlineMaterial", new Material((Shader)null) { name = "outline" });
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
@@ -55,18 +61,40 @@ public static class MainScene
 		Resources.SetFieldLength("XUIBattleMatching.teamScore", 2);
 		Resources.SetFieldLength("XUIBattleMatching.memberItem", 2);
 		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
+		// The battle's controls (job 9): a button per eIngameButton, three gear slots, three cross
+		// hairs, two ultimate gear effects; the weapons' tracer prefab.
+		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
+		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear", "crossHairs" })
+			Resources.SetFieldLength("XUIIngameController." + gear, 3);
+		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
+		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
+		// The team deathmatch score bars fill their foreground sprite, the scores pulse (job 9).
+		XUIIngameController_Mode_TDM tdm = Resources.Load<XUIIngameController_Mode_TDM>("XUIIngameController_Mode_TDM");
+		foreach (UISlider bar in new[] { tdm.slider_ScoreBlue, tdm.slider_ScoreRed })
+			bar.foregroundWidget = Child(bar.gameObject, "Foreground").AddComponent<UISprite>();
+		tdm.label_ScoreBlue.gameObject.AddComponent<TweenScale>();
+		tdm.label_ScoreRed.gameObject.AddComponent<TweenScale>();
+		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_TDM", tdm.gameObject);
 
-		// The waiting room's preset info panels (its own and the teammates' inline ones) rotate
-		// between parents whose tweens restart (job 8).
+		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
+		// and of the battle info (three players a team, job 9) rotate between parents whose tweens
+		// restart.
+		Resources.SetFieldLength("XUIIngameBattleInfo.BlueTeamInfo", 3);
+		Resources.SetFieldLength("XUIIngameBattleInfo.RedTeamInfo", 3);
 		XUIMatching_Waiting waiting = Resources.Load<XUIMatching_Waiting>("XUIMatching_Waiting");
 		XUIMatching_PresetInfo inlineInfo = Resources.Load<XUIMatching_PresetInfo>("XUIMatching_PresetInfo");
-		foreach (XUIMatching_PresetInfo info in new[] { waiting.myPresetInfo, inlineInfo })
+		XUIIngameBattleInfo battleInfo = Resources.Load<XUIIngameBattleInfo>("XUIIngameBattleInfo");
+		var presetInfos = new List<XUIMatching_PresetInfo> { waiting.myPresetInfo, inlineInfo };
+		presetInfos.AddRange(battleInfo.BlueTeamInfo);
+		presetInfos.AddRange(battleInfo.RedTeamInfo);
+		foreach (XUIMatching_PresetInfo info in presetInfos)
 		{
 			info.OffParentObject.gameObject.AddComponent<XTweenResetEnable>();
 			info.TotalParentObject.gameObject.AddComponent<XTweenResetEnable>();
 		}
 		Resources.AddAsset("data/ui/matching/XUIMatching_Waiting", waiting.gameObject);
 		Resources.AddAsset("data/ui/matching/XUIMatching_PresetInfo", inlineInfo.gameObject);
+		Resources.AddAsset("data/ui/ingame/XUIIngameBattleInfo", battleInfo.gameObject);
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.
@@ -95,6 +123,12 @@ public static class MainScene
 		var camera = Child(main, "MainCamera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
+
+		// The battle's input schemes (job 9).
+		var input = Child(main, "InputManager");
+		Fill(input.AddComponent<XInputManager>());
+		// The scheme waits disabled until the battle's controller turns it on.
+		Fill(input.AddComponent<XInputNormal>()).enabled = false;
 
 		var network = Child(main, "Network");
 		Fill(network.AddComponent<NetModule>());
@@ -133,7 +167,40 @@ public static class MainScene
 			UnityEngine.Object.Instantiate(Resources.Load<XStage>("XStage").gameObject);
 			UnityEngine.Object.Instantiate(Resources.Load<XGroup>("XGroup").gameObject);
 			UnityEngine.Object.Instantiate(Resources.Load<XActionManager>("XActionManager").gameObject);
+			// The pictures (cards, icons) that the battle's screens take from the action data's pool.
+			foreach (GameDesignData.RESOURCE_Table.Row picture in XTableManager.TableResource.List)
+			{
+				if (new[] { ".png", ".jpg", ".psd" }.Any(picture.RESOURCE.Contains))
+					Resources.AddAsset(PathOf(picture.CODE), new Texture2D { name = picture.CODE.ToString() });
+			}
+			foreach (GameDesignData.ITEM_Table.Row item in XTableManager.TableItemList)
+			{
+				// The characters' first-person hands and the weapons' first- and third-person models.
+				if (item.TYPE == TypeDefine.ITEM_TYPE.CHARACTER || item.TYPE == TypeDefine.ITEM_TYPE.SKIN)
+					Model<XHand>(item.RESOURCE_1);
+				if (item.TYPE == TypeDefine.ITEM_TYPE.WEAPON)
+				{
+					Model<XWeapon>(item.RESOURCE_1).camView = eCamera_View.eCAMERA_1st;
+					Model<XWeapon>(item.RESOURCE_2).camView = eCamera_View.eCAMERA_3rd;
+					Model<XShooter>(item.RESOURCE_1);
+					Model<XShooter>(item.RESOURCE_2);
+				}
+			}
 		}
+	}
+
+	// The model prefab of a RESOURCE row with the component its loader looks for.
+	static T Model<T>(TypeDefine.RESOURCE_CODE code) where T : Component
+	{
+		var model = (GameObject)Resources.Load(PathOf(code));
+		return model.GetComponent<T>() ?? Fill(model.AddComponent<T>());
+	}
+
+	// Where the game's loader (XUpdateManager, local pack files) finds a RESOURCE row's asset.
+	static string PathOf(TypeDefine.RESOURCE_CODE code)
+	{
+		GameDesignData.RESOURCE_Table.Row row = XTableManager.TableResource.Get(code);
+		return "data/" + row.FOLDER + "/" + (string.IsNullOrEmpty(row.FOLDER_SUB) ? "" : row.FOLDER_SUB + "/") + row.RESOURCE.Split('.')[0];
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -53,6 +53,7 @@ namespace UnityEngine
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
+            if (original is Material material) return new Material(material) { name = original.name + "(Clone)" };
             if (srcGo == null)
             {
                 Object copy = (Object)Activator.CreateInstance(original.GetType(), true);

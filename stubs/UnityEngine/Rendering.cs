@@ -28,6 +28,7 @@ namespace UnityEngine
         public Shader shader;
 
         public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; foreach (var v in source.m_Values) m_Values[v.Key] = v.Value; name = source.name; }
 
 
         T Get<T>(string name) { object v; return m_Values.TryGetValue(name, out v) && v is T ? (T)v : default(T); }
