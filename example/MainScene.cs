@@ -68,6 +68,12 @@ public static class MainScene
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
+		// The battle's end: win and lose art, both teams' scores (job 9).
+		Resources.SetFieldLength("XUIResultRedBlue.objResult", 2);
+		Resources.SetFieldLength("XUIResultRedBlue.txtScore", 2);
+		Resources.SetFieldLength("XUIResultInfo.objMvp", 2);
+		Resources.SetFieldLength("XUIResult.iconTier", 2);
+		Resources.SetFieldLength("XUIResult.label_tier", 2);
 		// The team deathmatch score bars fill their foreground sprite, the scores pulse (job 9).
 		XUIIngameController_Mode_TDM tdm = Resources.Load<XUIIngameController_Mode_TDM>("XUIIngameController_Mode_TDM");
 		foreach (UISlider bar in new[] { tdm.slider_ScoreBlue, tdm.slider_ScoreRed })
@@ -77,16 +83,19 @@ public static class MainScene
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_TDM", tdm.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
-		// and of the battle info (three players a team, job 9) rotate between parents whose tweens
-		// restart.
-		Resources.SetFieldLength("XUIIngameBattleInfo.BlueTeamInfo", 3);
-		Resources.SetFieldLength("XUIIngameBattleInfo.RedTeamInfo", 3);
+		// and of the battle info and result (three players a team, job 9) rotate between parents
+		// whose tweens restart.
+		foreach (string team in new[] { "XUIIngameBattleInfo.BlueTeamInfo", "XUIIngameBattleInfo.RedTeamInfo", "XUIResultInfo.BlueTeamInfo", "XUIResultInfo.RedTeamInfo" })
+			Resources.SetFieldLength(team, 3);
 		XUIMatching_Waiting waiting = Resources.Load<XUIMatching_Waiting>("XUIMatching_Waiting");
 		XUIMatching_PresetInfo inlineInfo = Resources.Load<XUIMatching_PresetInfo>("XUIMatching_PresetInfo");
 		XUIIngameBattleInfo battleInfo = Resources.Load<XUIIngameBattleInfo>("XUIIngameBattleInfo");
+		XUIResultInfo resultInfo = Resources.Load<XUIResultInfo>("XUIResultInfo");
 		var presetInfos = new List<XUIMatching_PresetInfo> { waiting.myPresetInfo, inlineInfo };
 		presetInfos.AddRange(battleInfo.BlueTeamInfo);
 		presetInfos.AddRange(battleInfo.RedTeamInfo);
+		presetInfos.AddRange(resultInfo.BlueTeamInfo);
+		presetInfos.AddRange(resultInfo.RedTeamInfo);
 		foreach (XUIMatching_PresetInfo info in presetInfos)
 		{
 			info.OffParentObject.gameObject.AddComponent<XTweenResetEnable>();
@@ -95,6 +104,7 @@ public static class MainScene
 		Resources.AddAsset("data/ui/matching/XUIMatching_Waiting", waiting.gameObject);
 		Resources.AddAsset("data/ui/matching/XUIMatching_PresetInfo", inlineInfo.gameObject);
 		Resources.AddAsset("data/ui/ingame/XUIIngameBattleInfo", battleInfo.gameObject);
+		Resources.AddAsset("data/ui/result/XUIResultInfo", resultInfo.gameObject);
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.
