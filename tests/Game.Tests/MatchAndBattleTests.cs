@@ -1,69 +1,133 @@
 using System;
-using GameDesignData;
+using System.Collections.Generic;
+using CAG_Packet;
+using CGS_Packet;
+using TalnoLia;
 using TypeDefine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
     public class MatchAndBattleTests
     {
-        readonly ITestOutputHelper m_out;
-        public MatchAndBattleTests(ITestOutputHelper output) { m_out = output; }
+        /// <summary>
+        /// A second player on its own connection to the server stand-in, driven with the project's
+        /// own session and packet classes (the game's state allows one client a process).
+        /// </summary>
+        sealed class OtherPlayer : IDisposable
+        {
+            readonly GameSession m_game;
+            readonly CAG_Session m_session = new CAG_Session();
+            public readonly GS_C_CallbackManager Pushes = new GS_C_CallbackManager();
+            public readonly long PlayerID;
+            public readonly string Token;
+
+            public OtherPlayer(GameSession game, string nickname)
+            {
+                m_game = game;
+                m_session.Initialize(new List<CallbackManager> { new AG_C_CallbackManager(), Pushes, new RenleVex.HS_C_CallbackManager() }, new TransactionTaskManager());
+                Assert.True(m_session.InternalConnect("127.0.0.1", game.Server.Port));
+                Assert.True(Run(() => m_session.CanPost()));
+                string token = null;
+                bool loggedIn = false;
+                m_session.Send(new TSK_C_AG_NICKNAME_LOGIN(nickname, (COUNTRYCODE_CODE)82, "key", (info, pkt) => token = pkt.m_gameToken));
+                Assert.True(Run(() => token != null));
+                m_session.Send(new TSK_C_AG_GAME_LOGIN(token, (info, pkt) => loggedIn = true));
+                Assert.True(Run(() => loggedIn));
+                Token = token;
+                PlayerID = game.Server.State.FindByNickname(nickname).PlayerID;
+            }
+
+            public void Send(TransactionTask task) { m_session.Send(task); }
+            public void Send(ISND packet) { m_session.Send(packet); }
+
+            /// <summary>Runs the game's frames and this player's connection until the condition holds.</summary>
+            public bool Run(Func<bool> until)
+            {
+                return m_game.Run(() => { m_session.ProcessEvent(); return until(); });
+            }
+
+            public void Dispose() { m_session.InternalClose(); }
+        }
+
+        static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+        static void ToMatching(GameSession game)
+        {
+            game.Do("XUILobby.OnClickFreeBattle");
+            game.Do("XUIPopupGamemode.OnClickFree_TDM");
+            Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && Find<XUIMatching_Group>() != null));
+        }
+
+        static void ToBattle(GameSession game)
+        {
+            ToMatching(game);
+            game.Do("XUIMatching_Group.OnClickMatching");
+            Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
+            game.Do("XUIMatching_Waiting.OnClickReady");
+            Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && Find<XSceneIngame>().isAllLoad, 20));
+        }
 
         [Fact]
-        public void Explore()
+        public void Matching_StartsAndStops_ThenTheWaitingRoomsReadyStartsTheBattle()
         {
             using (var game = GameSession.LoggedIn("Matcher"))
             {
-                game.Do("XUILobby.OnClickFreeBattle");
-                game.Frames(30);
-                game.Do("XUIPopupGamemode.OnClickFree_TDM");
-                bool ok = game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && UnityEngine.Object.FindObjectOfType<XUIMatching_Group>() != null);
-                m_out.WriteLine("matching scene " + ok);
-                game.Frames(30);
+                ToMatching(game);
+                Server.Account account = game.Server.State.FindByNickname("Matcher");
+
                 game.Do("XUIMatching_Group.OnClickMatching");
-                ok = game.Run(() => UnityEngine.Object.FindObjectOfType<XUIMatching_Group>().IsWaitingMatching);
-                m_out.WriteLine("waiting " + ok + " popup " + XUIManager.Instance.uiMsgPopup.Visible + " block " + XUIManager.ShowBlockScreen + " " + game.Server.State.Accounts.Count);
-                m_out.WriteLine(game.Screen());
+                Assert.True(game.Run(() => Find<XUIMatching_Group>().IsWaitingMatching));
+                Assert.Equal(MATCHING_STATE.MATCHING, account.MatchingState);
                 game.Do("XUIMatching_Group.OnClickMatching");
-                ok = game.Run(() => !UnityEngine.Object.FindObjectOfType<XUIMatching_Group>().IsWaitingMatching);
-                m_out.WriteLine("stopped " + ok);
-                game.Frames(60);
-                m_out.WriteLine("scene " + XSceneManager.CurrentSceneType);
+                Assert.True(game.Run(() => !Find<XUIMatching_Group>().IsWaitingMatching));
+                Assert.Equal(MATCHING_STATE.INIT, account.MatchingState);
+
                 game.Do("XUIMatching_Group.OnClickMatching");
-                ok = game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Wating, 15);
-                m_out.WriteLine("waiting room " + ok + " " + XSceneManager.CurrentSceneType);
-                game.Frames(30);
-                m_out.WriteLine(UserInput.Handle("XUIMatching_Waiting.OnClickReady"));
-                ok = game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame, 15);
-                m_out.WriteLine("ingame " + ok + " " + XSceneManager.CurrentSceneType);
-                game.Frames(300);
-                m_out.WriteLine("stage " + (XStage.Instance != null) + " group " + (XGroup.Instance != null) + " entity " + (XEntityController.Entity != null) + " loaded " + XEntityManager.Instance.loadEntityComplete + " all " + UnityEngine.Object.FindObjectOfType<XSceneIngame>().isAllLoad);
-                ok = game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING, 15);
-                m_out.WriteLine("playing " + ok);
-                XEntity me = (XEntity)XEntityController.Entity;
-                var enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != me.TeamType);
-                m_out.WriteLine("me " + me.index + " " + me.status.HP + " enemy " + enemy.index + " " + enemy.status.HP);
-                Server.Host.FindRoomOfPlayer(game.Server.State, XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID).Info.m_goalScore = 1;
-                for (int i = 0; i < 13; i++)
-                    BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1,
-                        new System.Collections.Generic.List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) },
-                        me.transform.position, me.transform.eulerAngles);
-                game.Frames(60);
-                m_out.WriteLine("enemy after " + enemy.status.HP);
-                m_out.WriteLine(game.Screen());
-                game.Frames(300);
-                m_out.WriteLine("scene " + XSceneManager.CurrentSceneType + " result " + (UnityEngine.Object.FindObjectOfType<XUIResult>() != null));
-                m_out.WriteLine(game.Screen());
-                m_out.WriteLine(UserInput.Handle("XUIResultRedBlue.OnClickConfirm"));
-                game.Frames(300);
-                m_out.WriteLine("scene " + XSceneManager.CurrentSceneType + " result " + (UnityEngine.Object.FindObjectOfType<XUIResult>() != null));
-                m_out.WriteLine(game.Screen());
-                m_out.WriteLine(UserInput.Handle("XUIResultInfo.OnClickExitGame"));
-                game.Frames(300);
-                m_out.WriteLine("scene " + XSceneManager.CurrentSceneType + " result " + (UnityEngine.Object.FindObjectOfType<XUIResult>() != null));
-                m_out.WriteLine(game.Screen());
+                Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
+                Assert.Contains("label_TypeName: Team Deathmatch", game.Screen());
+                game.Do("XUIMatching_Waiting.OnClickPreset2");
+                game.Do("XUIMatching_Waiting.OnClickIngamePresetIndex 0");
+                Assert.True(game.Run(() => account.RoomPresets.Count == 2 && account.RoomPresets[0] == 1));
+
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame));
+                Assert.Equal(MATCHING_STATE.INGAME_START, account.MatchingState);
+                Assert.Equal(account.Match.RoomId.m_id, BSM_NetClient.Instance.roomID.m_id);
+            }
+        }
+
+        [Fact]
+        public void OnlineBattle_ShotsDamageAndKill_ScoreEndsTheBattleOnTheResultScreen()
+        {
+            using (var game = GameSession.LoggedIn("Shooter"))
+            {
+                ToBattle(game);
+                Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
+                Server.Account account = game.Server.State.FindByNickname("Shooter");
+                int gold = account.Data.m_gold;
+                // The battle ends at the first point scored.
+                Server.Host.FindRoomOfPlayer(game.Server.State, account.PlayerID).Info.m_goalScore = 1;
+
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != me.TeamType);
+                var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
+                BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1, hit, me.transform.position, me.transform.eulerAngles);
+                Assert.True(game.Run(() => enemy.status.HP < enemy.status.MAXHP));
+                while (enemy.status.HP > 0)
+                {
+                    BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1, hit, me.transform.position, me.transform.eulerAngles);
+                    game.Frames(2);
+                }
+
+                Assert.True(game.Run(() => Find<XUIResultRedBlue>() != null));
+                Assert.Contains("txtScore: 1", game.Screen());
+                game.Do("XUIResultRedBlue.OnClickConfirm");
+                Assert.True(game.Run(() => Find<XUIResultInfo>() != null));
+                game.Do("XUIResultInfo.OnClickExitGame");
+                Assert.True(game.Run(() => Find<XUIResult>() != null));
+                Assert.Contains("label_kill: 1", game.Screen());
+                Assert.True(account.Data.m_gold > gold);
             }
         }
     }
