@@ -130,5 +130,62 @@ namespace Game.Tests
                 Assert.True(account.Data.m_gold > gold);
             }
         }
+
+        [Fact]
+        public void WatchGame_ViewServerInfoThenHostLoginAsViewer_ShowsTheWatchedBattle()
+        {
+            using (var game = GameSession.LoggedIn("Viewer"))
+            using (var player = new OtherPlayer(game, "Player"))
+            {
+                // The other player matches, readies and loads its battle.
+                bool matched = false;
+                RoomId room = new RoomId();
+                bool loggedIn = false;
+                player.Pushes.Register_GS_C_COMPLETE_MATCHING(pkt => matched = true);
+                player.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
+                player.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                Assert.True(player.Run(() => matched));
+                player.Send(new SND_C_GS_WAITROOM_READY());
+                Assert.True(player.Run(() => room.m_id != 0));
+                player.Send(new TSK_C_AG_HOST_LOGIN(player.Token, room, false, 0, (info, pkt) => loggedIn = true));
+                Assert.True(player.Run(() => loggedIn));
+                player.Send(new RenleVex.SND_C_HS_ACTOR_LOADING_COMPLETED(1));
+
+                // Watching from the player's entry (as the friend and clan member items ask).
+                XUIManager.ShowMessagePopup(eMessagePopupType.JOIN_OBSERVER, player.PlayerID, room, "Player");
+                game.Do("XUIMsgPopup.OnClickAccept");
+                Assert.True(player.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && Find<XSceneIngame>().isAllLoad));
+                Assert.True(XObserver.ObserverMode);
+                Assert.Equal(player.PlayerID, XObserver.observerTargetID);
+                Assert.Equal(room.m_id, BSM_NetClient.Instance.roomID.m_id);
+                Assert.Contains(XEntityManager.Instance._entityList, e => e.entityType == OBJECT_TYPE.ACTOR && e.nickName == "Player");
+                Assert.Single(Server.Host.FindRoomOfPlayer(game.Server.State, player.PlayerID).Viewers);
+            }
+        }
+
+        [Fact]
+        public void Group_InvitationAcceptedJoinsTheGroup_LeavingEndsIt()
+        {
+            using (var game = GameSession.LoggedIn("Member"))
+            using (var master = new OtherPlayer(game, "Master"))
+            {
+                long me = game.Server.State.FindByNickname("Member").PlayerID;
+                master.Send(new TSK_C_GS_INVITE_GROUP(me));
+                Assert.True(master.Run(() => XUIManager.Instance.uiMsgPopup.Visible));
+                Assert.Contains("Master", game.Screen());
+                game.Do("XUIMsgPopup.OnClickAccept");
+
+                Assert.True(master.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && Find<XUIMatching_Group>() != null));
+                Assert.Equal(master.PlayerID, XUIMatching_Group.masterID);
+                Assert.Equal(new[] { master.PlayerID, me }, Server.Social.GroupOf(me).Members);
+                Assert.Contains("txtNickname: Master", game.Screen());
+
+                game.Do("XUIMatching_Group.OnClickBackButton");
+                Assert.True(master.Run(() => XSceneManager.CurrentSceneType == eSceneType.Lobby && Find<XUILobby>() != null));
+                Assert.False(XUIMatching_Group.IsGroup);
+                Assert.Null(Server.Social.GroupOf(me));
+                Assert.Null(Server.Social.GroupOf(master.PlayerID));
+            }
+        }
     }
 }
