@@ -25,6 +25,19 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// Clan, friends and search screens (jobs 11-14).
+		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
+		Resources.SetFieldLength("XUISocialMyClan.chatItem", 3);
+		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
+		Resources.SetFieldLength("XUISocialClanFriendItem.objOnOff", 2);
+		Resources.SetFieldLength("XUISocialClanInfoLeader.tabButton", 2);
+		Resources.SetFieldLength("XUISocialClanInfoLeader.tabLabel", 2);
+		Resources.SetFieldLength("XUISocialClanInfo.memberItemList", 3);
+		Resources.SetFieldLength("XUISocialClanInfo.memberItem", 3);
+		Resources.SetFieldLength("XUISocialClanSetting.objPublic", 2);
+		foreach (string field in new[] { "objClanInfo", "btnClan", "objFriend", "objSelectTab", "objTabButton" })
+			Resources.SetFieldLength("XUIPlayerProfile." + field, 2);
+		Resources.SetFieldLength("XUIPlayerProfile.popupRateDesc", 3);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
@@ -41,6 +54,11 @@ public static class MainScene
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
+
+		// The clan settings popup, whose name input has a collider (job 11).
+		XUISocialClanSetting clanSetting = Resources.Load<XUISocialClanSetting>("XUISocialClanSetting");
+		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
+		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
 
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");

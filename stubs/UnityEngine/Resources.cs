@@ -221,6 +221,14 @@ namespace UnityEngine
                     for (int i = 0; i < length; i++) a.SetValue(Child(owner, f.Name, ft.GetElementType(), depth), i);
                     f.SetValue(c, a);
                 }
+                else if (ft.IsArray && !typeof(Object).IsAssignableFrom(ft.GetElementType()) && ft.GetElementType().IsClass && Object.CanSerialize(ft)
+                    && (cur == null || ((Array)cur).Length == 0) && s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int count))
+                {
+                    // An array of a serializable class holds as many filled elements as its set length.
+                    Array a = Array.CreateInstance(ft.GetElementType(), count);
+                    for (int i = 0; i < count; i++) { object e = Object.Blank(ft.GetElementType(), 0); Fill(e, owner, depth + 1); a.SetValue(e, i); }
+                    f.SetValue(c, a);
+                }
                 else if (IsRef(ft) && (cur as Object) == null)
                 {
                     Object child = Child(owner, f.Name, ft, depth);
