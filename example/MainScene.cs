@@ -27,14 +27,14 @@ public static class MainScene
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
 		// Clan, friends and search screens (jobs 11-14).
 		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
-		Resources.SetFieldLength("XUISocialMyClan.chatItem", 3);
 		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
 		Resources.SetFieldLength("XUISocialClanFriendItem.objOnOff", 2);
 		Resources.SetFieldLength("XUISocialClanInfoLeader.tabButton", 2);
 		Resources.SetFieldLength("XUISocialClanInfoLeader.tabLabel", 2);
 		Resources.SetFieldLength("XUISocialClanInfo.memberItemList", 3);
-		Resources.SetFieldLength("XUISocialClanInfo.memberItem", 3);
 		Resources.SetFieldLength("XUISocialClanSetting.objPublic", 2);
+		Resources.SetFieldLength("XUISocialClanItem.clanMember", 1);
+		Resources.SetFieldLength("XUISocialClanMemberItem.objOnOff", 2);
 		foreach (string field in new[] { "objClanInfo", "btnClan", "objFriend", "objSelectTab", "objTabButton" })
 			Resources.SetFieldLength("XUIPlayerProfile." + field, 2);
 		Resources.SetFieldLength("XUIPlayerProfile.popupRateDesc", 3);
@@ -54,6 +54,24 @@ public static class MainScene
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
+
+		// The social screens' list item prefabs (jobs 11-14): clans, friends, players, chat lines and
+		// card requests, members (own and others) and applicants.
+		GameObject clanItem = Resources.Load<XUISocialClanItem>("XUISocialClanItem").gameObject;
+		GameObject friendItem = Resources.Load<XUISocialClanFriendItem>("XUISocialClanFriendItem").gameObject;
+		Resources.AddFieldAsset("XUISocialClan.item", clanItem);
+		Resources.AddFieldAsset("XUISocialSearchClan.clanItem", clanItem);
+		Resources.AddFieldAsset("XUISocialFriend.recvItem", friendItem);
+		Resources.AddFieldAsset("XUISocialFriend.friendItem", friendItem);
+		Resources.AddFieldAsset("XUISocialSearchPlayer.playerItem", Resources.Load<XUISocialClanPlayerItem>("XUISocialClanPlayerItem").gameObject);
+		XUISocial social = Resources.Load<XUISocial>("XUISocial");
+		GameObject chatItem = Resources.Load<XUISocialClanChatItem>("XUISocialClanChatItem").gameObject;
+		social.socialMyClan.chatItem = new[] { chatItem, chatItem, chatItem };
+		Resources.AddAsset("data/ui/social/XUISocial", social.gameObject);
+		XUISocialClanInfo clanInfo = Resources.Load<XUISocialClanInfo>("XUISocialClanInfo");
+		GameObject memberItem = Resources.Load<XUISocialClanMemberItem>("XUISocialClanMemberItem").gameObject;
+		clanInfo.memberItem = new[] { memberItem, memberItem, Resources.Load<XUISocialClanApplicationItem>("XUISocialClanApplicationItem").gameObject };
+		Resources.AddAsset("data/ui/social/XUISocialClanInfo", clanInfo.gameObject);
 
 		// The clan settings popup, whose name input has a collider (job 11).
 		XUISocialClanSetting clanSetting = Resources.Load<XUISocialClanSetting>("XUISocialClanSetting");

@@ -1,5 +1,6 @@
 // The user's hand for the start program: one input line at a time.
-//   Class.Method args   clicks that handler on the active component of that class (as a button binding does)
+//   Class.Method args   clicks that handler on the active component of that class (as a button binding does);
+//                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1]
 //   Class.field=text    types text into that UIInput, or picks that value of that UIPopupList
 //   show                the texts of the active labels (the stand-in's screen)
 using System;
@@ -81,7 +82,7 @@ public static class UserInput
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
-			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
+			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType, component) : parameters[i].DefaultValue;
 
 		object result = method.Invoke(component, values);
 		if (result is System.Collections.IEnumerator routine)
@@ -89,10 +90,25 @@ public static class UserInput
 		return "ok";
 	}
 
-	static object Convert(string arg, System.Type type)
+	static object Convert(string arg, System.Type type, MonoBehaviour component)
 	{
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+			return Field(component, arg);
 		if (type.IsEnum)
 			return Enum.Parse(type, arg, true);
 		return System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	// The object at a field path of the component ("a.b", "a[1]"), as a button binding passes it.
+	static object Field(object target, string path)
+	{
+		foreach (string part in path.Split('.'))
+		{
+			string[] name = part.Split('[', ']');
+			target = target?.GetType().GetField(name[0], Members)?.GetValue(target);
+			if (name.Length > 1 && target is Array array)
+				target = array.GetValue(int.Parse(name[1]));
+		}
+		return target;
 	}
 }

@@ -37,6 +37,16 @@ namespace Server
         static long ms_nextClanID = 1;
         static long ms_nextRequestID = 1;
 
+        /// <summary>
+        /// Forgets every clan and card request (a new server state starts with none).
+        /// </summary>
+        public static void Reset()
+        {
+            ms_clans.Clear();
+            ms_received.Clear();
+            ms_connected.Clear();
+        }
+
         public static Clan Get(long clanID)
         {
             Clan clan;

@@ -32,6 +32,18 @@ namespace Server
         static readonly HashSet<ServerSession> ms_announced = new HashSet<ServerSession>();
 
         /// <summary>
+        /// Forgets every group, friend and invitation (a new server state starts with none).
+        /// </summary>
+        public static void Reset()
+        {
+            ms_groupOf.Clear();
+            ms_friends.Clear();
+            ms_friendInvites.Clear();
+            ms_groupInvites.Clear();
+            ms_announced.Clear();
+        }
+
+        /// <summary>
         /// The connection the player is logged in on, or null when it is offline.
         /// </summary>
         public static ServerSession Online(ServerHost host, long playerID)

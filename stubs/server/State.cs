@@ -168,6 +168,8 @@ namespace Server
         public State()
         {
             Tables.Load();
+            Clans.Reset();
+            Social.Reset();
         }
 
         public ulong NextMatchingID()
