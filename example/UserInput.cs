@@ -1,7 +1,7 @@
 // The user's hand for the start program: one input line at a time.
 //   Class.Method args   clicks that handler on the active component of that class (as a button binding does);
 //                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1]
-//   Class.field=text    types text into that UIInput, or picks that value of that UIPopupList
+//   Class.field=text    types text into that UIInput, or picks that value of that UIPopupList (field path as above)
 //   show                the texts of the active labels (the stand-in's screen)
 using System;
 using System.Linq;
@@ -61,8 +61,7 @@ public static class UserInput
 
 	static string Type(MonoBehaviour component, string fieldName, string text)
 	{
-		FieldInfo field = component.GetType().GetField(fieldName, Members);
-		object widget = field == null ? null : field.GetValue(component);
+		object widget = Field(component, fieldName);
 		if (widget is UIInput input)
 			input.value = text;
 		else if (widget is UIPopupList popup)

@@ -70,7 +70,7 @@ public class XUIPlayerProfile : XUIBase {
         if (visible)
             Initialize();
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.PlayerProfile, visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.TopMyInfo, visible);
     }
 
     public void Initialize() {
