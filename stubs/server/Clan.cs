@@ -77,7 +77,7 @@ namespace Server
             return account == null ? null : Get(account.Data.m_clanID);
         }
 
-        static CLAN_AUTHORITY AuthorityOf(Clan clan, long playerID)
+        public static CLAN_AUTHORITY AuthorityOf(Clan clan, long playerID)
         {
             CLAN_AUTHORITY authority;
             return clan != null && clan.Authority.TryGetValue(playerID, out authority) ? authority : CLAN_AUTHORITY.NONE;

@@ -342,7 +342,7 @@ namespace Server
         }
 
         /// <summary>
-        /// A player's profile: level, exp, elo score, clan, presets and a competition entry for the
+        /// A player's profile: level, exp, elo score, clan and authority in it, presets and a competition entry for the
         /// current season.
         /// </summary>
         [Handler(CGS_Protocol.C_GS_GET_PROFILE)]
@@ -367,6 +367,7 @@ namespace Server
                 pkt.m_nickName = target.Nickname;
                 pkt.m_eloScore = target.EloScore;
                 pkt.m_clanInfo = ClanSummaryOf(session.State, target);
+                pkt.m_clanAuthority = Clans.AuthorityOf(Clans.Get(target.Data.m_clanID), target.PlayerID);
                 pkt.m_profileList.Add(new ProfileInfo(GAME_TYPE.COMPETITION, target.Data.m_seasonID, target.EloScore, new List<ProfileModeNetworkSummary>()));
                 pkt.m_presetList = target.CurrentPresets();
                 pkt.m_profileIcon = target.Data.m_profileIcon;

@@ -83,6 +83,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClanOwner_ChangesTheSettings_AndDemotingStaffFromItsProfileWithdrawsIt()
+        {
+            using (var game = GameSession.LoggedIn("Ann"))
+            {
+                CreateClan(game, "Alpha", true);
+                Server.Clan clan = Server.Clans.Get(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID);
+                Server.Account bob;
+                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+                peer.Send(new TSK_C_GS_APPLY_CLAN(clan.ID));
+                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+
+                game.Do("XUISocial.OnClickInfo");
+                game.Do("XUISocialClanInfo.OnClickSetting");
+                game.Do("XUISocialClanSetting.inputClanDesc=Welcome");
+                game.Do("XUISocialClanSetting.popupupMemberLimit=30");
+                game.Do("XUISocialClanSetting.OnClickConfirm");
+                Assert.True(game.Run(() => game.Screen().Contains("txtMaxMember: /30")));
+                Assert.Equal("Welcome", clan.Info.m_notice);
+
+                foreach (XUISocialClanMemberItem item in UnityEngine.Object.FindObjectsOfType<XUISocialClanMemberItem>())
+                {
+                    if (item.txtNickName.text == "Bob")
+                        item.OnClickMemberProfile();
+                }
+                Assert.True(game.Run(() => game.Screen().Contains("txtClanPosition: STAFF")));
+                game.Do("XUIPlayerProfile.OnClickClanDemote");
+
+                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 1));
+                Assert.Equal(0, bob.Data.m_clanID);
+                Assert.True(game.Run(() => peer.Got(CGS_Protocol.GS_C_BE_DEPORTED_CLAN)));
+            }
+        }
+
+        [Fact]
         public void CardRequest_FilledByAClanMember_BringsTheCardsToTheRequester()
         {
             using (var game = GameSession.LoggedIn("Ann"))
