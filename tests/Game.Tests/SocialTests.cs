@@ -149,6 +149,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClanMembersCardRequest_DonatedFromItsChatLine_RewardsTheDonor()
+        {
+            using (var game = GameSession.LoggedIn("Ann"))
+            {
+                CreateClan(game, "Alpha", true);
+                Server.Account bob;
+                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+                peer.Send(new TSK_C_GS_APPLY_CLAN(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID));
+                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+                ITEM_CODE code = bob.Inventory[0].m_itemCode;
+                peer.Send(new TSK_C_GS_REQUESTING_CARD(code));
+                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 0")));
+
+                // Ann has spare cards of the item on the server.
+                Server.Account ann = game.Server.State.Accounts[XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID];
+                int index = ann.FindItem(code);
+                InventoryItem spare = ann.Inventory[index];
+                spare.m_exp = 3;
+                ann.Inventory[index] = spare;
+                game.Do("XUISocialClanChatItem.OnClickDonate");
+                Assert.Contains("Donate a card to Bob?", game.Screen());
+                game.Do("XUIMsgPopup.OnClickAccept");
+
+                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 1")));
+                Assert.Equal(2, ann.Inventory[index].m_exp);
+                Assert.True(XEntityManager.Instance.Gold > 0);
+                Assert.Equal(1, XEntityManager.Instance.requestCardInfo[0].m_receivedCount);
+            }
+        }
+
+        [Fact]
         public void FriendInvitation_Accepted_ListsTheFriendOnlineUntilItLeaves()
         {
             using (var game = GameSession.LoggedIn("Ann"))
