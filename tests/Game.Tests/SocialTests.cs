@@ -83,6 +83,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClanInvitation_FromAnotherClansOwner_IsShownToThePlayer()
+        {
+            using (var game = GameSession.LoggedIn("Ann"))
+            {
+                Server.Account bob;
+                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+                peer.Send(new TSK_C_GS_CREATE_CLAN("Bravo", 0, false, new COUNTRYCODE_CODE(), 50));
+                Assert.True(game.Run(() => bob.Data.m_clanID != 0));
+                peer.Send(new TSK_C_GS_INVITE_CLAN(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID));
+
+                Assert.True(game.Run(() => XUIManager.Instance.uiMsgPopup.Visible && game.Screen().Contains("You are invited to a clan.")));
+                Assert.Contains(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID, Server.Clans.Get(bob.Data.m_clanID).Invited);
+            }
+        }
+
+        [Fact]
         public void ClanOwner_ChangesTheSettings_AndDemotingStaffFromItsProfileWithdrawsIt()
         {
             using (var game = GameSession.LoggedIn("Ann"))
@@ -180,7 +196,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FriendInvitation_Accepted_ListsTheFriendOnlineUntilItLeaves()
+        public void FriendInvitation_Accepted_ListsTheFriendOnlineUntilItLeaves_ThenItsProfileRemovesIt()
         {
             using (var game = GameSession.LoggedIn("Ann"))
             {
@@ -203,6 +219,11 @@ namespace Game.Tests
 
                 peer.InternalClose();
                 Assert.True(game.Run(() => !XUISocial.friendList[0].m_onlineState));
+
+                game.Do("XUISocialClanFriendItem.OnClickFriendProfile");
+                Assert.True(game.Run(() => XUIPlayerProfile.selectProfile.m_targetPlayer == bob.PlayerID));
+                game.Do("XUIPlayerProfile.OnClickFriendKick");
+                Assert.True(game.Run(() => XUISocial.friendList.Count == 0));
             }
         }
 
