@@ -25,6 +25,9 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX (jobs 3 and 18).
+		foreach (string tabs in new[] { "object_Selected", "object_Not_Selected", "object_Options" })
+			Resources.SetFieldLength("XUIOption." + tabs, 5);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");

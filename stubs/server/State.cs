@@ -180,8 +180,20 @@ namespace Server
             return m_nextPurchaseID++;
         }
 
+        /// <summary>
+        /// A Firebase id token (header.payload.signature) is new at each sign-in and stands for its
+        /// user (the payload's "sub"), as the server that verifies it reads it; any other token
+        /// stands for itself.
+        /// </summary>
         public static string CredentialKey(VENDOR_TYPE vendor, string idToken)
         {
+            string[] parts = (idToken ?? string.Empty).Split('.');
+            if (parts.Length == 3)
+            {
+                string payload = parts[1].Replace('-', '+').Replace('_', '/');
+                payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+                idToken = (string)Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(payload)))["sub"];
+            }
             return vendor + ":" + idToken;
         }
 
