@@ -46,5 +46,41 @@ namespace Game.Tests
                 Assert.Single(game.Server.State.Accounts.Values.Where(a => a.Nickname == "Googler"));
             }
         }
+
+        [Fact]
+        public void Options_SoundAndGraphicsAreSavedOnLeaving_AndLogOutForgetsThePlatform()
+        {
+            using (var game = GameSession.LoggedIn("Settler"))
+            {
+                game.Do("XUITopMyInfo.OnClickOption");
+                XUIOption option = UnityEngine.Object.FindObjectOfType<XUIOption>();
+                game.Do("XUIOption.OnClickAudio");
+                option.slider_Master.value = 0.5f;
+                game.Do("XUIOption.OnChangeAudioMaster");
+                game.Do("XUIOption.OnClickMuteFx");
+                Assert.Equal(0.5f.ToString("P2"), option.label_Master.text);
+                Assert.True(option.mute_FX.activeSelf);
+
+                game.Do("XUIOption.OnClickGraphic");
+                Assert.Equal(0.5f, PlayerPrefs.GetFloat("VolumnMaster"));
+                game.Do("XUIOption.OnClickGraphicLow");
+                game.Do("XUIOption.OnClickBatterSaveOn");
+                Assert.True(option.btn_low.activeSelf);
+                game.Do("XUIOption.OnClickHomeTitle");
+
+                Assert.False(option.gameObject.activeSelf);
+                Assert.Equal(1, PlayerPrefs.GetInt("MuteFX"));
+                Assert.Equal(eDeviceLevel.Low, XDevice.deviceLevel);
+                Assert.Equal(30, Application.targetFrameRate);
+                Assert.Equal(0f, XSoundManager.Instance.VolumeFXSound);
+
+                game.Do("XUITopMyInfo.OnClickOption");
+                game.Do("XUIOption.OnClickAccount");
+                game.Do("XUIOption.OnClickLogout");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>() != null));
+                Assert.Equal(eSceneType.Login, XSceneManager.CurrentSceneType);
+                Assert.False(PlayerPrefs.HasKey(XUILogin.LOGIN_PLATFORM_SAVE_KEY));
+            }
+        }
     }
 }
