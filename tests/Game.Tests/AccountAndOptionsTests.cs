@@ -82,5 +82,29 @@ namespace Game.Tests
                 Assert.False(PlayerPrefs.HasKey(XUILogin.LOGIN_PLATFORM_SAVE_KEY));
             }
         }
+
+        [Fact]
+        public void Tutorial_NewPlayerSeesTheFirstStep_AcceptSavesTheNext_SkipSavesTheEnd()
+        {
+            using (var game = GameSession.LoggedIn("Learner"))
+            {
+                XUITutorialPopup tutorial = null;
+                Assert.True(game.Run(() => (tutorial = UnityEngine.Object.FindObjectOfType<XUITutorialPopup>()) != null && tutorial.tutorialPanel.activeSelf));
+                Assert.True(tutorial.imagePanel.objParent.activeSelf);
+                Assert.Contains("Tutorial step 1.", game.Screen());
+
+                game.Do("XUITutorialPopup.OnClickAccept");
+                Server.Account account = game.Server.State.FindByNickname("Learner");
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_accountData.m_tutorialProgress == 1002 && tutorial.cutPanel.objParent.activeSelf));
+                Assert.Equal(1002u, account.Data.m_tutorialProgress);
+                Assert.Equal(1002u, tutorial.tblTutorial.INDEX);
+                Assert.Contains("Tutorial step 2.", game.Screen());
+
+                game.Do("XUITutorialPopup.OnClickSkip");
+                Assert.True(game.Run(() => account.Data.m_tutorialProgress == 1028));
+                Assert.False(tutorial.Visible);
+                Assert.Equal(1028u, XUITutorialPopup.nextTutorialIndex);
+            }
+        }
     }
 }
