@@ -106,5 +106,24 @@ namespace Game.Tests
                 Assert.Equal(1028u, XUITutorialPopup.nextTutorialIndex);
             }
         }
+
+        [Fact]
+        public void Chat_TypedLineGoesThroughTheServerAndShowsInTheChat()
+        {
+            using (var game = GameSession.LoggedIn("Talker"))
+            {
+                XUIVoiceChat chat = XUIManager.Instance.uiChat;
+                Assert.False(chat.object_chat.activeSelf);
+                game.Do("XUIVoiceChat.OnClickSwitchVisible");
+                Assert.True(chat.object_chat.activeSelf);
+                Assert.Equal("Talker", chat.label_myName.text);
+
+                game.Do("XUIVoiceChat.input_Chat=hello all");
+                game.Do("XUIVoiceChat.OnSubmitChatInput");
+                Assert.Equal(string.Empty, chat.input_Chat.value);
+                Assert.True(game.Run(() => game.Screen().Contains("label_message: hello all")));
+                Assert.Contains("label_nickname: Talker", game.Screen());
+            }
+        }
     }
 }
