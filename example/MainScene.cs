@@ -77,6 +77,11 @@ public static class MainScene
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
 
+		// The voice chat manager and its development service settings (job 21); the voice stand-in
+		// keeps its channels in memory and does not reach this address.
+		XVoiceChatManager voice = Fill(Child(main, "VoiceChatManager").AddComponent<XVoiceChatManager>());
+		voice.DevInfo = new XVoiceChatManager.VivoxInfo { TokenIssuer = "game", TokenKey = "dev", Domain = "voice.local", apiUri = "https://voice.local/api2" };
+
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();
 		foreach (KeyValuePair<eSceneType, string> scene in Scenes)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TypeDefine;
 using UnityEngine;
@@ -108,7 +109,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Chat_TypedLineGoesThroughTheServerAndShowsInTheChat()
+        public void Chat_TypedLineShowsThroughTheServer_AndAVoiceChannelIsJoinedAndLeft()
         {
             using (var game = GameSession.LoggedIn("Talker"))
             {
@@ -123,6 +124,33 @@ namespace Game.Tests
                 Assert.Equal(string.Empty, chat.input_Chat.value);
                 Assert.True(game.Run(() => game.Screen().Contains("label_message: hello all")));
                 Assert.Contains("label_nickname: Talker", game.Screen());
+
+                // The chat screen's voice handlers are empty in this build, so the voice manager
+                // is driven as they would drive it.
+                XVoiceChatManager voice = XVoiceChatManager.Instance;
+                string me = XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID.ToString();
+                var joined = new List<string>();
+                XVoiceChatManager.AfterKeyAddedDelegate onJoined = (name, channel) => joined.Add(name + "@" + channel.Name);
+                XVoiceChatManager.OnAfterKeyAdded += onJoined;
+                try
+                {
+                    bool? login = null, join = null;
+                    voice.StartVoiceChatLogin(me, ok => login = ok);
+                    Assert.True(game.Run(() => login == true));
+                    voice.JoinChannel("group1", ok => join = ok);
+                    Assert.True(game.Run(() => join == true));
+                    Assert.Equal(Vivox.Core.ConnectionState.Connected, voice.nowChannelState);
+                    Assert.Equal(new[] { me + "@group1" }, joined);
+
+                    voice.OutChannel("group1");
+                    Assert.Equal(Vivox.Core.ConnectionState.Disconnected, voice.nowChannelState);
+                    voice.StopChat();
+                    Assert.Equal(Vivox.Core.LoginState.LoggedOut, voice.nowLoginState);
+                }
+                finally
+                {
+                    XVoiceChatManager.OnAfterKeyAdded -= onJoined;
+                }
             }
         }
     }
