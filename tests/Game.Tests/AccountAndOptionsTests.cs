@@ -153,5 +153,38 @@ namespace Game.Tests
                 }
             }
         }
+
+        [Fact]
+        public void LinkInOptions_OfAGoogleAccountThatBelongsToAnotherPlayer_IsRefusedAndSignedOut()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.OnClickGoogleLogin");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>().objNickName.activeSelf));
+                game.Do("XUILogin.nickNameInput=Owner");
+                game.Do("XUILogin.OnClickLoginAccount");
+                Assert.True(game.Run(InLobby));
+                game.Do("XUITopMyInfo.OnClickOption");
+                game.Do("XUIOption.OnClickLogout");
+
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>() != null));
+                game.Do("XUILogin.OnClickGuestLogin");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>().objNickName.activeSelf));
+                game.Do("XUILogin.nickNameInput=Other");
+                game.Do("XUILogin.OnClickLoginAccount");
+                Assert.True(game.Run(InLobby));
+
+                game.Do("XUITopMyInfo.OnClickOption");
+                game.Do("XUIOption.OnClickAccount");
+                game.Do("XUIOption.OnClickAndroidConnect");
+                Assert.True(game.Run(() => XUIManager.Instance.uiErrorPopup.Visible));
+                XUIOption option = UnityEngine.Object.FindObjectOfType<XUIOption>();
+                Assert.False(option.object_connected_Android.activeSelf);
+                Assert.False(XUIManager.ShowBlockScreen);
+                Assert.Null(Firebase.Auth.FirebaseAuth.DefaultInstance.CurrentUser);
+                Assert.DoesNotContain(VENDOR_TYPE.PLAYSTORE, game.Server.State.FindByNickname("Other").Data.m_linkedVendorList);
+            }
+        }
     }
 }
