@@ -186,5 +186,46 @@ namespace Game.Tests
                 Assert.DoesNotContain(VENDOR_TYPE.PLAYSTORE, game.Server.State.FindByNickname("Other").Data.m_linkedVendorList);
             }
         }
+
+        [Fact]
+        public void Tutorial_SavedProgress_ResumesAtItsRestartStepOnTheNextLogin()
+        {
+            using (var game = GameSession.LoggedIn("Returner"))
+            {
+                game.Server.State.FindByNickname("Returner").Data.m_tutorialProgress = 1009;
+                game.Do("XUITopMyInfo.OnClickOption");
+                game.Do("XUIOption.OnClickLogout");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>() != null));
+
+                game.Do("XUILogin.OnClickGuestLogin");
+                Assert.True(game.Run(InLobby));
+                XUITutorialPopup tutorial = UnityEngine.Object.FindObjectOfType<XUITutorialPopup>();
+                Assert.True(game.Run(() => tutorial.tutorialPanel.activeSelf));
+                Assert.Equal(1009u, XUITutorialPopup.nextTutorialIndex);
+                Assert.Equal(1008u, tutorial.tblTutorial.INDEX);
+                Assert.True(tutorial.cutPanel.objParent.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void Chat_WhenEveryLineIsUsed_TheOldestLineIsOverwrittenAndTheNewestSitsLowest()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                XUIVoiceChat chat = XUIManager.Instance.uiChat;
+                chat.chatObjectHeight = 30f;
+                for (int i = 0; i <= chat.maxChatCount; i++)
+                    chat.OnReceivedChat(CHAT_TYPE.OUT_GAME_GROUP, "P" + i, "line " + i);
+
+                XUIChatObject[] lines = chat.chatParent.GetComponentsInChildren<XUIChatObject>(true);
+                Assert.Equal(chat.maxChatCount, lines.Length);
+                Assert.DoesNotContain(lines, l => l.label_message.text == "line 0");
+                XUIChatObject newest = lines.Single(l => l.label_message.text == "line " + chat.maxChatCount);
+                XUIChatObject before = lines.Single(l => l.label_message.text == "line " + (chat.maxChatCount - 1));
+                Assert.Equal(chat.chatFirstPosition.localPosition, newest.transform.localPosition);
+                Assert.Equal(30f, before.transform.localPosition.y - newest.transform.localPosition.y);
+            }
+        }
     }
 }
