@@ -28,6 +28,11 @@ public static class MainScene
 		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX (jobs 3 and 18).
 		foreach (string tabs in new[] { "object_Selected", "object_Not_Selected", "object_Options" })
 			Resources.SetFieldLength("XUIOption." + tabs, 5);
+		// The development settings window: move, graphic and device tabs, one quality marker per
+		// eDeviceLevel (job 18).
+		Resources.SetFieldLength("XUIIngameMoveEdit.objPanel", 3);
+		Resources.SetFieldLength("XUIIngameMoveEdit.objSelect", 3);
+		Resources.SetFieldLength("XUIIngameGraphic.objQualitySelect", 4);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");

@@ -227,5 +227,27 @@ namespace Game.Tests
                 Assert.Equal(30f, before.transform.localPosition.y - newest.transform.localPosition.y);
             }
         }
+
+        [Fact]
+        public void GraphicSettings_APresetLevelPicked_IsSavedWithItsOptionsAndApplied()
+        {
+            using (var game = GameSession.LoggedIn("Grapher"))
+            {
+                // The development settings window, as its button opens it, on its graphic tab.
+                XUIIngameMoveEdit settings = XUIManager.Instance.uiDebugOption;
+                settings.SetVisible(true);
+                settings.OnClickTab(settings.objSelect[1]);
+                settings.OnClickQualityTab(settings.graphicOption.objQualitySelect[(int)eDeviceLevel.Mid]);
+                Assert.Equal("540", settings.graphicOption.resolution.value);
+                Assert.Equal("30", settings.graphicOption.framerate.value);
+
+                game.Do("XUIIngameMoveEdit.OnClickSaveMove");
+                Assert.False(settings.Visible);
+                Assert.Equal((int)eDeviceLevel.Mid, PlayerPrefs.GetInt("quality"));
+                Assert.Equal(1, PlayerPrefs.GetInt("resolution"));
+                Assert.Equal(eDeviceLevel.Mid, XDevice.deviceLevel);
+                Assert.Equal(30, Application.targetFrameRate);
+            }
+        }
     }
 }
