@@ -27,6 +27,27 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// Clan, friends and search screens (jobs 11-14).
+		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
+		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
+		Resources.SetFieldLength("XUISocialClanFriendItem.objOnOff", 2);
+		Resources.SetFieldLength("XUISocialClanInfoLeader.tabButton", 2);
+		Resources.SetFieldLength("XUISocialClanInfoLeader.tabLabel", 2);
+		Resources.SetFieldLength("XUISocialClanInfo.memberItemList", 3);
+		Resources.SetFieldLength("XUISocialClanSetting.objPublic", 2);
+		Resources.SetFieldLength("XUISocialClanItem.clanMember", 1);
+		Resources.SetFieldLength("XUISocialClanMemberItem.objOnOff", 2);
+		foreach (string field in new[] { "objClanInfo", "btnClan", "objFriend", "objSelectTab", "objTabButton" })
+			Resources.SetFieldLength("XUIPlayerProfile." + field, 2);
+		Resources.SetFieldLength("XUIPlayerProfile.popupRateDesc", 3);
+		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX (jobs 3 and 18).
+		foreach (string tabs in new[] { "object_Selected", "object_Not_Selected", "object_Options" })
+			Resources.SetFieldLength("XUIOption." + tabs, 5);
+		// The development settings window: move, graphic and device tabs, one quality marker per
+		// eDeviceLevel (job 18).
+		Resources.SetFieldLength("XUIIngameMoveEdit.objPanel", 3);
+		Resources.SetFieldLength("XUIIngameMoveEdit.objSelect", 3);
+		Resources.SetFieldLength("XUIIngameGraphic.objQualitySelect", 4);
 		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
 		Resources.SetFieldLength("XUILobby.boxSlot", 4);
 		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
@@ -115,6 +136,29 @@ public static class MainScene
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
 
+		// The social screens' list item prefabs (jobs 11-14): clans, friends, players, chat lines and
+		// card requests, members (own and others) and applicants.
+		GameObject clanItem = Resources.Load<XUISocialClanItem>("XUISocialClanItem").gameObject;
+		GameObject friendItem = Resources.Load<XUISocialClanFriendItem>("XUISocialClanFriendItem").gameObject;
+		Resources.AddFieldAsset("XUISocialClan.item", clanItem);
+		Resources.AddFieldAsset("XUISocialSearchClan.clanItem", clanItem);
+		Resources.AddFieldAsset("XUISocialFriend.recvItem", friendItem);
+		Resources.AddFieldAsset("XUISocialFriend.friendItem", friendItem);
+		Resources.AddFieldAsset("XUISocialSearchPlayer.playerItem", Resources.Load<XUISocialClanPlayerItem>("XUISocialClanPlayerItem").gameObject);
+		XUISocial social = Resources.Load<XUISocial>("XUISocial");
+		GameObject chatItem = Resources.Load<XUISocialClanChatItem>("XUISocialClanChatItem").gameObject;
+		social.socialMyClan.chatItem = new[] { chatItem, chatItem, chatItem };
+		Resources.AddAsset("data/ui/social/XUISocial", social.gameObject);
+		XUISocialClanInfo clanInfo = Resources.Load<XUISocialClanInfo>("XUISocialClanInfo");
+		GameObject memberItem = Resources.Load<XUISocialClanMemberItem>("XUISocialClanMemberItem").gameObject;
+		clanInfo.memberItem = new[] { memberItem, memberItem, Resources.Load<XUISocialClanApplicationItem>("XUISocialClanApplicationItem").gameObject };
+		Resources.AddAsset("data/ui/social/XUISocialClanInfo", clanInfo.gameObject);
+
+		// The clan settings popup, whose name input has a collider (job 11).
+		XUISocialClanSetting clanSetting = Resources.Load<XUISocialClanSetting>("XUISocialClanSetting");
+		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
+		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);
@@ -152,6 +196,11 @@ public static class MainScene
 			window.gameObject.SetActive(window == ui.uiLogo || window == ui.uiChat);
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
+
+		// The voice chat manager and its development service settings (job 21); the voice stand-in
+		// keeps its channels in memory and does not reach this address.
+		XVoiceChatManager voice = Fill(Child(main, "VoiceChatManager").AddComponent<XVoiceChatManager>());
+		voice.DevInfo = new XVoiceChatManager.VivoxInfo { TokenIssuer = "game", TokenKey = "dev", Domain = "voice.local", apiUri = "https://voice.local/api2" };
 
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();
