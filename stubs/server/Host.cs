@@ -82,6 +82,20 @@ namespace Server
         static readonly Dictionary<ServerSession, HostRoom> ms_viewing = new Dictionary<ServerSession, HostRoom>();
         // The actor a connection left a battle as, for the result it may ask for afterwards.
         static readonly Dictionary<ServerSession, HostActor> ms_leftActor = new Dictionary<ServerSession, HostActor>();
+        /// <summary>
+        /// Forgets every room, seat and reward (a new server state starts with none; its match ids
+        /// start over).
+        /// </summary>
+        public static void Reset()
+        {
+            ms_rooms.Clear();
+            ms_actorOf.Clear();
+            ms_viewing.Clear();
+            ms_leftActor.Clear();
+            ms_viewTarget.Clear();
+            ms_rewards.Clear();
+        }
+
         static MAP_OBJECT_Table ms_mapObject;
         static GAMEMODEVALUE_Table ms_modeValue;
 

@@ -29,6 +29,14 @@ namespace Server
 
         static readonly List<Request> ms_pool = new List<Request>();
 
+        /// <summary>
+        /// Empties the pool (a new server state has nobody matching).
+        /// </summary>
+        public static void Reset()
+        {
+            ms_pool.Clear();
+        }
+
         [Handler(CGS_Protocol.C_GS_START_MATCHING)]
         static void StartMatching(ServerSession session, PKT_C_GS_START_MATCHING req)
         {

@@ -170,6 +170,8 @@ namespace Server
             Tables.Load();
             Clans.Reset();
             Social.Reset();
+            Matching.Reset();
+            Host.Reset();
         }
 
         public ulong NextMatchingID()
