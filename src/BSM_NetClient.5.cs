@@ -719,7 +719,7 @@ public partial class BSM_NetClient : MonoBehaviour
 
 	public void Handle_HS_C_PING(RenleVex.PKT_HS_C_PING pkt)
 	{
-		this.HostPingManager.Receive((byte)pkt.m_value);
+		this.HostPingManager.Receive(pkt.m_value);
 	}
 
 	public void Handle_HS_C_SYNC_CHAT(RenleVex.PKT_HS_C_SYNC_CHAT pkt)

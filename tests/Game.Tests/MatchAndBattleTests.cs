@@ -104,6 +104,10 @@ namespace Game.Tests
             {
                 ToBattle(game);
                 Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
+                // The host's ping answer carries the send time back: a round trip on the loopback.
+                XUIIngameController controls = Find<XUIIngameController>();
+                Assert.True(game.Run(() => controls.label_ping.text != ""));
+                Assert.InRange(int.Parse(controls.label_ping.text), 0, 1000);
                 Server.Account account = game.Server.State.FindByNickname("Shooter");
                 int gold = account.Data.m_gold;
                 // The battle ends at the first point scored.
