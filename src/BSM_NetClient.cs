@@ -634,6 +634,8 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
             return;
         }
 
+        // A new account's game login ends here: the game session is up from now on.
+        GameSessionConnectState = true;
         Sender.Send_GetPlayerData();
     }
 
