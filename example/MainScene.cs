@@ -25,6 +25,9 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// The ranking screen's tab art, on and off (job 16).
+		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
+			Resources.SetFieldLength("XUIRank." + tab, 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
@@ -41,6 +44,13 @@ public static class MainScene
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
+
+		// The ranking screen's list rows: rank-item prefabs for ranks 1, 2, 3 and the rest (job 16).
+		XUIRank rank = Resources.Load<XUIRank>("XUIRank");
+		rank.playerInfo.item = new GameObject[4];
+		for (int i = 0; i < rank.playerInfo.item.Length; i++)
+			rank.playerInfo.item[i] = Resources.Load<XUIRankItem>("XUIRankItem").gameObject;
+		Resources.AddAsset("data/ui/rank/XUIRank", rank.gameObject);
 
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
