@@ -42,5 +42,28 @@ namespace Game.Tests
                 Assert.Equal(new[] { "2", "Me" }, new[] { mine.txtRank.text, mine.txtName.text });
             }
         }
+
+        [Fact]
+        public void Season_EndedWhileInTheLobby_MovesToTheNewSeasonAndGivesTheLastSeasonsReward()
+        {
+            using (var game = GameSession.LoggedIn("Veteran"))
+            {
+                Server.ServerSession session = game.Server.Sessions.Single();
+                session.Account.Data.m_seasonID = 1;
+                session.Push(CGS_Packet.CGS_Protocol.GS_C_END_SEASON, new CGS_Packet.PKT_GS_C_END_SEASON());
+
+                Assert.True(game.Run(() => XUIManager.Instance.GetUIUnit(UI_CODE.SeasonReward) is XUISeasonRewardPopup popup && popup.Visible));
+                Assert.Contains("txtSeasonInfo: Bronze COMPETITION SEASON 1", game.Screen());
+                Assert.Equal((short)2, XEntityManager.Instance.myInfo.m_accountData.m_seasonID);
+                Assert.Equal((short)2, XUISeasonOpenPopup.nextSeasonID);
+
+                game.Do("XUISeasonRewardPopup.OnClickClose");
+                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.BoxOpen));
+                Assert.True(XUIBoxOpen.boxInfo.m_code == REWARD_CODE.SEASON_REWARD);
+                Assert.NotEmpty(XUIBoxOpen.rewardItem);
+                Assert.Equal((short)1, session.Account.RewardedSeasonID);
+                XUISeasonOpenPopup.nextSeasonID = 0; // not shown here: the next test's lobby starts without it
+            }
+        }
     }
 }
