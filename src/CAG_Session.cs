@@ -478,7 +478,12 @@ public class CAG_Session : TalnoLia.Session, CAG_Packet.AG_C_ReceiveHandle, CGS_
 
 	public override string ConvertProtocol(ushort protocol)
 	{
-		return null;
+		// The packet logger tells protocols apart by these names (the replay logger skips pings).
+		if (protocol <= TypeDefine.PacketBoundary.END_AGENT_PROTOCOL_INDEX)
+			return ((CAG_Protocol)protocol).ToString();
+		if (protocol <= TypeDefine.PacketBoundary.END_GAME_PROTOCOL_INDEX)
+			return ((CGS_Protocol)protocol).ToString();
+		return ((ELRATIA_Protocol)protocol).ToString();
 	}
 	public override void InitializeCipher(string key)
 	{

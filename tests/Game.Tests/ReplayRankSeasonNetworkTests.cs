@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using RenleVex;
 using TypeDefine;
 using Xunit;
 
@@ -63,6 +65,46 @@ namespace Game.Tests
                 Assert.NotEmpty(XUIBoxOpen.rewardItem);
                 Assert.Equal((short)1, session.Account.RewardedSeasonID);
                 XUISeasonOpenPopup.nextSeasonID = 0; // not shown here: the next test's lobby starts without it
+            }
+        }
+
+        [Fact]
+        public void Replay_RecordedWithAutoSave_IsBackedUpSharedPlayedBackAndDeleted()
+        {
+            using (var game = GameSession.LoggedIn("Recorder"))
+            {
+                BSM_NetClient net = BSM_NetClient.Instance;
+                game.Do("XUILobby.OnClickProfile");
+                game.Do("XUIPlayerProfile.OnClickMatchReplay");
+                game.Do("XUIPlayerReplay.OnClickSaveToggle");
+                Assert.True(game.Run(() => net.IsReplayAutoSave));
+
+                // A match was found (as COMPLETE_MATCHING sets it up); the host's messages come in.
+                typeof(BSM_NetClient).GetProperty("gameMode").SetValue(net, (DEFINE_GAME_MODE)DEFINE_GAME_MODE.CONTROL);
+                net.InitRecordReplay();
+                Server.ServerSession host = game.Server.Sessions.Single();
+                host.Push(ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.PLAYING });
+                host.Push(ELRATIA_Protocol.HS_C_PING, new PKT_HS_C_PING());
+                game.Run(() => false, 1);
+                host.Push(ELRATIA_Protocol.HS_C_GAME_RESULT, new PKT_HS_C_GAME_RESULT { m_playerID = host.Account.PlayerID, m_eloSyncList = new List<PlayerEloScoreSync>() });
+                Assert.True(game.Run(() => net.localReplayInfo.Count == 1 && !XUIManager.ShowBlockScreen)); // saved
+                Assert.Equal(new[] { ELRATIA_Protocol.HS_C_ROOMSTATE, ELRATIA_Protocol.HS_C_GAME_RESULT }, net.replayRecord.packetList.Select(p => p.elratiaProtocol));
+
+                game.Do("XUIPlayerReplay.OnClickTapReplay");
+                game.Do("XUIPlayerReplayItem.OnClickBackup");
+                Assert.True(game.Run(() => net.serverReplayerInfo.Count == 1));
+                game.Do("XUIPlayerReplay.OnClickTapBackUp");
+                game.Do("XUIPlayerReplayItem.OnClickShare");
+                Assert.True(game.Run(() => !net.serverReplayerInfo[0].m_share));
+                Assert.Contains("label_toggle_share: Off", game.Screen());
+
+                game.Do("XUIPlayerReplayItem.OnClickPlayReplay");
+                Assert.True(game.Run(() => net.IsReplayMode && XSceneManager.CurrentSceneType == eSceneType.Ingame));
+                Assert.True(game.Run(() => !net.IsReplayMode && XSceneManager.CurrentSceneType == eSceneType.Lobby && XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay)?.Visible == true));
+
+                game.Do("XUIPlayerReplay.OnClickTapBackUp");
+                game.Do("XUIPlayerReplayItem.OnClickRemove");
+                Assert.True(game.Run(() => net.serverReplayerInfo.Count == 0));
             }
         }
     }
