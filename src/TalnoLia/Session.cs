@@ -545,6 +545,9 @@ namespace TalnoLia
             m_callbackManagerList[0].Call_OnConnect(result);
             if (!result)
             {
+                // A failed connect closes the socket too, so OnClose follows it (the reconnecter
+                // tries again on each close).
+                InternalClose();
                 return;
             }
 

@@ -27,6 +27,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Network_ServerGoneInTheLobby_GivesUpAfterFiveReconnectAttempts()
+        {
+            using (var game = GameSession.LoggedIn("Stranded"))
+            {
+                game.Server.Stop();
+
+                Assert.True(game.Run(() => game.Screen().Contains("txtDesc: Could not reconnect to the server.")));
+                Assert.False(Net.CAG_Session.IsConnected());
+            }
+        }
+
+        [Fact]
         public void Rankings_OpenFromTheLobby_ListRankersByScoreAndMyRank()
         {
             using (var game = GameSession.LoggedIn("Me"))
