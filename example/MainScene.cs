@@ -29,6 +29,14 @@ public static class MainScene
 		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
 		Resources.SetFieldLength("XUILobby.boxSlot", 4);
 		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
+		// Cards and presets: five preset buttons, the four preset hangers (character, weapon, two
+		// gears) and their equip marks, a tab alarm for each card type, the two equipped marks.
+		foreach (string field in new[] { "PresetButtons", "object_Preset_Selected", "object_Preset_Not_Selected", "LockObject" })
+			Resources.SetFieldLength("XUIInventory." + field, 5);
+		Resources.SetFieldLength("XUIInventory.CardHangers", 4);
+		Resources.SetFieldLength("XUIInventory.Effect_Equip_Ready", 4);
+		Resources.SetFieldLength("XUIInventory.cardAlarms", 3);
+		Resources.SetFieldLength("XUIInventory.object_Equiped", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");

@@ -199,7 +199,8 @@ namespace Server
 
         /// <summary>
         /// A new account with no nickname yet (the client sets one on the first game login), the
-        /// level 1 cards of the item table and presets built from them.
+        /// level 1 cards of the two lowest grades (enough for every preset place: a character, a
+        /// weapon and two gears) and presets built from them.
         /// </summary>
         public Account CreateAccount(COUNTRYCODE_CODE country)
         {
@@ -209,7 +210,7 @@ namespace Server
                 1, 0, 0, 0, 0, 0, 0, 0, CurrentSeasonID(), 0, 0, DateTime.MinValue, 0, new List<VENDOR_TYPE>());
             foreach (ITEM_Table.Row row in Tables.Item.List)
             {
-                if (row.LEVEL == 1 && row.GRADE == ITEMGRADE_GRADE.STAR_1 && row.TYPE != ITEM_TYPE.SKIN && account.FindItem(row.CODE) < 0)
+                if (row.LEVEL == 1 && (row.GRADE == ITEMGRADE_GRADE.STAR_1 || row.GRADE == ITEMGRADE_GRADE.STAR_2) && row.TYPE != ITEM_TYPE.SKIN && account.FindItem(row.CODE) < 0)
                 {
                     account.AddItem(row.CODE, 1, 1, DateTime.MaxValue);
                 }
