@@ -155,7 +155,8 @@ public class XUICardDetail : XUIBase {
 
 	public void OnClickSkinView()
 	{
-
+		SetVisible(false);
+		XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.SkinPage, true);
 	}
 
 	public void OnClickClose()

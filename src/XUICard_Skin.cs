@@ -42,7 +42,8 @@ public class XUICard_Skin : XUIBase
 		if (m_Card == null)
 		{
 			// The inner card is created lazily on the first Init and reused on later calls.
-			m_Card = (XUICard)XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Card, cardHanger.transform);
+			m_Card = NGUITools.AddChild(cardHanger, XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Card).gameObject).GetComponent<XUICard>();
+			m_Card.SetVisible(true);
 		}
 		m_Card.Init((int)table.CODE, (short)level, skinCode, exp, isShowExpBar);
 
