@@ -37,6 +37,14 @@ public static class MainScene
 		Resources.SetFieldLength("XUIInventory.Effect_Equip_Ready", 4);
 		Resources.SetFieldLength("XUIInventory.cardAlarms", 3);
 		Resources.SetFieldLength("XUIInventory.object_Equiped", 2);
+		// Shop: each section's selected and plain title, its product slots.
+		foreach (string section in new[] { "XUICardShop", "XUICardSkin", "XUICardBox", "XUICardGem", "XUICardGold" })
+			Resources.SetFieldLength(section + ".objTitle", 2);
+		Resources.SetFieldLength("XUICardShop.cardSlot", 6);
+		Resources.SetFieldLength("XUICardBox.cardBoxSlot", 3);
+		Resources.SetFieldLength("XUICardGem.cardGemSlot", 3);
+		Resources.SetFieldLength("XUICardGold.cardGoldSlot", 3);
+		Resources.SetFieldLength("XUIShopCard.objPurchased", 2);
 		// Clan, friends and search screens (jobs 11-14).
 		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
 		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);

@@ -164,7 +164,7 @@ public class XUIShop : XUIBase
             Initialize();
         }
 
-        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.Shop, visible);
+        XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.TopMyInfo, visible);
     }
 
     public void Initialize()
@@ -436,7 +436,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.BOX ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.GEM ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;
@@ -474,7 +474,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < XTableManager.TableShop.List.Count; ++i)
         {
             var tblShop = XTableManager.TableShop.List[i];
-            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.GEM ||
+            if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.GOLD ||
                 tblShop.ITEM_ENABLE != 1)
             {
                 continue;
