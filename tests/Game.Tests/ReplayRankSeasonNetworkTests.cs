@@ -58,7 +58,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Season_EndedWhileInTheLobby_MovesToTheNewSeasonAndGivesTheLastSeasonsReward()
+        public void Season_EndedWhileInTheLobby_GivesTheLastSeasonsRewardThenOpensTheNewSeason()
         {
             using (var game = GameSession.LoggedIn("Veteran"))
             {
@@ -76,7 +76,13 @@ namespace Game.Tests
                 Assert.True(XUIBoxOpen.boxInfo.m_code == REWARD_CODE.SEASON_REWARD);
                 Assert.NotEmpty(XUIBoxOpen.rewardItem);
                 Assert.Equal((short)1, session.Account.RewardedSeasonID);
-                XUISeasonOpenPopup.nextSeasonID = 0; // not shown here: the next test's lobby starts without it
+
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIBoxOpen>() != null));
+                game.Do("XUIBoxOpen.OnClickSkip");
+                game.Frames(10);
+                game.Do("XUIBoxOpen.OnClickClose");
+                Assert.True(game.Run(() => XUIManager.Instance.GetUIUnit(UI_CODE.SeasonOpen) is XUISeasonOpenPopup popup && popup.Visible));
+                Assert.Contains("txtSeasonInfo: Season 2", game.Screen());
             }
         }
 
