@@ -21,6 +21,11 @@ namespace Server
 
         static readonly Dictionary<long, Store> ms_stores = new Dictionary<long, Store>();
 
+        public static void Reset()
+        {
+            ms_stores.Clear();
+        }
+
         static Store StoreOf(long playerID)
         {
             Store store;

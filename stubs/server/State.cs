@@ -170,6 +170,7 @@ namespace Server
             Tables.Load();
             Clans.Reset();
             Social.Reset();
+            Replays.Reset();
         }
 
         public ulong NextMatchingID()
