@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class MainScene
 {
@@ -25,6 +26,28 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// The ranking screen's tab art, on and off (job 16).
+		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
+			Resources.SetFieldLength("XUIRank." + tab, 2);
+		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
+		Resources.SetFieldLength("XUILobby.boxSlot", 4);
+		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
+		// Cards and presets: five preset buttons, the four preset hangers (character, weapon, two
+		// gears) and their equip marks, a tab alarm for each card type, the two equipped marks.
+		foreach (string field in new[] { "PresetButtons", "object_Preset_Selected", "object_Preset_Not_Selected", "LockObject" })
+			Resources.SetFieldLength("XUIInventory." + field, 5);
+		Resources.SetFieldLength("XUIInventory.CardHangers", 4);
+		Resources.SetFieldLength("XUIInventory.Effect_Equip_Ready", 4);
+		Resources.SetFieldLength("XUIInventory.cardAlarms", 3);
+		Resources.SetFieldLength("XUIInventory.object_Equiped", 2);
+		// Shop: each section's selected and plain title, its product slots.
+		foreach (string section in new[] { "XUICardShop", "XUICardSkin", "XUICardBox", "XUICardGem", "XUICardGold" })
+			Resources.SetFieldLength(section + ".objTitle", 2);
+		Resources.SetFieldLength("XUICardShop.cardSlot", 6);
+		Resources.SetFieldLength("XUICardBox.cardBoxSlot", 3);
+		Resources.SetFieldLength("XUICardGem.cardGemSlot", 3);
+		Resources.SetFieldLength("XUICardGold.cardGoldSlot", 3);
+		Resources.SetFieldLength("XUIShopCard.objPurchased", 2);
 		// Clan, friends and search screens (jobs 11-14).
 		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
 		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
@@ -53,6 +76,15 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
+		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
+
+		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
+		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
+		if (s_BoxOpenStage.boxCamera.GetComponent<Animator>() == null)
+			s_BoxOpenStage.boxCamera.gameObject.AddComponent<Animator>();
+		SceneManager.sceneLoaded -= SceneObjects;
+		SceneManager.sceneLoaded += SceneObjects;
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.
@@ -62,6 +94,13 @@ public static class MainScene
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
+
+		// The ranking screen's list rows: rank-item prefabs for ranks 1, 2, 3 and the rest (job 16).
+		XUIRank rank = Resources.Load<XUIRank>("XUIRank");
+		rank.playerInfo.item = new GameObject[4];
+		for (int i = 0; i < rank.playerInfo.item.Length; i++)
+			rank.playerInfo.item[i] = Resources.Load<XUIRankItem>("XUIRankItem").gameObject;
+		Resources.AddAsset("data/ui/rank/XUIRank", rank.gameObject);
 
 		// The social screens' list item prefabs (jobs 11-14): clans, friends, players, chat lines and
 		// card requests, members (own and others) and applicants.
@@ -131,6 +170,15 @@ public static class MainScene
 
 		main.SetActive(true);
 		return main;
+	}
+
+	static XBoxOpenScene s_BoxOpenStage;
+
+	// The objects of the Unity scenes that the code loads by name.
+	static void SceneObjects(Scene scene, LoadSceneMode mode)
+	{
+		if (scene.name == "BoxOpenScene")
+			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
 	}
 
 	static GameObject Child(GameObject parent, string name)
