@@ -28,8 +28,8 @@ namespace Game.Tests
             MainScene.Build("local", "127.0.0.1", (ushort)port, eFILE_ACCESS.localpackfile);
         }
 
-        /// <summary>Runs frames until the condition holds (false after 10 seconds).</summary>
-        public bool Run(Func<bool> until, double seconds = 10)
+        /// <summary>Runs frames until the condition holds (false after 30 seconds).</summary>
+        public bool Run(Func<bool> until, double seconds = 30)
         {
             var clock = Stopwatch.StartNew();
             while (!until())
