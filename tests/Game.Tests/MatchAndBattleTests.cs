@@ -191,5 +191,27 @@ namespace Game.Tests
                 Assert.Null(Server.Social.GroupOf(master.PlayerID));
             }
         }
+
+        [Fact]
+        public void PublicGroup_RecruitOpensAndClosesTheGroupAndItsMatchingButton()
+        {
+            using (var game = GameSession.LoggedIn("Recruiter"))
+            {
+                ToMatching(game);
+                long me = game.Server.State.FindByNickname("Recruiter").PlayerID;
+                XUIMatching_Group group = Find<XUIMatching_Group>();
+
+                game.Do("XUIMatching_Group.OnClickRecruit");
+                Assert.True(game.Run(() => XUIMatching_Group.IsPublicGroup));
+                Assert.True(Server.Social.GroupOf(me).Public);
+                Assert.False(group.matchingButton.isEnabled);
+                game.Do("XUIMsgPopup.OnClickClose");
+
+                game.Do("XUIMatching_Group.OnClickRecruit");
+                Assert.True(game.Run(() => !XUIMatching_Group.IsPublicGroup));
+                Assert.Null(Server.Social.GroupOf(me));
+                Assert.True(group.matchingButton.isEnabled);
+            }
+        }
     }
 }
