@@ -213,5 +213,34 @@ namespace Game.Tests
                 Assert.True(group.matchingButton.isEnabled);
             }
         }
+
+        [Fact]
+        public void WaitingRoom_WithATeammate_ReadyCanBeCancelledAndTheBattleWaitsForBoth()
+        {
+            using (var game = GameSession.LoggedIn("First"))
+            using (var mate = new OtherPlayer(game, "Second"))
+            {
+                ToMatching(game);
+                Server.Account me = game.Server.State.FindByNickname("First");
+                game.Do("XUIMatching_Group.OnClickMatching");
+                Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
+                mate.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                Assert.True(mate.Run(() => Find<XUIMatching_Waiting>() != null));
+                Assert.Contains("labelName: Second", game.Screen());
+
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                Assert.True(mate.Run(() => me.Ready && Find<XUIMatching_Waiting>().cancelObject.activeSelf));
+                game.Frames(40);
+                game.Do("XUIMatching_Waiting.OnClickCancel");
+                Assert.True(mate.Run(() => !me.Ready && Find<XUIMatching_Waiting>().readyObject.activeSelf));
+                Assert.Equal(eSceneType.Wating, XSceneManager.CurrentSceneType);
+
+                game.Frames(40);
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                mate.Send(new SND_C_GS_WAITROOM_READY());
+                Assert.True(mate.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame));
+                Assert.Same(me.Match, game.Server.State.FindByNickname("Second").Match);
+            }
+        }
     }
 }
