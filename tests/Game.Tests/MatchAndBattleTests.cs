@@ -132,6 +132,10 @@ namespace Game.Tests
                 Assert.True(game.Run(() => Find<XUIResult>() != null));
                 Assert.Contains("label_kill: 1", game.Screen());
                 Assert.True(account.Data.m_gold > gold);
+                Assert.True(game.Run(() => Find<XUIResult>().endAnim));
+                game.Do("XUIResult.OnClickConfirm");
+                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Lobby && Find<XUILobby>() != null));
+                Assert.Equal(account.Data.m_gold, XEntityManager.Instance.Gold);
             }
         }
 
