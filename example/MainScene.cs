@@ -115,13 +115,16 @@ public static class MainScene
 		Resources.SetFieldLength("XUIResultInfo.objMvp", 2);
 		Resources.SetFieldLength("XUIResult.iconTier", 2);
 		Resources.SetFieldLength("XUIResult.label_tier", 2);
-		// The team deathmatch score bars fill their foreground sprite, the scores pulse (job 9).
+		// The team deathmatch and control score bars fill their foreground sprite, the scores pulse
+		// (job 9).
 		XUIIngameController_Mode_TDM tdm = Resources.Load<XUIIngameController_Mode_TDM>("XUIIngameController_Mode_TDM");
-		foreach (UISlider bar in new[] { tdm.slider_ScoreBlue, tdm.slider_ScoreRed })
+		XUIIngameController_Mode_Control control = Resources.Load<XUIIngameController_Mode_Control>("XUIIngameController_Mode_Control");
+		foreach (UISlider bar in new[] { tdm.slider_ScoreBlue, tdm.slider_ScoreRed, control.slider_ScoreBlue, control.slider_ScoreRed })
 			bar.foregroundWidget = Child(bar.gameObject, "Foreground").AddComponent<UISprite>();
-		tdm.label_ScoreBlue.gameObject.AddComponent<TweenScale>();
-		tdm.label_ScoreRed.gameObject.AddComponent<TweenScale>();
+		foreach (UILabel score in new[] { tdm.label_ScoreBlue, tdm.label_ScoreRed, control.label_ScoreBlue, control.label_ScoreRed })
+			score.gameObject.AddComponent<TweenScale>();
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_TDM", tdm.gameObject);
+		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_Control", control.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
 		// and of the battle info and result (three players a team, job 9) rotate between parents

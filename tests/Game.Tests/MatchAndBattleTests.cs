@@ -73,7 +73,8 @@ namespace Game.Tests
         {
             using (var game = GameSession.LoggedIn("Matcher"))
             {
-                ToMatching(game);
+                game.Do("XUILobby.OnClickCompetitiveBattle");
+                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && Find<XUIMatching_Group>() != null));
                 Server.Account account = game.Server.State.FindByNickname("Matcher");
 
                 game.Do("XUIMatching_Group.OnClickMatching");
@@ -85,7 +86,7 @@ namespace Game.Tests
 
                 game.Do("XUIMatching_Group.OnClickMatching");
                 Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
-                Assert.Contains("label_TypeName: Team Deathmatch", game.Screen());
+                Assert.Contains("label_TypeName: Control", game.Screen());
                 game.Do("XUIMatching_Waiting.OnClickPreset2");
                 game.Do("XUIMatching_Waiting.OnClickIngamePresetIndex 0");
                 Assert.True(game.Run(() => account.RoomPresets.Count == 2 && account.RoomPresets[0] == 1));
