@@ -103,12 +103,15 @@ public static class MainScene
 		Resources.SetFieldLength("XUIBattleMatching.memberItem", 2);
 		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
 		// The battle's controls (job 9): a button per eIngameButton, three gear slots, three cross
-		// hairs, two ultimate gear effects; the weapons' tracer prefab.
+		// hairs, two ultimate gear effects; the weapons' tracer and (falling) shell prefabs.
 		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
 		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear", "crossHairs" })
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
+		GameObject shell = Resources.Load<GameObject>("EjectShell");
+		shell.AddComponent<Rigidbody>();
+		Resources.AddFieldAsset("XWeapon.ejectShell", shell);
 		// The battle's end: win and lose art, both teams' scores (job 9).
 		Resources.SetFieldLength("XUIResultRedBlue.objResult", 2);
 		Resources.SetFieldLength("XUIResultRedBlue.txtScore", 2);

@@ -19,13 +19,14 @@ namespace Game.Tests
             readonly GameSession m_game;
             readonly CAG_Session m_session = new CAG_Session();
             public readonly GS_C_CallbackManager Pushes = new GS_C_CallbackManager();
+            public readonly RenleVex.HS_C_CallbackManager HostPushes = new RenleVex.HS_C_CallbackManager();
             public readonly long PlayerID;
             public readonly string Token;
 
             public OtherPlayer(GameSession game, string nickname)
             {
                 m_game = game;
-                m_session.Initialize(new List<CallbackManager> { new AG_C_CallbackManager(), Pushes, new RenleVex.HS_C_CallbackManager() }, new TransactionTaskManager());
+                m_session.Initialize(new List<CallbackManager> { new AG_C_CallbackManager(), Pushes, HostPushes }, new TransactionTaskManager());
                 Assert.True(m_session.InternalConnect("127.0.0.1", game.Server.Port));
                 Assert.True(Run(() => m_session.CanPost()));
                 string token = null;
@@ -245,6 +246,46 @@ namespace Game.Tests
                 mate.Send(new SND_C_GS_WAITROOM_READY());
                 Assert.True(mate.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame));
                 Assert.Same(me.Match, game.Server.State.FindByNickname("Second").Match);
+            }
+        }
+
+        [Fact]
+        public void OnlineBattle_WithATeammate_MovesAndMotionsReachItAndItsShotsHurtTheEnemy()
+        {
+            using (var game = GameSession.LoggedIn("Near"))
+            using (var other = new OtherPlayer(game, "Far"))
+            {
+                ToMatching(game);
+                Server.Account me = game.Server.State.FindByNickname("Near");
+                game.Do("XUIMatching_Group.OnClickMatching");
+                Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
+                RoomId room = new RoomId();
+                ushort otherActor = 0;
+                other.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
+                other.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                Assert.True(other.Run(() => Find<XUIMatching_Waiting>() != null));
+                other.Send(new SND_C_GS_WAITROOM_READY());
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                Assert.True(other.Run(() => room.m_id != 0));
+                other.Send(new TSK_C_AG_HOST_LOGIN(other.Token, room, false, 0, (info, pkt) => otherActor = pkt.m_actorId));
+                Assert.True(other.Run(() => otherActor != 0));
+                other.Send(new RenleVex.SND_C_HS_ACTOR_LOADING_COMPLETED(otherActor));
+                Assert.True(other.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
+
+                XRootEntity mine = XEntityController.Entity;
+                var moves = new List<MoveInfo>();
+                var motions = new List<RenleVex.PKT_HS_C_MOTION>();
+                other.HostPushes.Register_HS_C_MOVE(pkt => moves.Add(pkt.m_moveInfo));
+                other.HostPushes.Register_HS_C_MOTION(pkt => motions.Add(pkt));
+                Assert.True(other.Run(() => moves.Exists(m => m.m_objectInfo.m_id == mine.index)));
+                game.Do("XUIIngameController.OnClickJump");
+                Assert.True(other.Run(() => motions.Exists(m => m.m_actorId == mine.index)));
+
+                // The teammate's shot at an enemy: this client sees the enemy hurt.
+                XRootEntity enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != mine.TeamType);
+                var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
+                other.Send(new RenleVex.SND_C_HS_SHOT(new ObjectInfo(OBJECT_TYPE.ACTOR, otherActor), ITEM_CODE.M4A1, 1, new Vector3D(), new Vector3D(), hit));
+                Assert.True(other.Run(() => enemy.status.HP < enemy.status.MAXHP));
             }
         }
     }
