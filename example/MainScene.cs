@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class MainScene
 {
@@ -25,18 +26,46 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// The battle loading screen, one grid per team (jobs 9 and 10).
+		foreach (string team in new[] { "memberGrid", "memberItem", "teamScore" })
+			Resources.SetFieldLength("XUIBattleMatching." + team, 2);
+		// The battle controls: one button per eIngameButton but Max, three gear slots, the ultimate
+		// gear's two effects (jobs 9 and 10).
+		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
+		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
+			Resources.SetFieldLength("XUIIngameController." + gear, 3);
+		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
-		entity.dataObject.AddComponent<XEntityProperty>();
+		Fill(entity.dataObject.AddComponent<XEntityProperty>()).cam_1st.AddComponent<Camera>();
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
+		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
+		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
 
+		// The login screen's map list picks the map of the single modes (job 10).
+		XUILogin login = Resources.Load<XUILogin>("XUILogin");
+		login.mapSelectPopupList.onChange.Add(new EventDelegate(login, "OnChangeValueSingleMap"));
+		Resources.AddAsset("data/ui/login/XUILogin", login.gameObject);
+
+		// The battle's prefabs (jobs 9 and 10): the action list with its outline material, each
+		// weapon model with its XWeapon, each first-person body with its hand sockets.
+		XActionData actionData = Resources.Load<XActionData>("XActionData");
+		actionData.outlineMaterial = new Material(Shader.Find("Outline"));
+		Resources.AddAsset("data/action/XActionData", actionData.gameObject);
+		foreach (string weapon in new[] { "m4a1/M4A1", "kriss_vector/KRISS_VECTOR", "awp/AWP", "double_barrel/DOUBLE_BARREL" })
+			foreach (string view in new[] { "_1ST", "_3RD" })
+				Resources.AddAsset("data/weapon/" + weapon + view, Resources.Load<XWeapon>(weapon.Substring(weapon.IndexOf('/') + 1) + view).gameObject);
+		foreach (string character in new[] { "adam/ADAM", "irene/IRENE", "travis/TRAVIS" })
+			Resources.AddAsset("data/character/" + character + "_1ST", Resources.Load<XHand>(character.Substring(character.IndexOf('/') + 1) + "_1ST").gameObject);
+
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
-		// fire and the entity controller.
+		// fire, the action manager and the entity controller.
 		XEntityManager entities = Resources.Load<XEntityManager>("EntityManager");
 		entities.gameObject.AddComponent<XRaycastFire>();
+		entities.gameObject.AddComponent<XActionManager>();
 		XEntityController controller = Resources.Load<XEntityController>("EntityController");
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
@@ -74,14 +103,42 @@ public static class MainScene
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
 
+		// The touch input with its scheme for normal play.
+		var input = Child(main, "InputManager");
+		input.AddComponent<XInputManager>();
+		input.AddComponent<XInputNormal>();
+
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();
 		foreach (KeyValuePair<eSceneType, string> scene in Scenes)
 			entries.Add(new XSceneObject { sceneType = scene.Key, sceneObject = Resources.Load<GameObject>(scene.Value) });
 		scenes.SceneObject = entries.ToArray();
 
+		SceneManager.sceneLoaded -= OnSceneLoaded;
+		SceneManager.sceneLoaded += OnSceneLoaded;
 		main.SetActive(true);
 		return main;
+	}
+
+	// A map's scene (jobs 9 and 10): the stage and its group with three spawn points a team, the
+	// blue ones at one end and the red ones at the other.
+	static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+	{
+		if (!XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
+			return;
+		var stage = new GameObject(scene.name);
+		stage.SetActive(false);
+		stage.AddComponent<XStage>();
+		Resources.SetFieldLength("XGroup.blue", 3);
+		Resources.SetFieldLength("XGroup.red", 3);
+		XGroup group = Fill(stage.AddComponent<XGroup>());
+		for (int i = 0; i < 3; i++)
+		{
+			group.blue[i].transform.position = new Vector3(i * 2f, 0f, -10f);
+			group.red[i].transform.position = new Vector3(i * 2f, 0f, 10f);
+			group.red[i].transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+		}
+		stage.SetActive(true);
 	}
 
 	static GameObject Child(GameObject parent, string name)

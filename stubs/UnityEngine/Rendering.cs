@@ -28,6 +28,7 @@ namespace UnityEngine
         public Shader shader;
 
         public Material(Shader shader) { this.shader = shader; }
+        Material() { }
 
 
         T Get<T>(string name) { object v; return m_Values.TryGetValue(name, out v) && v is T ? (T)v : default(T); }

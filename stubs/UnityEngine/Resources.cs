@@ -211,7 +211,16 @@ namespace UnityEngine
                 object cur = f.GetValue(c);
                 if (s_FieldAssets.TryGetValue(f.DeclaringType.Name + "." + f.Name, out Object asset))
                 {
-                    if ((cur as Object) == null) f.SetValue(c, asset is GameObject g && ft != typeof(GameObject) ? g.GetComponent(ft) : asset);
+                    if (ft.IsArray && (cur == null || ((Array)cur).Length == 0))
+                    {
+                        // Every element of a prefab array field refers to the same prefab.
+                        if (!s_FieldLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int n)) n = 1;
+                        Type et = ft.GetElementType();
+                        Array a = Array.CreateInstance(et, n);
+                        for (int i = 0; i < n; i++) a.SetValue(asset is GameObject ga && et != typeof(GameObject) ? ga.GetComponent(et) : asset, i);
+                        f.SetValue(c, a);
+                    }
+                    else if ((cur as Object) == null) f.SetValue(c, asset is GameObject g && ft != typeof(GameObject) ? g.GetComponent(ft) : asset);
                     continue;
                 }
                 if (ft.IsArray && IsRef(ft.GetElementType()) && (cur == null || ((Array)cur).Length == 0))
