@@ -33,5 +33,33 @@ namespace Game.Tests
                 Assert.True(dummy.status.HP >= 1);
             }
         }
+
+        [Fact]
+        public void DevelopmentCheats_AddGoldGemsAnItemAPresetABox_SetTheEloScore_AndStartMatching()
+        {
+            using (var game = GameSession.LoggedIn("Cheater"))
+            {
+                CGS_Packet.PKT_GS_C_GET_PLAYER_DATA me = XEntityManager.Instance.myInfo;
+                int gold = XEntityManager.Instance.Gold, presets = me.m_presetList.Count;
+                BSM_Net_Sender sender = BSM_NetClient.Instance.Sender;
+
+                sender.Send_DEVELOPMENT_CHEAT_ADD_GOLD_GEM(500, 20);
+                sender.Send_Develop_New_Preset();
+                sender.Send_Develop_Item_Create(ITEM_CODE.AWP, 1, 1, 60);
+                sender.Send_Develop_Cheat_Change_EloScore(1234);
+                sender.Send_DEVELOPMENT_CHEAT_ADD_REWARD_BOX(REWARD_CODE.GOLD_REWARD);
+
+                Assert.True(game.Run(() => XEntityManager.Instance.Gold == gold + 500 && me.m_presetList.Count == presets + 1
+                    && me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.AWP)
+                    && XUILobby.rewardBoxList.Exists(b => b.m_code == REWARD_CODE.GOLD_REWARD)));
+                Server.Account account = game.Server.State.FindByNickname("Cheater");
+                Assert.Equal(gold + 500, account.Data.m_gold);
+                Assert.Equal(presets + 1, account.Presets.Count);
+                Assert.Equal(1234, account.EloScore);
+
+                sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2, MAP_CODE.GOMBAK);
+                Assert.True(game.Run(() => account.MatchingState != MATCHING_STATE.INIT));
+            }
+        }
     }
 }
