@@ -61,5 +61,44 @@ namespace Game.Tests
                 Assert.True(game.Run(() => account.MatchingState != MATCHING_STATE.INIT));
             }
         }
+
+        [Fact]
+        public void Effects_UnderTheFrameLoop_TurnActivateLaterScaleInRangeAndFaceTheCamera()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                NcRotation spin = new GameObject("spin").AddComponent<NcRotation>();
+                var later = new GameObject("later");
+                var delayObject = new GameObject("delay");
+                delayObject.SetActive(false);
+                NcDelayActive delay = delayObject.AddComponent<NcDelayActive>();
+                delay.m_fDelayTime = 0.5f;
+                delay.m_TargetObject = later;
+                delayObject.SetActive(true);
+                var scaled = new GameObject("scaled");
+                scaled.SetActive(false);
+                RandomScale scale = scaled.AddComponent<RandomScale>();
+                scale.scaleMin = 2f;
+                scale.scaleMax = 3f;
+                scaled.SetActive(true);
+                var board = new GameObject("board");
+                board.transform.position = new Vector3(3f, 4f, 10f);
+                board.AddComponent<Billboard3D>();
+                Assert.False(later.activeSelf);
+
+                game.Frames(9);
+                Assert.False(later.activeSelf);
+                game.Frames(9);
+
+                Assert.True(later.activeSelf);
+                Assert.False(delay.enabled);
+                Assert.InRange(spin.transform.eulerAngles.y, 180f, 240f);
+                Assert.InRange(scaled.transform.localScale.x, 2f, 3f);
+                Assert.Equal(scaled.transform.localScale.x, scaled.transform.localScale.z);
+                Vector3 toCamera = (Camera.main.transform.position - board.transform.position).normalized;
+                Assert.True(Vector3.Dot(board.transform.forward, toCamera) > 0.999f);
+            }
+        }
     }
 }
