@@ -35,6 +35,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TrainingMode_OfflineSlowBuff_HoldsOnTheDummyForItsHoldingTimeThenEnds()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+                game.Do("XUILogin.OnClickSingleMode");
+                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
+                var targets = new CommandTargetInfo(new Vector3D(0, 0, 0), new Vector3D(0, 0, 0), new List<CommandTarget>
+                {
+                    new CommandTarget(DAMAGE_TYPE.SHOT_BODY, new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), dummy.transform.position.ToVector3D(), new Vector3D(0, 0, 0), 0),
+                });
+
+                ((BSM_Net_Sender_OffLine)BSM_NetClient.Instance.Sender).Send_Buff(BUFF_CODE.SPEED_CONTROL_01, ITEM_CODE.SLOW_GRENADE, 1,
+                    new ObjectInfo(OBJECT_TYPE.ACTOR, me.index), targets, ACTION_TYPE.ACTIVE);
+
+                Assert.Single(dummy.BuffInterValueList);
+                game.Frames(60);
+                Assert.Single(dummy.BuffInterValueList);
+                Assert.True(game.Run(() => dummy.BuffInterValueList.Count == 0, 3));
+            }
+        }
+
+        [Fact]
         public void DevelopmentCheats_AddGoldGemsAnItemAPresetABox_SetTheEloScore_AndStartMatching()
         {
             using (var game = GameSession.LoggedIn("Cheater"))
