@@ -37,6 +37,16 @@ namespace Server
         static long ms_nextClanID = 1;
         static long ms_nextRequestID = 1;
 
+        /// <summary>
+        /// Forgets every clan and card request (a new server state starts with none).
+        /// </summary>
+        public static void Reset()
+        {
+            ms_clans.Clear();
+            ms_received.Clear();
+            ms_connected.Clear();
+        }
+
         public static Clan Get(long clanID)
         {
             Clan clan;
@@ -67,7 +77,7 @@ namespace Server
             return account == null ? null : Get(account.Data.m_clanID);
         }
 
-        static CLAN_AUTHORITY AuthorityOf(Clan clan, long playerID)
+        public static CLAN_AUTHORITY AuthorityOf(Clan clan, long playerID)
         {
             CLAN_AUTHORITY authority;
             return clan != null && clan.Authority.TryGetValue(playerID, out authority) ? authority : CLAN_AUTHORITY.NONE;
