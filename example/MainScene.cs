@@ -107,6 +107,13 @@ public static class MainScene
 		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
 		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
 
+		// The inventory's equip tween moves the equipped card to its hanger, played afresh each time
+		// it is shown, and when it ends lets the next card be equipped (job 5).
+		XUIInventory inventory = Resources.Load<XUIInventory>("XUIInventory");
+		inventory.tweenCardChange.AddComponent<TweenPosition>().onFinished.Add(new EventDelegate(inventory, "OnEquipTweenFinish"));
+		inventory.tweenCardChange.AddComponent<XTweenResetEnable>();
+		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);

@@ -1,4 +1,6 @@
+using System;
 using TypeDefine;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -63,6 +65,135 @@ namespace Game.Tests
                 Assert.Equal(account.Data.m_gold, XEntityManager.Instance.Gold);
                 Assert.True(account.Data.m_gold > 0);
             }
+        }
+
+        /// <summary>Taps the card of that item in the component's objects (a card button's binding).</summary>
+        static void TapCard(Component under, ITEM_CODE code)
+        {
+            Array.Find(under.GetComponentsInChildren<XUICard>(), c => c.m_Table != null && c.m_Table.CODE == code).OnClickCard();
+        }
+
+        [Fact]
+        public void Inventory_PutsACardIntoThePresetAndSwapsItsGears()
+        {
+            using (var game = GameSession.LoggedIn("Collector"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Collector");
+                game.Do("XUILobby.OnClickInventory");
+                XUIInventory inventory = UnityEngine.Object.FindObjectOfType<XUIInventory>();
+
+                TapCard(inventory.grid, ITEM_CODE.IRENE);
+                game.Do("XUIInventory.OnClickEquip");
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_presetList[0].m_itemList[0].m_itemCode == ITEM_CODE.IRENE && !XUIManager.ShowBlockScreen));
+                Assert.True(account.Presets[0].m_itemList[0].m_itemCode == ITEM_CODE.IRENE);
+                Assert.Contains("label_class: SUPPORTER", game.Screen());
+                Assert.True(game.Run(() => inventory.tweenCardChange_End.activeSelf));
+
+                game.Do("XUIInventory.OnClickCategoryGears");
+                TapCard(inventory.grid, ITEM_CODE.FRAG_GRENADE);
+                game.Do("XUIInventory.OnClickEquip_Gear2");
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_presetList[0].m_itemList[3].m_itemCode == ITEM_CODE.FRAG_GRENADE));
+                Assert.True(account.Presets[0].m_itemList[3].m_itemCode == ITEM_CODE.FRAG_GRENADE);
+                Assert.True(account.Presets[0].m_itemList[2].m_itemCode == ITEM_CODE.SLOW_GRENADE);
+            }
+        }
+
+        [Fact]
+        public void CardDetail_UpgradesACardWithEnoughCardsAndGold_AndChangesItsSkin()
+        {
+            using (var game = GameSession.LoggedIn("Upgrader"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Upgrader");
+                game.Do("XUILobby.OnClickInventory");
+                BSM_NetClient.Instance.Sender.Send_DEVELOPMENT_CHEAT_ADD_GOLD_GEM(20, 0);
+                BSM_NetClient.Instance.Sender.Send_Develop_Item_Create(ITEM_CODE.ADAM, 2, 1);
+                BSM_NetClient.Instance.Sender.Send_Develop_Item_Create(ITEM_CODE.ADAM_SKIN, 1, 1);
+                Assert.True(game.Run(() => XEntityManager.Instance.HasItem(ITEM_CODE.ADAM_SKIN) && XEntityManager.Instance.Gold == 20));
+
+                TapCard(UnityEngine.Object.FindObjectOfType<XUIInventory>().grid, ITEM_CODE.ADAM);
+                game.Do("XUIInventory.OnClickDetail");
+                game.Do("XUICardDetail.OnClickUpgrade");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUICardUpgrade>() != null));
+                Assert.Equal(2, account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_level);
+                Assert.Equal(0, account.Data.m_gold);
+
+                game.Do("XUICardDetail.OnClickSkinView");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUISkinPage>() != null));
+                XUICard_Skin skin = Array.Find(UnityEngine.Object.FindObjectsOfType<XUICard_Skin>(), c => c.m_Card.m_Table.CODE == ITEM_CODE.ADAM_SKIN);
+                skin.OnClickCard();
+                skin.OnClickChangeSkin();
+                Assert.True(game.Run(() => XEntityManager.Instance.FindItem(ITEM_CODE.ADAM).m_skinCode == ITEM_CODE.ADAM_SKIN && !XUIManager.ShowBlockScreen));
+                Assert.True(account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_skinCode == ITEM_CODE.ADAM_SKIN);
+            }
+        }
+
+        [Fact]
+        public void Profile_BadgePickerChangesTheProfileIcon()
+        {
+            using (var game = GameSession.LoggedIn("Badged"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Badged");
+                game.Do("XUILobby.OnClickProfile");
+                game.Do("XUIPlayerProfile.OnClickProfileIcon");
+                XUISelectBadgeItem[] badges = UnityEngine.Object.FindObjectsOfType<XUISelectBadgeItem>();
+                Assert.Equal(XTableManager.TableIcon.List.FindAll(r => r.TYPE == ICON_TYPE.PROFILE).Count, badges.Length);
+
+                badges[badges.Length - 1].OnClickSelect();
+                game.Do("XUISelectBadge.OnClickApply");
+                short chosen = (short)XUISelectBadge.selectBadge.CODE;
+                Assert.True(game.Run(() => account.Data.m_profileIcon == chosen));
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_accountData.m_profileIcon == chosen));
+            }
+        }
+
+        [Fact]
+        public void Shop_SellsCardsForGoldAndGoldForGems()
+        {
+            using (var game = GameSession.LoggedIn("Shopper"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Shopper");
+                BSM_NetClient.Instance.Sender.Send_DEVELOPMENT_CHEAT_ADD_GOLD_GEM(100, 60);
+                Assert.True(game.Run(() => XEntityManager.Instance.Gold == 100));
+                game.Do("XUILobby.OnClickShop");
+                XUIShopCard[] products = UnityEngine.Object.FindObjectsOfType<XUIShopCard>();
+
+                Buy(game, products, "ADAM_5");
+                Assert.True(game.Run(() => XEntityManager.Instance.Gold == 0));
+                Assert.Equal(5, account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_exp);
+                game.Do("XUIMsgPopup.OnClickAccept");
+
+                Buy(game, products, "GOLD_1000");
+                Assert.True(game.Run(() => XEntityManager.Instance.Gold == 1000 && XEntityManager.Instance.Gem == 0));
+                Assert.Equal(1000, account.Data.m_gold);
+                Assert.Contains("txtDesc: Purchase complete.", game.Screen());
+            }
+        }
+
+        [Fact]
+        public void Shop_InAppPurchaseGivesNoGems_AndVerificationRefuses()
+        {
+            using (var game = GameSession.LoggedIn("Payer"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Payer");
+                game.Do("XUILobby.OnClickShop");
+                Buy(game, UnityEngine.Object.FindObjectsOfType<XUIShopCard>(), "GEM_80");
+                game.Frames(30);
+                Assert.False(XUIManager.ShowBlockScreen);
+                Assert.Equal(0, account.Data.m_gem);
+                Assert.Equal(0, XEntityManager.Instance.Gem);
+
+                BSM_NetClient.Instance.Sender.Send_VERIFY_GOOGLE_BILLING("{}", "signature");
+                Assert.True(game.Run(() => XUIManager.Instance.uiMsgPopup.Visible));
+                Assert.StartsWith("IAP_Purchase_Fail", XUIManager.Instance.uiMsgPopup.txtDesc.text);
+                Assert.Equal(0, account.Data.m_gem);
+            }
+        }
+
+        static void Buy(GameSession game, XUIShopCard[] products, string code)
+        {
+            Array.Find(products, c => c.selectShop != null && c.selectShop.CODE.ToString() == code).OnClickCard();
+            game.Do("XUIShopPopup.OnClickBuy");
+            game.Do("XUIMsgPopup.OnClickAccept");
         }
     }
 }
