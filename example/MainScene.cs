@@ -35,6 +35,25 @@ public static class MainScene
 		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
+		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
+		Resources.SetFieldLength("XUILobby.boxSlot", 4);
+		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
+		// Cards and presets: five preset buttons, the four preset hangers (character, weapon, two
+		// gears) and their equip marks, a tab alarm for each card type, the two equipped marks.
+		foreach (string field in new[] { "PresetButtons", "object_Preset_Selected", "object_Preset_Not_Selected", "LockObject" })
+			Resources.SetFieldLength("XUIInventory." + field, 5);
+		Resources.SetFieldLength("XUIInventory.CardHangers", 4);
+		Resources.SetFieldLength("XUIInventory.Effect_Equip_Ready", 4);
+		Resources.SetFieldLength("XUIInventory.cardAlarms", 3);
+		Resources.SetFieldLength("XUIInventory.object_Equiped", 2);
+		// Shop: each section's selected and plain title, its product slots.
+		foreach (string section in new[] { "XUICardShop", "XUICardSkin", "XUICardBox", "XUICardGem", "XUICardGold" })
+			Resources.SetFieldLength(section + ".objTitle", 2);
+		Resources.SetFieldLength("XUICardShop.cardSlot", 6);
+		Resources.SetFieldLength("XUICardBox.cardBoxSlot", 3);
+		Resources.SetFieldLength("XUICardGem.cardGemSlot", 3);
+		Resources.SetFieldLength("XUICardGold.cardGoldSlot", 3);
+		Resources.SetFieldLength("XUIShopCard.objPurchased", 2);
 		// Clan, friends and search screens (jobs 11-14).
 		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
 		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
@@ -65,6 +84,15 @@ public static class MainScene
 		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
 		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
+		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
+
+		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
+		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
+		if (s_BoxOpenStage.boxCamera.GetComponent<Animator>() == null)
+			s_BoxOpenStage.boxCamera.gameObject.AddComponent<Animator>();
+		SceneManager.sceneLoaded -= SceneObjects;
+		SceneManager.sceneLoaded += SceneObjects;
 
 		// The login screen's map list picks the map of the single modes (job 10).
 		XUILogin login = Resources.Load<XUILogin>("XUILogin");
@@ -115,6 +143,13 @@ public static class MainScene
 		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
 		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
 
+		// The inventory's equip tween moves the equipped card to its hanger, played afresh each time
+		// it is shown, and when it ends lets the next card be equipped (job 5).
+		XUIInventory inventory = Resources.Load<XUIInventory>("XUIInventory");
+		inventory.tweenCardChange.AddComponent<TweenPosition>().onFinished.Add(new EventDelegate(inventory, "OnEquipTweenFinish"));
+		inventory.tweenCardChange.AddComponent<XTweenResetEnable>();
+		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);
@@ -162,16 +197,19 @@ public static class MainScene
 			entries.Add(new XSceneObject { sceneType = scene.Key, sceneObject = Resources.Load<GameObject>(scene.Value) });
 		scenes.SceneObject = entries.ToArray();
 
-		SceneManager.sceneLoaded -= OnSceneLoaded;
-		SceneManager.sceneLoaded += OnSceneLoaded;
 		main.SetActive(true);
 		return main;
 	}
 
-	// A map's scene (jobs 9 and 10): the stage and its group with three spawn points a team, the
-	// blue ones at one end and the red ones at the other.
-	static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+	static XBoxOpenScene s_BoxOpenStage;
+
+	// The objects of the Unity scenes that the code loads by name: the box-open stage; a map's
+	// stage and its group with three spawn points a team, the blue ones at one end and the red
+	// ones at the other (jobs 9 and 10).
+	static void SceneObjects(Scene scene, LoadSceneMode mode)
 	{
+		if (scene.name == "BoxOpenScene")
+			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
 		if (!XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
 			return;
 		var stage = new GameObject(scene.name);
