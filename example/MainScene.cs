@@ -148,6 +148,8 @@ public static class MainScene
 		XUIInventory inventory = Resources.Load<XUIInventory>("XUIInventory");
 		inventory.tweenCardChange.AddComponent<TweenPosition>().onFinished.Add(new EventDelegate(inventory, "OnEquipTweenFinish"));
 		inventory.tweenCardChange.AddComponent<XTweenResetEnable>();
+		// Its development item list names the item that the create button asks for (job 22).
+		inventory.debugPopupList.onChange.Add(new EventDelegate(inventory, "OnChangePopupList"));
 		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
 
 		// XMain keeps its object across scene loads, so the managers are its children.

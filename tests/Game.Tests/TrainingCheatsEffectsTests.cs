@@ -69,14 +69,19 @@ namespace Game.Tests
                 int gold = XEntityManager.Instance.Gold, presets = me.m_presetList.Count;
                 BSM_Net_Sender sender = BSM_NetClient.Instance.Sender;
 
+                Assert.False(me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.TRAVIS));
+                game.Do("XUILobby.OnClickInventory");
+                game.Do("XUIInventory.debugPopupList=TRAVIS");
+                game.Do("XUIInventory.OnClickCreateItem");
+                game.Do("XUIInventory.OnClickPresetSlotOpen");
+                // Gold and gems, the elo score, a box and development matching have no screen
+                // that sends them; they go through the client's senders and handlers.
                 sender.Send_DEVELOPMENT_CHEAT_ADD_GOLD_GEM(500, 20);
-                sender.Send_Develop_New_Preset();
-                sender.Send_Develop_Item_Create(ITEM_CODE.AWP, 1, 1, 60);
                 sender.Send_Develop_Cheat_Change_EloScore(1234);
                 sender.Send_DEVELOPMENT_CHEAT_ADD_REWARD_BOX(REWARD_CODE.GOLD_REWARD);
 
                 Assert.True(game.Run(() => XEntityManager.Instance.Gold == gold + 500 && me.m_presetList.Count == presets + 1
-                    && me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.AWP)
+                    && me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.TRAVIS)
                     && XUILobby.rewardBoxList.Exists(b => b.m_code == REWARD_CODE.GOLD_REWARD)));
                 Server.Account account = game.Server.State.FindByNickname("Cheater");
                 Assert.Equal(gold + 500, account.Data.m_gold);
