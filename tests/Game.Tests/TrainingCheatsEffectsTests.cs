@@ -94,7 +94,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Effects_UnderTheFrameLoop_TurnActivateLaterScaleInRangeAndFaceTheCamera()
+        public void Effects_UnderTheFrameLoop_TurnActivateLaterGrowScaleInRangeAndFaceTheCamera()
         {
             using (var game = new GameSession())
             {
@@ -113,6 +113,9 @@ namespace Game.Tests
                 scale.scaleMin = 2f;
                 scale.scaleMax = 3f;
                 scaled.SetActive(true);
+                NCScaleTween grow = new GameObject("grow").AddComponent<NCScaleTween>();
+                grow.EndScale = new Vector3(3f, 3f, 3f);
+                grow.Duration = 1f;
                 var board = new GameObject("board");
                 board.transform.position = new Vector3(3f, 4f, 10f);
                 board.AddComponent<Billboard3D>();
@@ -125,6 +128,7 @@ namespace Game.Tests
                 Assert.True(later.activeSelf);
                 Assert.False(delay.enabled);
                 Assert.InRange(spin.transform.eulerAngles.y, 180f, 240f);
+                Assert.InRange(grow.transform.localScale.x, 2.1f, 2.3f);
                 Assert.InRange(scaled.transform.localScale.x, 2f, 3f);
                 Assert.Equal(scaled.transform.localScale.x, scaled.transform.localScale.z);
                 Vector3 toCamera = (Camera.main.transform.position - board.transform.position).normalized;
