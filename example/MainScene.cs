@@ -35,6 +35,9 @@ public static class MainScene
 		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
+		// The ranking screen's tab art, on and off (job 16).
+		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
+			Resources.SetFieldLength("XUIRank." + tab, 2);
 		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
 		Resources.SetFieldLength("XUILobby.boxSlot", 4);
 		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
@@ -119,6 +122,13 @@ public static class MainScene
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
+
+		// The ranking screen's list rows: rank-item prefabs for ranks 1, 2, 3 and the rest (job 16).
+		XUIRank rank = Resources.Load<XUIRank>("XUIRank");
+		rank.playerInfo.item = new GameObject[4];
+		for (int i = 0; i < rank.playerInfo.item.Length; i++)
+			rank.playerInfo.item[i] = Resources.Load<XUIRankItem>("XUIRankItem").gameObject;
+		Resources.AddAsset("data/ui/rank/XUIRank", rank.gameObject);
 
 		// The social screens' list item prefabs (jobs 11-14): clans, friends, players, chat lines and
 		// card requests, members (own and others) and applicants.
