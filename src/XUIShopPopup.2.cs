@@ -241,13 +241,13 @@ public class XUIShopPopup : MonoBehaviour
         if (TypeDefine.SHOP_SALE_TYPE.GEM == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gem < selectShop.PRICE)
         {
-            XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_MONEY);
+            XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_GEM);
             return;
         }
         if (TypeDefine.SHOP_SALE_TYPE.GOLD == selectShop.SALE_TYPE &&
             XEntityManager.Instance.Gold < selectShop.PRICE)
         {
-            XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_GEM);
+            XUIManager.ShowMessagePopup(eMessagePopupType.NOT_ENOUGH_MONEY);
             return;
         }
 

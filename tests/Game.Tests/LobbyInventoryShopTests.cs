@@ -189,6 +189,23 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void Shop_CardForMoreGoldThanOwned_SaysNotEnoughGoldAndBuysNothing()
+        {
+            using (var game = GameSession.LoggedIn("Poor"))
+            {
+                Server.Account account = game.Server.State.FindByNickname("Poor");
+                game.Do("XUILobby.OnClickShop");
+                Array.Find(UnityEngine.Object.FindObjectsOfType<XUIShopCard>(), c => c.selectShop != null && c.selectShop.CODE.ToString() == "ADAM_5").OnClickCard();
+                game.Do("XUIShopPopup.OnClickBuy");
+
+                Assert.True(XUIManager.Instance.uiMsgPopup.Visible);
+                Assert.Equal("Not enough gold.", XUIManager.Instance.uiMsgPopup.txtDesc.text);
+                game.Frames(10);
+                Assert.Equal(0, account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_exp);
+            }
+        }
+
         static void Buy(GameSession game, XUIShopCard[] products, string code)
         {
             Array.Find(products, c => c.selectShop != null && c.selectShop.CODE.ToString() == code).OnClickCard();
