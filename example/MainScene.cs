@@ -58,6 +58,14 @@ public static class MainScene
 		foreach (string field in new[] { "objClanInfo", "btnClan", "objFriend", "objSelectTab", "objTabButton" })
 			Resources.SetFieldLength("XUIPlayerProfile." + field, 2);
 		Resources.SetFieldLength("XUIPlayerProfile.popupRateDesc", 3);
+		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX (jobs 3 and 18).
+		foreach (string tabs in new[] { "object_Selected", "object_Not_Selected", "object_Options" })
+			Resources.SetFieldLength("XUIOption." + tabs, 5);
+		// The development settings window: move, graphic and device tabs, one quality marker per
+		// eDeviceLevel (job 18).
+		Resources.SetFieldLength("XUIIngameMoveEdit.objPanel", 3);
+		Resources.SetFieldLength("XUIIngameMoveEdit.objSelect", 3);
+		Resources.SetFieldLength("XUIIngameGraphic.objQualitySelect", 4);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
@@ -145,6 +153,11 @@ public static class MainScene
 			window.gameObject.SetActive(window == ui.uiLogo || window == ui.uiChat);
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
+
+		// The voice chat manager and its development service settings (job 21); the voice stand-in
+		// keeps its channels in memory and does not reach this address.
+		XVoiceChatManager voice = Fill(Child(main, "VoiceChatManager").AddComponent<XVoiceChatManager>());
+		voice.DevInfo = new XVoiceChatManager.VivoxInfo { TokenIssuer = "game", TokenKey = "dev", Domain = "voice.local", apiUri = "https://voice.local/api2" };
 
 		XSceneManager scenes = Child(main, "XSceneManager").AddComponent<XSceneManager>();
 		var entries = new List<XSceneObject>();

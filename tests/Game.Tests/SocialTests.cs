@@ -83,6 +83,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClanInvitation_FromAnotherClansOwner_IsShownToThePlayer()
+        {
+            using (var game = GameSession.LoggedIn("Ann"))
+            {
+                Server.Account bob;
+                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+                peer.Send(new TSK_C_GS_CREATE_CLAN("Bravo", 0, false, new COUNTRYCODE_CODE(), 50));
+                Assert.True(game.Run(() => bob.Data.m_clanID != 0));
+                peer.Send(new TSK_C_GS_INVITE_CLAN(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID));
+
+                Assert.True(game.Run(() => XUIManager.Instance.uiMsgPopup.Visible && game.Screen().Contains("You are invited to a clan.")));
+                Assert.Contains(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID, Server.Clans.Get(bob.Data.m_clanID).Invited);
+            }
+        }
+
+        [Fact]
         public void ClanOwner_ChangesTheSettings_AndDemotingStaffFromItsProfileWithdrawsIt()
         {
             using (var game = GameSession.LoggedIn("Ann"))
@@ -149,7 +165,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FriendInvitation_Accepted_ListsTheFriendOnlineUntilItLeaves()
+        public void ClanMembersCardRequest_DonatedFromItsChatLine_RewardsTheDonor()
+        {
+            using (var game = GameSession.LoggedIn("Ann"))
+            {
+                CreateClan(game, "Alpha", true);
+                Server.Account bob;
+                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+                peer.Send(new TSK_C_GS_APPLY_CLAN(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID));
+                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+                ITEM_CODE code = bob.Inventory[0].m_itemCode;
+                peer.Send(new TSK_C_GS_REQUESTING_CARD(code));
+                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 0")));
+
+                // Ann has spare cards of the item on the server.
+                Server.Account ann = game.Server.State.Accounts[XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID];
+                int index = ann.FindItem(code);
+                InventoryItem spare = ann.Inventory[index];
+                spare.m_exp = 3;
+                ann.Inventory[index] = spare;
+                game.Do("XUISocialClanChatItem.OnClickDonate");
+                Assert.Contains("Donate a card to Bob?", game.Screen());
+                game.Do("XUIMsgPopup.OnClickAccept");
+
+                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 1")));
+                Assert.Equal(2, ann.Inventory[index].m_exp);
+                Assert.True(XEntityManager.Instance.Gold > 0);
+                Assert.Equal(1, XEntityManager.Instance.requestCardInfo[0].m_receivedCount);
+            }
+        }
+
+        [Fact]
+        public void FriendInvitation_Accepted_ListsTheFriendOnlineUntilItLeaves_ThenItsProfileRemovesIt()
         {
             using (var game = GameSession.LoggedIn("Ann"))
             {
@@ -172,6 +219,11 @@ namespace Game.Tests
 
                 peer.InternalClose();
                 Assert.True(game.Run(() => !XUISocial.friendList[0].m_onlineState));
+
+                game.Do("XUISocialClanFriendItem.OnClickFriendProfile");
+                Assert.True(game.Run(() => XUIPlayerProfile.selectProfile.m_targetPlayer == bob.PlayerID));
+                game.Do("XUIPlayerProfile.OnClickFriendKick");
+                Assert.True(game.Run(() => XUISocial.friendList.Count == 0));
             }
         }
 
