@@ -67,10 +67,10 @@ namespace Game.Tests
             var game = new GameSession();
             game.ToLoginScreen();
             game.Do("XUILogin.OnClickGuestLogin");
-            Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>().objNickName.activeSelf));
+            Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>().objNickName.activeSelf), game.Screen());
             game.Do("XUILogin.nickNameInput=" + nickname);
             game.Do("XUILogin.OnClickLoginAccount");
-            Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Lobby && UnityEngine.Object.FindObjectOfType<XUILobby>() != null));
+            Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Lobby && UnityEngine.Object.FindObjectOfType<XUILobby>() != null), game.Screen());
             return game;
         }
 
