@@ -27,6 +27,15 @@ public static class MainScene
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
+		// The battle loading screen, one grid per team (jobs 9 and 10).
+		foreach (string team in new[] { "memberGrid", "memberItem", "teamScore" })
+			Resources.SetFieldLength("XUIBattleMatching." + team, 2);
+		// The battle controls: one button per eIngameButton but Max, three gear slots, the ultimate
+		// gear's two effects (jobs 9 and 10).
+		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
+		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
+			Resources.SetFieldLength("XUIIngameController." + gear, 3);
+		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 		// The ranking screen's tab art, on and off (job 16).
 		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
 			Resources.SetFieldLength("XUIRank." + tab, 2);
@@ -75,17 +84,24 @@ public static class MainScene
 		Resources.SetFieldLength("XUIMatching_Group.labelMatchWaitTime", 3);
 		// The waiting room's preset info shows the two presets taken into the battle.
 		Resources.SetFieldLength("XUIMatching_PresetInfo.Presets", 2);
+		// The battle's end: win and lose art, both teams' scores, tier icons (job 9).
+		Resources.SetFieldLength("XUIResultRedBlue.objResult", 2);
+		Resources.SetFieldLength("XUIResultRedBlue.txtScore", 2);
+		Resources.SetFieldLength("XUIResultInfo.objMvp", 2);
+		Resources.SetFieldLength("XUIResult.iconTier", 2);
+		Resources.SetFieldLength("XUIResult.label_tier", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
-		XEntityProperty property = Fill(entity.dataObject.AddComponent<XEntityProperty>());
-		// The entity's cameras (battles).
-		foreach (GameObject cam in new[] { property.cam_1st, property.cam_3rd, property.cam_Death, property.cam_Hand })
-			cam.AddComponent<Camera>();
-		// The action data's outline material (battles).
-		Resources.AddFieldAsset("XActionData.outlineMaterial", new Material((Shader)null) { name = "outline" });
+		Fill(entity.dataObject.AddComponent<XEntityProperty>()).cam_1st.AddComponent<Camera>();
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
+		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
+		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
+		// The weapons' shells fall (job 9).
+		GameObject shell = Resources.Load<GameObject>("EjectShell");
+		shell.AddComponent<Rigidbody>();
+		Resources.AddFieldAsset("XWeapon.ejectShell", shell);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
 		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
 		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
@@ -97,27 +113,22 @@ public static class MainScene
 		SceneManager.sceneLoaded -= SceneObjects;
 		SceneManager.sceneLoaded += SceneObjects;
 
-		// The battle's loading screen lists both teams (job 9).
-		Resources.SetFieldLength("XUIBattleMatching.memberGrid", 2);
-		Resources.SetFieldLength("XUIBattleMatching.teamScore", 2);
-		Resources.SetFieldLength("XUIBattleMatching.memberItem", 2);
-		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
-		// The battle's controls (job 9): a button per eIngameButton, three gear slots, three cross
-		// hairs, two ultimate gear effects; the weapons' tracer and (falling) shell prefabs.
-		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
-		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear", "crossHairs" })
-			Resources.SetFieldLength("XUIIngameController." + gear, 3);
-		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
-		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
-		GameObject shell = Resources.Load<GameObject>("EjectShell");
-		shell.AddComponent<Rigidbody>();
-		Resources.AddFieldAsset("XWeapon.ejectShell", shell);
-		// The battle's end: win and lose art, both teams' scores (job 9).
-		Resources.SetFieldLength("XUIResultRedBlue.objResult", 2);
-		Resources.SetFieldLength("XUIResultRedBlue.txtScore", 2);
-		Resources.SetFieldLength("XUIResultInfo.objMvp", 2);
-		Resources.SetFieldLength("XUIResult.iconTier", 2);
-		Resources.SetFieldLength("XUIResult.label_tier", 2);
+		// The login screen's map list picks the map of the single modes (job 10).
+		XUILogin login = Resources.Load<XUILogin>("XUILogin");
+		login.mapSelectPopupList.onChange.Add(new EventDelegate(login, "OnChangeValueSingleMap"));
+		Resources.AddAsset("data/ui/login/XUILogin", login.gameObject);
+
+		// The battle's prefabs (jobs 9 and 10): the action list with its outline material, each
+		// weapon model with its XWeapon, each first-person body with its hand sockets.
+		XActionData actionData = Resources.Load<XActionData>("XActionData");
+		actionData.outlineMaterial = new Material(Shader.Find("Outline"));
+		Resources.AddAsset("data/action/XActionData", actionData.gameObject);
+		foreach (string weapon in new[] { "m4a1/M4A1", "kriss_vector/KRISS_VECTOR", "awp/AWP", "double_barrel/DOUBLE_BARREL" })
+			foreach (string view in new[] { "_1ST", "_3RD" })
+				Resources.AddAsset("data/weapon/" + weapon + view, Resources.Load<XWeapon>(weapon.Substring(weapon.IndexOf('/') + 1) + view).gameObject);
+		foreach (string character in new[] { "adam/ADAM", "irene/IRENE", "travis/TRAVIS" })
+			Resources.AddAsset("data/character/" + character + "_1ST", Resources.Load<XHand>(character.Substring(character.IndexOf('/') + 1) + "_1ST").gameObject);
+
 		// The team deathmatch and control score bars fill their foreground sprite, the scores pulse
 		// (job 9).
 		XUIIngameController_Mode_TDM tdm = Resources.Load<XUIIngameController_Mode_TDM>("XUIIngameController_Mode_TDM");
@@ -154,9 +165,10 @@ public static class MainScene
 		Resources.AddAsset("data/ui/result/XUIResultInfo", resultInfo.gameObject);
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
-		// fire and the entity controller.
+		// fire, the action manager and the entity controller.
 		XEntityManager entities = Resources.Load<XEntityManager>("EntityManager");
 		entities.gameObject.AddComponent<XRaycastFire>();
+		entities.gameObject.AddComponent<XActionManager>();
 		XEntityController controller = Resources.Load<XEntityController>("EntityController");
 		controller.enabled = false;
 		controller.transform.SetParent(entities.transform, false);
@@ -192,6 +204,15 @@ public static class MainScene
 		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
 		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
 
+		// The inventory's equip tween moves the equipped card to its hanger, played afresh each time
+		// it is shown, and when it ends lets the next card be equipped (job 5).
+		XUIInventory inventory = Resources.Load<XUIInventory>("XUIInventory");
+		inventory.tweenCardChange.AddComponent<TweenPosition>().onFinished.Add(new EventDelegate(inventory, "OnEquipTweenFinish"));
+		inventory.tweenCardChange.AddComponent<XTweenResetEnable>();
+		// Its development item list names the item that the create button asks for (job 22).
+		inventory.debugPopupList.onChange.Add(new EventDelegate(inventory, "OnChangePopupList"));
+		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);
@@ -211,12 +232,6 @@ public static class MainScene
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 
-		// The battle's input schemes (job 9).
-		var input = Child(main, "InputManager");
-		Fill(input.AddComponent<XInputManager>());
-		// The scheme waits disabled until the battle's controller turns it on.
-		Fill(input.AddComponent<XInputNormal>()).enabled = false;
-
 		var network = Child(main, "Network");
 		Fill(network.AddComponent<NetModule>());
 		BSM_NetClient client = Fill(network.AddComponent<BSM_NetClient>());
@@ -230,6 +245,10 @@ public static class MainScene
 		ui.uiChat.maxChatCount = 10;
 		ui.uiBlockScreen.SetActive(false);
 
+		// The touch input with its scheme for normal play.
+		var input = Child(main, "InputManager");
+		input.AddComponent<XInputManager>();
+		input.AddComponent<XInputNormal>();
 		// The voice chat manager and its development service settings (job 21); the voice stand-in
 		// keeps its channels in memory and does not reach this address.
 		XVoiceChatManager voice = Fill(Child(main, "VoiceChatManager").AddComponent<XVoiceChatManager>());
@@ -247,45 +266,35 @@ public static class MainScene
 
 	static XBoxOpenScene s_BoxOpenStage;
 
-	// The objects of the Unity scenes that the code loads by name.
+	// The objects of the Unity scenes that the code loads by name: the box-open stage; a map's
+	// stage and its group with three spawn points a team, the blue ones at one end and the red
+	// ones at the other (jobs 9 and 10).
 	static void SceneObjects(Scene scene, LoadSceneMode mode)
 	{
 		if (scene.name == "BoxOpenScene")
 			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
-		// A map's scene (online and training battles): its stage, its group of spawn points and the
-		// action manager.
-		if (XTableManager.TableMap != null && XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
+		if (!XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
+			return;
+		var stage = new GameObject(scene.name);
+		stage.SetActive(false);
+		stage.AddComponent<XStage>();
+		Resources.SetFieldLength("XGroup.blue", 3);
+		Resources.SetFieldLength("XGroup.red", 3);
+		XGroup group = Fill(stage.AddComponent<XGroup>());
+		for (int i = 0; i < 3; i++)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load<XStage>("XStage").gameObject);
-			UnityEngine.Object.Instantiate(Resources.Load<XGroup>("XGroup").gameObject);
-			UnityEngine.Object.Instantiate(Resources.Load<XActionManager>("XActionManager").gameObject);
-			// The pictures (cards, icons) that the battle's screens take from the action data's pool.
-			foreach (GameDesignData.RESOURCE_Table.Row picture in XTableManager.TableResource.List)
-			{
-				if (new[] { ".png", ".jpg", ".psd" }.Any(picture.RESOURCE.Contains))
-					Resources.AddAsset(PathOf(picture.CODE), new Texture2D { name = picture.CODE.ToString() });
-			}
-			foreach (GameDesignData.ITEM_Table.Row item in XTableManager.TableItemList)
-			{
-				// The characters' first-person hands and the weapons' first- and third-person models.
-				if (item.TYPE == TypeDefine.ITEM_TYPE.CHARACTER || item.TYPE == TypeDefine.ITEM_TYPE.SKIN)
-					Model<XHand>(item.RESOURCE_1);
-				if (item.TYPE == TypeDefine.ITEM_TYPE.WEAPON)
-				{
-					Model<XWeapon>(item.RESOURCE_1).camView = eCamera_View.eCAMERA_1st;
-					Model<XWeapon>(item.RESOURCE_2).camView = eCamera_View.eCAMERA_3rd;
-					Model<XShooter>(item.RESOURCE_1);
-					Model<XShooter>(item.RESOURCE_2);
-				}
-			}
+			group.blue[i].transform.position = new Vector3(i * 2f, 0f, -10f);
+			group.red[i].transform.position = new Vector3(i * 2f, 0f, 10f);
+			group.red[i].transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		}
-	}
-
-	// The model prefab of a RESOURCE row with the component its loader looks for.
-	static T Model<T>(TypeDefine.RESOURCE_CODE code) where T : Component
-	{
-		var model = (GameObject)Resources.Load(PathOf(code));
-		return model.GetComponent<T>() ?? Fill(model.AddComponent<T>());
+		stage.SetActive(true);
+		// The pictures (cards, icons) that the battle's screens take from the action data's pool
+		// (job 9).
+		foreach (GameDesignData.RESOURCE_Table.Row picture in XTableManager.TableResource.List)
+		{
+			if (new[] { ".png", ".jpg", ".psd" }.Any(picture.RESOURCE.Contains))
+				Resources.AddAsset(PathOf(picture.CODE), new Texture2D { name = picture.CODE.ToString() });
+		}
 	}
 
 	// Where the game's loader (XUpdateManager, local pack files) finds a RESOURCE row's asset.

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Linq;
+using TypeDefine;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TrainingCheatsEffectsTests
+    {
+        [Fact]
+        public void TrainingMode_OnTheClientAlone_AShotDamagesTheDummyWhoStaysAlive()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+                game.Do("XUILogin.OnClickSingleMode");
+                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                Assert.IsType<BSM_Net_Sender_OffLine>(BSM_NetClient.Instance.Sender);
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
+                Assert.Contains("label_DummyLevel: 1", game.Screen());
+
+                var hit = new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), DAMAGE_TYPE.SHOT_BODY, 1, dummy.transform.position.ToVector3D(), Vector3.forward.ToVector3D(), HIT_TYPE.NONE);
+                short damage = BSM_Net_Sender_OffLine.ServerDamage(me.transform.position, dummy.transform.position, me.m_WeaponTable, DAMAGE_TYPE.SHOT_BODY);
+                BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, me.m_WeaponTable.CODE, (byte)me.m_WeaponTable.LEVEL,
+                    new List<PickObject> { hit }, me.transform.position, Vector3.forward);
+
+                Assert.True(damage > 0);
+                Assert.Equal(damage, XEntityManager.Instance.recordList[me.index].Damage);
+                Assert.False(dummy.IsDead);
+                Assert.True(dummy.status.HP >= 1);
+            }
+        }
+
+        [Fact]
+        public void TrainingMode_OfflineSlowBuff_HoldsOnTheDummyForItsHoldingTimeThenEnds()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+                game.Do("XUILogin.OnClickSingleMode");
+                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
+                var targets = new CommandTargetInfo(new Vector3D(0, 0, 0), new Vector3D(0, 0, 0), new List<CommandTarget>
+                {
+                    new CommandTarget(DAMAGE_TYPE.SHOT_BODY, new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), dummy.transform.position.ToVector3D(), new Vector3D(0, 0, 0), 0),
+                });
+
+                ((BSM_Net_Sender_OffLine)BSM_NetClient.Instance.Sender).Send_Buff(BUFF_CODE.SPEED_CONTROL_01, ITEM_CODE.SLOW_GRENADE, 1,
+                    new ObjectInfo(OBJECT_TYPE.ACTOR, me.index), targets, ACTION_TYPE.ACTIVE);
+
+                Assert.Single(dummy.BuffInterValueList);
+                game.Frames(60);
+                Assert.Single(dummy.BuffInterValueList);
+                Assert.True(game.Run(() => dummy.BuffInterValueList.Count == 0, 3));
+            }
+        }
+
+        [Fact]
+        public void DevelopmentCheats_AddGoldGemsAnItemAPresetABox_SetTheEloScore_AndStartMatching()
+        {
+            using (var game = GameSession.LoggedIn("Cheater"))
+            {
+                CGS_Packet.PKT_GS_C_GET_PLAYER_DATA me = XEntityManager.Instance.myInfo;
+                int gold = XEntityManager.Instance.Gold, presets = me.m_presetList.Count;
+                BSM_Net_Sender sender = BSM_NetClient.Instance.Sender;
+
+                Assert.False(me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.TRAVIS));
+                game.Do("XUILobby.OnClickInventory");
+                game.Do("XUIInventory.debugPopupList=TRAVIS");
+                game.Do("XUIInventory.OnClickCreateItem");
+                game.Do("XUIInventory.OnClickPresetSlotOpen");
+                // Gold and gems, the elo score, a box and development matching have no screen
+                // that sends them; they go through the client's senders and handlers.
+                sender.Send_DEVELOPMENT_CHEAT_ADD_GOLD_GEM(500, 20);
+                sender.Send_Develop_Cheat_Change_EloScore(1234);
+                sender.Send_DEVELOPMENT_CHEAT_ADD_REWARD_BOX(REWARD_CODE.GOLD_REWARD);
+
+                Assert.True(game.Run(() => XEntityManager.Instance.Gold == gold + 500 && me.m_presetList.Count == presets + 1
+                    && me.m_inventory.Exists(i => i.m_itemCode == ITEM_CODE.TRAVIS)
+                    && XUILobby.rewardBoxList.Exists(b => b.m_code == REWARD_CODE.GOLD_REWARD)));
+                Server.Account account = game.Server.State.FindByNickname("Cheater");
+                Assert.Equal(gold + 500, account.Data.m_gold);
+                Assert.Equal(presets + 1, account.Presets.Count);
+                Assert.Equal(1234, account.EloScore);
+
+                sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2, MAP_CODE.GOMBAK);
+                Assert.True(game.Run(() => account.MatchingState != MATCHING_STATE.INIT));
+            }
+        }
+
+        [Fact]
+        public void Effects_UnderTheFrameLoop_TurnActivateLaterGrowScaleInRangeAndFaceTheCamera()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                NcRotation spin = new GameObject("spin").AddComponent<NcRotation>();
+                var later = new GameObject("later");
+                var delayObject = new GameObject("delay");
+                delayObject.SetActive(false);
+                NcDelayActive delay = delayObject.AddComponent<NcDelayActive>();
+                delay.m_fDelayTime = 0.5f;
+                delay.m_TargetObject = later;
+                delayObject.SetActive(true);
+                var scaled = new GameObject("scaled");
+                scaled.SetActive(false);
+                RandomScale scale = scaled.AddComponent<RandomScale>();
+                scale.scaleMin = 2f;
+                scale.scaleMax = 3f;
+                scaled.SetActive(true);
+                NCScaleTween grow = new GameObject("grow").AddComponent<NCScaleTween>();
+                grow.EndScale = new Vector3(3f, 3f, 3f);
+                grow.Duration = 1f;
+                var board = new GameObject("board");
+                board.transform.position = new Vector3(3f, 4f, 10f);
+                board.AddComponent<Billboard3D>();
+                Assert.False(later.activeSelf);
+
+                game.Frames(9);
+                Assert.False(later.activeSelf);
+                game.Frames(9);
+
+                Assert.True(later.activeSelf);
+                Assert.False(delay.enabled);
+                Assert.InRange(spin.transform.eulerAngles.y, 180f, 240f);
+                Assert.InRange(grow.transform.localScale.x, 2.1f, 2.3f);
+                Assert.InRange(scaled.transform.localScale.x, 2f, 3f);
+                Assert.Equal(scaled.transform.localScale.x, scaled.transform.localScale.z);
+                Vector3 toCamera = (Camera.main.transform.position - board.transform.position).normalized;
+                Assert.True(Vector3.Dot(board.transform.forward, toCamera) > 0.999f);
+            }
+        }
+    }
+}
