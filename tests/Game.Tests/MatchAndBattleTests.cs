@@ -288,5 +288,33 @@ namespace Game.Tests
                 Assert.True(other.Run(() => enemy.status.HP < enemy.status.MAXHP));
             }
         }
+
+        [Fact]
+        public void Group_MasterInvitesAndStartsMatching_TheMemberIsMatchedIntoTheSameTeam()
+        {
+            using (var game = GameSession.LoggedIn("Leader"))
+            using (var member = new OtherPlayer(game, "Follower"))
+            {
+                ToMatching(game);
+                Server.Account me = game.Server.State.FindByNickname("Leader");
+                bool invited = false, matching = false;
+                member.Pushes.Register_GS_C_INCOMING_BE_INVITED_GROUP(pkt => invited = pkt.m_invitePlayer.m_playerID == me.PlayerID);
+                member.Pushes.Register_GS_C_START_MATCHING_OTHER(pkt => matching = true);
+
+                // Inviting from the group panel's friend entry (as XUIMatching_Group_Item asks).
+                XUIManager.ShowMessagePopup(eMessagePopupType.INVITE_GROUP, member.PlayerID, "Follower");
+                game.Do("XUIMsgPopup.OnClickAccept");
+                Assert.True(member.Run(() => invited));
+                member.Send(new SND_C_GS_BE_INVITED_GROUP(true, me.PlayerID));
+                Assert.True(member.Run(() => game.Screen().Contains("txtNickname: Follower")));
+
+                game.Do("XUIMsgPopup.OnClickClose");
+                game.Do("XUIMatching_Group.OnClickMatching");
+                Assert.True(member.Run(() => matching && Find<XUIMatching_Waiting>() != null));
+                Server.Match match = me.Match;
+                Assert.Same(match, game.Server.State.FindByNickname("Follower").Match);
+                Assert.Equal(Server.Matching.PlayerInfo(match, me).m_team, match.Players.Find(p => p.m_summaryInfo.m_playerID == member.PlayerID).m_team);
+            }
+        }
     }
 }
