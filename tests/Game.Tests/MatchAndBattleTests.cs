@@ -8,8 +8,20 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class MatchAndBattleTests
+    public class MatchAndBattleTests : IDisposable
     {
+        /// <summary>
+        /// The group a test's player was left in is forgotten, as the game's own group leave does
+        /// (the next test's player starts alone).
+        /// </summary>
+        public void Dispose()
+        {
+            XUIMatching_Group.IsPublicGroup = false;
+            XUIMatching_Group.IsGroup = false;
+            XUIMatching_Group.masterID = 0;
+            XUIMatching_Group.memberList = null;
+        }
+
         /// <summary>
         /// A second player on its own connection to the server stand-in, driven with the project's
         /// own session and packet classes (the game's state allows one client a process).
