@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class MainScene
 {
@@ -33,6 +34,14 @@ public static class MainScene
 		Resources.SetFieldLength("XUIIngameMoveEdit.objPanel", 3);
 		Resources.SetFieldLength("XUIIngameMoveEdit.objSelect", 3);
 		Resources.SetFieldLength("XUIIngameGraphic.objQualitySelect", 4);
+		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
+		Resources.SetFieldLength("XUILobby.boxSlot", 4);
+		Resources.SetFieldLength("XUIBoxVictoryPack.objBoxIng", 2);
+		// Matching (job 8): three group members, the wait time's minutes, seconds and hundredths.
+		Resources.SetFieldLength("XUIMatching_Group.userList", 3);
+		Resources.SetFieldLength("XUIMatching_Group.labelMatchWaitTime", 3);
+		// The waiting room's preset info shows the two presets taken into the battle.
+		Resources.SetFieldLength("XUIMatching_PresetInfo.Presets", 2);
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
@@ -40,6 +49,32 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
+		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
+
+		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
+		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
+		if (s_BoxOpenStage.boxCamera.GetComponent<Animator>() == null)
+			s_BoxOpenStage.boxCamera.gameObject.AddComponent<Animator>();
+		SceneManager.sceneLoaded -= SceneObjects;
+		SceneManager.sceneLoaded += SceneObjects;
+
+		// The battle's loading screen lists both teams (job 9).
+		Resources.SetFieldLength("XUIBattleMatching.memberGrid", 2);
+		Resources.SetFieldLength("XUIBattleMatching.teamScore", 2);
+		Resources.SetFieldLength("XUIBattleMatching.memberItem", 2);
+		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
+
+		// The waiting room's preset info panels (its own and the teammates' inline ones) rotate
+		// between parents whose tweens restart (job 8).
+		XUIMatching_Waiting waiting = Resources.Load<XUIMatching_Waiting>("XUIMatching_Waiting");
+		XUIMatching_PresetInfo inlineInfo = Resources.Load<XUIMatching_PresetInfo>("XUIMatching_PresetInfo");
+		foreach (XUIMatching_PresetInfo info in new[] { waiting.myPresetInfo, inlineInfo })
+		{
+			info.OffParentObject.gameObject.AddComponent<XTweenResetEnable>();
+			info.TotalParentObject.gameObject.AddComponent<XTweenResetEnable>();
+		}
+		Resources.AddAsset("data/ui/matching/XUIMatching_Waiting", waiting.gameObject);
+		Resources.AddAsset("data/ui/matching/XUIMatching_PresetInfo", inlineInfo.gameObject);
 
 		// The project's prefab that XMain opens as Entity/EntityManager: XEntityManager with the ray
 		// fire and the entity controller.
@@ -95,6 +130,23 @@ public static class MainScene
 
 		main.SetActive(true);
 		return main;
+	}
+
+	static XBoxOpenScene s_BoxOpenStage;
+
+	// The objects of the Unity scenes that the code loads by name.
+	static void SceneObjects(Scene scene, LoadSceneMode mode)
+	{
+		if (scene.name == "BoxOpenScene")
+			UnityEngine.Object.Instantiate(s_BoxOpenStage.gameObject);
+		// A map's scene (online and training battles): its stage, its group of spawn points and the
+		// action manager.
+		if (XTableManager.TableMap != null && XTableManager.TableMap.List.Exists(map => string.Equals(map.MAP_FILE_NAME, scene.name, StringComparison.OrdinalIgnoreCase)))
+		{
+			UnityEngine.Object.Instantiate(Resources.Load<XStage>("XStage").gameObject);
+			UnityEngine.Object.Instantiate(Resources.Load<XGroup>("XGroup").gameObject);
+			UnityEngine.Object.Instantiate(Resources.Load<XActionManager>("XActionManager").gameObject);
+		}
 	}
 
 	static GameObject Child(GameObject parent, string name)
