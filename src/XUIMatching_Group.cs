@@ -203,6 +203,7 @@ public class XUIMatching_Group : XUIBase
 
     private void InitVoiceChat()
     {
+        XUIManager.Instance.uiChat.InitGroupChat();
     }
 
     private void SetInformation()

@@ -66,7 +66,11 @@ public class XUIVoiceChat : XUIBase {
 	{
 		get
 		{
-			return null;
+			// The ready room and the battle use the team's channel of the match; elsewhere the
+			// group's channel, named after its master.
+			if (XSceneManager.CurrentSceneType == eSceneType.Wating || XSceneManager.CurrentSceneType == eSceneType.Ingame)
+				return BSM_NetClient.Instance.matchingID + "_" + BSM_NetClient.Instance.myTeam;
+			return XUIMatching_Group.IsGroup ? XUIMatching_Group.masterID.ToString() : null;
 		}
 	}
 	public System.Collections.Generic.List<CHAT_MEMBER_STATUS> voiceChatStatuses = new System.Collections.Generic.List<CHAT_MEMBER_STATUS>();
@@ -76,6 +80,8 @@ public class XUIVoiceChat : XUIBase {
 	/// step.
 	/// </summary>
 	private System.Object chatLocker = new System.Object();
+
+	private const int VOLUME_STEP = 5;
 	#endregion
 
 	// Use this for initialization
@@ -84,6 +90,11 @@ public class XUIVoiceChat : XUIBase {
 		label_in_volume.text = string.Empty;
         InitChatObjects();
 		SetChatVisible(false);
+		XVoiceChatManager.OnSpeechChanged += OnSpeechUpdate;
+		XVoiceChatManager.OnAfterKeyAdded += OnAddUser;
+		XVoiceChatManager.OnBeforeKeyRemoved += OnRemoveUser;
+		foreach (XUIVoiceChatStatus status in uiVoiceChatStatus)
+			status.onClickMute += OnClickMute;
 	}
 
 	/// <summary>
@@ -153,16 +164,29 @@ public class XUIVoiceChat : XUIBase {
 	// Client Call
 	//////////////////////////////////////////////////////////////////////////
 
+	/// <summary>
+	/// Logs in to voice under the player ID, the name that voice events carry back.
+	/// </summary>
 	public void OnClickChatLogin()
 	{
+		XVoiceChatManager.Instance.StartVoiceChatLogin(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID.ToString(), OnVoiceChatLoginEnd);
+		label_loginState.text = XVoiceChatManager.Instance.nowLoginState.ToString();
 	}
 
 	public void OnClickDisconnectChannel()
 	{
+		XVoiceChatManager.Instance.StopChat();
+		label_loginState.text = XVoiceChatManager.Instance.nowLoginState.ToString();
+		label_channelState.text = XVoiceChatManager.Instance.nowChannelState.ToString();
 	}
 
 	void OnVoiceChatLoginEnd(bool bSuccess)
 	{
+		label_loginState.text = XVoiceChatManager.Instance.nowLoginState.ToString();
+		if(bSuccess)
+		{
+			StartEnterRoom();
+		}
 	}
 
 	void StartEnterRoom()
@@ -177,26 +201,41 @@ public class XUIVoiceChat : XUIBase {
 		{
 			return;
 		}
+		XVoiceChatManager.Instance.JoinChannel(RoomName, OnEnterRoom);
+		label_channelState.text = XVoiceChatManager.Instance.nowChannelState.ToString();
 	}
 
 	void OnEnterRoom(bool bSuccess)
 	{
+		label_channelState.text = XVoiceChatManager.Instance.nowChannelState.ToString();
 	}
 
+	/// <summary>
+	/// "Volume" is what is heard (output), "InVolume" the microphone (input); the manager clamps
+	/// both to -49..49.
+	/// </summary>
 	public void OnClickVolumeUp()
 	{
+		XVoiceChatManager.Instance.OutputVolume += VOLUME_STEP;
+		label_out_volume.text = XVoiceChatManager.Instance.OutputVolume.ToString();
 	}
 	
 	public void OnClickVolumeDown()
 	{
+		XVoiceChatManager.Instance.OutputVolume -= VOLUME_STEP;
+		label_out_volume.text = XVoiceChatManager.Instance.OutputVolume.ToString();
 	}
 	
 	public void OnClickInVolumeUp()
 	{
+		XVoiceChatManager.Instance.InputVolume += VOLUME_STEP;
+		label_in_volume.text = XVoiceChatManager.Instance.InputVolume.ToString();
 	}
 	
 	public void OnClickInVolumeDown()
 	{
+		XVoiceChatManager.Instance.InputVolume -= VOLUME_STEP;
+		label_in_volume.text = XVoiceChatManager.Instance.InputVolume.ToString();
 	}
 
 	public void OnClickSwitchVisible()
@@ -206,10 +245,18 @@ public class XUIVoiceChat : XUIBase {
 
 	public void OnClickOutRoom()
 	{
+		XVoiceChatManager.Instance.OutChannel(RoomName);
+		label_channelState.text = XVoiceChatManager.Instance.nowChannelState.ToString();
 	}
 
+	/// <summary>
+	/// The ready room lists the team of the match and moves to its channel; JoinChannel leaves
+	/// the group's channel.
+	/// </summary>
 	public void ChangeToMatchingChannel()
 	{
+		UpdateVoiceMemberListByMatchingList();
+		StartEnterRoom();
 	}
 	
 	/// <summary>
@@ -430,6 +477,14 @@ public class XUIVoiceChat : XUIBase {
 
 	public void OnClickMute(string username)
     {
-        
+		CHAT_MEMBER_STATUS chatStatus = voiceChatStatuses.Find((CHAT_MEMBER_STATUS i) => {
+			return string.Equals(i.PlayerID, username);
+		});
+
+		if (chatStatus != null)
+		{
+			XVoiceChatManager.Instance.MuteUser(username, !chatStatus.localMuted);
+			OnLocalMuteUpdate(username, !chatStatus.localMuted);
+		}
 	}
 }

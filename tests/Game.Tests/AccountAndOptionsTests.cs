@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using TypeDefine;
 using UnityEngine;
@@ -109,13 +108,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Chat_TypedLineShowsThroughTheServer_AndAVoiceChannelIsJoinedAndLeft()
+        public void Chat_InAGroup_ATypedLineShowsThroughTheServer_AndTheVoiceLoginJoinsTheGroupChannelUntilTheGroupIsLeft()
         {
             using (var game = GameSession.LoggedIn("Talker"))
             {
+                // A group of one: recruiting on the matching screen opens it as a public group.
+                game.Do("XUILobby.OnClickCompetitiveBattle");
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIMatching_Group>() != null));
+                game.Do("XUIMatching_Group.OnClickRecruit");
+                Assert.True(game.Run(() => XUIMatching_Group.IsGroup));
+
                 XUIVoiceChat chat = XUIManager.Instance.uiChat;
                 Assert.False(chat.object_chat.activeSelf);
-                game.Do("XUIVoiceChat.OnClickSwitchVisible");
+                game.Do("XUIMatching_Group.OnClickChat");
                 Assert.True(chat.object_chat.activeSelf);
                 Assert.Equal("Talker", chat.label_myName.text);
 
@@ -125,32 +130,17 @@ namespace Game.Tests
                 Assert.True(game.Run(() => game.Screen().Contains("label_message: hello all")));
                 Assert.Contains("label_nickname: Talker", game.Screen());
 
-                // The chat screen's voice handlers are empty in this build, so the voice manager
-                // is driven as they would drive it.
-                XVoiceChatManager voice = XVoiceChatManager.Instance;
-                string me = XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID.ToString();
-                var joined = new List<string>();
-                XVoiceChatManager.AfterKeyAddedDelegate onJoined = (name, channel) => joined.Add(name + "@" + channel.Name);
-                XVoiceChatManager.OnAfterKeyAdded += onJoined;
-                try
-                {
-                    bool? login = null, join = null;
-                    voice.StartVoiceChatLogin(me, ok => login = ok);
-                    Assert.True(game.Run(() => login == true));
-                    voice.JoinChannel("group1", ok => join = ok);
-                    Assert.True(game.Run(() => join == true));
-                    Assert.Equal(Vivox.Core.ConnectionState.Connected, voice.nowChannelState);
-                    Assert.Equal(new[] { me + "@group1" }, joined);
+                game.Do("XUIVoiceChat.OnClickChatLogin");
+                Assert.True(game.Run(() => chat.label_channelState.text == "Connected"));
+                XUIVoiceChatStatus row = chat.uiVoiceChatStatus[0];
+                Assert.Contains("label_nickName: Talker", game.Screen());
+                Assert.Equal(row.color_connected, row.label_nickName.color);
 
-                    voice.OutChannel("group1");
-                    Assert.Equal(Vivox.Core.ConnectionState.Disconnected, voice.nowChannelState);
-                    voice.StopChat();
-                    Assert.Equal(Vivox.Core.LoginState.LoggedOut, voice.nowLoginState);
-                }
-                finally
-                {
-                    XVoiceChatManager.OnAfterKeyAdded -= onJoined;
-                }
+                // Leaving the group goes back to the lobby, which disconnects the voice chat.
+                game.Do("XUIMatching_Group.OnClickBackButton");
+                Assert.True(game.Run(InLobby));
+                Assert.Equal("LoggedOut", chat.label_loginState.text);
+                Assert.Equal(row.color_not_connected, row.label_nickName.color);
             }
         }
 
