@@ -115,8 +115,7 @@ namespace Game.Tests
                 game.Do("XUISocialClanSetting.inputClanDesc=Welcome");
                 game.Do("XUISocialClanSetting.popupupMemberLimit=30");
                 game.Do("XUISocialClanSetting.OnClickConfirm");
-                Assert.True(game.Run(() => game.Screen().Contains("txtMaxMember: /30")));
-                Assert.Equal("Welcome", clan.Info.m_notice);
+                Assert.True(game.Run(() => game.Screen().Contains("txtMaxMember: /30") && clan.Info.m_notice == "Welcome"));
 
                 foreach (XUISocialClanMemberItem item in UnityEngine.Object.FindObjectsOfType<XUISocialClanMemberItem>())
                 {
