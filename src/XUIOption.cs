@@ -279,8 +279,8 @@ public class XUIOption : XUIBase
         }
         else
         {
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, !visible);
-            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.NONE, !visible);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_GAMELOGO, !visible);
+            XUIManager.Instance.SetVisible(TypeDefine.UI_CODE.UI_GAMEMENU, !visible);
 
             if (ui_Ingame != null)
             {

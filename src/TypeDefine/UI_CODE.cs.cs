@@ -34,7 +34,7 @@ namespace TypeDefine
 		public const int WaitingRoom = 12;
 		public const int TopMyInfo = 13;
 		/// <summary>
-		/// Number 14 is skipped. The other gaps are 17, 22, 23, 27, 32 and 33, each with a null
+		/// Number 14 is skipped. The other gaps are 17, 27, 32 and 33, each with a null
 		/// in ms_nameList.
 		/// </summary>
 		public const int Shop = 15;
@@ -43,6 +43,8 @@ namespace TypeDefine
 		public const int IngameResult = 19;
 		public const int BattleInfo = 20;
 		public const int OutgameResult = 21;
+		public const int UI_GAMELOGO = 22;
+		public const int UI_GAMEMENU = 23;
 		public const int PlayerProfile = 24;
 		public const int CardDetail = 25;
 		public const int CardUpgrade = 26;
@@ -121,6 +123,8 @@ namespace TypeDefine
 			{ "IngameResult", 19 },
 			{ "BattleInfo", 20 },
 			{ "OutgameResult", 21 },
+			{ "UI_GAMELOGO", 22 },
+			{ "UI_GAMEMENU", 23 },
 			{ "PlayerProfile", 24 },
 			{ "CardDetail", 25 },
 			{ "CardUpgrade", 26 },
@@ -175,12 +179,12 @@ namespace TypeDefine
 			{ "ENUM_MAX", 78 },
 		};
 		/// <summary>
-		/// Lists only named numbers plus the ENUM_MAX sentinel 78, so its length (72) is not
+		/// Lists only named numbers plus the ENUM_MAX sentinel 78, so its length (74) is not
 		/// ENUM_MAX.
 		/// </summary>
 		private static UI_CODE[] ms_enumList = new UI_CODE[] 
 		{ 
-			(UI_CODE)(0), (UI_CODE)(1), (UI_CODE)(2), (UI_CODE)(3), (UI_CODE)(4), (UI_CODE)(5), (UI_CODE)(6), (UI_CODE)(7), (UI_CODE)(8), (UI_CODE)(9), (UI_CODE)(10), (UI_CODE)(11), (UI_CODE)(12), (UI_CODE)(13), (UI_CODE)(15), (UI_CODE)(16), (UI_CODE)(18), (UI_CODE)(19), (UI_CODE)(20), (UI_CODE)(21), (UI_CODE)(24), (UI_CODE)(25), (UI_CODE)(26), (UI_CODE)(28), (UI_CODE)(29), (UI_CODE)(30), (UI_CODE)(31), (UI_CODE)(34), (UI_CODE)(35), (UI_CODE)(36), (UI_CODE)(37), (UI_CODE)(38), (UI_CODE)(39), (UI_CODE)(40), (UI_CODE)(41), (UI_CODE)(42), (UI_CODE)(43), (UI_CODE)(44), (UI_CODE)(45), (UI_CODE)(46), (UI_CODE)(47), (UI_CODE)(48), (UI_CODE)(49), (UI_CODE)(50), (UI_CODE)(51), (UI_CODE)(52), (UI_CODE)(53), (UI_CODE)(54), (UI_CODE)(55), (UI_CODE)(56), (UI_CODE)(57), (UI_CODE)(58), (UI_CODE)(59), (UI_CODE)(60), (UI_CODE)(61), (UI_CODE)(62), (UI_CODE)(63), (UI_CODE)(64), (UI_CODE)(65), (UI_CODE)(66), (UI_CODE)(67), (UI_CODE)(68), (UI_CODE)(69), (UI_CODE)(70), (UI_CODE)(71), (UI_CODE)(72), (UI_CODE)(73), (UI_CODE)(74), (UI_CODE)(75), (UI_CODE)(76), (UI_CODE)(77), (UI_CODE)(78) 
+			(UI_CODE)(0), (UI_CODE)(1), (UI_CODE)(2), (UI_CODE)(3), (UI_CODE)(4), (UI_CODE)(5), (UI_CODE)(6), (UI_CODE)(7), (UI_CODE)(8), (UI_CODE)(9), (UI_CODE)(10), (UI_CODE)(11), (UI_CODE)(12), (UI_CODE)(13), (UI_CODE)(15), (UI_CODE)(16), (UI_CODE)(18), (UI_CODE)(19), (UI_CODE)(20), (UI_CODE)(21), (UI_CODE)(22), (UI_CODE)(23), (UI_CODE)(24), (UI_CODE)(25), (UI_CODE)(26), (UI_CODE)(28), (UI_CODE)(29), (UI_CODE)(30), (UI_CODE)(31), (UI_CODE)(34), (UI_CODE)(35), (UI_CODE)(36), (UI_CODE)(37), (UI_CODE)(38), (UI_CODE)(39), (UI_CODE)(40), (UI_CODE)(41), (UI_CODE)(42), (UI_CODE)(43), (UI_CODE)(44), (UI_CODE)(45), (UI_CODE)(46), (UI_CODE)(47), (UI_CODE)(48), (UI_CODE)(49), (UI_CODE)(50), (UI_CODE)(51), (UI_CODE)(52), (UI_CODE)(53), (UI_CODE)(54), (UI_CODE)(55), (UI_CODE)(56), (UI_CODE)(57), (UI_CODE)(58), (UI_CODE)(59), (UI_CODE)(60), (UI_CODE)(61), (UI_CODE)(62), (UI_CODE)(63), (UI_CODE)(64), (UI_CODE)(65), (UI_CODE)(66), (UI_CODE)(67), (UI_CODE)(68), (UI_CODE)(69), (UI_CODE)(70), (UI_CODE)(71), (UI_CODE)(72), (UI_CODE)(73), (UI_CODE)(74), (UI_CODE)(75), (UI_CODE)(76), (UI_CODE)(77), (UI_CODE)(78) 
 		};
 		/// <summary>
 		/// Position equals code number. Removing a null in a gap would shift every later name onto
@@ -188,7 +192,7 @@ namespace TypeDefine
 		/// </summary>
 		private static string[] ms_nameList = new string []
 		{
-			"NONE", "GameLoading", "MoveStick", "RotateStick", "Login", "Lobby", "Group", "Inventory", "IngameController", "Card", "Card_Skin", "SkinPage", "WaitingRoom", "TopMyInfo", null, "Shop", "Boxes", null, "IngameCount", "IngameResult", "BattleInfo", "OutgameResult", null, null, "PlayerProfile", "CardDetail", "CardUpgrade", null, "Option", "SkinPage_lobby", "Social", "SocialClanInfo", null, null, "BattleMatching", "UserCardBox", "SocialClanSetting", "SelectBadge", "BoxOpen", "SeasonOpen", "RatingUp", "PopupExpUp", "SelectRequest", "PlayerReplay", "PlayerReplayItem", "SelectModeFree", "SelectModeEvent", "CARD_S_M", "CARD_A_M", "CARD_B_M", "CARD_C_M", "CARD_S_S", "CARD_A_S", "CARD_B_S", "CARD_C_S", "IngameController_Control", "IngameController_TFM", "IngameController_TDM", "IngameController_AOS", "IngameController_Trainning", "IngamePresetChange", "ResultRedBlue", "CARD_NOT_HAVE", "CARD_LOCK_M", "CARD_LOCK_S", "RESULT_INFO", "UI_MATCHING_STAT_INLINE_INFO", "TUTORIAL_POPUP", "CARD_GOLD", "CARD_GEM", "HomeTitle", "Rank", "UI_UNLOCK", "CARD_ALARM", "Notice", "SeasonReward", "Clause", "Fanpage", "ENUM_MAX"
+			"NONE", "GameLoading", "MoveStick", "RotateStick", "Login", "Lobby", "Group", "Inventory", "IngameController", "Card", "Card_Skin", "SkinPage", "WaitingRoom", "TopMyInfo", null, "Shop", "Boxes", null, "IngameCount", "IngameResult", "BattleInfo", "OutgameResult", "UI_GAMELOGO", "UI_GAMEMENU", "PlayerProfile", "CardDetail", "CardUpgrade", null, "Option", "SkinPage_lobby", "Social", "SocialClanInfo", null, null, "BattleMatching", "UserCardBox", "SocialClanSetting", "SelectBadge", "BoxOpen", "SeasonOpen", "RatingUp", "PopupExpUp", "SelectRequest", "PlayerReplay", "PlayerReplayItem", "SelectModeFree", "SelectModeEvent", "CARD_S_M", "CARD_A_M", "CARD_B_M", "CARD_C_M", "CARD_S_S", "CARD_A_S", "CARD_B_S", "CARD_C_S", "IngameController_Control", "IngameController_TFM", "IngameController_TDM", "IngameController_AOS", "IngameController_Trainning", "IngamePresetChange", "ResultRedBlue", "CARD_NOT_HAVE", "CARD_LOCK_M", "CARD_LOCK_S", "RESULT_INFO", "UI_MATCHING_STAT_INLINE_INFO", "TUTORIAL_POPUP", "CARD_GOLD", "CARD_GEM", "HomeTitle", "Rank", "UI_UNLOCK", "CARD_ALARM", "Notice", "SeasonReward", "Clause", "Fanpage", "ENUM_MAX"
 		};
 		
 		private UI_CODE(int value) { m_value = value; }

@@ -239,5 +239,24 @@ namespace Game.Tests
                 Assert.Equal(30, Application.targetFrameRate);
             }
         }
-    }
+
+        [Fact]
+        public void Options_OpenedAndClosedInABattle_HideThenShowTheBattleLogoAndMenu()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+                game.Do("XUILogin.OnClickSingleMode");
+                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+
+                game.Do("XUIIngameController.OnClickSettings");
+                Assert.True(XUIManager.Instance.GetUIUnit(UI_CODE.Option).Visible);
+                XUIManager.Instance.SetVisible(UI_CODE.Option, false);
+
+                Assert.True(XUIManager.Instance.GetUIUnit(UI_CODE.UI_GAMELOGO).Visible);
+                Assert.True(XUIManager.Instance.GetUIUnit(UI_CODE.UI_GAMEMENU).Visible);
+            }
+        }
+}
 }
