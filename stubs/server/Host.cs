@@ -4,8 +4,6 @@
 // room as the host would, damage, scores and the game result.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 using GameDesignData;
 using RenleVex;
 using TalnoLia;
@@ -96,24 +94,6 @@ namespace Server
             ms_rewards.Clear();
         }
 
-        static MAP_OBJECT_Table ms_mapObject;
-        static GAMEMODEVALUE_Table ms_modeValue;
-
-        static T ReadTable<T>(string name) where T : XmlData
-        {
-            Tables.Load();
-            string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Data", "Table", name + ".xml");
-            using (StringReader reader = new StringReader(File.ReadAllText(path)))
-            {
-                T table = (T)new XmlSerializer(typeof(T)).Deserialize(reader);
-                table.PostProcess();
-                return table;
-            }
-        }
-
-        static MAP_OBJECT_Table MapObject { get { return ms_mapObject ?? (ms_mapObject = ReadTable<MAP_OBJECT_Table>("MAP_OBJECT")); } }
-        static GAMEMODEVALUE_Table ModeValue { get { return ms_modeValue ?? (ms_modeValue = ReadTable<GAMEMODEVALUE_Table>("GAMEMODEVALUE")); } }
-
         /// <summary>
         /// The room of a started match, made on its first host request from the room info and
         /// actors the host login handed out.
@@ -174,7 +154,7 @@ namespace Server
         {
             pos = new Vector3D();
             rot = new Vector3D();
-            MAP_OBJECT_Table.Row map = MapObject.Get(room.Info.m_mapId);
+            MAP_OBJECT_Table.Row map = Tables.MapObject.Get(room.Info.m_mapId);
             if (map == null)
                 return;
             Vector3D[] positions = info.m_team == TEAM.RED ? map.RED_RESPAWN_POS : map.BLUE_RESPAWN_POS;
@@ -831,7 +811,7 @@ namespace Server
             HostRoom room = RoomOf(session);
             if (room == null)
                 return;
-            MAP_OBJECT_Table.Row map = MapObject.Get(room.Info.m_mapId);
+            MAP_OBJECT_Table.Row map = Tables.MapObject.Get(room.Info.m_mapId);
             MAP_OBJECT_Table.MapObjectInfo found = null;
             if (map != null && map.MAP_OBJECT_INFO != null)
                 found = Array.Find(map.MAP_OBJECT_INFO, o => o.ID == req.m_objectId);

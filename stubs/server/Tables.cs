@@ -29,6 +29,7 @@ namespace Server
         public static MAP_Table Map { get; private set; }
         public static GAMEMODEVALUE_Table GameModeValue { get; private set; }
         public static SEASONGRADE_Table SeasonGrade { get; private set; }
+        public static MAP_OBJECT_Table MapObject { get; private set; }
 
         public static void Load()
         {
@@ -56,6 +57,7 @@ namespace Server
                 Map = Read<MAP_Table>("MAP");
                 GameModeValue = Read<GAMEMODEVALUE_Table>("GAMEMODEVALUE");
                 SeasonGrade = Read<SEASONGRADE_Table>("SEASONGRADE");
+                MapObject = Read<MAP_OBJECT_Table>("MAP_OBJECT");
                 ms_loaded = true;
             }
         }
