@@ -213,6 +213,32 @@ public static class MainScene
 		inventory.debugPopupList.onChange.Add(new EventDelegate(inventory, "OnChangePopupList"));
 		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
 
+		// The clan search's region and member-count lists hold what the search parses, eClanLocation
+		// names and member counts, the first picked; a pick shows in its label (job 11).
+		XUISocialSearchClan searchClan = social.socialSearch.searchClan;
+		searchClan.popupLocation.items.AddRange(Enum.GetNames(typeof(eClanLocation)));
+		searchClan.popupMember.items.AddRange(new[] { "1", "10", "20", "30", "40", "50" });
+		searchClan.popupLocation.onChange.Add(new EventDelegate(social, "OnChangeLocation"));
+		searchClan.popupMember.onChange.Add(new EventDelegate(social, "OnChangeMember"));
+		searchClan.popupLocation.value = searchClan.popupLocation.items[0];
+		searchClan.popupMember.value = searchClan.popupMember.items[0];
+
+		// The options screen's volume sliders call their handlers when moved; its control tab holds a
+		// slider and value box for each sensitivity the aim reads, 0 to twice its default (job 18).
+		var sensitivities = new[] { Move_Value.MoveValueType.sensitiveTotalPow, Move_Value.MoveValueType.sensitivePowX,
+			Move_Value.MoveValueType.sensitivePowY, Move_Value.MoveValueType.sensitivePowZoomX, Move_Value.MoveValueType.sensitivePowZoomY };
+		Resources.SetFieldLength("XUIOption.sliderSet", sensitivities.Length);
+		XUIOption option = Resources.Load<XUIOption>("XUIOption");
+		option.slider_Master.onChange.Add(new EventDelegate(option, "OnChangeAudioMaster"));
+		option.slider_BGM.onChange.Add(new EventDelegate(option, "OnChangeAudioBGM"));
+		option.slider_FX.onChange.Add(new EventDelegate(option, "OnChangeAudioFx"));
+		for (int i = 0; i < sensitivities.Length; i++)
+		{
+			option.sliderSet[i].m_Type = sensitivities[i];
+			option.sliderSet[i].MaxValue = 2f * new Move_Value().GetValue(sensitivities[i]);
+		}
+		Resources.AddAsset("data/ui/option/XUIOption", option.gameObject);
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);

@@ -54,9 +54,10 @@ namespace Game.Tests
             {
                 game.Do("XUITopMyInfo.OnClickOption");
                 XUIOption option = UnityEngine.Object.FindObjectOfType<XUIOption>();
+                game.Do("XUIOption.sliderSet[1].label_value=0.9");
                 game.Do("XUIOption.OnClickAudio");
+                Assert.Equal(0.9f, PlayerPrefs.GetFloat(Move_Value.GetSaveKeyMoveValue(option.sliderSet[1].m_Type)));
                 option.slider_Master.value = 0.5f;
-                game.Do("XUIOption.OnChangeAudioMaster");
                 game.Do("XUIOption.OnClickMuteFx");
                 Assert.Equal(0.5f.ToString("P2"), option.label_Master.text);
                 Assert.True(option.mute_FX.activeSelf);

@@ -79,6 +79,10 @@ namespace Game.Tests
                 game.Do("XUISocialClanInfo.OnClickClose");
                 peer.Send(new SND_C_GS_CLAN_CHAT_MESSAGE("Hello Ann"));
                 Assert.True(game.Run(() => game.Screen().Contains("txtMessage: Hello Ann")));
+
+                game.Do("XUISocial.OnClickTab socialSearch.tabButton");
+                game.Do("XUISocial.OnClickSearchClan");
+                Assert.True(game.Run(() => game.Screen().Contains("txtClanLeader: Ann")));
             }
         }
 
