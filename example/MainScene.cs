@@ -198,6 +198,13 @@ public static class MainScene
 		GameObject memberItem = Resources.Load<XUISocialClanMemberItem>("XUISocialClanMemberItem").gameObject;
 		clanInfo.memberItem = new[] { memberItem, memberItem, Resources.Load<XUISocialClanApplicationItem>("XUISocialClanApplicationItem").gameObject };
 		Resources.AddAsset("data/ui/social/XUISocialClanInfo", clanInfo.gameObject);
+		// The group screen's clan and friend tabs: a row with its invite button per online member
+		// or friend (jobs 8, 13 and 21); the card-request picker's character, gear and weapon tabs
+		// (job 12).
+		GameObject groupItem = Resources.Load<XUIMatching_Group_Item>("XUIMatching_Group_Item").gameObject;
+		Resources.AddFieldAsset("XUIMatching_Group_Clan.item", groupItem);
+		Resources.AddFieldAsset("XUIMatching_Group_Friend.item", groupItem);
+		Resources.SetFieldLength("XUISocialClanSelectCard.selectTab", 3);
 
 		// The clan settings popup, whose name input has a collider (job 11).
 		XUISocialClanSetting clanSetting = Resources.Load<XUISocialClanSetting>("XUISocialClanSetting");

@@ -307,14 +307,24 @@ namespace Game.Tests
             using (var game = GameSession.LoggedIn("Leader"))
             using (var member = new OtherPlayer(game, "Follower"))
             {
-                ToMatching(game);
                 Server.Account me = game.Server.State.FindByNickname("Leader");
+                member.Send(new TSK_C_GS_INVITE_FRIEND(me.PlayerID));
+                Assert.True(member.Run(() => XUISocial.inviteFriendList.Count == 1));
+                game.Do("XUILobby.OnClickSocial");
+                Assert.True(game.Run(() => Find<XUISocial>() != null));
+                game.Do("XUISocial.OnClickTab socialfriend.tabButton");
+                game.Do("XUISocialClanFriendItem.OnClickAcceptFriend");
+                Assert.True(member.Run(() => XUISocial.friendList.Count == 1));
+                game.Do("XUISocial.OnClickClose");
+                ToMatching(game);
                 bool invited = false, matching = false;
                 member.Pushes.Register_GS_C_INCOMING_BE_INVITED_GROUP(pkt => invited = pkt.m_invitePlayer.m_playerID == me.PlayerID);
                 member.Pushes.Register_GS_C_START_MATCHING_OTHER(pkt => matching = true);
 
-                // Inviting from the group panel's friend entry (as XUIMatching_Group_Item asks).
-                XUIManager.ShowMessagePopup(eMessagePopupType.INVITE_GROUP, member.PlayerID, "Follower");
+                // Inviting the online friend from its row of the group screen's friend tab.
+                game.Do("XUIMatching_Group.OnClickTab groupFriend.tabButton");
+                Assert.Contains("txtName: Follower", game.Screen());
+                game.Do("XUIMatching_Group_Item.OnClickAddGroup");
                 game.Do("XUIMsgPopup.OnClickAccept");
                 Assert.True(member.Run(() => invited));
                 member.Send(new SND_C_GS_BE_INVITED_GROUP(true, me.PlayerID));

@@ -143,11 +143,13 @@ namespace Game.Tests
                 Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
 
                 game.Do("XUISocial.OnClickRequestCard");
+                game.Do("XUISocialClanSelectCard.OnClickSelectTab selectTab[1]");
                 game.Do("XUICard.OnClickCard");
                 game.Do("XUISocialClanSelectCard.OnClickSelect");
                 game.Do("XUIMsgPopup.OnClickAccept");
                 Assert.True(game.Run(() => XEntityManager.Instance.requestCardInfo.Count == 1));
                 RequestingCardInfo request = XEntityManager.Instance.requestCardInfo[0];
+                Assert.True(request.m_itemCode.GetItemTable().TYPE == ITEM_TYPE.GEAR);
                 Assert.True(game.Run(() => game.Screen().Contains("txtMax: /" + request.m_requestCount)));
 
                 // Bob has spare cards of the item and gives all that were asked for.
