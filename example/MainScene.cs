@@ -213,6 +213,17 @@ public static class MainScene
 		inventory.debugPopupList.onChange.Add(new EventDelegate(inventory, "OnChangePopupList"));
 		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
 
+		// The windows with a back button show their title on the home title (job 4).
+		foreach (string window in new[] { "lobby/XUIInventory:Inventory", "lobby/XUIMatching_Group:Group", "lobby/XUIPopupGamemode:Game Mode",
+			"shop/XUIShop:Shop", "rank/XUIRank:Ranking", "option/XUIOption:Options", "card/XUICardDetail:Card", "social/XUISocial:Social",
+			"social/XUIPlayerProfile:Profile", "social/XUISocialClanInfo:Clan", "social/XUISocialClanSetting:Clan Settings" })
+		{
+			string path = "data/ui/" + window.Split(':')[0];
+			GameObject prefab = Resources.Load<GameObject>(path);
+			prefab.GetComponent<XUIBase>().titleName = window.Split(':')[1];
+			Resources.AddAsset(path, prefab);
+		}
+
 		// XMain keeps its object across scene loads, so the managers are its children.
 		var main = new GameObject("XMain");
 		main.SetActive(false);

@@ -20,6 +20,12 @@ namespace Game.Tests
                 Assert.Contains("label_gold: " + account.Data.m_gold, screen);
                 Assert.Contains("label_gem: " + (account.Data.m_gem + account.Data.m_bonusGem), screen);
                 Assert.False(XUIManager.ShowBlockScreen);
+
+                // A window opened from the lobby shows its home title, whose back button closes it.
+                game.Do("XUILobby.OnClickInventory");
+                Assert.Contains("txtTitle: Inventory", game.Screen());
+                UnityEngine.Object.FindObjectOfType<XUIInventory>().GetComponentInChildren<XUIHomeTitle>().btnClose.OnClick();
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIInventory>() == null && UnityEngine.Object.FindObjectOfType<XUILobby>() != null));
             }
         }
 
