@@ -1,9 +1,15 @@
 // The user's hand for the start program: one input line at a time.
 //   Class.Method args   clicks that handler on the active component of that class (as a button binding does);
 //                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1]
-//   Class.field=text    types text into that UIInput, or picks that value of that UIPopupList (field path as above)
-//   show                the texts of the active labels (the stand-in's screen)
+//   Class[n].Method     the same on the n-th (from 0) active component of that class, as show numbers the rows of a list
+//   Class.field=text    types text into that UIInput, picks that value of that UIPopupList, or moves that UISlider
+//                       to that value (0 to 1) as a drag does (field path as above; Class[n] as above)
+//   show                the texts of the active labels (the stand-in's screen); a label in a row of a list
+//                       (a class with more than one active component) is preceded by that row's Class[n]
+// A handler that throws is logged as Unity logs it (Debug.LogException) and the program goes on.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -40,34 +46,70 @@ public static class UserInput
 
 	static string Show()
 	{
+		// The rows of lists: the game's components of a class with more than one active one, numbered as Class[n] takes them.
+		var rows = new Dictionary<MonoBehaviour, string>();
+		foreach (var same in ActiveComponents().Where(b => b.GetType().Assembly == typeof(XMain).Assembly).GroupBy(b => b.GetType().Name).Where(g => g.Count() > 1))
+		{
+			int n = 0;
+			foreach (MonoBehaviour b in same)
+				rows[b] = same.Key + "[" + n++ + "] ";
+		}
 		var text = new StringBuilder();
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
 		{
 			if (label.enabled && !string.IsNullOrEmpty(label.text))
-				text.AppendLine(label.name + ": " + label.text);
+			{
+				string row = label.GetComponentsInParent<MonoBehaviour>().Where(rows.ContainsKey).Select(b => rows[b]).FirstOrDefault();
+				text.AppendLine(row + label.name + ": " + label.text);
+			}
 		}
 		return text.ToString().TrimEnd();
 	}
 
-	static MonoBehaviour ActiveComponent(string className)
+	static IEnumerable<MonoBehaviour> ActiveComponents() =>
+		UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy);
+
+	// "Class" is the first active component of that class, "Class[n]" the n-th from 0.
+	static MonoBehaviour ActiveComponent(string name)
 	{
-		foreach (MonoBehaviour b in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
-		{
-			if (b.GetType().Name == className && b.enabled && b.gameObject.activeInHierarchy)
-				return b;
-		}
-		return null;
+		string[] part = name.Split('[', ']');
+		int index = 0;
+		if (part.Length > 1 && !int.TryParse(part[1], out index))
+			return null;
+		return ActiveComponents().Where(b => b.GetType().Name == part[0]).ElementAtOrDefault(index);
+	}
+
+	// An exception of a handler, logged as Unity logs one thrown in an event; the user's line gets its name.
+	static string Logged(Exception e)
+	{
+		if (e is TargetInvocationException invocation && invocation.InnerException != null)
+			e = invocation.InnerException;
+		Debug.LogException(e);
+		return "exception " + e.GetType().Name;
 	}
 
 	static string Type(MonoBehaviour component, string fieldName, string text)
 	{
 		object widget = Field(component, fieldName);
-		if (widget is UIInput input)
-			input.value = text;
-		else if (widget is UIPopupList popup)
-			popup.value = text;
-		else
-			return "no UIInput or UIPopupList " + fieldName;
+		try
+		{
+			if (widget is UIInput input)
+				input.value = text;
+			else if (widget is UIPopupList popup)
+				popup.value = text;
+			else if (widget is UISlider slider)
+			{
+				if (!float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
+					return "not a number " + text;
+				slider.value = value;
+			}
+			else
+				return "no UIInput, UIPopupList or UISlider " + fieldName;
+		}
+		catch (Exception e)
+		{
+			return Logged(e);
+		}
 		return "ok";
 	}
 
@@ -83,7 +125,15 @@ public static class UserInput
 		for (int i = 0; i < parameters.Length; i++)
 			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType, component) : parameters[i].DefaultValue;
 
-		object result = method.Invoke(component, values);
+		object result;
+		try
+		{
+			result = method.Invoke(component, values);
+		}
+		catch (TargetInvocationException e)
+		{
+			return Logged(e);
+		}
 		if (result is System.Collections.IEnumerator routine)
 			component.StartCoroutine(routine);
 		return "ok";
