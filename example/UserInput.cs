@@ -2,6 +2,7 @@
 //   Class.Method args   clicks that handler on the active component of that class (as a button binding does);
 //                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1]
 //   Class[n].Method     the same on the n-th (from 0) active component of that class, as show numbers the rows of a list
+//   Class.field.Method  clicks that handler of a widget the component holds (XUIHomeTitle.btnClose.OnClick)
 //   Class.field=text    types text into that UIInput, picks that value of that UIPopupList, or moves that UISlider
 //                       to that value (0 to 1) as a drag does (field path as above; Class[n] as above)
 //   show                the texts of the active labels (the stand-in's screen); a label in a row of a list
@@ -115,7 +116,11 @@ public static class UserInput
 
 	static string Click(MonoBehaviour component, string methodName, string[] args)
 	{
-		MethodInfo method = component.GetType().GetMethods(Members)
+		// "field.Method" clicks a widget of the component (a button that the code binds: btnClose.OnClick).
+		int dot = methodName.LastIndexOf('.');
+		object target = dot > 0 ? Field(component, methodName.Substring(0, dot)) : component;
+		methodName = methodName.Substring(dot + 1);
+		MethodInfo method = target?.GetType().GetMethods(Members)
 			.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Count(p => !p.IsOptional) <= args.Length && m.GetParameters().Length >= args.Length);
 		if (method == null)
 			return "no handler " + methodName;
@@ -128,7 +133,7 @@ public static class UserInput
 		object result;
 		try
 		{
-			result = method.Invoke(component, values);
+			result = method.Invoke(target, values);
 		}
 		catch (TargetInvocationException e)
 		{
