@@ -128,7 +128,16 @@ public static class UserInput
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
-			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType, component) : parameters[i].DefaultValue;
+		{
+			try
+			{
+				values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType, component) : parameters[i].DefaultValue;
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+			{
+				return "not a " + parameters[i].ParameterType.Name + " " + args[i];
+			}
+		}
 
 		object result;
 		try
