@@ -1,5 +1,7 @@
 // Stand-in for the Game Center identity-verification plugin (GameCenterSignature): Generate always
 // succeeds for the machine's user account and signs that player with a fresh salt and timestamp.
+// The signature carries what it signs (header.payload.hash, the payload naming the player as
+// "sub"), so the server that is given only the signature reads the player from it.
 using System;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -22,10 +24,18 @@ public static class GameCenterSignature
 		using (SHA256 sha = SHA256.Create())
 		{
 			playerID = "G:" + BitConverter.ToUInt32(sha.ComputeHash(Encoding.UTF8.GetBytes(alias)), 0);
-			signature = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(playerID + bundleID + timestamp + salt)));
+			string header = Base64Url(Encoding.UTF8.GetBytes("{\"alg\":\"SHA256\"}"));
+			string payload = Base64Url(Encoding.UTF8.GetBytes(string.Format(
+				"{{\"sub\":\"{0}\",\"bundleId\":\"{1}\",\"timestamp\":{2},\"salt\":\"{3}\"}}", playerID, bundleID, timestamp, salt)));
+			signature = header + "." + payload + "." + Base64Url(sha.ComputeHash(Encoding.UTF8.GetBytes(header + "." + payload)));
 		}
 
 		if (onSucceeded != null)
 			onSucceeded(string.Empty, timestamp, signature, salt, playerID, alias, bundleID);
+	}
+
+	static string Base64Url(byte[] bytes)
+	{
+		return Convert.ToBase64String(bytes).TrimEnd('=').Replace('+', '-').Replace('/', '_');
 	}
 }

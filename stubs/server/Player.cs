@@ -12,11 +12,13 @@ namespace Server
     public static class Player
     {
         /// <summary>
-        /// The clan summary profiles and searches show; the clan requests fill the clan state.
+        /// The clan summary profiles and searches show: the player's clan's name, mark and master
+        /// from the clan state, or none.
         /// </summary>
         public static ClanSummary ClanSummaryOf(State state, Account account)
         {
-            return new ClanSummary(account.Data.m_clanID, string.Empty, 0, new PlayerSummary { m_nickname = string.Empty }, 0);
+            Clan clan = Clans.Get(account.Data.m_clanID);
+            return clan != null ? clan.Info.m_summary : new ClanSummary(0, string.Empty, 0, new PlayerSummary { m_nickname = string.Empty }, 0);
         }
 
         /// <summary>

@@ -143,7 +143,8 @@ namespace Server
         }
 
         /// <summary>
-        /// The invited player's answer: on yes it joins the inviter's group (made with the inviter
+        /// The invited player's answer, or a player asking to join a public group (its master's id
+        /// in place of the inviter's): on yes it joins the inviter's group (made with the inviter
         /// as master if it had none), gets the member list, and the members see it enter.
         /// </summary>
         [Handler(CGS_Protocol.C_GS_BE_INVITED_GROUP)]
@@ -154,12 +155,12 @@ namespace Server
                 return;
             HashSet<long> invites;
             bool invited = ms_groupInvites.TryGetValue(me.PlayerID, out invites) && invites.Remove(req.m_invitePlayerID);
-            if (!req.m_isAccept || !invited)
+            Account inviter = Find(session, req.m_invitePlayerID);
+            Group group = inviter == null ? null : GroupOf(inviter.PlayerID);
+            if (!req.m_isAccept || !(invited || (group != null && group.Public)))
                 return;
 
-            Account inviter = Find(session, req.m_invitePlayerID);
             CGS_Result result = CGS_Result.BE_INVITED_GROUP__SUCCESS;
-            Group group = inviter == null ? null : GroupOf(inviter.PlayerID);
             if (inviter == null || Online(session.Host, inviter.PlayerID) == null)
                 result = CGS_Result.BE_INVITED_GROUP__LOGOUT_INVITE_PLAYER;
             else if (GroupOf(me.PlayerID) != null || me.MatchingState != MATCHING_STATE.INIT)

@@ -186,9 +186,9 @@ namespace Server
         }
 
         /// <summary>
-        /// A Firebase id token (header.payload.signature) is new at each sign-in and stands for its
-        /// user (the payload's "sub"), as the server that verifies it reads it; any other token
-        /// stands for itself.
+        /// A Firebase id token or a Game Center signature (header.payload.signature) is new at each
+        /// sign-in and stands for its user (the payload's "sub"), as the server that verifies it
+        /// reads it; any other token stands for itself.
         /// </summary>
         public static string CredentialKey(VENDOR_TYPE vendor, string idToken)
         {
