@@ -211,14 +211,14 @@ namespace Server
             ms_groupOf.Remove(playerID);
             foreach (long member in group.Members)
                 Push(session.Host, member, CGS_Protocol.GS_C_LEAVE_GROUP_MEMBER, new PKT_GS_C_LEAVE_GROUP_MEMBER { m_leaveMemberPlayerID = playerID });
+            if (group.Public && group.Master == playerID)
+                ClosePublic(session, group, playerID);
             if (group.Master == playerID && group.Members.Count > 0)
             {
                 group.Master = group.Members[0];
                 foreach (long member in group.Members)
                     Push(session.Host, member, CGS_Protocol.GS_C_CHANGED_GROUP_MASTER, new PKT_GS_C_CHANGED_GROUP_MASTER { m_newMasterPlayerID = group.Master });
             }
-            if (group.Public && group.Master == playerID)
-                ClosePublic(session, group, playerID);
             if (group.Members.Count <= 1 && !group.Public)
             {
                 foreach (long member in group.Members)
