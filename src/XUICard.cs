@@ -147,6 +147,7 @@ public class XUICard : XUIBase
 	public virtual void Init(ITEM_Table.Row table, int skinCode, bool isShowExpBar, bool NotHaveItemGray = false)
 	{
 		m_Table = table;
+		m_SkinCode = (TypeDefine.ITEM_CODE)skinCode;
 
 		if (m_Table == null)
 			return;

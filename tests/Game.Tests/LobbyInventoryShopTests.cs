@@ -130,6 +130,17 @@ namespace Game.Tests
                 skin.OnClickChangeSkin();
                 Assert.True(game.Run(() => XEntityManager.Instance.FindItem(ITEM_CODE.ADAM).m_skinCode == ITEM_CODE.ADAM_SKIN && !XUIManager.ShowBlockScreen));
                 Assert.True(account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_skinCode == ITEM_CODE.ADAM_SKIN);
+
+                // Put back into the preset, the card keeps its skin.
+                game.Do("XUISkinPage.OnClickClose");
+                XUIInventory inventory = UnityEngine.Object.FindObjectOfType<XUIInventory>();
+                TapCard(inventory.grid, ITEM_CODE.IRENE);
+                game.Do("XUIInventory.OnClickEquip");
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_presetList[0].m_itemList[0].m_itemCode == ITEM_CODE.IRENE && inventory.tweenCardChange_End.activeSelf));
+                TapCard(inventory.grid, ITEM_CODE.ADAM);
+                game.Do("XUIInventory.OnClickEquip");
+                Assert.True(game.Run(() => XEntityManager.Instance.myInfo.m_presetList[0].m_itemList[0].m_itemCode == ITEM_CODE.ADAM && !XUIManager.ShowBlockScreen));
+                Assert.True(XEntityManager.Instance.myInfo.m_presetList[0].m_itemList[0].m_skinCode == ITEM_CODE.ADAM_SKIN);
             }
         }
 
