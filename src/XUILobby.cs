@@ -313,11 +313,11 @@ public class XUILobby : XUIBase
 		TimeSpan timeSpan = ((row != null) ? (row.END_TIME - DateTime.UtcNow) : TimeSpan.MinValue);
 		// The countdown gets finer as the end nears. For example, 1 day 5 hours 30 minutes shows
 		// "1 DAYS 5 HOURS", and 0:45 shows "45 MINUTES".
-		if (timeSpan.TotalDays > 0.0)
+		if ((int)timeSpan.TotalDays > 0)
 		{
 			txtSeasonRemainTime.text = $"SEASON END\n{timeSpan.Days} DAYS {timeSpan.Hours} HOURS";
 		}
-		else if (timeSpan.TotalHours > 0.0)
+		else if ((int)timeSpan.TotalHours > 0)
 		{
 			txtSeasonRemainTime.text = $"SEASON END\n{timeSpan.Hours} HOURS {timeSpan.Minutes} MINUTE";
 		}

@@ -170,11 +170,11 @@ public class XUIRank : XUIBase
 		// The end time is compared with UTC now; days and hours are shown above one day, hours and
 		// minutes above one hour, then minutes only.
 		System.TimeSpan ts = season.END_TIME - System.DateTime.UtcNow;
-		if (0 < ts.TotalDays)
+		if (0 < (int)ts.TotalDays)
 		{
 			this.playerInfo.txtSeasonRemainTime.text = string.Format("SEASON END\n{0} DAYS {1} HOURS", ts.Days, ts.Hours);
 		}
-		else if (0 < ts.TotalHours)
+		else if (0 < (int)ts.TotalHours)
 		{
 			this.playerInfo.txtSeasonRemainTime.text = string.Format("SEASON END\n{0} HOURS {1} MINUTE", ts.Hours, ts.Minutes);
 		}

@@ -46,6 +46,8 @@ namespace Game.Tests
                 Server.Account top = game.Server.State.CreateAccount(COUNTRYCODE_CODE.KR);
                 top.Data.m_summaryInfo.m_nickname = "Top";
                 top.EloScore = 1500;
+                // Three quarters of an hour before the season ends, the countdown shows minutes.
+                XTableManager.TableSeasonInfo.Get(XEntityManager.Instance.GetLastProfile.m_seasonID).END_TIME = System.DateTime.UtcNow.AddMinutes(45.5);
 
                 game.Do("XUILobby.OnClickRanking");
                 Assert.True(game.Run(() => XUIManager.Instance.GetUIUnit(UI_CODE.Rank) is XUIRank rank && rank.Visible));
@@ -54,6 +56,7 @@ namespace Game.Tests
                 Assert.Equal(new[] { "1", "Top", "1500" }, new[] { ranker.txtRank.text, ranker.txtName.text, ranker.txtTierScore.text });
                 XUIRankItem mine = list.objMyRankParent.GetComponentInChildren<XUIRankItem>();
                 Assert.Equal(new[] { "2", "Me" }, new[] { mine.txtRank.text, mine.txtName.text });
+                Assert.Equal("SEASON END\n45 MINUTES", list.txtSeasonRemainTime.text);
             }
         }
 
@@ -70,6 +73,8 @@ namespace Game.Tests
                 Assert.Contains("txtSeasonInfo: Bronze COMPETITION SEASON 1", game.Screen());
                 Assert.Equal((short)2, XEntityManager.Instance.myInfo.m_accountData.m_seasonID);
                 Assert.Equal((short)2, XUISeasonOpenPopup.nextSeasonID);
+                // Three quarters of an hour before the new season ends, the lobby counts minutes.
+                XTableManager.TableSeasonInfo.Get(2).END_TIME = System.DateTime.UtcNow.AddMinutes(45.5);
 
                 game.Do("XUISeasonRewardPopup.OnClickClose");
                 Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.BoxOpen));
@@ -83,6 +88,7 @@ namespace Game.Tests
                 game.Do("XUIBoxOpen.OnClickClose");
                 Assert.True(game.Run(() => XUIManager.Instance.GetUIUnit(UI_CODE.SeasonOpen) is XUISeasonOpenPopup popup && popup.Visible));
                 Assert.Contains("txtSeasonInfo: Season 2", game.Screen());
+                Assert.Contains("txtSeasonRemainTime: SEASON END\n45 MINUTES", game.Screen());
             }
         }
 
