@@ -117,6 +117,8 @@ namespace Game.Tests
             using (var game = GameSession.LoggedIn("Shooter"))
             {
                 ToBattle(game);
+                // A new player's first battle shows the tutorial's battle step.
+                Assert.True(game.Run(() => game.Screen().Contains("txtDesc: Battle tutorial step 1.")));
                 Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
                 // The host's ping answer carries the send time back: a round trip on the loopback.
                 XUIIngameController controls = Find<XUIIngameController>();
