@@ -227,6 +227,7 @@ namespace Game.Tests
         {
             Array.Find(products, c => c.selectShop != null && c.selectShop.CODE.ToString() == code).OnClickCard();
             game.Do("XUIShopPopup.OnClickBuy");
+            Assert.Equal("Buy this item?", XUIManager.Instance.uiMsgPopup.txtDesc.text);
             game.Do("XUIMsgPopup.OnClickAccept");
         }
     }
