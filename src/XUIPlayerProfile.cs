@@ -263,9 +263,9 @@ public class XUIPlayerProfile : XUIBase {
             // The remaining time is measured against UTC now. Once END_TIME is in the past, the
             // last branch shows the season as ended.
             TimeSpan time = selectInfo.END_TIME - System.DateTime.UtcNow;
-            if (time.TotalDays > 0) {
+            if ((int)time.TotalDays > 0) {
                 txtSeasonRemainTime.text = string.Format("SEASON END\n{0} DAYS {1} HOURS", time.Days, time.Hours);
-            } else if (time.TotalHours > 0) {
+            } else if ((int)time.TotalHours > 0) {
                 txtSeasonRemainTime.text = string.Format("SEASON END\n{0} HOURS {1} MINUTE", time.Hours, time.Minutes);
             } else if (time.TotalSeconds > 0) {
                 txtSeasonRemainTime.text = string.Format("SEASON END\n{0} MINUTES", time.Minutes);
