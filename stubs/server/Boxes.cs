@@ -92,6 +92,37 @@ namespace Server
         }
 
         /// <summary>
+        /// A won battle's box: one of the timed boxes (a wait and a gem price to open early; not the
+        /// free or the MVP box) at random, in the first empty slot of 1 to 4. None (NONE) when
+        /// every slot is full.
+        /// </summary>
+        public static RewardBoxInfo AddWonBox(State state, Account account)
+        {
+            List<REWARD_Table.Row> rows = Tables.Reward.List.FindAll(r => r.TIME > 0 && r.OPEN_COST > 0 && r.CODE != REWARD_CODE.MVP_REWARD);
+            if (rows.Count == 0 || !AddBox(account, rows[state.Random.Next(rows.Count)].CODE))
+                return new RewardBoxInfo();
+            return account.RewardBoxes[account.RewardBoxes.Count - 1];
+        }
+
+        /// <summary>
+        /// Adds medals to the medal box once it is in its slot, up to its COLLECT_CONDITION; the
+        /// medals added.
+        /// </summary>
+        public static short AddMedals(Account account, int count)
+        {
+            Due(account, DateTime.Now);
+            int index = account.RewardBoxes.FindIndex(b => b.m_slotIndex == BOX_SLOT.MEDAL_SLOT);
+            REWARD_Table.Row row = index < 0 ? null : RewardRow(account.RewardBoxes[index].m_code);
+            if (row == null)
+                return 0;
+            RewardBoxInfo box = account.RewardBoxes[index];
+            int added = Math.Max(0, Math.Min(count, row.COLLECT_CONDITION - box.m_collectCount));
+            box.m_collectCount += added;
+            account.RewardBoxes[index] = box;
+            return (short)added;
+        }
+
+        /// <summary>
         /// The boxes that have come by now: a free box in an empty free slot each FREE_REWARD time
         /// (two at most; the time runs again once one is opened), a medal box with no medals yet
         /// in the empty medal slot once the medal time has come.

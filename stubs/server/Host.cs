@@ -387,7 +387,7 @@ namespace Server
             {
                 if (actor.Account == null)
                     continue;
-                ApplyReward(room, actor);
+                ApplyReward(host.State, room, actor);
                 Social.NotifyBattle(host, actor.Account, room.Info.m_roomId, false);
                 if (actor.Session != null && !actor.Left)
                 {
@@ -433,9 +433,10 @@ namespace Server
 
         /// <summary>
         /// The battle's reward, worked out once per actor from its score and the outcome: exp and
-        /// gold from the total score, elo up or down by the outcome; an escaped player gets none.
+        /// gold from the total score, elo up or down by the outcome, and for a won battle (not a
+        /// training) a won box and a medal; an escaped player gets none.
         /// </summary>
-        static void ApplyReward(HostRoom room, HostActor actor)
+        static void ApplyReward(State state, HostRoom room, HostActor actor)
         {
             if (ms_rewards.ContainsKey(actor))
                 return;
@@ -448,6 +449,13 @@ namespace Server
             account.AddExp(addedExp);
             account.AddGold(addedGold);
             account.EloScore = Math.Max(0, account.EloScore + elo);
+            RewardBoxInfo box = new RewardBoxInfo();
+            short medals = 0;
+            if (outcome == GAME_RESULT.WIN && !actor.Left && room.Info.m_gameType != GAME_TYPE.TRAINING)
+            {
+                box = Boxes.AddWonBox(state, account);
+                medals = Boxes.AddMedals(account, 1);
+            }
 
             BattleResult battle = new BattleResult();
             battle.m_playerID = account.PlayerID;
@@ -462,7 +470,7 @@ namespace Server
             battle.m_addedGold = addedGold;
             battle.m_modeData = new List<ModeData>();
             battle.m_playTime = room.BattleStart == default(DateTime) ? 0 : (int)(DateTime.Now - room.BattleStart).TotalSeconds;
-            GameReward reward = new GameReward((ushort)account.Data.m_level, account.Data.m_exp, (uint)account.Data.m_gold, (short)addedGold, 0, elo, new RewardBoxInfo());
+            GameReward reward = new GameReward((ushort)account.Data.m_level, account.Data.m_exp, (uint)account.Data.m_gold, (short)addedGold, medals, elo, box);
             ms_rewards[actor] = new Reward { Result = new GameResult(room.Info.m_gameType, room.Info.m_gameMode, battle, reward, new CompetitionResult()) };
         }
 
@@ -519,14 +527,18 @@ namespace Server
             Leave(session);
         }
 
+        /// <summary>
+        /// A dropped connection is no leave: its actor stays in the started match until the battle
+        /// ends, for the player's next login to take back.
+        /// </summary>
         [SessionClosed]
         static void Closed(ServerSession session)
         {
-            Leave(session);
+            Leave(session, true);
             ms_leftActor.Remove(session);
         }
 
-        static void Leave(ServerSession session)
+        static void Leave(ServerSession session, bool dropped = false)
         {
             HostRoom viewed;
             if (ms_viewing.TryGetValue(session, out viewed))
@@ -542,7 +554,7 @@ namespace Server
             HostRoom room = RoomOfActor(actor);
             if (room == null)
                 return;
-            if (!room.Finished)
+            if (!room.Finished && !dropped)
             {
                 actor.Left = true;
                 actor.Info.m_actorType = ACTOR_TYPE.AI;
@@ -551,16 +563,18 @@ namespace Server
                 Send(room, ELRATIA_Protocol.HS_C_LEAVE_ROOM, new PKT_HS_C_LEAVE_ROOM { m_actorId = actor.Info.m_actorId });
                 if (actor.Account != null)
                 {
-                    ApplyReward(room, actor);
+                    ApplyReward(session.State, room, actor);
                     SendResult(room, actor, session);
                     ms_leftActor[session] = actor;
                     actor.Account.Match = null;
                     actor.Account.MatchingState = MATCHING_STATE.INIT;
                 }
-                if (!room.Actors.Exists(a => a.Session != null && !a.Left))
+                if (!room.Actors.Exists(a => a.Account != null && !a.Left))
                     EndBattle(session.Host, room);
             }
-            actor.Session = null;
+            // A second device's login may have taken the actor over already.
+            if (actor.Session == session)
+                actor.Session = null;
         }
 
         [Handler(30101)]

@@ -9,15 +9,15 @@ using TypeDefine;
 namespace Server
 {
     /// <summary>
-    /// START_MATCHING puts the player in a pool; a second later the players waiting for the same
-    /// game type and mode make a match, filled up to the map's player count with AI, and each gets
-    /// COMPLETE_MATCHING. In the waiting room item and preset changes and ready states go to every
-    /// player of the match; once every player is ready each gets START_INGAME with the room id.
+    /// START_MATCHING puts the player in a pool; the players waiting for the same game type, mode,
+    /// map and player count make a match as soon as they fill it, or once the first of them has
+    /// waited the mode's AI_MATCHING_WAIT_TIME (AI_MATCHING_WAIT_TIME_DEBUG for development
+    /// matching), filled up with AI; each gets COMPLETE_MATCHING. In the waiting room item and
+    /// preset changes and ready states go to every player of the match; once every player is ready
+    /// each gets START_INGAME with the room id.
     /// </summary>
     public static class Matching
     {
-        const long MATCHING_DELAY = 1000;
-
         class Request
         {
             public Account Account;
@@ -40,7 +40,7 @@ namespace Server
         [Handler(CGS_Protocol.C_GS_START_MATCHING)]
         static void StartMatching(ServerSession session, PKT_C_GS_START_MATCHING req)
         {
-            CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, default(MAP_CODE), 0,
+            CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, default(MAP_CODE), 0, false,
                 CGS_Result.START_MATCHING__SUCCESS, CGS_Result.START_MATCHING__NOT_MASTER, CGS_Result.START_MATCHING__ALREADY_MATCHING, CGS_Result.START_MATCHING__NOT_AVAILABLE_GAME_MODE);
             session.Reply(CGS_Protocol.GS_C_START_MATCHING, new PKT_GS_C_START_MATCHING { m_taskId = req.m_taskId, m_result = result, m_panelyTime = DateTime.MinValue });
             if (result == CGS_Result.START_MATCHING__SUCCESS)
@@ -79,14 +79,14 @@ namespace Server
         [Handler(CGS_Protocol.C_GS_DEVELOPMENT_START_MATCHING)]
         static void StartDevelopMatching(ServerSession session, PKT_C_GS_DEVELOPMENT_START_MATCHING req)
         {
-            CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, req.m_mapCode, req.m_maxPlayer,
+            CGS_Result result = Start(session, req.m_gameType, req.m_gameMode, req.m_mapCode, req.m_maxPlayer, true,
                 CGS_Result.DEVELOPMENT_START_MATCHING__SUCCESS, CGS_Result.DEVELOPMENT_START_MATCHING__NOT_MASTER, CGS_Result.DEVELOPMENT_START_MATCHING__ALREADY_MATCHING, CGS_Result.DEVELOPMENT_START_MATCHING__NOT_AVAILABLE_GAME_MODE);
             session.Reply(CGS_Protocol.GS_C_DEVELOPMENT_START_MATCHING, new PKT_GS_C_DEVELOPMENT_START_MATCHING { m_taskId = req.m_taskId, m_result = result, m_panelyTime = DateTime.MinValue });
             if (result == CGS_Result.DEVELOPMENT_START_MATCHING__SUCCESS)
                 TellGroup(session, null, CGS_Protocol.GS_C_START_MATCHING_OTHER, new PKT_GS_C_START_MATCHING_OTHER { m_result = CGS_Result.START_MATCHING_OTHER__SUCCESS });
         }
 
-        static CGS_Result Start(ServerSession session, GAME_TYPE gameType, DEFINE_GAME_MODE gameMode, MAP_CODE mapCode, int maxPlayer,
+        static CGS_Result Start(ServerSession session, GAME_TYPE gameType, DEFINE_GAME_MODE gameMode, MAP_CODE mapCode, int maxPlayer, bool development,
             CGS_Result success, CGS_Result notMaster, CGS_Result already, CGS_Result notAvailable)
         {
             Account account = session.Account;
@@ -103,7 +103,11 @@ namespace Server
             if (map == null)
                 return notAvailable;
 
-            // The group's members are matched together, the master's request first.
+            // The group's members are matched together, the master's request first. A full room is
+            // made right after the answer; AI fill one only after the wait.
+            GAMEMODEVALUE_Table.Row mode = Tables.GameModeValue.Get(gameMode);
+            long wait = mode == null ? 0 : (development ? mode.AI_MATCHING_WAIT_TIME_DEBUG : mode.AI_MATCHING_WAIT_TIME) * 1000L;
+            ServerHost host = session.Host;
             Request request = null;
             foreach (Account member in members)
             {
@@ -111,9 +115,10 @@ namespace Server
                 request = request ?? each;
                 ms_pool.Add(each);
                 member.MatchingState = MATCHING_STATE.MATCHING;
+                host.Schedule(wait, () => Complete(host, each));
             }
-            ServerHost host = session.Host;
-            host.Schedule(MATCHING_DELAY, () => Complete(host, request));
+            if (ms_pool.FindAll(r => SameMatch(r, request)).Count >= request.MaxPlayer)
+                host.Schedule(0, () => Complete(host, request));
             return success;
         }
 
@@ -159,12 +164,17 @@ namespace Server
                 TellGroup(session, account, CGS_Protocol.GS_C_STOP_MATCHING_OTHER, new PKT_GS_C_STOP_MATCHING_OTHER { m_result = CGS_Result.STOP_MATCHING_OTHER__SUCCESS });
         }
 
+        static bool SameMatch(Request a, Request b)
+        {
+            return a.GameType == b.GameType && a.GameMode == b.GameMode && a.MapCode == b.MapCode && a.MaxPlayer == b.MaxPlayer;
+        }
+
         static void Complete(ServerHost host, Request request)
         {
             if (!ms_pool.Contains(request))
                 return;
 
-            List<Request> members = ms_pool.FindAll(r => r.GameType == request.GameType && r.GameMode == request.GameMode && r.MapCode == request.MapCode);
+            List<Request> members = ms_pool.FindAll(r => SameMatch(r, request));
             if (members.Count > request.MaxPlayer)
                 members.RemoveRange(request.MaxPlayer, members.Count - request.MaxPlayer);
             ms_pool.RemoveAll(r => members.Contains(r));

@@ -72,10 +72,14 @@ namespace Game.Tests
             Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching && Find<XUIMatching_Group>() != null));
         }
 
+        /// <summary>
+        /// The game's own development matching for two: an AI, the enemy, fills the room after the
+        /// mode's development AI matching wait (normal matching waits the longer AI_MATCHING_WAIT_TIME).
+        /// </summary>
         static void ToBattle(GameSession game)
         {
             ToMatching(game);
-            game.Do("XUIMatching_Group.OnClickMatching");
+            BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2);
             Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
             game.Do("XUIMatching_Waiting.OnClickReady");
             Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && Find<XSceneIngame>().isAllLoad, 20));
@@ -97,7 +101,8 @@ namespace Game.Tests
                 Assert.True(game.Run(() => !Find<XUIMatching_Group>().IsWaitingMatching));
                 Assert.Equal(MATCHING_STATE.INIT, account.MatchingState);
 
-                game.Do("XUIMatching_Group.OnClickMatching");
+                // Development matching for one fills the room at once.
+                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.COMPETITION, DEFINE_GAME_MODE.CONTROL, 1);
                 Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
                 Assert.Contains("label_TypeName: Control", game.Screen());
                 game.Do("XUIMatching_Waiting.OnClickPreset2");
@@ -165,7 +170,7 @@ namespace Game.Tests
                 bool loggedIn = false;
                 player.Pushes.Register_GS_C_COMPLETE_MATCHING(pkt => matched = true);
                 player.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
-                player.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                player.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 1, MAP_CODE.NONE));
                 Assert.True(player.Run(() => matched));
                 player.Send(new SND_C_GS_WAITROOM_READY());
                 Assert.True(player.Run(() => room.m_id != 0));
@@ -240,9 +245,10 @@ namespace Game.Tests
             {
                 ToMatching(game);
                 Server.Account me = game.Server.State.FindByNickname("First");
-                game.Do("XUIMatching_Group.OnClickMatching");
+                // Development matching for four: the two players are one team; AI fill the room after the development wait.
+                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
                 Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
-                mate.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                mate.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4, MAP_CODE.NONE));
                 Assert.True(mate.Run(() => Find<XUIMatching_Waiting>() != null));
                 Assert.Contains("labelName: Second", game.Screen());
 
@@ -269,12 +275,12 @@ namespace Game.Tests
             {
                 ToMatching(game);
                 Server.Account me = game.Server.State.FindByNickname("Near");
-                game.Do("XUIMatching_Group.OnClickMatching");
+                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
                 Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
                 RoomId room = new RoomId();
                 ushort otherActor = 0;
                 other.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
-                other.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
+                other.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4, MAP_CODE.NONE));
                 Assert.True(other.Run(() => Find<XUIMatching_Waiting>() != null));
                 other.Send(new SND_C_GS_WAITROOM_READY());
                 game.Do("XUIMatching_Waiting.OnClickReady");
@@ -331,7 +337,7 @@ namespace Game.Tests
                 Assert.True(member.Run(() => game.Screen().Contains("txtNickname: Follower")));
 
                 game.Do("XUIMsgPopup.OnClickClose");
-                game.Do("XUIMatching_Group.OnClickMatching");
+                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
                 Assert.True(member.Run(() => matching && Find<XUIMatching_Waiting>() != null));
                 Server.Match match = me.Match;
                 Assert.Same(match, game.Server.State.FindByNickname("Follower").Match);
