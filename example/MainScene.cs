@@ -36,6 +36,8 @@ public static class MainScene
 		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
+		// Its crosshairs: the rifle's (and the sniper's), the SMG's, the shotgun's.
+		Resources.SetFieldLength("XUIIngameController.crossHairs", 3);
 		// The ranking screen's tab art, on and off (job 16).
 		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
 			Resources.SetFieldLength("XUIRank." + tab, 2);
@@ -93,7 +95,14 @@ public static class MainScene
 
 		// Prefabs that the project's prefabs refer to, by "Class.field".
 		XEntity entity = Resources.Load<XEntity>("XEntity");
-		Fill(entity.dataObject.AddComponent<XEntityProperty>()).cam_1st.AddComponent<Camera>();
+		XEntityProperty parts = Fill(entity.dataObject.AddComponent<XEntityProperty>());
+		parts.cam_1st.AddComponent<Camera>();
+		// The first-person view (its camera, hands and weapon) stands at eye height; the entity's
+		// kinematic body holds its model's hit boxes, so a cast that hits one names the entity, as the
+		// shooter's target search reads it (jobs 9 and 10).
+		parts.cam_1st.transform.SetParent(parts._1stRoot.transform, false);
+		parts._1stRoot.transform.localPosition = new Vector3(0f, 1.5f, 0f);
+		entity.gameObject.AddComponent<Rigidbody>();
 		Resources.AddFieldAsset("XEntityManager.entityPrefab", entity.gameObject);
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
@@ -119,15 +128,48 @@ public static class MainScene
 		Resources.AddAsset("data/ui/login/XUILogin", login.gameObject);
 
 		// The battle's prefabs (jobs 9 and 10): the action list with its outline material, each
-		// weapon model with its XWeapon, each first-person body with its hand sockets.
+		// weapon model with its XWeapon of its weapon type (the third-person one seen in that view),
+		// the first-person one animated, with the shooter of that type: the automatic rifle and SMG
+		// fire with XGenericShooter, the sniper rifle zooms with XSniperShooter (its sight shows the
+		// scope and the lock marker, each animated), the shotgun loads shell by shell with
+		// XPumpActionShooter; each first-person body with its hand sockets; each third-person model
+		// animated, with its hit boxes where its head, upper body and hips are.
 		XActionData actionData = Resources.Load<XActionData>("XActionData");
 		actionData.outlineMaterial = new Material(Shader.Find("Outline"));
 		Resources.AddAsset("data/action/XActionData", actionData.gameObject);
-		foreach (string weapon in new[] { "m4a1/M4A1", "kriss_vector/KRISS_VECTOR", "awp/AWP", "double_barrel/DOUBLE_BARREL" })
+		var weapons = new[] { ("m4a1/M4A1", TypeDefine.ITEM_SUB_TYPE.RIFLE, typeof(XGenericShooter)), ("kriss_vector/KRISS_VECTOR", TypeDefine.ITEM_SUB_TYPE.SMG, typeof(XGenericShooter)),
+			("awp/AWP", TypeDefine.ITEM_SUB_TYPE.SNIPER, typeof(XSniperShooter)), ("double_barrel/DOUBLE_BARREL", TypeDefine.ITEM_SUB_TYPE.SHOTGUN, typeof(XPumpActionShooter)) };
+		foreach ((string path, int type, Type shooter) in weapons)
 			foreach (string view in new[] { "_1ST", "_3RD" })
-				Resources.AddAsset("data/weapon/" + weapon + view, Resources.Load<XWeapon>(weapon.Substring(weapon.IndexOf('/') + 1) + view).gameObject);
+			{
+				XWeapon weapon = Resources.Load<XWeapon>(path.Substring(path.IndexOf('/') + 1) + view);
+				weapon.m_weaponType = type;
+				if (view == "_3RD")
+					weapon.camView = eCamera_View.eCAMERA_3rd;
+				else
+				{
+					weapon.gameObject.AddComponent<Animator>();
+					if (Fill(weapon.gameObject.AddComponent(shooter)) is XSniperShooter sniper)
+					{
+						Child(sniper.zoomHudPrefab, "Scope").AddComponent<Animator>();
+						Child(Child(sniper.zoomHudPrefab, "Lock"), "Marker").AddComponent<Animator>();
+					}
+				}
+				Resources.AddAsset("data/weapon/" + path + view, weapon.gameObject);
+			}
 		foreach (string character in new[] { "adam/ADAM", "irene/IRENE", "travis/TRAVIS" })
-			Resources.AddAsset("data/character/" + character + "_1ST", Resources.Load<XHand>(character.Substring(character.IndexOf('/') + 1) + "_1ST").gameObject);
+		{
+			string name = character.Substring(character.IndexOf('/') + 1);
+			Resources.AddAsset("data/character/" + character + "_1ST", Resources.Load<XHand>(name + "_1ST").gameObject);
+			GameObject model = Resources.Load<GameObject>(name + "_3RD");
+			model.AddComponent<Animator>();
+			HitBox<SphereCollider>(model, "HEAD", 1.7f).radius = 0.15f;
+			HitBox<BoxCollider>(model, "UPPER1", 1.2f).size = new Vector3(0.5f, 0.7f, 0.3f);
+			CapsuleCollider hips = HitBox<CapsuleCollider>(model, "HIP", 0.45f);
+			hips.radius = 0.2f;
+			hips.height = 0.9f;
+			Resources.AddAsset("data/character/" + character + "_3RD", model);
+		}
 
 		// The team deathmatch and control score bars fill their foreground sprite, the scores pulse
 		// (job 9).
@@ -139,6 +181,10 @@ public static class MainScene
 			score.gameObject.AddComponent<TweenScale>();
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_TDM", tdm.gameObject);
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_Control", control.gameObject);
+		// The crosshair's hit marker plays its animation at each hit (jobs 9 and 10).
+		XUIIngameController controls = Resources.Load<XUIIngameController>("XUIIngameController");
+		controls.crossHairHit.AddComponent<Animator>();
+		Resources.AddAsset("data/ui/ingame/XUIIngameController", controls.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
 		// and of the battle info and result (three players a team, job 9) rotate between parents
@@ -353,6 +399,14 @@ public static class MainScene
 		var go = new GameObject(name);
 		go.transform.SetParent(parent.transform, false);
 		return go;
+	}
+
+	// A hit box of a model: its collider on a child named after the HIT_TYPE it stands for, at that height.
+	static T HitBox<T>(GameObject model, string hitType, float height) where T : Collider
+	{
+		GameObject box = Child(model, hitType);
+		box.transform.localPosition = new Vector3(0f, height, 0f);
+		return box.AddComponent<T>();
 	}
 
 	static T Fill<T>(T component) where T : Component

@@ -1,6 +1,7 @@
 // The user's hand for the start program: one input line at a time.
 //   Class.Method args   clicks that handler on the active component of that class (as a button binding does);
-//                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1]
+//                       an object argument is named by the component's field path, e.g. socialfriend.tabButton or objPublic[1];
+//                       a Vector2 or Vector3 argument is written x,y or x,y,z
 //   Class[n].Method     the same on the n-th (from 0) active component of that class, as show numbers the rows of a list
 //   Class.field.Method  clicks that handler of a widget the component holds (XUIHomeTitle.btnClose.OnClick)
 //   Class.field=text    types text into that UIInput, picks that value of that UIPopupList, or moves that UISlider
@@ -159,6 +160,15 @@ public static class UserInput
 			return Field(component, arg);
 		if (type.IsEnum)
 			return Enum.Parse(type, arg, true);
+		if (type == typeof(Vector2) || type == typeof(Vector3))
+		{
+			// A screen point or a move, x,y or x,y,z (a touch: XInputNormal.Drag 0 900,360,0).
+			string[] parts = arg.Split(',');
+			if (parts.Length < 2 || parts.Length > (type == typeof(Vector2) ? 2 : 3))
+				throw new FormatException();
+			float[] v = Array.ConvertAll(parts, p => float.Parse(p, NumberStyles.Float, CultureInfo.InvariantCulture));
+			return type == typeof(Vector2) ? (object)new Vector2(v[0], v[1]) : new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0f);
+		}
 		return System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
 	}
 

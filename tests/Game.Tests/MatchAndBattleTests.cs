@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CAG_Packet;
 using CGS_Packet;
 using TalnoLia;
@@ -117,26 +118,23 @@ namespace Game.Tests
             using (var game = GameSession.LoggedIn("Shooter"))
             {
                 ToBattle(game);
+                Server.Account account = game.Server.State.FindByNickname("Shooter");
+                int gold = account.Data.m_gold;
+                // The battle ends at the first point scored.
+                Server.Host.FindRoomOfPlayer(game.Server.State, account.PlayerID).Info.m_goalScore = 1;
                 Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
                 // The host's ping answer carries the send time back: a round trip on the loopback.
                 XUIIngameController controls = Find<XUIIngameController>();
                 Assert.True(game.Run(() => controls.label_ping.text != ""));
                 Assert.InRange(int.Parse(controls.label_ping.text), 0, 1000);
-                Server.Account account = game.Server.State.FindByNickname("Shooter");
-                int gold = account.Data.m_gold;
-                // The battle ends at the first point scored.
-                Server.Host.FindRoomOfPlayer(game.Server.State, account.PlayerID).Info.m_goalScore = 1;
 
+                // The enemy across the map stands in the crosshair from the spawn: the rifle fires at
+                // it until it dies.
                 XRootEntity me = XEntityController.Entity;
-                XRootEntity enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != me.TeamType);
-                var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
-                BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1, hit, me.transform.position, me.transform.eulerAngles);
+                Assert.True(game.Run(() => XUIIngameController.FindTarget != null));
+                XRootEntity enemy = XUIIngameController.FindTarget.GetComponent<XRootEntity>();
+                Assert.NotEqual(me.TeamType, enemy.TeamType);
                 Assert.True(game.Run(() => enemy.status.HP < enemy.status.MAXHP));
-                while (enemy.status.HP > 0)
-                {
-                    BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1, hit, me.transform.position, me.transform.eulerAngles);
-                    game.Frames(2);
-                }
 
                 Assert.True(game.Run(() => Find<XUIResultRedBlue>() != null));
                 Assert.Contains("txtScore: 1", game.Screen());
@@ -293,8 +291,10 @@ namespace Game.Tests
                 game.Do("XUIIngameController.OnClickJump");
                 Assert.True(other.Run(() => motions.Exists(m => m.m_actorId == mine.index)));
 
-                // The teammate's shot at an enemy: this client sees the enemy hurt.
-                XRootEntity enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != mine.TeamType);
+                // The teammate's shot at an enemy out of this player's line of fire: this client sees
+                // the enemy hurt.
+                XRootEntity enemy = XEntityManager.Instance._entityList.Where(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != mine.TeamType)
+                    .OrderBy(e => UnityEngine.Vector3.Angle(mine.transform.forward, e.transform.position - mine.transform.position)).Last();
                 var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
                 other.Send(new RenleVex.SND_C_HS_SHOT(new ObjectInfo(OBJECT_TYPE.ACTOR, otherActor), ITEM_CODE.M4A1, 1, new Vector3D(), new Vector3D(), hit));
                 Assert.True(other.Run(() => enemy.status.HP < enemy.status.MAXHP));

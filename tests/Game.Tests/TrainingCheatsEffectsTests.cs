@@ -22,13 +22,18 @@ namespace Game.Tests
                 XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
                 Assert.Contains("label_DummyLevel: 1", game.Screen());
 
-                var hit = new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), DAMAGE_TYPE.SHOT_BODY, 1, dummy.transform.position.ToVector3D(), Vector3.forward.ToVector3D(), HIT_TYPE.NONE);
-                short damage = BSM_Net_Sender_OffLine.ServerDamage(me.transform.position, dummy.transform.position, me.m_WeaponTable, DAMAGE_TYPE.SHOT_BODY);
-                BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, me.m_WeaponTable.CODE, (byte)me.m_WeaponTable.LEVEL,
-                    new List<PickObject> { hit }, me.transform.position, Vector3.forward);
-
-                Assert.True(damage > 0);
-                Assert.Equal(damage, XEntityManager.Instance.recordList[me.index].Damage);
+                // The dummy stands to the right: three drags across the right half of the screen turn
+                // the view 90 degrees (0.06 a pixel at the default sensitivity), and the rifle fires
+                // at the dummy in the crosshair.
+                Assert.True(game.Run(() => Object.FindObjectOfType<XInputNormal>().enabled));
+                foreach (int to in new[] { 1250, 1250, 800 })
+                {
+                    game.Do("XInputNormal.Begin 0 600,360,0");
+                    game.Do("XInputNormal.Drag 0 " + to + ",360,0");
+                    game.Do("XInputNormal.End 0 " + to + ",360,0");
+                }
+                Assert.True(game.Run(() => XUIIngameController.FindTarget == dummy.gameObject));
+                Assert.True(game.Run(() => XEntityManager.Instance.recordList[me.index].Damage > 0));
                 Assert.False(dummy.IsDead);
                 Assert.True(dummy.status.HP >= 1);
             }
