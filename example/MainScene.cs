@@ -332,6 +332,25 @@ public static class MainScene
 			group.red[i].transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		}
 		stage.SetActive(true);
+		// The action list, made once the tables are loaded: an action property for each active
+		// action of the ACTION table, by its code (jobs 9 and 10). A thrown gear is held until let
+		// go (its cast waits for the host's answer), a grenade in the third-person view whose arc
+		// the throw sends.
+		GameObject actions = Resources.Load<GameObject>("data/action/XActionData");
+		if (actions.GetComponentInChildren<XActionProperty>(true) == null)
+		{
+			foreach (GameDesignData.ACTION_Table.Row action in XTableManager.TableAction.List.Where(a => a.TYPE == TypeDefine.ACTION_TYPE.ACTIVE).GroupBy(a => a.CODE).Select(g => g.First()))
+			{
+				XActionProperty property = Child(actions, action.CODE.ToString()).AddComponent<XActionProperty>();
+				property.m_actionCode = action.CODE;
+				if (action.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.THROW)
+					continue;
+				property.m_useHoldAnimation = true;
+				property.m_weapon3RD = Resources.Load<GameObject>(action.CODE + "_3RD");
+				property.m_weapon3RD.AddComponent<XWeapon>().camView = eCamera_View.eCAMERA_3rd;
+				property.m_weapon3RD.AddComponent<XGrenade>();
+			}
+		}
 		// The pictures (cards, icons) that the battle's screens take from the action data's pool
 		// (job 9).
 		foreach (GameDesignData.RESOURCE_Table.Row picture in XTableManager.TableResource.List)

@@ -127,7 +127,18 @@ namespace Game.Tests
                 // The battle ends at the first point scored.
                 Server.Host.FindRoomOfPlayer(game.Server.State, account.PlayerID).Info.m_goalScore = 1;
 
+                // The preset taken in the battle brings its gears: the first, once its first
+                // cooldown is over, is held from its button when the host answers the cast, thrown
+                // when let go, and cools down again.
+                game.Do("XUIIngameController.OnClickSwitchPreset 1");
+                game.Do("XUIIngameController.OnClickSendSwitchPreset");
+                Assert.True(game.Run(() => XEntityController.Entity.equipAction[0] != null && XEntityController.Entity.actionCoolTime[0] <= 0));
                 XRootEntity me = XEntityController.Entity;
+                game.Do("XUIIngameController.OnPressGear01");
+                Assert.True(game.Run(() => me.isHoldAction));
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => me.actionCoolTime[0] > 0));
+
                 XRootEntity enemy = XEntityManager.Instance._entityList.Find(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != me.TeamType);
                 var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
                 BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, me.index, ITEM_CODE.M4A1, 1, hit, me.transform.position, me.transform.eulerAngles);

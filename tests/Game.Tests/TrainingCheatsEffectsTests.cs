@@ -45,6 +45,16 @@ namespace Game.Tests
                 Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
                 XRootEntity me = XEntityController.Entity;
                 XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
+                // The slow grenade from its button: held once the offline sender answers the
+                // cast, thrown when let go. Its landing effect is not in the data, so the buff it
+                // would give is handed in below.
+                Assert.True(game.Run(() => XInputManager.Instance.inputMode == eInput_Mode.Normal));
+                game.Do("XUIIngameController.OnPressGear02");
+                XGrenade grenade = me.gearSocket.Single().GetComponent<XGrenade>();
+                Assert.True(me.isHoldAction);
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(grenade.startAction);
+                Assert.False(me.castingAction.IsCasting);
                 var targets = new CommandTargetInfo(new Vector3D(0, 0, 0), new Vector3D(0, 0, 0), new List<CommandTarget>
                 {
                     new CommandTarget(DAMAGE_TYPE.SHOT_BODY, new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), dummy.transform.position.ToVector3D(), new Vector3D(0, 0, 0), 0),
