@@ -399,6 +399,9 @@ public class XEntityManager : MonoBehaviour
 			roomInfo.m_currentHp,
 			roomInfo.m_extraHp });
 		InsertEntity(entity);
+		// A watched actor that is replaced is watched on in its new entity.
+		if (old != null && XObserver.Instance != null && XObserver.observerTarget == old)
+			XObserver.Instance.ChangeEntity(entity);
 
 		if (!recordList.ContainsKey(roomInfo.m_actorId))
 			recordList[roomInfo.m_actorId] = new IngameRecord(roomInfo.m_nickname);

@@ -173,7 +173,9 @@ namespace Game.Tests
                 // The other player matches, readies and loads its battle.
                 bool matched = false;
                 RoomId room = new RoomId();
-                bool loggedIn = false;
+                bool loggedIn = false, registered = false;
+                player.Send(new TSK_C_GS_PRESET_REGISTER(1, ITEM_CODE.IRENE, ITEM_SLOT.CHARACTER, false, (info, pkt) => registered = true));
+                Assert.True(player.Run(() => registered));
                 player.Pushes.Register_GS_C_COMPLETE_MATCHING(pkt => matched = true);
                 player.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
                 player.Send(new TSK_C_GS_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM));
@@ -193,6 +195,15 @@ namespace Game.Tests
                 Assert.Equal(room.m_id, BSM_NetClient.Instance.roomID.m_id);
                 Assert.Contains(XEntityManager.Instance._entityList, e => e.entityType == OBJECT_TYPE.ACTOR && e.nickName == "Player");
                 Assert.Single(Server.Host.FindRoomOfPlayer(game.Server.State, player.PlayerID).Viewers);
+
+                // The watched player takes its other preset (another character): the viewer
+                // follows its new entity and shows the new character's HP.
+                XRootEntity watched = XObserver.observerTarget;
+                Assert.Contains("label_MaxHp: 150", game.Screen());
+                player.Send(new RenleVex.SND_C_HS_CHANGE_PRESET(1));
+                Assert.True(player.Run(() => XObserver.observerTarget != watched && game.Screen().Contains("label_MaxHp: 140")));
+                Assert.Equal("Player", XObserver.observerTarget.nickName);
+                Assert.Same(XObserver.observerTarget, XEntityController.ViewEntity);
             }
         }
 
