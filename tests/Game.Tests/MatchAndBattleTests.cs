@@ -167,7 +167,9 @@ namespace Game.Tests
                 // The other player matches, readies and loads its battle.
                 bool matched = false;
                 RoomId room = new RoomId();
-                bool loggedIn = false;
+                bool loggedIn = false, registered = false;
+                player.Send(new TSK_C_GS_PRESET_REGISTER(1, ITEM_CODE.IRENE, ITEM_SLOT.CHARACTER, false, (info, pkt) => registered = true));
+                Assert.True(player.Run(() => registered));
                 player.Pushes.Register_GS_C_COMPLETE_MATCHING(pkt => matched = true);
                 player.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);
                 player.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 1, MAP_CODE.NONE));
@@ -187,6 +189,15 @@ namespace Game.Tests
                 Assert.Equal(room.m_id, BSM_NetClient.Instance.roomID.m_id);
                 Assert.Contains(XEntityManager.Instance._entityList, e => e.entityType == OBJECT_TYPE.ACTOR && e.nickName == "Player");
                 Assert.Single(Server.Host.FindRoomOfPlayer(game.Server.State, player.PlayerID).Viewers);
+
+                // The watched player takes its other preset (another character): the viewer
+                // follows its new entity and shows the new character's HP.
+                XRootEntity watched = XObserver.observerTarget;
+                Assert.Contains("label_MaxHp: 150", game.Screen());
+                player.Send(new RenleVex.SND_C_HS_CHANGE_PRESET(1));
+                Assert.True(player.Run(() => XObserver.observerTarget != watched && game.Screen().Contains("label_MaxHp: 140")));
+                Assert.Equal("Player", XObserver.observerTarget.nickName);
+                Assert.Same(XObserver.observerTarget, XEntityController.ViewEntity);
             }
         }
 
@@ -268,7 +279,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OnlineBattle_WithATeammate_MovesAndMotionsReachItAndItsShotsHurtTheEnemy()
+        public void OnlineBattle_WithATeammate_MovesAndMotionsReachItItsShotsHurtTheEnemyAndAGearCasts()
         {
             using (var game = GameSession.LoggedIn("Near"))
             using (var other = new OtherPlayer(game, "Far"))
@@ -306,6 +317,18 @@ namespace Game.Tests
                 var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
                 other.Send(new RenleVex.SND_C_HS_SHOT(new ObjectInfo(OBJECT_TYPE.ACTOR, otherActor), ITEM_CODE.M4A1, 1, new Vector3D(), new Vector3D(), hit));
                 Assert.True(other.Run(() => enemy.status.HP < enemy.status.MAXHP));
+
+                // The preset taken in the battle brings its gears: the first, once its first
+                // cooldown is over, is held from its button when the host answers the cast, thrown
+                // when let go, and cools down again.
+                game.Do("XUIIngameController.OnClickSwitchPreset 1");
+                game.Do("XUIIngameController.OnClickSendSwitchPreset");
+                Assert.True(game.Run(() => XEntityController.Entity.equipAction[0] != null && XEntityController.Entity.actionCoolTime[0] <= 0));
+                XRootEntity me = XEntityController.Entity;
+                game.Do("XUIIngameController.OnPressGear01");
+                Assert.True(game.Run(() => me.isHoldAction));
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => me.actionCoolTime[0] > 0));
             }
         }
 
