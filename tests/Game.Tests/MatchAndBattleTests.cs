@@ -324,11 +324,11 @@ namespace Game.Tests
                 game.Do("XUIIngameController.OnClickSwitchPreset 1");
                 game.Do("XUIIngameController.OnClickSendSwitchPreset");
                 Assert.True(game.Run(() => XEntityController.Entity.equipAction[0] != null && XEntityController.Entity.actionCoolTime[0] <= 0));
-                XRootEntity me = XEntityController.Entity;
+                mine = XEntityController.Entity;
                 game.Do("XUIIngameController.OnPressGear01");
-                Assert.True(game.Run(() => me.isHoldAction));
+                Assert.True(game.Run(() => mine.isHoldAction));
                 game.Do("XInputManager.CheckGearBtnRelease 0");
-                Assert.True(game.Run(() => me.actionCoolTime[0] > 0));
+                Assert.True(game.Run(() => mine.actionCoolTime[0] > 0));
             }
         }
 
