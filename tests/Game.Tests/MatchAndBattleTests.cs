@@ -86,6 +86,19 @@ namespace Game.Tests
             Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && Find<XSceneIngame>().isAllLoad, 20));
         }
 
+        /// <summary>
+        /// The game's own development matching for four, this player first: with the other
+        /// player's request the two are one team, and AI fill the room after the development wait.
+        /// </summary>
+        static Server.Account ToMatchingForFour(GameSession game, string nickname)
+        {
+            ToMatching(game);
+            Server.Account me = game.Server.State.FindByNickname(nickname);
+            BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
+            Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
+            return me;
+        }
+
         [Fact]
         public void Matching_StartsAndStops_ThenTheWaitingRoomsReadyStartsTheBattle()
         {
@@ -254,11 +267,7 @@ namespace Game.Tests
             using (var game = GameSession.LoggedIn("First"))
             using (var mate = new OtherPlayer(game, "Second"))
             {
-                ToMatching(game);
-                Server.Account me = game.Server.State.FindByNickname("First");
-                // Development matching for four: the two players are one team; AI fill the room after the development wait.
-                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
-                Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
+                Server.Account me = ToMatchingForFour(game, "First");
                 mate.Send(new TSK_C_GS_DEVELOPMENT_START_MATCHING(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4, MAP_CODE.NONE));
                 Assert.True(mate.Run(() => Find<XUIMatching_Waiting>() != null));
                 Assert.Contains("labelName: Second", game.Screen());
@@ -284,10 +293,7 @@ namespace Game.Tests
             using (var game = GameSession.LoggedIn("Near"))
             using (var other = new OtherPlayer(game, "Far"))
             {
-                ToMatching(game);
-                Server.Account me = game.Server.State.FindByNickname("Near");
-                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 4);
-                Assert.True(game.Run(() => me.MatchingState == MATCHING_STATE.MATCHING));
+                Server.Account me = ToMatchingForFour(game, "Near");
                 RoomId room = new RoomId();
                 ushort otherActor = 0;
                 other.Pushes.Register_GS_C_START_INGAME(pkt => room = pkt.m_gameRoomId);

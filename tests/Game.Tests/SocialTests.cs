@@ -55,6 +55,16 @@ namespace Game.Tests
             game.Do("XUIMsgPopup.OnClickClose");
         }
 
+        /// <summary>A public clan that Bob, on his own connection, has joined.</summary>
+        static Peer ClanWithBob(GameSession game, out Server.Account bob)
+        {
+            CreateClan(game, "Alpha", true);
+            Peer peer = Peer.LoggedIn(game, "Bob", out bob);
+            peer.Send(new TSK_C_GS_APPLY_CLAN(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID));
+            Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+            return peer;
+        }
+
         [Fact]
         public void Clan_CreatedClosed_AcceptsAnApplicantWhoseChatShowsInMyClan()
         {
@@ -107,12 +117,9 @@ namespace Game.Tests
         {
             using (var game = GameSession.LoggedIn("Ann"))
             {
-                CreateClan(game, "Alpha", true);
-                Server.Clan clan = Server.Clans.Get(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID);
                 Server.Account bob;
-                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
-                peer.Send(new TSK_C_GS_APPLY_CLAN(clan.ID));
-                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+                Peer peer = ClanWithBob(game, out bob);
+                Server.Clan clan = Server.Clans.Get(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID);
 
                 game.Do("XUISocial.OnClickInfo");
                 game.Do("XUISocialClanInfo.OnClickSetting");
@@ -140,11 +147,8 @@ namespace Game.Tests
         {
             using (var game = GameSession.LoggedIn("Ann"))
             {
-                CreateClan(game, "Alpha", true);
                 Server.Account bob;
-                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
-                peer.Send(new TSK_C_GS_APPLY_CLAN(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID));
-                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+                Peer peer = ClanWithBob(game, out bob);
 
                 game.Do("XUISocial.OnClickRequestCard");
                 game.Do("XUISocialClanSelectCard.OnClickSelectTab selectTab[1]");
@@ -174,11 +178,8 @@ namespace Game.Tests
         {
             using (var game = GameSession.LoggedIn("Ann"))
             {
-                CreateClan(game, "Alpha", true);
                 Server.Account bob;
-                Peer peer = Peer.LoggedIn(game, "Bob", out bob);
-                peer.Send(new TSK_C_GS_APPLY_CLAN(XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID));
-                Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Count == 2));
+                Peer peer = ClanWithBob(game, out bob);
                 ITEM_CODE code = bob.Inventory[0].m_itemCode;
                 peer.Send(new TSK_C_GS_REQUESTING_CARD(code));
                 Assert.True(game.Run(() => game.Screen().Contains("txtNow: 0")));
