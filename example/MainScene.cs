@@ -25,6 +25,7 @@ public static class MainScene
 		// Arrays of the project's prefabs that hold more than one element, by "Class.field".
 		Resources.SetFieldLength("XUIClause.screenPos", 2);
 		Resources.SetFieldLength("XUINotice.screenPos", 2);
+		Resources.SetFieldLength("XUIFanpage.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
 		// The battle loading screen, one grid per team (jobs 9 and 10).
@@ -114,6 +115,7 @@ public static class MainScene
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
 		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
 		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
+		Resources.AddFieldAsset("XUIUnlockCards.item", Resources.Load<XUIUnlockTierItem>("XUIUnlockTierItem").gameObject);
 
 		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
 		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");

@@ -26,6 +26,19 @@ namespace Game.Tests
                 Assert.Contains("txtTitle: Inventory", game.Screen());
                 UnityEngine.Object.FindObjectOfType<XUIInventory>().GetComponentInChildren<XUIHomeTitle>().btnClose.OnClick();
                 Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIInventory>() == null && UnityEngine.Object.FindObjectOfType<XUILobby>() != null));
+
+                // The fan page opens the web view at its address; the tier cards list the tiers
+                // that unlock cards, the player's own (Bronze) among them.
+                game.Do("XUILobby.OnClickFanPage");
+                XUIFanpage fanpage = UnityEngine.Object.FindObjectOfType<XUIFanpage>();
+                Assert.True(game.Run(() => fanpage.GetComponent<WebViewObject>()?.Url?.StartsWith("https://example.com/fanpage?") == true));
+                game.Do("XUIFanpage.OnClickClose");
+                Assert.True(game.Run(() => fanpage.GetComponent<WebViewObject>() == null));
+                game.Do("XUILobby.OnClickTierCard");
+                Assert.Equal(4, UnityEngine.Object.FindObjectsOfType<XUIUnlockTierItem>().Length);
+                Assert.Contains("m_labelName: Kriss Vector", game.Screen());
+                game.Do("XUIUnlockCards.OnClickClose");
+                Assert.True(UnityEngine.Object.FindObjectOfType<XUILobby>().Visible);
             }
         }
 
