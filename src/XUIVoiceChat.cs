@@ -165,11 +165,13 @@ public class XUIVoiceChat : XUIBase {
 	//////////////////////////////////////////////////////////////////////////
 
 	/// <summary>
-	/// Logs in to voice under the player ID, the name that voice events carry back.
+	/// From the logged-out state, logs in to voice under the player ID, the name that voice events
+	/// carry back; otherwise keeps the session it has.
 	/// </summary>
 	public void OnClickChatLogin()
 	{
-		XVoiceChatManager.Instance.StartVoiceChatLogin(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID.ToString(), OnVoiceChatLoginEnd);
+		if (XVoiceChatManager.Instance.nowLoginState == LoginState.LoggedOut)
+			XVoiceChatManager.Instance.StartVoiceChatLogin(XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID.ToString(), OnVoiceChatLoginEnd);
 		label_loginState.text = XVoiceChatManager.Instance.nowLoginState.ToString();
 	}
 

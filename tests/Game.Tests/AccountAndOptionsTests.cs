@@ -136,6 +136,9 @@ namespace Game.Tests
                 XUIVoiceChatStatus row = chat.uiVoiceChatStatus[0];
                 Assert.Contains("label_nickName: Talker", game.Screen());
                 Assert.Equal(row.color_connected, row.label_nickName.color);
+                // A second press keeps the session it has.
+                game.Do("XUIVoiceChat.OnClickChatLogin");
+                Assert.Equal("LoggedIn", chat.label_loginState.text);
 
                 // Leaving the group goes back to the lobby, which disconnects the voice chat.
                 game.Do("XUIMatching_Group.OnClickBackButton");
