@@ -184,6 +184,9 @@ public static class MainScene
 		// The crosshair's hit marker plays its animation at each hit (jobs 9 and 10).
 		XUIIngameController controls = Resources.Load<XUIIngameController>("XUIIngameController");
 		controls.crossHairHit.AddComponent<Animator>();
+		// Its development weapon and character lists name the pick in their labels (job 10).
+		controls.debugPopupList.onChange.Add(new EventDelegate(controls, "OnChangePopupList"));
+		controls.debugCharaPopupList.onChange.Add(new EventDelegate(controls, "OnChangeCharaPopupList"));
 		Resources.AddAsset("data/ui/ingame/XUIIngameController", controls.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
@@ -291,6 +294,12 @@ public static class MainScene
 			option.sliderSet[i].MaxValue = 2f * new Move_Value().GetValue(sensitivities[i]);
 		}
 		Resources.AddAsset("data/ui/option/XUIOption", option.gameObject);
+
+		// The group screen's wait time labels are under the object that it hides when matching
+		// stops (job 8).
+		XUIMatching_Group group = Resources.Load<GameObject>("data/ui/lobby/XUIMatching_Group").GetComponent<XUIMatching_Group>();
+		foreach (UILabel label in group.labelMatchWaitTime)
+			label.transform.SetParent(group.matchWaitTimeObj.transform, false);
 
 		// The windows with a back button show their title on the home title (job 4).
 		foreach (string window in new[] { "lobby/XUIInventory:Inventory", "lobby/XUIMatching_Group:Group", "lobby/XUIPopupGamemode:Game Mode",

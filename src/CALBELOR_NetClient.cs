@@ -494,7 +494,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 					break;
 
 			}
-			uiIngame.UpdateScore(pkt.m_score[(int)TEAM.BLUE], pkt.m_score[(int)TEAM.RED]);
+			uiIngame.UpdateScore(pkt.m_score[(int)TEAM.RED], pkt.m_score[(int)TEAM.BLUE]);
 		}
 		var mode = XTableManager.TableGameMode.List.Find(i => i.MODE == gameMode);
 		bool enable = !IsReplayMode && mode != null &&

@@ -5,7 +5,8 @@
 // whose entries are its assets (any other file is one TextAsset). An asset with no file is a blank
 // placeholder: a prefab is a GameObject named after the asset holding the MonoBehaviour of that class
 // name where one exists, its serialized reference fields filled with blank children named after the
-// field; other asset types are a new instance of the asked type.
+// field (a serializable group's widgets under its objParent); other asset types are a new instance of
+// the asked type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -196,19 +197,28 @@ namespace UnityEngine
         /// </summary>
         public static void FillPlaceholders(Component c) => Fill(c, 0);
 
-        static void Fill(Component c, int depth) => Fill(c, c, depth);
+        static void Fill(Component c, int depth) => Fill(c, c.gameObject, depth);
 
         // The fields of a component, or of a serializable class it holds, whose placeholders are
-        // children of the component's object.
-        static void Fill(object c, Component owner, int depth)
+        // children of the given object. A serializable group with an objParent is hidden by hiding
+        // that object, so its widgets (component fields and the groups it holds) are children of
+        // it; its GameObject fields, which the code shows and hides itself, stay beside it.
+        static void Fill(object c, GameObject parent, int depth)
         {
             if (depth > 2) return;
+            GameObject group = parent;
+            if (!(c is Component) && c.GetType().GetField("objParent") is FieldInfo p && p.FieldType == typeof(GameObject))
+            {
+                if ((p.GetValue(c) as Object) == null) p.SetValue(c, Child(parent, p.Name, typeof(GameObject), depth));
+                group = (GameObject)p.GetValue(c);
+            }
             foreach (FieldInfo f in Object.AllFields(c.GetType()))
             {
                 if (!Object.IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
                 if (f.IsDefined(typeof(HideInInspector), true) && (typeof(Object).IsAssignableFrom(f.FieldType) || (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())))) continue;
                 Type ft = f.FieldType;
                 object cur = f.GetValue(c);
+                GameObject owner = ft == typeof(GameObject) || ft == typeof(GameObject[]) ? parent : group;
                 if (s_FieldAssets.TryGetValue(f.DeclaringType.Name + "." + f.Name, out Object asset))
                 {
                     if (ft.IsArray && (cur == null || ((Array)cur).Length == 0))
@@ -254,9 +264,8 @@ namespace UnityEngine
         static bool IsRef(Type t) => t == typeof(GameObject) || t == typeof(Transform) ||
             (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && !typeof(Transform).IsAssignableFrom(t));
 
-        static Object Child(Component owner, string name, Type type, int depth)
+        static Object Child(GameObject parent, string name, Type type, int depth)
         {
-            GameObject parent = owner.gameObject;
             var go = new GameObject(name, false);
             if (parent.m_IsAsset) { go.m_IsAsset = true; GameObject.s_All.Remove(go); }
             go.layer = parent.layer;

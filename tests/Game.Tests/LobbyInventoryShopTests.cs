@@ -41,6 +41,7 @@ namespace Game.Tests
 
                 game.Do("XUIBoxSlot.OnClickStart");
                 Assert.True(game.Run(() => game.Screen().Contains("txtGem: ")));
+                Assert.DoesNotContain("txtTime: 3 HOURS", game.Screen());
                 game.Do("XUIBoxSlot.OnClickOpenNow");
                 game.Do("XUIMsgPopup.OnClickAccept");
                 Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.BoxOpen && UnityEngine.Object.FindObjectOfType<XUIBoxOpen>() != null));
@@ -179,6 +180,9 @@ namespace Game.Tests
                 Assert.Equal(5, account.Inventory[account.FindItem(ITEM_CODE.ADAM)].m_exp);
                 game.Do("XUIMsgPopup.OnClickAccept");
 
+                // The gold offer's popup shows its own panel only.
+                Array.Find(products, c => c.selectShop != null && c.selectShop.CODE.ToString() == "GOLD_1000").OnClickCard();
+                Assert.DoesNotContain("txtCardClass: CHARACTER", game.Screen());
                 Buy(game, products, "GOLD_1000");
                 Assert.True(game.Run(() => XEntityManager.Instance.Gold == 1000 && XEntityManager.Instance.Gem == 0));
                 Assert.Equal(1000, account.Data.m_gold);

@@ -114,6 +114,7 @@ namespace Game.Tests
                 game.Do("XUIMatching_Group.OnClickMatching");
                 Assert.True(game.Run(() => !Find<XUIMatching_Group>().IsWaitingMatching));
                 Assert.Equal(MATCHING_STATE.INIT, account.MatchingState);
+                Assert.DoesNotContain("labelMatchWaitTime", game.Screen());
 
                 // Development matching for one fills the room at once.
                 BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.COMPETITION, DEFINE_GAME_MODE.CONTROL, 1);
@@ -335,6 +336,14 @@ namespace Game.Tests
                 Assert.True(game.Run(() => mine.isHoldAction));
                 game.Do("XInputManager.CheckGearBtnRelease 0");
                 Assert.True(game.Run(() => mine.actionCoolTime[0] > 0));
+
+                // Back from a dropped connection, the running battle's scores stand on their sides:
+                // the enemy's on the enemy's.
+                Server.Host.FindRoomOfPlayer(game.Server.State, me.PlayerID).Score[(int)(mine.TeamType == TEAM.RED ? TEAM.BLUE : TEAM.RED)] = 20;
+                game.Server.Sessions.Single(s => s.Account == me).InternalClose();
+                XUIIngameController_Mode_TDM scores = Find<XUIIngameController_Mode_TDM>();
+                Assert.True(other.Run(() => scores.label_ScoreRed.text == "20" || scores.label_ScoreBlue.text == "20"));
+                Assert.Equal("20", scores.label_ScoreRed.text);
             }
         }
 

@@ -36,6 +36,12 @@ namespace Game.Tests
                 Assert.True(game.Run(() => XEntityManager.Instance.recordList[me.index].Damage > 0));
                 Assert.False(dummy.IsDead);
                 Assert.True(dummy.status.HP >= 1);
+
+                // The development lists name their picks in their labels.
+                game.Do("XUIIngameController.debugPopupList=AWP");
+                game.Do("XUIIngameController.debugCharaPopupList=IRENE");
+                Assert.Contains("debugSelectedItem: AWP", game.Screen());
+                Assert.Contains("debugCharaSelectedItem: IRENE", game.Screen());
             }
         }
 
