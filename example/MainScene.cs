@@ -38,6 +38,8 @@ public static class MainScene
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 		// Its crosshairs: the rifle's (and the sniper's), the SMG's, the shotgun's.
 		Resources.SetFieldLength("XUIIngameController.crossHairs", 3);
+		// The hit HUD's three stages, one more lit at each hit that the viewed player takes (AI players).
+		Resources.SetFieldLength("XUIEffectResources.hitHUD", 3);
 		// The ranking screen's tab art, on and off (job 16).
 		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
 			Resources.SetFieldLength("XUIRank." + tab, 2);
@@ -97,6 +99,10 @@ public static class MainScene
 		XEntity entity = Resources.Load<XEntity>("XEntity");
 		XEntityProperty parts = Fill(entity.dataObject.AddComponent<XEntityProperty>());
 		parts.cam_1st.AddComponent<Camera>();
+		// The screen capture effect that a death turns off, and the death camera that looks at the
+		// killer (AI players).
+		parts.cam_1st.AddComponent<UnityStandardAssets.ImageEffects.ScreenShot>().enabled = false;
+		parts.cam_Death.AddComponent<Camera>();
 		// The first-person view (its camera, hands and weapon) stands at eye height; the entity's
 		// kinematic body holds its model's hit boxes, so a cast that hits one names the entity, as the
 		// shooter's target search reads it (jobs 9 and 10).
@@ -187,8 +193,8 @@ public static class MainScene
 		Resources.AddAsset("data/ui/ingame/XUIIngameController", controls.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
-		// and of the battle info and result (three players a team, job 9) rotate between parents
-		// whose tweens restart.
+		// and of the battle info and result (three players a team, job 9), and the killer's on the
+		// death screen (AI players) rotate between parents whose tweens restart.
 		foreach (string team in new[] { "XUIIngameBattleInfo.BlueTeamInfo", "XUIIngameBattleInfo.RedTeamInfo", "XUIResultInfo.BlueTeamInfo", "XUIResultInfo.RedTeamInfo" })
 			Resources.SetFieldLength(team, 3);
 		XUIMatching_Waiting waiting = Resources.Load<XUIMatching_Waiting>("XUIMatching_Waiting");
@@ -200,6 +206,7 @@ public static class MainScene
 		presetInfos.AddRange(battleInfo.RedTeamInfo);
 		presetInfos.AddRange(resultInfo.BlueTeamInfo);
 		presetInfos.AddRange(resultInfo.RedTeamInfo);
+		presetInfos.Add(controls.killInfo);
 		foreach (XUIMatching_PresetInfo info in presetInfos)
 		{
 			info.OffParentObject.gameObject.AddComponent<XTweenResetEnable>();
@@ -217,6 +224,8 @@ public static class MainScene
 		entities.gameObject.AddComponent<XActionManager>();
 		XEntityController controller = Resources.Load<XEntityController>("EntityController");
 		controller.enabled = false;
+		// Its death camera narrows its view as it turns to the killer (AI players).
+		controller.deathCamFovCurve = new AnimationCurve(new Keyframe(0f, 60f, 0f, 0f), new Keyframe(1f, 30f, 0f, 0f));
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
 
@@ -404,6 +413,27 @@ public static class MainScene
 			if (new[] { ".png", ".jpg", ".psd" }.Any(picture.RESOURCE.Contains))
 				Resources.AddAsset(PathOf(picture.CODE), new Texture2D { name = picture.CODE.ToString() });
 		}
+		// The AI profiles that the map's AI rows name, the sniper's for a sniper rifle (AI players).
+		foreach (GameDesignData.MAPAIRESOURCE_Table.Row ai in XTableManager.TableMapAi.List)
+		{
+			Resources.AddAsset(PathOf(ai.AI_RESOURCE), AiProfile(0f));
+			Resources.AddAsset(PathOf(ai.AI_RESOURCE_SNIPER), AiProfile(0.3f));
+		}
+	}
+
+	// An AI profile in its plainest form: the entry state turns to the nearest enemy in sight, fires
+	// (a sniper zooms first, for the zoom delay given) and walks up to a few metres of the nearest
+	// enemy; the any-time state has no transitions.
+	static XEntityAiValues AiProfile(float zoomDelay)
+	{
+		XEntityAiValues ai = ScriptableObject.CreateInstance<XEntityAiValues>();
+		ai.EntryState = new XEntityAiValues.AI_STATE { Index = XEntityAiValues.ENTRY_INDEX, Name = "Entry" };
+		ai.EntryState.ActionList.Add(new XEntityAiValues.AI_ACTION { Action = XEntityAiValues.AI_ENTITY_ACTION.LOOK, Target = XEntityAiValues.AI_ACT_TARGET.NEAR_ATTACKABLE_ENEMY, Interval = 0.5f, floatValue = 0.3f });
+		ai.EntryState.ActionList.Add(new XEntityAiValues.AI_ACTION { Action = XEntityAiValues.AI_ENTITY_ACTION.SHOT, Target = XEntityAiValues.AI_ACT_TARGET.NEAR_ATTACKABLE_ENEMY, Interval = 0.3f });
+		ai.EntryState.ActionList.Add(new XEntityAiValues.AI_ACTION { Action = XEntityAiValues.AI_ENTITY_ACTION.MOVE, Target = XEntityAiValues.AI_ACT_TARGET.NEAR_ENEMY, vectorValue = new Vector3(3f, 0f, 3f) });
+		ai.AnyTimeState = new XEntityAiValues.AI_STATE { Index = XEntityAiValues.ANY_TIME_INDEX, Name = "Any time" };
+		ai.AI_ZOOM_DELAY = zoomDelay;
+		return ai;
 	}
 
 	// Where the game's loader (XUpdateManager, local pack files) finds a RESOURCE row's asset.

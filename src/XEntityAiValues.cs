@@ -297,6 +297,7 @@ public class XEntityAiValues : ScriptableObject {
         checkStayPosSecond = CHECK_STAY_POSITION_TIME;
         shooter = null;
         snipShooter = null;
+        dic_ActionValues.Clear();
         // The state setter already calls Reset for EntryState; AnyTimeState is reset by hand
         // because it is never assigned as the current state.
         nowState = EntryState;
@@ -305,9 +306,6 @@ public class XEntityAiValues : ScriptableObject {
         targetPosition = m_Entity.transform.position;
         remainSendMoveTime = -1;
         beforeSendMovePosition = Vector3.zero;
-        // Cleared after both resets above, so the instance values they made are thrown away; later
-        // lookups rely on the next state change to make them again.
-        dic_ActionValues.Clear();
         if (null == navPath) { navPath = new NavMeshPath(); }
         if (null == nowCorners) { nowCorners = new Vector3[20]; }
 

@@ -378,7 +378,7 @@ namespace UnityEngine.AI
 {
     public class NavMeshPath
     {
-        Vector3[] m_Corners = new Vector3[0];
+        internal Vector3[] m_Corners = new Vector3[0];
 
         public Vector3[] corners { get { return m_Corners; } }
 
@@ -388,19 +388,18 @@ namespace UnityEngine.AI
             System.Array.Copy(m_Corners, results, n);
             return n;
         }
-
-        public void ClearCorners() { m_Corners = new Vector3[0]; }
     }
 
     public static class NavMesh
     {
         public const int AllAreas = -1;
 
-        // No navigation mesh is baked in the stand-in: a path is never found.
+        // No navigation mesh is baked in the stand-in and a map has no geometry: the path is the
+        // straight line from the source to the target.
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
-            path.ClearCorners();
-            return false;
+            path.m_Corners = new[] { sourcePosition, targetPosition };
+            return true;
         }
     }
 }

@@ -329,6 +329,8 @@ namespace Server
             if (room.Info.m_roomState != ROOM_STATE.LOADING)
                 return;
             room.Info.m_roomState = ROOM_STATE.BATTLE_READY;
+            foreach (HostActor actor in room.Actors)
+                SpawnPoint(room, actor.Info, out actor.Pos, out actor.Rot);
             Send(room, ELRATIA_Protocol.HS_C_ROOMSTATE, new PKT_HS_C_ROOMSTATE { m_roomState = ROOM_STATE.BATTLE_READY, m_value = CountdownMilliseconds });
             Send(room, ELRATIA_Protocol.HS_C_RESPAWN_LIST, new PKT_HS_C_RESPAWN_LIST { m_respawnInfo = room.Actors.ConvertAll(a => Respawn(a)) });
             host.Schedule(CountdownMilliseconds, () => StartBattle(host, room));
@@ -448,7 +450,9 @@ namespace Server
             int elo = room.Info.m_gameType == GAME_TYPE.TRAINING ? 0 : outcome == GAME_RESULT.WIN ? 20 : outcome == GAME_RESULT.LOSE ? -20 : 0;
             account.AddExp(addedExp);
             account.AddGold(addedGold);
-            account.EloScore = Math.Max(0, account.EloScore + elo);
+            // The score stops at 0; the reward carries the change applied.
+            elo = Math.Max(elo, -account.EloScore);
+            account.EloScore += elo;
             RewardBoxInfo box = new RewardBoxInfo();
             short medals = 0;
             if (outcome == GAME_RESULT.WIN && !actor.Left && room.Info.m_gameType != GAME_TYPE.TRAINING)
