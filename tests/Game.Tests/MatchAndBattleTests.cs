@@ -148,13 +148,18 @@ namespace Game.Tests
                 Assert.True(game.Run(() => controls.label_ping.text != ""));
                 Assert.InRange(int.Parse(controls.label_ping.text), 0, 1000);
 
-                // The enemy across the map stands in the crosshair from the spawn: the rifle fires at
-                // it until it dies.
+                // The enemy is an AI, which this client runs as the room's first player: from its
+                // team's spawn point 20 m away it turns to the player, comes closer and fires with the
+                // game's own AI; its shots go through the server, the player's HP falls, and the AI
+                // kills him, which scores the point.
                 XRootEntity me = XEntityController.Entity;
-                Assert.True(game.Run(() => XUIIngameController.FindTarget != null));
-                XRootEntity enemy = XUIIngameController.FindTarget.GetComponent<XRootEntity>();
-                Assert.NotEqual(me.TeamType, enemy.TeamType);
-                Assert.True(game.Run(() => enemy.status.HP < enemy.status.MAXHP));
+                XRootEntity ai = XEntityManager.Instance._entityList.Find(e => e.TeamType != me.TeamType);
+                Assert.True(BSM_NetClient.Instance.IsHost);
+                Assert.NotNull(ai.GetComponent<XEntityAiPlayer>().cloneAIObject);
+                Assert.True(game.Run(() => me.status.HP < me.status.MAXHP));
+                Assert.InRange(UnityEngine.Vector3.Distance(me.transform.position, ai.transform.position), 0f, 10f);
+                Assert.True(game.Run(() => me.IsDead));
+                Assert.Same(ai, XEntityController.Instance.lastAttacker);
 
                 Assert.True(game.Run(() => Find<XUIResultRedBlue>() != null));
                 Assert.Contains("txtScore: 1", game.Screen());
@@ -162,7 +167,7 @@ namespace Game.Tests
                 Assert.True(game.Run(() => Find<XUIResultInfo>() != null));
                 game.Do("XUIResultInfo.OnClickExitGame");
                 Assert.True(game.Run(() => Find<XUIResult>() != null));
-                Assert.Contains("label_kill: 1", game.Screen());
+                Assert.Contains("label_kill: 0", game.Screen());
                 Assert.True(account.Data.m_gold > gold);
                 Assert.True(game.Run(() => Find<XUIResult>().endAnim));
                 game.Do("XUIResult.OnClickConfirm");
@@ -306,6 +311,10 @@ namespace Game.Tests
                 Assert.True(other.Run(() => otherActor != 0));
                 other.Send(new RenleVex.SND_C_HS_ACTOR_LOADING_COMPLETED(otherActor));
                 Assert.True(other.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame && BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
+                // The other player takes over running the AI, which its bare connection leaves
+                // standing.
+                other.Send(new RenleVex.SND_C_HS_REQUEST_AI_HOST_CHANGE(otherActor));
+                Assert.True(other.Run(() => !BSM_NetClient.Instance.IsHost));
 
                 XRootEntity mine = XEntityController.Entity;
                 var moves = new List<MoveInfo>();
