@@ -114,6 +114,9 @@ public static class MainScene
 		Resources.AddFieldAsset("XUIVoiceChat.prefab_chatObject", Resources.Load<XUIChatObject>("XUIChatObject").gameObject);
 		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
 		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
+		// The board over the control zone: a sprite for each OCCUPYING_STATE (job 9).
+		Resources.SetFieldLength("XBattleBoard.imgBoard", 4);
+		Resources.AddFieldAsset("XUIManager.uiBattleBoard", Resources.Load<XBattleBoard>("XBattleBoard").gameObject);
 
 		// The box-open scene's stage (reward boxes): its camera plays the opening animation.
 		s_BoxOpenStage = Resources.Load<XBoxOpenScene>("XBoxOpenScene");
@@ -358,7 +361,7 @@ public static class MainScene
 
 	// The objects of the Unity scenes that the code loads by name: the box-open stage; a map's
 	// stage and its group with three spawn points a team, the blue ones at one end and the red
-	// ones at the other (jobs 9 and 10).
+	// ones at the other, and the control zone (jobs 9 and 10).
 	static void SceneObjects(Scene scene, LoadSceneMode mode)
 	{
 		if (scene.name == "BoxOpenScene")
@@ -377,6 +380,16 @@ public static class MainScene
 			group.red[i].transform.position = new Vector3(i * 2f, 0f, 10f);
 			group.red[i].transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		}
+		// The control zone: a trigger box over the map's control area (MAP_OBJECT), 3 m high from
+		// the ground, whose range shows the zone's state by its animator (job 9).
+		GameDesignData.MAP_OBJECT_Table.ControlAreaInfo area = XTableManager.TableMapObject.Get(XMain.Instance.mapKey).CONTROLAREAINFO;
+		group.occupation.transform.position = area.CENTER.ToVector3();
+		BoxCollider zone = group.occupation.gameObject.AddComponent<BoxCollider>();
+		zone.isTrigger = true;
+		Vector3 corners = area.TOPRIGHT.ToVector3() - area.BOTTOMLEFT.ToVector3();
+		zone.size = new Vector3(corners.x, 3f, corners.z);
+		zone.center = new Vector3(0f, 1.5f, 0f);
+		group.occupation.rangeObject.AddComponent<Animator>();
 		stage.SetActive(true);
 		// The action list, made once the tables are loaded: an action property for each active
 		// action of the ACTION table, by its code (jobs 9 and 10). A thrown gear is held until let

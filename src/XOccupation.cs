@@ -21,12 +21,12 @@ public class XOccupation : MonoBehaviour {
 
 		switch (BSM_NetClient.Instance.gameMode)
 		{
-		case TypeDefine.DEFINE_GAME_MODE.NONE:
+		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 		case TypeDefine.DEFINE_GAME_MODE.AOS:
 			break;
 
 		default:
-			// The zone exists only in BS and SK_AOS. Destroy takes effect at the end of the frame,
+			// The zone exists only in CONTROL and AOS. Destroy takes effect at the end of the frame,
 			// so the rest of Start still runs.
 			Destroy(gameObject);
 			if( XGroup.Instance != null && XGroup.Instance.occupation == this)

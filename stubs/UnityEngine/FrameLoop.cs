@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop, Time, coroutines and yield instructions.
 // FrameLoop itself is the stand-in's own addition (Unity has no such class): the start program and the
 // tests call FrameLoop.Step(deltaTime) to run one frame and FrameLoop.Reset() to forget all state.
-// A frame runs: pending scene loads, Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
-// WaitForEndOfFrame coroutines, then the objects destroyed during the frame are removed.
+// A frame runs: pending scene loads, Start, FixedUpdate, the triggers (Physics), Update, Invoke,
+// coroutines, LateUpdate, WaitForEndOfFrame coroutines, then the objects destroyed during the frame
+// are removed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +33,7 @@ namespace UnityEngine
             foreach (Action a in s_FrameStart.ToArray()) { s_FrameStart.Remove(a); Guard(a); }
             RunStarts();
             foreach (MonoBehaviour b in Live()) Messages.Call(b, "FixedUpdate");
+            Guard(Physics.Triggers);
             foreach (MonoBehaviour b in Live()) Messages.Call(b, "Update");
             RunInvokes();
             RunCoroutines(false);

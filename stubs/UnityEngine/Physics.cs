@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): physics. Geometry only, no simulation: casts and
 // overlaps test the enabled colliders (box, sphere, capsule, character controller) of active objects on
 // the masked layers, trigger colliders included as Unity's default does; bodies keep what is set.
+// Each frame a trigger hears OnTriggerEnter/OnTriggerExit as character controllers start or stop
+// overlapping it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -249,6 +251,33 @@ namespace UnityEngine
                     found.Add(c.Key);
             }
             return found;
+        }
+
+        // The trigger colliders that character controllers overlapped at the last check.
+        static HashSet<(Collider trigger, Collider other)> s_Touching = new HashSet<(Collider, Collider)>();
+
+        // Run by the frame loop after FixedUpdate, as Unity's physics step: the components of a trigger
+        // get OnTriggerEnter when an active character controller starts overlapping it and
+        // OnTriggerExit when the two move apart. As in Unity, a deactivated, disabled or destroyed
+        // collider leaves its triggers with no message.
+        internal static void Triggers()
+        {
+            List<KeyValuePair<Collider, Shape>> live = Colliders(-1);
+            var touching = new HashSet<(Collider trigger, Collider other)>();
+            foreach (KeyValuePair<Collider, Shape> c in live)
+            {
+                if (c.Key is CharacterController)
+                    foreach (Collider trigger in Overlaps(c.Value.a, c.Value.b, c.Value.radius, -1))
+                        if (trigger.isTrigger && trigger != c.Key)
+                            touching.Add((trigger, c.Key));
+            }
+            foreach ((Collider trigger, Collider other) in s_Touching)
+                if (!touching.Contains((trigger, other)) && live.Exists(c => c.Key == trigger) && live.Exists(c => c.Key == other))
+                    trigger.gameObject.SendMessage("OnTriggerExit", other, SendMessageOptions.DontRequireReceiver);
+            foreach ((Collider trigger, Collider other) in touching)
+                if (!s_Touching.Contains((trigger, other)))
+                    trigger.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
+            s_Touching = touching;
         }
 
         // Where the sphere swept from o along d first touches the box: the box grown by the radius along
