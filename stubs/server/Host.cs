@@ -1,7 +1,7 @@
 // Stands in for the game's servers (agent, game and host server on one loopback port): the host
 // server (RenleVex) that plays a match's battle room after the host login: loading, room states,
 // respawns, the moves, shots, motions and actions each player sends, broadcast to the
-// room as the host would, damage, scores and the game result.
+// room as the host would, damage, the control zone, scores and the game result.
 using System;
 using System.Collections.Generic;
 using GameDesignData;
@@ -368,6 +368,23 @@ namespace Server
                     Social.NotifyBattle(host, actor.Account, room.Info.m_roomId, true);
             }
             host.Schedule(room.Info.m_gameTimeInSec * 1000L, () => EndBattle(host, room));
+            if (room.Info.m_gameMode == DEFINE_GAME_MODE.CONTROL)
+                host.Schedule(1000, () => HoldZone(host, room));
+        }
+
+        /// <summary>
+        /// A Control battle scores from its zone: each second the team holding it alone gains a
+        /// point, up to the mode's MAX_POINT (the room's goal score), which ends the battle.
+        /// </summary>
+        static void HoldZone(ServerHost host, HostRoom room)
+        {
+            if (room.Finished)
+                return;
+            host.Schedule(1000, () => HoldZone(host, room));
+            if (room.Occupying != OCCUPYING_STATE.BLUE && room.Occupying != OCCUPYING_STATE.RED)
+                return;
+            room.Score[(int)(room.Occupying == OCCUPYING_STATE.BLUE ? TEAM.BLUE : TEAM.RED)]++;
+            Scored(host, room);
         }
 
         /// <summary>
@@ -697,8 +714,11 @@ namespace Server
                 if (shooter != null)
                 {
                     shooter.Kill++;
-                    room.Score[(int)shooter.Info.m_team]++;
+                    if (room.Info.m_gameMode != DEFINE_GAME_MODE.CONTROL)
+                        room.Score[(int)shooter.Info.m_team]++;
                 }
+                target.Area = OCCUPYING_AREA.OUT;
+                Occupy(room);
                 HostActor dead = target;
                 session.Host.Schedule(room.RespawnSeconds * 1000L, () => RespawnActor(room, dead));
             }
@@ -709,11 +729,15 @@ namespace Server
                 m_damage = damage, m_currentHp = hp, m_currentExtraHp = target.Info.m_extraHp, m_hitType = hit,
             });
             if (hp == 0)
-            {
-                Send(room, ELRATIA_Protocol.HS_C_GAME_SCORE, new PKT_HS_C_GAME_SCORE { m_redTeamScore = room.Score[(int)TEAM.RED], m_blueTeamScore = room.Score[(int)TEAM.BLUE] });
-                if (room.Info.m_goalScore > 0 && (room.Score[(int)TEAM.RED] >= room.Info.m_goalScore || room.Score[(int)TEAM.BLUE] >= room.Info.m_goalScore))
-                    EndBattle(session.Host, room);
-            }
+                Scored(session.Host, room);
+        }
+
+        // The room's scores to everyone; the goal score ends the battle.
+        static void Scored(ServerHost host, HostRoom room)
+        {
+            Send(room, ELRATIA_Protocol.HS_C_GAME_SCORE, new PKT_HS_C_GAME_SCORE { m_redTeamScore = room.Score[(int)TEAM.RED], m_blueTeamScore = room.Score[(int)TEAM.BLUE] });
+            if (room.Info.m_goalScore > 0 && (room.Score[(int)TEAM.RED] >= room.Info.m_goalScore || room.Score[(int)TEAM.BLUE] >= room.Info.m_goalScore))
+                EndBattle(host, room);
         }
 
         static void RespawnActor(HostRoom room, HostActor actor)
@@ -733,6 +757,12 @@ namespace Server
             if (actor == null)
                 return;
             actor.Area = req.m_occupyingControl;
+            Occupy(room);
+        }
+
+        // The zone's state from the living actors in it, sent to the room when it changes.
+        static void Occupy(HostRoom room)
+        {
             bool red = room.Actors.Exists(a => a.Area == OCCUPYING_AREA.IN && a.Info.m_team == TEAM.RED && a.Info.m_currentHp > 0);
             bool blue = room.Actors.Exists(a => a.Area == OCCUPYING_AREA.IN && a.Info.m_team == TEAM.BLUE && a.Info.m_currentHp > 0);
             OCCUPYING_STATE state = red && blue ? OCCUPYING_STATE.BOTH : red ? OCCUPYING_STATE.RED : blue ? OCCUPYING_STATE.BLUE : OCCUPYING_STATE.NONE;

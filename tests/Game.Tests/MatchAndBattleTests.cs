@@ -100,7 +100,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Matching_StartsAndStops_ThenTheWaitingRoomsReadyStartsTheBattle()
+        public void Matching_StartsAndStops_ThenTheWaitingRoomsReadyStartsTheBattle_WhoseZoneScoresWhileHeld()
         {
             using (var game = GameSession.LoggedIn("Matcher"))
             {
@@ -127,6 +127,40 @@ namespace Game.Tests
                 Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Ingame));
                 Assert.Equal(MATCHING_STATE.INGAME_START, account.MatchingState);
                 Assert.Equal(account.Match.RoomId.m_id, BSM_NetClient.Instance.roomID.m_id);
+
+                // The zone lies between the teams' spawns: the player auto-moves into it and stops,
+                // his team gains a point each second, and walking on out leaves it to no one.
+                Assert.True(game.Run(() => game.Screen().Contains("Label_Top_Message: NO ONE IN CONTROL")));
+                game.Do("XUIIngameController.OnClickFixMove");
+                Assert.True(game.Run(() => game.Screen().Contains("Label_Top_Message: OUR TEAM IS IN CONTROL")));
+                game.Do("XUIIngameController.OnClickFixMove");
+                Assert.True(game.Run(() => game.Screen().Contains("label_ScoreBlue: 2")));
+                game.Do("XUIIngameController.OnClickFixMove");
+                Assert.True(game.Run(() => game.Screen().Contains("Label_Top_Message: NO ONE IN CONTROL")));
+            }
+        }
+
+        [Fact]
+        public void ControlBattle_APlayerKilledInTheZoneLeavesItToNoOne()
+        {
+            using (var game = GameSession.LoggedIn("Holder"))
+            {
+                ToMatching(game);
+                BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.CONTROL, 2);
+                Assert.True(game.Run(() => Find<XUIMatching_Waiting>() != null, 20));
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING, 20));
+                game.Do("XUIIngameController.OnClickFixMove");
+                Assert.True(game.Run(() => game.Screen().Contains("Label_Top_Message: OUR TEAM IS IN CONTROL")));
+                game.Do("XUIIngameController.OnClickFixMove");
+
+                // The AI enemy, run by this client, shoots him dead in the zone.
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity enemy = XEntityManager.Instance._entityList.First(e => e.entityType == OBJECT_TYPE.ACTOR && e.TeamType != me.TeamType);
+                var head = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, me.index), DAMAGE_TYPE.SHOT_HEAD, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
+                for (int i = 0; i < 10; i++)
+                    BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, enemy.index, ITEM_CODE.M4A1, 1, head, enemy.transform.position, enemy.transform.eulerAngles);
+                Assert.True(game.Run(() => me.status.HP <= 0 && game.Screen().Contains("Label_Top_Message: NO ONE IN CONTROL")));
             }
         }
 
