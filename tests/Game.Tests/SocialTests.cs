@@ -194,9 +194,9 @@ namespace Game.Tests
                 Assert.Contains("Donate a card to Bob?", game.Screen());
                 game.Do("XUIMsgPopup.OnClickAccept");
 
-                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 1")));
+                // The clan's notice and the donor's answer (with the gold) come one after the other.
+                Assert.True(game.Run(() => game.Screen().Contains("txtNow: 1") && XEntityManager.Instance.Gold > 0));
                 Assert.Equal(2, ann.Inventory[index].m_exp);
-                Assert.True(XEntityManager.Instance.Gold > 0);
                 Assert.Equal(1, XEntityManager.Instance.requestCardInfo[0].m_receivedCount);
             }
         }
