@@ -26,12 +26,12 @@ namespace Server
             }
 
             // The client decrypts the key with an empty passphrase and encrypts its login frames
-            // with the ARC4 key inside from then on.
+            // with the ARC4 key inside from then on, so the key is set before the answer can reach it.
             string hexKey = Guid.NewGuid().ToString("N");
             string cipherKey = Aes256.Encrypt(hexKey, "");
             int taskId = req.m_taskId;
-            session.Reply(CAG_Protocol.AG_C_CHECK_VERSION, new PKT_AG_C_CHECK_VERSION(ref taskId, ref result, ref cipherKey));
             session.SetCipherKey(hexKey);
+            session.Reply(CAG_Protocol.AG_C_CHECK_VERSION, new PKT_AG_C_CHECK_VERSION(ref taskId, ref result, ref cipherKey));
         }
 
         [Handler(CAG_Protocol.C_AG_KEEP_ALIVE)]
