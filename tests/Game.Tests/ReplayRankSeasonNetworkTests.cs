@@ -63,6 +63,9 @@ namespace Game.Tests
         [Fact]
         public void Season_EndedWhileInTheLobby_GivesTheLastSeasonsRewardThenOpensTheNewSeason()
         {
+            // The lobby asks for the season itself only 30 seconds after its last ask (first in the process, or after a
+            // slow test); its answer could pass the one the end of the season asks for, so this lobby is kept from asking.
+            XSceneLobby.checkServerTimeDelay = System.DateTime.UtcNow;
             using (var game = GameSession.LoggedIn("Veteran"))
             {
                 Server.ServerSession session = game.Server.Sessions.Single();
