@@ -211,8 +211,7 @@ namespace Game.Tests
                 Server.Account account = game.Server.State.FindByNickname("Payer");
                 game.Do("XUILobby.OnClickShop");
                 Buy(game, UnityEngine.Object.FindObjectsOfType<XUIShopCard>(), "GEM_80");
-                game.Frames(30);
-                Assert.False(XUIManager.ShowBlockScreen);
+                Assert.True(game.Run(() => !XUIManager.ShowBlockScreen));
                 Assert.Equal(0, account.Data.m_gem);
                 Assert.Equal(0, XEntityManager.Instance.Gem);
 
