@@ -39,6 +39,8 @@ public static class MainScene
 		Resources.SetFieldLength("XUIIngameController.objUltimateGearEffect", 2);
 		// Its crosshairs: the rifle's (and the sniper's), the SMG's, the shotgun's.
 		Resources.SetFieldLength("XUIIngameController.crossHairs", 3);
+		// A weapon's common sound events, one list per gender (male, female).
+		Resources.SetFieldLength("XSoundEventContainer.animationEvents", 2);
 		// The hit HUD's three stages, one more lit at each hit that the viewed player takes (AI players).
 		Resources.SetFieldLength("XUIEffectResources.hitHUD", 3);
 		// The ranking screen's tab art, on and off (job 16).
@@ -151,6 +153,8 @@ public static class MainScene
 		var weapons = new[] { ("m4a1/M4A1", TypeDefine.ITEM_SUB_TYPE.RIFLE, typeof(XGenericShooter)), ("kriss_vector/KRISS_VECTOR", TypeDefine.ITEM_SUB_TYPE.SMG, typeof(XGenericShooter)),
 			("awp/AWP", TypeDefine.ITEM_SUB_TYPE.SNIPER, typeof(XSniperShooter)), ("double_barrel/DOUBLE_BARREL", TypeDefine.ITEM_SUB_TYPE.SHOTGUN, typeof(XPumpActionShooter)) };
 		foreach ((string path, int type, Type shooter) in weapons)
+		{
+			XWeaponValue value = null;
 			foreach (string view in new[] { "_1ST", "_3RD" })
 			{
 				XWeapon weapon = Resources.Load<XWeapon>(path.Substring(path.IndexOf('/') + 1) + view);
@@ -159,15 +163,20 @@ public static class MainScene
 					weapon.camView = eCamera_View.eCAMERA_3rd;
 				else
 				{
-					weapon.gameObject.AddComponent<Animator>();
-					if (Fill(weapon.gameObject.AddComponent(shooter)) is XSniperShooter sniper)
+					XShooter shot = Fill((XShooter)weapon.gameObject.AddComponent(shooter));
+					value = shot.m_value;
+					weapon.gameObject.AddComponent<Animator>().runtimeAnimatorController = WeaponController(value, type);
+					if (shot is XSniperShooter sniper)
 					{
 						Child(sniper.zoomHudPrefab, "Scope").AddComponent<Animator>();
 						Child(Child(sniper.zoomHudPrefab, "Lock"), "Marker").AddComponent<Animator>();
 					}
 				}
+				// The hand's or the body's controller for each gender (male, female).
+				weapon.controller = new[] { WeaponController(value, type), WeaponController(value, type) };
 				Resources.AddAsset("data/weapon/" + path + view, weapon.gameObject);
 			}
+		}
 		foreach (string character in new[] { "adam/ADAM", "irene/IRENE", "travis/TRAVIS" })
 		{
 			string name = character.Substring(character.IndexOf('/') + 1);
@@ -465,6 +474,29 @@ public static class MainScene
 	{
 		GameDesignData.RESOURCE_Table.Row row = XTableManager.TableResource.Get(code);
 		return "data/" + row.FOLDER + "/" + (string.IsNullOrEmpty(row.FOLDER_SUB) ? "" : row.FOLDER_SUB + "/") + row.RESOURCE.Split('.')[0];
+	}
+
+	// A weapon's animator controller: its clips as blank placeholders with the lengths the weapon's
+	// values give, each state entered by the parameter value the code sets for it ("Upper State" on
+	// layer 0, "First Start" on layer 1); the shotgun loads shell by shell in a looping "reload_loop"
+	// (XPumpActionReceiver gives it and "reload_out" their end events).
+	static RuntimeAnimatorController WeaponController(XWeaponValue value, int type)
+	{
+		AnimatorState State(string name, int layer, float length, string parameter, float when) =>
+			new AnimatorState { name = name, layer = layer, parameter = parameter, value = when,
+				motion = new AnimationClip { name = name, length = length, isLooping = name == "reload_loop" } };
+		AnimatorState shot = State("shot", 0, value.shotAnimLength, "Upper State", (int)eANIMATION_UPPER.UPPER_SHOT);
+		AnimatorState start = State("switch", 1, 1f, "First Start", 1f);
+		if (type != TypeDefine.ITEM_SUB_TYPE.SHOTGUN)
+		{
+			// The reload clip fills the magazine (the shooter's bullet_fill) just before it ends.
+			AnimatorState reload = State("reload", 0, value.reloadAnimLength, "Upper State", (int)eANIMATION_UPPER.UPPER_RELOAD);
+			reload.motion.AddEvent(new AnimationEvent { functionName = "bullet_fill", time = value.reloadAnimLength * 0.9f, messageOptions = SendMessageOptions.DontRequireReceiver });
+			return new RuntimeAnimatorController { states = new[] { shot, reload, start } };
+		}
+		return new RuntimeAnimatorController { states = new[] { shot, start,
+			State("reload_loop", 0, value.reloadAnimLength / 4f, "Upper State", (int)eANIMATION_UPPER.UPPER_RELOAD),
+			State("reload_out", 0, value.reloadAnimLength / 4f, "Upper State", (int)eANIMATION_UPPER.UPPER_RELOAD_PUMP_ACTION_OUT) } };
 	}
 
 	static GameObject Child(GameObject parent, string name)

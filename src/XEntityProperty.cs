@@ -394,6 +394,10 @@ public class XEntityProperty : MonoBehaviour
 		lastUpperState = eANIMATION_UPPER.NULL;
 		skillShot = false;
 		ResetAllAnimator();
+		// The weapon comes back full: the shooter refills its magazine and spares.
+		XShooter shooter = _1st_Weapon != null ? _1st_Weapon.GetComponent<XShooter>() : null;
+		if (shooter != null)
+			shooter.Respawn();
 	}
 	#endregion
 

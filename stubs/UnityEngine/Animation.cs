@@ -1,7 +1,12 @@
-// Stand-in for the Unity engine (UnityEngine): animation. Plain: an Animator keeps the parameters,
-// layer weights and states it is given; nothing is sampled. AnimationCurve evaluates its keys.
+// Stand-in for the Unity engine (UnityEngine): animation. An Animator plays, on each layer of its
+// controller, the state that the current parameter values enter, advances the state's normalized
+// time each frame (run by the frame loop after Update) by deltaTime x speed / clip length and sends
+// the clip's events to its object as they pass; no blending, no transition times, nothing is sampled.
+// AnimationCurve evaluates its keys. AnimatorState and RuntimeAnimatorController.states are the
+// stand-in's own additions: the placeholder of a controller asset's states and transitions.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -81,6 +86,7 @@ namespace UnityEngine
     {
         List<AnimationEvent> m_Events = new List<AnimationEvent>();
         public float length;
+        public bool isLooping;
 
         public AnimationEvent[] events
         {
@@ -91,9 +97,22 @@ namespace UnityEngine
         public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
     }
 
+    // A state of a controller's layer with its clip, entered while the parameter holds the value
+    // (a bool as 0 or 1).
+    public class AnimatorState
+    {
+        public string name;
+        public int layer;
+        public AnimationClip motion;
+        public string parameter;
+        public float value;
+    }
+
     public class RuntimeAnimatorController : Object
     {
-        public AnimationClip[] animationClips = new AnimationClip[0];
+        public AnimatorState[] states = new AnimatorState[0];
+
+        public AnimationClip[] animationClips { get { return states.Where(s => s.motion != null).Select(s => s.motion).Distinct().ToArray(); } }
     }
 
     public class AnimatorControllerParameter
@@ -130,9 +149,13 @@ namespace UnityEngine
             set { m_Controller = value; m_States.Clear(); }
         }
 
-        // The stand-in has no controller data: it knows no parameters, one layer and no states.
-        public AnimatorControllerParameter[] parameters { get { return new AnimatorControllerParameter[0]; } }
-        public int layerCount { get { return 1; } }
+        AnimatorState[] States { get { return m_Controller != null ? m_Controller.states : new AnimatorState[0]; } }
+
+        public AnimatorControllerParameter[] parameters
+        {
+            get { return States.Select(s => s.parameter).Distinct().Select(p => new AnimatorControllerParameter { name = p }).ToArray(); }
+        }
+        public int layerCount { get { return States.Select(s => s.layer + 1).DefaultIfEmpty(1).Max(); } }
         public bool isInitialized { get { return enabled && gameObject.activeInHierarchy; } }
 
         // Stable string hash (FNV-1a) standing in for the engine's name hash.
@@ -152,7 +175,7 @@ namespace UnityEngine
 
         public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
 
-        public bool HasState(int layerIndex, int stateID) { return false; }
+        public bool HasState(int layerIndex, int stateID) { return States.Any(s => s.layer == layerIndex && StringToHash(s.name) == stateID); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -166,7 +189,7 @@ namespace UnityEngine
             Play(StringToHash(stateName), layer, normalizedTime);
         }
 
-        // Keeps the state played on the layer (layer -1 means the first); time is not advanced.
+        // Keeps the state played on the layer (layer -1 means the first) until the parameters enter another.
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
             int l = layer < 0 ? 0 : layer;
@@ -180,6 +203,39 @@ namespace UnityEngine
 
         public void Rebind() { m_States.Clear(); }
 
-        public void Update(float deltaTime) { }
+        float Value(string parameter)
+        {
+            object v;
+            m_Values.TryGetValue(StringToHash(parameter), out v);
+            return v is bool b ? (b ? 1f : 0f) : v is int i ? i : v is float f ? f : 0f;
+        }
+
+        // Each layer enters the first state its parameter value names (none: the layer plays nothing)
+        // at time 0, or advances the state it plays; a clip's event is sent as the time passes it, on
+        // each round of a looping clip.
+        public void Update(float deltaTime)
+        {
+            if (m_Controller == null) return;
+            for (int layer = 0; layer < layerCount; layer++)
+            {
+                AnimatorState state = States.FirstOrDefault(s => s.layer == layer && Value(s.parameter) == s.value);
+                int hash = state != null ? StringToHash(state.name) : 0;
+                AnimatorStateInfo info = GetCurrentAnimatorStateInfo(layer);
+                if (info.fullPathHash != hash)
+                    info = new AnimatorStateInfo { fullPathHash = hash, shortNameHash = hash };
+                AnimationClip clip = state != null ? state.motion : null;
+                if (clip == null || clip.length <= 0f) { m_States[layer] = info; continue; }
+                float from = info.normalizedTime;
+                info.normalizedTime += deltaTime * speed / clip.length;
+                info.length = clip.length;
+                m_States[layer] = info;
+                foreach (AnimationEvent evt in clip.events)
+                {
+                    float at = evt.time / clip.length;
+                    if (clip.isLooping ? Mathf.Ceil(info.normalizedTime - at) > Mathf.Ceil(from - at) : from <= at && at < info.normalizedTime)
+                        gameObject.SendMessage(evt.functionName, evt.messageOptions);
+                }
+            }
+        }
     }
 }

@@ -2,7 +2,7 @@
 // FrameLoop itself is the stand-in's own addition (Unity has no such class): the start program and the
 // tests call FrameLoop.Step(deltaTime) to run one frame and FrameLoop.Reset() to forget all state.
 // A frame runs: pending scene loads, Start, FixedUpdate, the triggers (Physics), Update, Invoke,
-// coroutines, LateUpdate, WaitForEndOfFrame coroutines, then the objects destroyed during the frame
+// coroutines, the animators, LateUpdate, WaitForEndOfFrame coroutines, then the objects destroyed during the frame
 // are removed.
 using System;
 using System.Collections;
@@ -15,6 +15,7 @@ namespace UnityEngine
     public static class FrameLoop
     {
         internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Animator> s_Animators = new List<Animator>();
         internal static readonly List<Behaviour> s_PendingStart = new List<Behaviour>();
         internal static readonly List<Object> s_DestroyQueue = new List<Object>();
         internal static readonly List<KeyValuePair<float, Object>> s_DelayedDestroys = new List<KeyValuePair<float, Object>>();
@@ -37,6 +38,8 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Live()) Messages.Call(b, "Update");
             RunInvokes();
             RunCoroutines(false);
+            foreach (Animator a in s_Animators.ToArray())
+                if (!a.m_Destroyed && a.isActiveAndEnabled) Guard(() => a.Update(Time.deltaTime));
             foreach (MonoBehaviour b in Live()) Messages.Call(b, "LateUpdate");
             RunCoroutines(true);
             EndOfFrame();
@@ -49,7 +52,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in s_Behaviours) b.m_Destroyed = true;
             GameObject.s_All.Clear();
             ScriptableObject.s_All.Clear();
-            s_Behaviours.Clear(); s_PendingStart.Clear(); s_DestroyQueue.Clear(); s_DelayedDestroys.Clear();
+            s_Behaviours.Clear(); s_Animators.Clear(); s_PendingStart.Clear(); s_DestroyQueue.Clear(); s_DelayedDestroys.Clear();
             s_Coroutines.Clear(); s_Invokes.Clear(); s_FrameStart.Clear();
             QuitRequested = false;
             Time.ResetTime();
@@ -107,6 +110,7 @@ namespace UnityEngine
                 foreach (Object o in batch) if (!o.m_Destroyed) o.DestroyNow();
             }
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
+            s_Animators.RemoveAll(a => a.m_Destroyed);
             s_PendingStart.RemoveAll(b => b.m_Destroyed);
         }
 

@@ -317,6 +317,7 @@ namespace UnityEngine
             {
                 m_Awoken = true;
                 if (this is MonoBehaviour) FrameLoop.s_Behaviours.Add((MonoBehaviour)this);
+                if (this is Animator) FrameLoop.s_Animators.Add((Animator)this);
                 Messages.Call(this, "Awake");
                 if (m_Destroyed || !m_GameObject.activeInHierarchy) return;
             }
