@@ -195,9 +195,11 @@ public static class MainScene
 		// The crosshair's hit marker plays its animation at each hit (jobs 9 and 10).
 		XUIIngameController controls = Resources.Load<XUIIngameController>("XUIIngameController");
 		controls.crossHairHit.AddComponent<Animator>();
-		// Its development weapon and character lists name the pick in their labels (job 10).
+		// Its development weapon, character and gear lists name the pick in their labels (job 10).
 		controls.debugPopupList.onChange.Add(new EventDelegate(controls, "OnChangePopupList"));
 		controls.debugCharaPopupList.onChange.Add(new EventDelegate(controls, "OnChangeCharaPopupList"));
+		controls.debugGearPopupList01.onChange.Add(new EventDelegate(controls, "OnChangeGearPopupList01"));
+		controls.debugGearPopupList02.onChange.Add(new EventDelegate(controls, "OnChangeGearPopupList02"));
 		Resources.AddAsset("data/ui/ingame/XUIIngameController", controls.gameObject);
 
 		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)

@@ -37,11 +37,15 @@ namespace Game.Tests
                 Assert.False(dummy.IsDead);
                 Assert.True(dummy.status.HP >= 1);
 
-                // The development lists name their picks in their labels.
+                // The development lists name their picks in their labels; a gear pick changes that
+                // slot's gear.
                 game.Do("XUIIngameController.debugPopupList=AWP");
                 game.Do("XUIIngameController.debugCharaPopupList=IRENE");
+                game.Do("XUIIngameController.debugGearPopupList01=SLOW_GRENADE");
                 Assert.Contains("debugSelectedItem: AWP", game.Screen());
                 Assert.Contains("debugCharaSelectedItem: IRENE", game.Screen());
+                Assert.Contains("debugGearSelectedItem01: SLOW_GRENADE", game.Screen());
+                Assert.True(me.gearTables[0].CODE == ITEM_CODE.SLOW_GRENADE);
             }
         }
 
