@@ -34,6 +34,9 @@ namespace Game.Tests
                 }
                 Assert.True(game.Run(() => XUIIngameController.FindTarget == dummy.gameObject));
                 Assert.True(game.Run(() => XEntityManager.Instance.recordList[me.index].Damage > 0));
+                // It fires its magazine empty and reloads it by itself.
+                Assert.True(game.Run(() => game.Screen().Contains("txtBullet: 0")));
+                Assert.True(game.Run(() => game.Screen().Contains("txtBullet: 30")));
                 Assert.False(dummy.IsDead);
                 Assert.True(dummy.status.HP >= 1);
 
@@ -46,6 +49,44 @@ namespace Game.Tests
                 Assert.Contains("debugCharaSelectedItem: IRENE", game.Screen());
                 Assert.Contains("debugGearSelectedItem01: SLOW_GRENADE", game.Screen());
                 Assert.True(me.gearTables[0].CODE == ITEM_CODE.SLOW_GRENADE);
+            }
+        }
+
+        [Fact]
+        public void TrainingMode_TheShotgunReloadsShellByShellAfterAReloadPress()
+        {
+            using (var game = new GameSession())
+            {
+                game.ToLoginScreen();
+                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+                game.Do("XUILogin.OnClickSingleMode");
+                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                XRootEntity me = XEntityController.Entity;
+                game.Do("XUIIngameController.debugPopupList=DOUBLE_BARREL");
+                game.Do("XUIIngameController.OnClickSwitchWeapon");
+                Assert.True(game.Run(() => me.property._1st_Weapon != null && me.property._1st_Weapon.GetComponent<XPumpActionShooter>() != null));
+
+                // A few shells at the dummy to the right, then the view turns away from it.
+                int Bullets() => int.Parse(game.Screen().Split('\n').Single(l => l.StartsWith("txtBullet: ")).Substring(11));
+                Assert.True(game.Run(() => Object.FindObjectOfType<XInputNormal>().enabled));
+                void Turn(params int[] drags)
+                {
+                    foreach (int to in drags)
+                    {
+                        game.Do("XInputNormal.Begin 0 600,360,0");
+                        game.Do("XInputNormal.Drag 0 " + to + ",360,0");
+                        game.Do("XInputNormal.End 0 " + to + ",360,0");
+                    }
+                }
+                Turn(1250, 1250, 800);
+                Assert.True(game.Run(() => Bullets() < 27));
+                Turn(0, 0, 400);
+                game.Frames(30);
+                int left = Bullets();
+                game.Do("XUIIngameController.OnClickReload");
+                Assert.True(game.Run(() => Bullets() == left + 1));
+                Assert.True(game.Run(() => Bullets() == 30));
+                Assert.Equal(eANIMATION_UPPER.NULL, me.property.eUpperState);
             }
         }
 
