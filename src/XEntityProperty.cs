@@ -24,7 +24,10 @@ public class XEntityProperty : MonoBehaviour
 	[HideInInspector] public GameObject _3rd_Mesh;
 	[HideInInspector] public GameObject _1st_Weapon;
 	[HideInInspector] public GameObject _3rd_Weapon;
-	[HideInInspector] public Animator animator;
+	/// <summary>
+	/// The third person body's animator, there as soon as the body is (before its weapon).
+	/// </summary>
+	public Animator animator { get { return _3rd_Mesh != null ? _3rd_Mesh.GetComponent<Animator>() : null; } }
 	[HideInInspector] public XEntity parentEntity;
 	[HideInInspector] public Vector3 _1stRootOriPosition;
 
@@ -287,6 +290,21 @@ public class XEntityProperty : MonoBehaviour
 		if (!GameDesignDataExtend.IsCanUse(animator))
 			return;
 
+		// The first person hand and weapon end the shot and the reload (X1st) only while their root
+		// is shown; for the others (AI, other players) the body ends them at the same points.
+		if (_1stRoot != null && !_1stRoot.activeInHierarchy)
+		{
+			AnimatorStateInfo info = animator.GetCurrentAnimatorStateInfo(0);
+			if (eUpperState == eANIMATION_UPPER.UPPER_RELOAD && info.IsName("reload") && info.normalizedTime >= 0.95f)
+				eUpperState = eANIMATION_UPPER.NULL;
+			if (eUpperState == eANIMATION_UPPER.UPPER_SHOT && info.IsName("shot") && info.normalizedTime >= 0.9f)
+			{
+				eUpperState = eANIMATION_UPPER.NULL;
+				if (OnShotEnd != null)
+					OnShotEnd();
+			}
+		}
+
 		animator.SetFloat("Speed Blend", new Vector2(moveDir.x, moveDir.z).magnitude);
 		animator.SetInteger("Move State", (int)eJumpSate);
 		animator.SetInteger("Shock State", (int)eShockState);
@@ -326,8 +344,6 @@ public class XEntityProperty : MonoBehaviour
 			return;
 
 		_3rd_Weapon = weapon.gameObject;
-		if (_3rd_Mesh != null)
-			animator = _3rd_Mesh.GetComponent<Animator>();
 		RuntimeAnimatorController controller = GetController(weapon);
 		if (animator != null && controller != null)
 			animator.runtimeAnimatorController = controller;

@@ -137,9 +137,10 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         [SerializeField] RuntimeAnimatorController m_Controller;
-        readonly Dictionary<int, object> m_Values = new Dictionary<int, object>();
-        readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
-        readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();
+        // The parameters, layer weights and states played: each animator's own, a copy starts without them.
+        [NonSerialized] readonly Dictionary<int, object> m_Values = new Dictionary<int, object>();
+        [NonSerialized] readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
+        [NonSerialized] readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();
 
         public float speed = 1f;
 

@@ -113,14 +113,14 @@ namespace UnityEngine
 
         // Copies what Unity would serialize: for the game's own classes the public and [SerializeField]
         // fields of serializable types; for the engine and SDK stand-ins' classes (whose state stands for
-        // the engine's serialized data) every field but delegates. References into the copied hierarchy
-        // point to the copies.
+        // the engine's serialized data) every field but delegates and [NonSerialized] ones (their runtime
+        // state). References into the copied hierarchy point to the copies.
         static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth = 0)
         {
             foreach (FieldInfo f in AllFields(src.GetType()))
             {
                 Type d = f.DeclaringType;
-                if (f.IsStatic || f.IsLiteral || d == typeof(Component) || d == typeof(Behaviour) || d == typeof(MonoBehaviour)) continue;
+                if (f.IsStatic || f.IsLiteral || f.IsNotSerialized || d == typeof(Component) || d == typeof(Behaviour) || d == typeof(MonoBehaviour)) continue;
                 bool engine = d.Assembly == typeof(Object).Assembly;
                 if (engine ? typeof(Delegate).IsAssignableFrom(f.FieldType) : !(IsSerialized(f) && CanSerialize(f.FieldType))) continue;
                 object v = CloneValue(f.GetValue(src), map, depth);

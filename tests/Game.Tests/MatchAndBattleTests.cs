@@ -162,6 +162,13 @@ namespace Game.Tests
                 for (int i = 0; i < 10; i++)
                     BSM_NetClient.Instance.Sender.Send_Shot_Info(OBJECT_TYPE.ACTOR, enemy.index, ITEM_CODE.M4A1, 1, head, enemy.transform.position, enemy.transform.eulerAngles);
                 Assert.True(game.Run(() => me.status.HP <= 0 && game.Screen().Contains("Label_Top_Message: NO ONE IN CONTROL")));
+
+                // The AI fires on past its magazine: emptied, it reloads and fires again within the
+                // reload's seconds.
+                Assert.True(game.Run(() => enemy.property.eUpperState == eANIMATION_UPPER.UPPER_RELOAD));
+                float emptied = UnityEngine.Time.time;
+                Assert.True(game.Run(() => enemy.property.eUpperState == eANIMATION_UPPER.UPPER_SHOT));
+                Assert.InRange(UnityEngine.Time.time - emptied, 0f, 10f);
             }
         }
 
