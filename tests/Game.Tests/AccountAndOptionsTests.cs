@@ -249,10 +249,7 @@ namespace Game.Tests
         {
             using (var game = new GameSession())
             {
-                game.ToLoginScreen();
-                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
-                game.Do("XUILogin.OnClickSingleMode");
-                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                game.ToTraining();
 
                 game.Do("XUIIngameController.OnClickSettings");
                 Assert.True(XUIManager.Instance.GetUIUnit(UI_CODE.Option).Visible);

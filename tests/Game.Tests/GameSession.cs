@@ -81,6 +81,26 @@ namespace Game.Tests
             Assert.True(Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>() != null));
         }
 
+        /// <summary>The training map in single mode, from the login screen (job 10).</summary>
+        public void ToTraining()
+        {
+            ToLoginScreen();
+            Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
+            Do("XUILogin.OnClickSingleMode");
+            Assert.True(Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(TypeDefine.UI_CODE.IngameController) != null));
+        }
+
+        /// <summary>Drags across the right half of the screen to each x in turn: 0.06 degrees a pixel.</summary>
+        public void Turn(params int[] drags)
+        {
+            foreach (int to in drags)
+            {
+                Do("XInputNormal.Begin 0 600,360,0");
+                Do("XInputNormal.Drag 0 " + to + ",360,0");
+                Do("XInputNormal.End 0 " + to + ",360,0");
+            }
+        }
+
         public void Dispose()
         {
             if (BSM_NetClient.Instance != null)

@@ -13,10 +13,7 @@ namespace Game.Tests
         {
             using (var game = new GameSession())
             {
-                game.ToLoginScreen();
-                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
-                game.Do("XUILogin.OnClickSingleMode");
-                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                game.ToTraining();
                 Assert.IsType<BSM_Net_Sender_OffLine>(BSM_NetClient.Instance.Sender);
                 XRootEntity me = XEntityController.Entity;
                 XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
@@ -26,12 +23,7 @@ namespace Game.Tests
                 // the view 90 degrees (0.06 a pixel at the default sensitivity), and the rifle fires
                 // at the dummy in the crosshair.
                 Assert.True(game.Run(() => Object.FindObjectOfType<XInputNormal>().enabled));
-                foreach (int to in new[] { 1250, 1250, 800 })
-                {
-                    game.Do("XInputNormal.Begin 0 600,360,0");
-                    game.Do("XInputNormal.Drag 0 " + to + ",360,0");
-                    game.Do("XInputNormal.End 0 " + to + ",360,0");
-                }
+                game.Turn(1250, 1250, 800);
                 Assert.True(game.Run(() => XUIIngameController.FindTarget == dummy.gameObject));
                 Assert.True(game.Run(() => XEntityManager.Instance.recordList[me.index].Damage > 0));
                 // It fires its magazine empty and reloads it by itself.
@@ -57,10 +49,7 @@ namespace Game.Tests
         {
             using (var game = new GameSession())
             {
-                game.ToLoginScreen();
-                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
-                game.Do("XUILogin.OnClickSingleMode");
-                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                game.ToTraining();
                 XRootEntity me = XEntityController.Entity;
                 game.Do("XUIIngameController.debugPopupList=DOUBLE_BARREL");
                 game.Do("XUIIngameController.OnClickSwitchWeapon");
@@ -69,18 +58,9 @@ namespace Game.Tests
                 // A few shells at the dummy to the right, then the view turns away from it.
                 int Bullets() => int.Parse(game.Screen().Split('\n').Single(l => l.StartsWith("txtBullet: ")).Substring(11));
                 Assert.True(game.Run(() => Object.FindObjectOfType<XInputNormal>().enabled));
-                void Turn(params int[] drags)
-                {
-                    foreach (int to in drags)
-                    {
-                        game.Do("XInputNormal.Begin 0 600,360,0");
-                        game.Do("XInputNormal.Drag 0 " + to + ",360,0");
-                        game.Do("XInputNormal.End 0 " + to + ",360,0");
-                    }
-                }
-                Turn(1250, 1250, 800);
+                game.Turn(1250, 1250, 800);
                 Assert.True(game.Run(() => Bullets() < 27));
-                Turn(0, 0, 400);
+                game.Turn(0, 0, 400);
                 game.Frames(30);
                 int left = Bullets();
                 game.Do("XUIIngameController.OnClickReload");
@@ -95,10 +75,7 @@ namespace Game.Tests
         {
             using (var game = new GameSession())
             {
-                game.ToLoginScreen();
-                game.Do("XUILogin.mapSelectPopupList=GOMBAK_TRAINNING");
-                game.Do("XUILogin.OnClickSingleMode");
-                Assert.True(game.Run(() => XEntityManager.Instance.loadEntityComplete && XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) != null));
+                game.ToTraining();
                 XRootEntity me = XEntityController.Entity;
                 XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
                 // The slow grenade from its button: held once the offline sender answers the
