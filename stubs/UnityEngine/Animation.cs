@@ -190,7 +190,8 @@ namespace UnityEngine
             Play(StringToHash(stateName), layer, normalizedTime);
         }
 
-        // Keeps the state played on the layer (layer -1 means the first) until the parameters enter another.
+        // Plays the state on the layer (layer -1 means the first) until the animator's next update,
+        // which plays the state the parameters enter.
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
             int l = layer < 0 ? 0 : layer;

@@ -2,8 +2,8 @@
 // FrameLoop itself is the stand-in's own addition (Unity has no such class): the start program and the
 // tests call FrameLoop.Step(deltaTime) to run one frame and FrameLoop.Reset() to forget all state.
 // A frame runs: pending scene loads, Start, FixedUpdate, the triggers (Physics), Update, Invoke,
-// coroutines, the animators, LateUpdate, WaitForEndOfFrame coroutines, then the objects destroyed during the frame
-// are removed.
+// coroutines, the animators, LateUpdate, WaitForEndOfFrame coroutines, then the objects destroyed
+// during the frame are removed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
