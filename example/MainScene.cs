@@ -422,10 +422,18 @@ public static class MainScene
 		zone.center = new Vector3(0f, 1.5f, 0f);
 		group.occupation.rangeObject.AddComponent<Animator>();
 		stage.SetActive(true);
+		// The stage's floor, on the wall layer, where a thrown gear's arc lands (jobs 9 and 10).
+		GameObject floor = Child(stage, "Floor");
+		floor.layer = GameDesignDataExtend.GetLayer(eLayer.wall);
+		BoxCollider ground = floor.AddComponent<BoxCollider>();
+		ground.size = new Vector3(200f, 1f, 200f);
+		ground.center = new Vector3(0f, -0.5f, 0f);
 		// The action list, made once the tables are loaded: an action property for each active
-		// action of the ACTION table, by its code (jobs 9 and 10). A thrown gear is held until let
-		// go (its cast waits for the host's answer), a grenade in the third-person view whose arc
-		// the throw sends.
+		// action of the ACTION table, by its code (jobs 9 and 10). An instant gear's event runs its
+		// commands where the caster stands. A thrown gear is held until let go (its cast waits for
+		// the host's answer), a grenade in the third-person view, thrown from hand height, whose
+		// arc the throw sends; the thrown object flies it and, its time after landing, runs the
+		// commands there.
 		GameObject actions = Resources.Load<GameObject>("data/action/XActionData");
 		if (actions.GetComponentInChildren<XActionProperty>(true) == null)
 		{
@@ -433,12 +441,22 @@ public static class MainScene
 			{
 				XActionProperty property = Child(actions, action.CODE.ToString()).AddComponent<XActionProperty>();
 				property.m_actionCode = action.CODE;
+				if (action.GEAR_USE_TYPE == TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE)
+					property.m_vEvent.Add(new EventKey { prefab = Interaction(action.CODE) });
 				if (action.GEAR_USE_TYPE != TypeDefine.DEFINE_GEAR_USE_TYPE.THROW)
 					continue;
 				property.m_useHoldAnimation = true;
 				property.m_weapon3RD = Resources.Load<GameObject>(action.CODE + "_3RD");
 				property.m_weapon3RD.AddComponent<XWeapon>().camView = eCamera_View.eCAMERA_3rd;
-				property.m_weapon3RD.AddComponent<XGrenade>();
+				XGrenade grenade = property.m_weapon3RD.AddComponent<XGrenade>();
+				grenade.throwPosition = new Vector3(0.2f, 1.5f, 0.3f);
+				grenade.throwForce = 8f;
+				NcTrackingPath thrown = Resources.Load<GameObject>(action.CODE + "_THROWN").AddComponent<NcTrackingPath>();
+				thrown.throwCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+				thrown.hitWallSound = new AudioClip[0];
+				thrown.bounceFlash = new GameObject[0];
+				thrown.destroyObject = Interaction(action.CODE);
+				grenade.throwObject = thrown.gameObject;
 			}
 		}
 		// The pictures (cards, icons) that the battle's screens take from the action data's pool
@@ -469,6 +487,17 @@ public static class MainScene
 		ai.AnyTimeState = new XEntityAiValues.AI_STATE { Index = XEntityAiValues.ANY_TIME_INDEX, Name = "Any time" };
 		ai.AI_ZOOM_DELAY = zoomDelay;
 		return ai;
+	}
+
+	// An action's commands (COMMAND table) run where the effect stands: one for each of the
+	// action's command ids, the effect back to the pool once they have run.
+	static GameObject Interaction(TypeDefine.ACTION_CODE action)
+	{
+		NcInteraction interaction = Resources.Load<GameObject>(action + "_INTERACTION").AddComponent<NcInteraction>();
+		interaction.commandList = XTableManager.TableCommand.List.Where(c => c.ACTION == action).Select(c => c.ID).Distinct()
+			.Select(id => new XCMDValue { commandID = id }).ToArray();
+		interaction.destroyObjectAtEnd = true;
+		return interaction.gameObject;
 	}
 
 	// Where the game's loader (XUpdateManager, local pack files) finds a RESOURCE row's asset.

@@ -71,35 +71,32 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TrainingMode_OfflineSlowBuff_HoldsOnTheDummyForItsHoldingTimeThenEnds()
+        public void TrainingMode_ThrownSlowGrenade_SlowsTheDummyForItsHoldingTimeThenEnds()
         {
             using (var game = new GameSession())
             {
                 game.ToTraining();
                 XRootEntity me = XEntityController.Entity;
                 XRootEntity dummy = XEntityManager.Instance._entityList.Single(e => e != me);
-                // The slow grenade from its button: held once the offline sender answers the
-                // cast, thrown when let go. Its landing effect is not in the data, so the buff it
-                // would give is handed in below.
+                // The slow grenade from its button, facing the dummy: held once the offline sender
+                // answers the cast, thrown when let go; it lands a few metres ahead and its blast
+                // runs the action's command on the enemies in its range, which the offline sender
+                // turns into the buff.
                 Assert.True(game.Run(() => XInputManager.Instance.inputMode == eInput_Mode.Normal));
+                Assert.True(game.Run(() => Object.FindObjectOfType<XInputNormal>().enabled));
+                game.Turn(1250, 1250, 800);
                 game.Do("XUIIngameController.OnPressGear02");
                 XGrenade grenade = me.gearSocket.Single().GetComponent<XGrenade>();
                 Assert.True(me.isHoldAction);
                 game.Do("XInputManager.CheckGearBtnRelease 0");
                 Assert.True(grenade.startAction);
                 Assert.False(me.castingAction.IsCasting);
-                var targets = new CommandTargetInfo(new Vector3D(0, 0, 0), new Vector3D(0, 0, 0), new List<CommandTarget>
-                {
-                    new CommandTarget(DAMAGE_TYPE.SHOT_BODY, new ObjectInfo(OBJECT_TYPE.ACTOR, dummy.index), dummy.transform.position.ToVector3D(), new Vector3D(0, 0, 0), 0),
-                });
-
-                ((BSM_Net_Sender_OffLine)BSM_NetClient.Instance.Sender).Send_Buff(BUFF_CODE.SPEED_CONTROL_01, ITEM_CODE.SLOW_GRENADE, 1,
-                    new ObjectInfo(OBJECT_TYPE.ACTOR, me.index), targets, ACTION_TYPE.ACTIVE);
-
-                Assert.Single(dummy.BuffInterValueList);
+                Assert.True(game.Run(() => dummy.BuffInterValueList.Count > 0, 10));
+                Assert.All(dummy.BuffInterValueList, buff => Assert.True(buff.buffTable.CODE == BUFF_CODE.SPEED_CONTROL_01));
+                Assert.Empty(me.BuffInterValueList);
                 game.Frames(60);
-                Assert.Single(dummy.BuffInterValueList);
-                Assert.True(game.Run(() => dummy.BuffInterValueList.Count == 0, 3));
+                Assert.NotEmpty(dummy.BuffInterValueList);
+                Assert.True(game.Run(() => dummy.BuffInterValueList.Count == 0, 6));
             }
         }
 
