@@ -822,12 +822,80 @@ namespace Server
             });
         }
 
+        /// <summary>
+        /// An executed command goes to the whole room; in a playing battle its COMMAND row acts on
+        /// the targets the client picked: a grenade hits each living actor as a shot does with the
+        /// row's damage (half for a half hit), a buff command spawns its buffs on them, executes
+        /// them with the BUFF row's values (a heal sets the new HP) and despawns them after the
+        /// buff's holding time. The gear's item code is the ITEM row's with the command's action.
+        /// </summary>
         [Handler(30110)]
         static void ExecuteCommand(ServerSession session, PKT_C_HS_EXECUTE_COMMAND req)
         {
             HostRoom room = RoomOf(session);
-            if (room != null)
-                SendCommand(room, req.m_objectInfo, req.m_actionId, req.m_actionCode, ITEM_CODE.NONE, req.m_commandId, req.m_pos, req.m_rot, req.m_targetInfo, req.m_level);
+            if (room == null)
+                return;
+            SendCommand(room, req.m_objectInfo, req.m_actionId, req.m_actionCode, ITEM_CODE.NONE, req.m_commandId, req.m_pos, req.m_rot, req.m_targetInfo, req.m_level);
+            if (room.Info.m_roomState != ROOM_STATE.PLAYING)
+                return;
+            COMMAND_Table.Row command = Tables.Command.Get(req.m_actionCode, req.m_commandId, Math.Max((short)1, req.m_level)) ?? Tables.Command.Get(req.m_actionCode, req.m_commandId, 1);
+            if (command == null || req.m_targetInfo.m_targetList == null)
+                return;
+            ITEM_Table.Row gear = Tables.Item.List.Find(r => r.ACTION == req.m_actionCode);
+            ITEM_CODE item = gear != null ? gear.CODE : ITEM_CODE.NONE;
+            HostActor caster = req.m_objectInfo.m_type == OBJECT_TYPE.ACTOR ? room.Actor(req.m_objectInfo.m_id) : null;
+            List<CommandTarget> targets = req.m_targetInfo.m_targetList;
+            if (command.TYPE == DEFINE_COMMAND_TYPE.DMG_GRENADE)
+            {
+                foreach (CommandTarget each in targets)
+                {
+                    HostActor target = each.m_target.m_type == OBJECT_TYPE.ACTOR ? room.Actor(each.m_target.m_id) : null;
+                    if (target == null || target.Info.m_currentHp <= 0)
+                        continue;
+                    int damage = each.m_damageType == DAMAGE_TYPE.GRENADE_HALF ? command.EFFECT_VALUE / 2 : command.EFFECT_VALUE;
+                    Hit(session, room, caster, req.m_objectInfo, target, item, (short)damage, each.m_damageType, HIT_TYPE.NONE);
+                }
+            }
+            else if (command.TYPE == DEFINE_COMMAND_TYPE.BUFF)
+            {
+                foreach (BUFF_CODE code in new[] { command.BUFF_ID_1, command.BUFF_ID_2, command.BUFF_ID_3 })
+                {
+                    if (code != BUFF_CODE.NONE && code != BUFF_CODE.ENUM_MAX)
+                        CommandBuff(session.Host, room, code, item, req.m_objectInfo, req.m_targetInfo, req.m_level);
+                }
+            }
+        }
+
+        static void CommandBuff(ServerHost host, HostRoom room, BUFF_CODE code, ITEM_CODE item, ObjectInfo caster, CommandTargetInfo targets, short level)
+        {
+            BUFF_Table.Row buff = Tables.Buff.Get(code, Math.Max((short)1, level)) ?? Tables.Buff.Get(code, 1);
+            if (buff == null)
+                return;
+            List<BuffTarget> buffTargets = targets.m_targetList.ConvertAll(t => new BuffTarget(room.NextId++, t.m_target, t.m_targetPos, t.m_targetRot));
+            Send(room, ELRATIA_Protocol.HS_C_SPAWN_BUFF, new PKT_HS_C_SPAWN_BUFF
+            {
+                m_buffCode = code, m_itemCode = item, m_caster = caster, m_effecPos = targets.m_effectPos,
+                m_effectRot = targets.m_effectRot, m_targetList = buffTargets, m_level = level, m_actionType = ACTION_TYPE.ACTIVE,
+            });
+            foreach (BuffTarget each in buffTargets)
+            {
+                HostActor target = each.m_target.m_type == OBJECT_TYPE.ACTOR ? room.Actor(each.m_target.m_id) : null;
+                // A heal brings no dead actor back (its respawn waits for 0 HP).
+                if (target == null || (buff.TYPE == DEFINE_BUFF_TYPE.HEAL && target.Info.m_currentHp <= 0))
+                    continue;
+                int value1 = buff.EFFECT_VALUE_01;
+                if (buff.TYPE == DEFINE_BUFF_TYPE.HEAL)
+                    value1 = target.Info.m_currentHp = (short)Math.Min(target.Info.m_maxHp, target.Info.m_currentHp + buff.EFFECT_VALUE_02);
+                Send(room, ELRATIA_Protocol.HS_C_EXECUTE_BUFF, new PKT_HS_C_EXECUTE_BUFF { m_buffId = each.m_buffId, m_target = each.m_target, m_buffValue1 = value1, m_buffValue2 = buff.EFFECT_VALUE_02, m_level = level });
+                if (buff.HOLDING_TIME <= 0)
+                    continue;
+                BuffTarget ended = each;
+                host.Schedule(buff.HOLDING_TIME, () =>
+                {
+                    if (!room.Finished)
+                        Send(room, ELRATIA_Protocol.HS_C_DESPAWN_BUFF, new PKT_HS_C_DESPAWN_BUFF { m_buffId = ended.m_buffId, m_target = ended.m_target, m_level = level, m_actionType = ACTION_TYPE.ACTIVE });
+                });
+            }
         }
 
         static void SendCommand(HostRoom room, ObjectInfo caster, ushort actionId, ACTION_CODE action, ITEM_CODE item, ushort command, Vector3D pos, Vector3D rot, CommandTargetInfo targets, short level)

@@ -30,6 +30,8 @@ namespace Server
         public static GAMEMODEVALUE_Table GameModeValue { get; private set; }
         public static SEASONGRADE_Table SeasonGrade { get; private set; }
         public static MAP_OBJECT_Table MapObject { get; private set; }
+        public static COMMAND_Table Command { get; private set; }
+        public static BUFF_Table Buff { get; private set; }
 
         public static void Load()
         {
@@ -58,6 +60,8 @@ namespace Server
                 GameModeValue = Read<GAMEMODEVALUE_Table>("GAMEMODEVALUE");
                 SeasonGrade = Read<SEASONGRADE_Table>("SEASONGRADE");
                 MapObject = Read<MAP_OBJECT_Table>("MAP_OBJECT");
+                Command = Read<COMMAND_Table>("COMMAND");
+                Buff = Read<BUFF_Table>("BUFF");
                 ms_loaded = true;
             }
         }
