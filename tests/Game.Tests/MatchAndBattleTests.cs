@@ -219,6 +219,59 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OnlineBattle_Gears_TheFragHurtsTheAi_TheSlowGrenadeSlowsIt_TheBioticWaveHealsTheCaster()
+        {
+            using (var game = GameSession.LoggedIn("Thrower"))
+            {
+                ToBattle(game);
+                Assert.True(game.Run(() => BSM_NetClient.Instance.roomState == ROOM_STATE.PLAYING));
+                // The preset taken in the battle brings its gears: the frag and the slow grenade.
+                game.Do("XUIIngameController.OnClickSwitchPreset 1");
+                game.Do("XUIIngameController.OnClickSendSwitchPreset");
+                Assert.True(game.Run(() => XEntityController.Entity.equipAction[0] != null));
+                XRootEntity me = XEntityController.Entity;
+                XRootEntity ai = XEntityManager.Instance._entityList.Find(e => e.TeamType != me.TeamType);
+                // Once the AI has hurt the player it is handed to its own actor, which no client
+                // runs, and stands 6 m ahead, 15 degrees right of the crosshair: where a grenade
+                // lands, out of the weapon's fire.
+                Assert.True(game.Run(() => me.status.HP < me.status.MAXHP));
+                BSM_NetClient.Instance.Sender.Send_Change_Ai_Host(ai.index);
+                Assert.True(game.Run(() => !BSM_NetClient.Instance.IsHost && me.actionCoolTime[0] <= 0 && me.actionCoolTime[1] <= 0));
+                UnityEngine.Vector3 ahead = me.cam_1st_cachedTrans.forward;
+                ahead.y = 0f;
+                ai.FixTransform(me.transform.position + UnityEngine.Quaternion.Euler(0f, 15f, 0f) * ahead.normalized * 6f);
+
+                // The frag, held from its button when the host answers the cast and thrown when let
+                // go, cools down; its blast, a few seconds after it lands, takes the command's
+                // damage from the AI within its full-damage radius.
+                float aiHp = ai.status.HP;
+                game.Do("XUIIngameController.OnPressGear01");
+                Assert.True(game.Run(() => me.isHoldAction));
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => me.actionCoolTime[0] > 0));
+                Assert.True(game.Run(() => ai.status.HP < aiHp));
+                Assert.Equal(aiHp - 500, ai.status.HP);
+                // The slow grenade's blast slows the AI for the buff's holding time.
+                game.Do("XUIIngameController.OnPressGear02");
+                Assert.True(game.Run(() => me.isHoldAction));
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => ai.BuffInterValueList.Count > 0));
+                Assert.All(ai.BuffInterValueList, buff => Assert.True(buff.buffTable.CODE == BUFF_CODE.SPEED_CONTROL_01));
+                Assert.True(game.Run(() => ai.BuffInterValueList.Count == 0));
+
+                // The biotic wave (the development gear list's pick) heals the hurt caster where he
+                // stands.
+                game.Do("XUIIngameController.debugGearPopupList01=BIOTIC_WAVE");
+                Assert.True(game.Run(() => me.gearTables[0].CODE == ITEM_CODE.BIOTIC_WAVE && me.actionCoolTime[0] <= 0));
+                float hp = me.status.HP;
+                game.Do("XUIIngameController.OnPressGear01");
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => me.status.HP > hp));
+                Assert.Equal(Math.Min(me.status.MAXHP, hp + 400), me.status.HP);
+            }
+        }
+
+        [Fact]
         public void WatchGame_ViewServerInfoThenHostLoginAsViewer_ShowsTheWatchedBattle()
         {
             using (var game = GameSession.LoggedIn("Viewer"))
@@ -335,7 +388,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OnlineBattle_WithATeammate_MovesAndMotionsReachItItsShotsHurtTheEnemyAndAGearCasts()
+        public void OnlineBattle_WithATeammate_MovesAndMotionsReachItItsShotsHurtTheEnemy()
         {
             using (var game = GameSession.LoggedIn("Near"))
             using (var other = new OtherPlayer(game, "Far"))
@@ -374,18 +427,6 @@ namespace Game.Tests
                 var hit = new List<PickObject> { new PickObject(new ObjectInfo(OBJECT_TYPE.ACTOR, enemy.index), DAMAGE_TYPE.SHOT_BODY, 1, new Vector3D(), new Vector3D(), HIT_TYPE.NONE) };
                 other.Send(new RenleVex.SND_C_HS_SHOT(new ObjectInfo(OBJECT_TYPE.ACTOR, otherActor), ITEM_CODE.M4A1, 1, new Vector3D(), new Vector3D(), hit));
                 Assert.True(other.Run(() => enemy.status.HP < enemy.status.MAXHP));
-
-                // The preset taken in the battle brings its gears: the first, once its first
-                // cooldown is over, is held from its button when the host answers the cast, thrown
-                // when let go, and cools down again.
-                game.Do("XUIIngameController.OnClickSwitchPreset 1");
-                game.Do("XUIIngameController.OnClickSendSwitchPreset");
-                Assert.True(game.Run(() => XEntityController.Entity.equipAction[0] != null && XEntityController.Entity.actionCoolTime[0] <= 0));
-                mine = XEntityController.Entity;
-                game.Do("XUIIngameController.OnPressGear01");
-                Assert.True(game.Run(() => mine.isHoldAction));
-                game.Do("XInputManager.CheckGearBtnRelease 0");
-                Assert.True(game.Run(() => mine.actionCoolTime[0] > 0));
 
                 // Back from a dropped connection, the running battle's scores stand on their sides:
                 // the enemy's on the enemy's.
