@@ -430,14 +430,15 @@ public class BSM_Net_Sender_OffLine : BSM_Net_Sender
             EFFECT_VALUE_01 = info.EFFECT_VALUE_01;
             EFFECT_VALUE_02 = info.EFFECT_VALUE_02;
 
-            // HEAL buffs are delivered as a resurrect packet that restores EFFECT_VALUE_02 after a
-            // 500 delay. They are not added to buffList, so they never get a despawn.
+            // HEAL buffs are delivered as a resurrect packet whose HP is the target's HP plus
+            // EFFECT_VALUE_02, capped at its MAXHP, after a 500 delay. They are not added to
+            // buffList, so they never get a despawn.
             if (info.TYPE == DEFINE_BUFF_TYPE.HEAL)
             {
                 Vector3D targetPos = entity.transform.position.ToVector3D();
                 Vector3D targetRot = entity.transform.rotation.eulerAngles.ToVector3D();
                 short maxHp = (short)entity.status.MAXHP;
-                short healValue = (short)info.EFFECT_VALUE_02;
+                short healValue = (short)Mathf.Min(entity.status.HP + info.EFFECT_VALUE_02, entity.status.MAXHP);
                 short extHp = (short)entity.status.ExtHP;
                 short zeroValue = 0;
                 ushort delay = 500;

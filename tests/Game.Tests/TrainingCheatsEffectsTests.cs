@@ -71,7 +71,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TrainingMode_ThrownSlowGrenade_SlowsTheDummyForItsHoldingTimeThenEnds()
+        public void TrainingMode_ThrownSlowGrenade_SlowsTheDummyForItsHoldingTime_TheBioticWaveHealsTheHurtCaster()
         {
             using (var game = new GameSession())
             {
@@ -97,6 +97,16 @@ namespace Game.Tests
                 game.Frames(60);
                 Assert.NotEmpty(dummy.BuffInterValueList);
                 Assert.True(game.Run(() => dummy.BuffInterValueList.Count == 0, 6));
+
+                // The biotic wave (the development gear list's pick) heals the hurt caster by the
+                // buff's 400.
+                game.Do("XUIIngameController.debugGearPopupList01=BIOTIC_WAVE");
+                Assert.True(game.Run(() => me.gearTables[0].CODE == ITEM_CODE.BIOTIC_WAVE && me.actionCoolTime[0] <= 0));
+                float hp = me.status.HP = me.status.MAXHP - 600;
+                game.Do("XUIIngameController.OnPressGear01");
+                game.Do("XInputManager.CheckGearBtnRelease 0");
+                Assert.True(game.Run(() => me.status.HP != hp));
+                Assert.Equal(hp + 400, me.status.HP);
             }
         }
 
