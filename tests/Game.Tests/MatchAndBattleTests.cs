@@ -235,8 +235,11 @@ namespace Game.Tests
                 // runs, and stands 6 m ahead, 15 degrees right of the crosshair: where a grenade
                 // lands, out of the weapon's fire.
                 Assert.True(game.Run(() => me.status.HP < me.status.MAXHP));
+                // Until the server answers, only the connection is read, so the AI, still run by
+                // this client, does not play on for as long as the answer takes.
                 BSM_NetClient.Instance.Sender.Send_Change_Ai_Host(ai.index);
-                Assert.True(game.Run(() => !BSM_NetClient.Instance.IsHost && me.actionCoolTime[0] <= 0 && me.actionCoolTime[1] <= 0));
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { Net.CAG_Session.ProcessEvent(); return !BSM_NetClient.Instance.IsHost; }, 30000));
+                Assert.True(game.Run(() => me.actionCoolTime[0] <= 0 && me.actionCoolTime[1] <= 0));
                 UnityEngine.Vector3 ahead = me.cam_1st_cachedTrans.forward;
                 ahead.y = 0f;
                 ai.FixTransform(me.transform.position + UnityEngine.Quaternion.Euler(0f, 15f, 0f) * ahead.normalized * 6f);
