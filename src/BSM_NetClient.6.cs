@@ -286,7 +286,8 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         {
             // ELO change is added only to the profile of the current season. ProfileInfo is
             // copied, changed and stored back into the list.
-            if (pkt.m_result.m_gameReward.m_applyEloScore != 0 && XEntityManager.Instance.myGetProfile.m_profileList != null)
+            if (pkt.m_playerID == XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID
+                && pkt.m_result.m_gameReward.m_applyEloScore != 0 && XEntityManager.Instance.myGetProfile.m_profileList != null)
             {
                 for (int _ii = 0; _ii < XEntityManager.Instance.myGetProfile.m_profileList.Count; _ii++)
                 {
@@ -309,7 +310,8 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             // with the other fields unchanged.
             for (int ii = 0; ii < XUILobby.rewardBoxList.Count; ii++)
             {
-                if (XUILobby.rewardBoxList[ii].m_slotIndex == BOX_SLOT.MEDAL_SLOT)
+                if (XUILobby.rewardBoxList[ii].m_slotIndex == BOX_SLOT.MEDAL_SLOT
+                    && pkt.m_playerID == XEntityManager.Instance.myInfo.m_accountData.m_summaryInfo.m_playerID)
                 {
                     XUILobby.rewardBoxList[ii] = new RewardBoxInfo(
                         XUILobby.rewardBoxList[ii].m_code,
