@@ -28,9 +28,8 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
         {
             // Remaining game time is the mode's limit minus the time elapsed since the replay
             // entered its playing state. For example, a limit of 600 with `time` 130 and playing
-            // time 10 gives 480. If `time` runs past the limit, the difference goes negative and
-            // the cast to uint wraps it.
-            pktStartBattle.m_gameLeftTimeInSec = (uint)(metaInfo.TIME_LIMIT - (time - replayStatePlayingTime));
+            // time 10 gives 480. If `time` runs past the limit, the remaining time is clamped to 0.
+            pktStartBattle.m_gameLeftTimeInSec = (uint)Mathf.Max(0f, metaInfo.TIME_LIMIT - (time - replayStatePlayingTime));
         }
         pktStartBattle.m_HideTime = 0;
         // Three score slots are kept: index 1 holds the red team score and index 2 the blue team
