@@ -43,7 +43,7 @@ public class DistortEffect : MonoBehaviour
 
     private void OnEnable()
     {
-        if (!shader.isSupported)
+        if (shader == null || !shader.isSupported)
         {
             this.enabled = false;
             return;
