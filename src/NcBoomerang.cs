@@ -16,6 +16,7 @@
       private Transform m_cachedTransform;
 
       private float m_TargetDist;               //타겟과의 거리
+      private float m_CurTraceAngleSpeed;       //현재 방향 전환 속도
       private bool  bReturn;                    //이펙트 이벤트 상황
       private Vector3 targetPos;                //타겟팅한 위치
       private Vector3 returnPos;                //돌아올 위치
@@ -41,6 +42,7 @@
           }
 
           // Ground-targeted skills never follow an entity and use TargetPosition instead.
+          m_TargetTrans = null;
           if (!m_updateValue.isGround && m_updateValue.targetEntity != null)
           {
               m_TargetTrans = m_updateValue.targetEntity.transform;
@@ -50,6 +52,7 @@
 
           m_TargetDist         = 0.25f;
           bReturn              = false;
+          m_CurTraceAngleSpeed = m_TraceAngleSpeed;
 
           // Both points are fixed at start, so the forward target lies m_ForwardDistance ahead of
           // where the effect spawned.
@@ -111,8 +114,8 @@
 
               if (m_TraceAngleSpeed > 0)
               {
-                  m_TraceAngleSpeed += m_TraceAngleAccel * Time.deltaTime;
-                  m_cachedTransform.rotation = Quaternion.RotateTowards(m_cachedTransform.rotation, rot, m_TraceAngleSpeed * Time.deltaTime);
+                  m_CurTraceAngleSpeed += m_TraceAngleAccel * Time.deltaTime;
+                  m_cachedTransform.rotation = Quaternion.RotateTowards(m_cachedTransform.rotation, rot, m_CurTraceAngleSpeed * Time.deltaTime);
               }
               else
               {
