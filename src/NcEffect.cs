@@ -163,6 +163,7 @@ public class NcEffect : NcEffectBehaviour
 		if( lifeTime <= 0f )
 		{
 			DestroyEffect();
+			lifeTime = Mathf.Infinity;
 		}
 	}
 		
