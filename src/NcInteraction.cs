@@ -87,6 +87,7 @@ public class NcInteraction : NcEffectBehaviour
 
 		interValueList.Clear();
 		isProcess = false;
+		occurInteraction = false;
 	}
 	
 	void Update ()
@@ -519,6 +520,7 @@ public class NcInteraction : NcEffectBehaviour
 				}
 				Vector3 backHitCumPos = target.transform.position + backHitPos * buffTable.EFFECT_VALUE_01 * 0.01f;
 				RaycastHit backHitRayCast;
+				float backHitPush = target.radius;
 				int mask2 = GameDesignDataExtend.GetLayerMask(eLayer.wall);
 				if (Physics.Raycast(target.transform.position + Vector3.up, backHitPos, out backHitRayCast
 					, buffTable.EFFECT_VALUE_01 * 0.01f, mask2))
@@ -526,11 +528,12 @@ public class NcInteraction : NcEffectBehaviour
 					if (Physics.Raycast(backHitRayCast.point, Vector3.down, out backHitRayCast, 2.0f, mask2))
 					{
 						backHitCumPos = backHitRayCast.point;
+						backHitPush = -target.radius;
 					}
 				}
 				// Raises and pushes the result out by the target radius, so the target ends clear
 				// of the floor and the wall.
-				backHitCumPos += Vector3.up * target.radius + backHitPos * target.radius;
+				backHitCumPos += Vector3.up * target.radius + backHitPos * backHitPush;
 				pos = GameDesignDataExtend.ToVector3D(backHitCumPos);
 				rot = GameDesignDataExtend.ToVector3D(target.transform.rotation.eulerAngles);
 				break;
