@@ -13,7 +13,7 @@ public class NcMaterialColorTween : MonoBehaviour
 	Material targetMaterial;
 
 	/// <summary>
-	/// Both Awake and OnEnable turn the object off again, so enabling it only resets the timer.
+	/// Awake turns the object off; enabling it again resets the timer and takes the renderer's material.
 	/// </summary>
 	void Awake()
 	{
@@ -23,7 +23,8 @@ public class NcMaterialColorTween : MonoBehaviour
 	void OnEnable()
 	{
 		elaspedTime = 0f;
-		gameObject.SetActive(false);
+		if (TargetRenderer != null)
+			targetMaterial = TargetRenderer.material;
 	}
 
 	void Update()
