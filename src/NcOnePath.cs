@@ -61,6 +61,7 @@ public class NcOnePath : NcEffectBehaviour
 		// The curve is sampled over the time taken to cover the distance. Example: 200 / speed 10
 		// gives 20 s.
 		totTime = m_Distance/m_Speed;
+		dtCurve = 0f;
 
 	}
 	
