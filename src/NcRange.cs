@@ -46,7 +46,7 @@ public class NcRange : NcEffectBehaviour
 		// pooled objects.
 		DestroyEffect();
 
-		if(m_updateValue == null || m_updateValue.actionTable == null)
+		if(m_updateValue == null || m_updateValue.actionTable == null || m_updateValue.casterEntity == null)
 		{
 			return;
 		}
