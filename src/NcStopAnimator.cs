@@ -14,6 +14,8 @@ public class NcStopAnimator : NcEffectAniBehaviour
 		base.Start();
 
 		XValue		updateValue = this.m_updateValue;
+		if (updateValue == null || (this.m_targetType == eEFFECT_STARTPOINT_TYPE.CASTER ? updateValue.casterEntity == null : updateValue.targetEntity == null))
+			return;
 		GameObject	gobj = (this.m_targetType == eEFFECT_STARTPOINT_TYPE.CASTER ? updateValue.casterEntity.gameObject : updateValue.targetEntity.gameObject);
 
 		this.m_animator = gobj.GetComponentInChildren<Animator>();
