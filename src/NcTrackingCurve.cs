@@ -57,6 +57,7 @@ public class NcTrackingCurve : NcEffectBehaviour
 		}
 
 		// Ground-targeted actions ignore the target entity and fly to the fixed TargetPosition.
+		m_TargetTrans = null;
 		if (!m_updateValue.isGround && m_updateValue.targetEntity != null)
 		{
 			m_TargetTrans = m_updateValue.targetEntity.transform;
@@ -66,6 +67,7 @@ public class NcTrackingCurve : NcEffectBehaviour
 		m_TargetPos = m_TargetTrans != null ? m_TargetTrans.position : m_updateValue.TargetPosition;
 		
 		m_NowTime = 0.0f;
+		dtCurve = 0.0f;
 
 		m_TargetDist = (m_DestroyDistance * m_DestroyDistance);
 
