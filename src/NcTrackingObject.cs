@@ -21,6 +21,7 @@ public class NcTrackingObject : NcEffectBehaviour
 	Transform	m_TargetTrans = null;
 	float		m_TargetDist;
 	float		m_NowTime = 0.0f;
+	float		m_NowAngleSpeed;
 	Vector3		m_TargetPos;
 
 	/// <summary>
@@ -42,6 +43,7 @@ public class NcTrackingObject : NcEffectBehaviour
 			return;
 		}
 
+		m_TargetTrans = null;
 		if (!m_updateValue.isGround && m_updateValue.targetEntity != null)
 		{
 			m_TargetTrans = m_updateValue.targetEntity.transform;
@@ -51,6 +53,7 @@ public class NcTrackingObject : NcEffectBehaviour
 		m_TargetPos = m_TargetTrans != null ? m_TargetTrans.position : m_updateValue.TargetPosition;
 
 		m_NowTime = 0.0f;
+		m_NowAngleSpeed = m_TraceAngleSpeed;
 
 		m_TargetDist = (m_DestroyDistance * m_DestroyDistance);
 	}
@@ -87,8 +90,8 @@ public class NcTrackingObject : NcEffectBehaviour
 			// LookRotation
 			Quaternion targetRot = Quaternion.LookRotation(TargetPos - transform.position);
 			// Turning speed grows while flying, e.g. 360 + 360 × 0.5 s = 540 deg/s.
-			m_TraceAngleSpeed += m_TraceAngleAccel * Time.deltaTime;
-			transform.rotation = Quaternion.RotateTowards(transform.rotation, targetRot, m_TraceAngleSpeed * Time.deltaTime);
+			m_NowAngleSpeed += m_TraceAngleAccel * Time.deltaTime;
+			transform.rotation = Quaternion.RotateTowards(transform.rotation, targetRot, m_NowAngleSpeed * Time.deltaTime);
 			if (transform.rotation != targetRot)
 			{
 				// While still turning, it moves along its current forward instead of straight at
