@@ -45,7 +45,7 @@ namespace TalnoLia
         {
             var byteList = new List<byte>();
 
-            foreach (var chr in input)
+            foreach (var chr in input ?? string.Empty)
             {
                 byte bte = (byte)((chr) & (byte)0xFF);
                 byteList.Add(bte);
