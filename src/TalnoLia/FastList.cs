@@ -164,7 +164,7 @@ namespace TalnoLia
         {
             for (int i = 0; i < m_count; i++)
             {
-                if (m_array[i].Equals(item))
+                if (EqualityComparer<T>.Default.Equals(m_array[i], item))
                 {
                     return true;
                 }
@@ -187,7 +187,7 @@ namespace TalnoLia
 
         public void Insert(int index, T item)
         {
-            if (index < 0 || index >= m_count)
+            if (index < 0 || index > m_count)
             {
                 throw new ArgumentOutOfRangeException();
             }
@@ -207,7 +207,7 @@ namespace TalnoLia
             for (int i = 0; i < m_count; i++)
             {
                 T cur = m_array[i];
-                if (cur.Equals(item))
+                if (EqualityComparer<T>.Default.Equals(cur, item))
                 {
                     RemoveAt(i);
                     return true;
@@ -349,10 +349,10 @@ namespace TalnoLia
         }
         bool IList.Contains(object value)
         {
-            for (int i = 0; i < m_array.Length; i++)
+            for (int i = 0; i < m_count; i++)
             {
                 var v = m_array[i];
-                if (value == (object)v)
+                if (object.Equals(value, (object)v))
                 {
                     return true;
                 }
