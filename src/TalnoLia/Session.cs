@@ -276,6 +276,10 @@ namespace TalnoLia
                 {
                     asyncObject.Clear();
                     Interlocked.Exchange(ref m_sendSync, 0);
+                    if (Interlocked.CompareExchange(ref m_sendPendingCount, 0, 0) > 0)
+                    {
+                        return PostSend();
+                    }
                     return false;
                 }
 
@@ -358,9 +362,9 @@ namespace TalnoLia
             }
 
             NetHeader header = new NetHeader(recvBuffer.BUFFER, offset);
-            // A declared length over the 2048-byte buffer could never fit, so the stream is
-            // treated as corrupt.
-            if (2048 < header.m_length)
+            // A declared length over the 2048-byte buffer could never fit, and one below the
+            // 4-byte header could never advance, so the stream is treated as corrupt.
+            if (2048 < header.m_length || header.m_length < 4)
             {
                 InternalClose();
                 return false;
@@ -501,11 +505,16 @@ namespace TalnoLia
                 // Releases the sent buffers, clears the in-flight flag, then flushes whatever was
                 // queued during the send.
                 asyncObject.Clear();
+                asyncObject.WorkSocket.EndSend(ar);
                 
                 Interlocked.Exchange(ref m_sendSync, 0);
                 PostSend();
             }
             catch (SocketException ex)
+            {
+                InternalClose();
+            }
+            catch (ObjectDisposedException ex)
             {
                 InternalClose();
             }
