@@ -1,7 +1,7 @@
 namespace TalnoLia
 {
     /// <summary>
-    /// Packs four fields into 64 bits: server type bits 59..63, server ID 49..58, thread ID 40..48,
+    /// Packs four fields into 64 bits: server type bits 59..62, server ID 49..58, thread ID 40..48,
     /// object ID 0..39.
     /// </summary>
     public struct SessionID
@@ -25,6 +25,7 @@ namespace TalnoLia
             SetServerID(id.GetServerID());
             SetThreadID(id.GetThreadID());
             SetObjectID(id.GetObjectID());
+            m_id |= (id.m_id & OBJECTID_MASK);
         }
 
         /// <summary>
