@@ -1014,7 +1014,7 @@ ENUM_MAX
             // Values at or past the end of the name list, and values whose slot is null, print as
             // their number. For example, 300 prints "300", and after Initialize with a gap at 1,
             // the value 1 prints "1".
-            if (ms_nameList.Length <= m_value || (ms_nameList[m_value] == null))
+            if (m_value < 0 || ms_nameList.Length <= m_value || (ms_nameList[m_value] == null))
             {
                 return m_value.ToString();
             }
