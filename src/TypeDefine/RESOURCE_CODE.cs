@@ -2708,9 +2708,9 @@ namespace TypeDefine
       public override string ToString()
       {
           // Values past the end of the name table, negative values and gaps (null slots) fall back
-          // to the decimal text. A negative m_value fails this check because Length is never
-          // negative, so indexing is never reached with it.
-          if(ms_nameList.Length > m_value)
+          // to the decimal text. A negative m_value fails the lower bound of this check, so
+          // indexing is never reached with it.
+          if(m_value >= 0 && ms_nameList.Length > m_value)
           {
               // Gaps in the code range are kept as null slots so that a code's number doubles as
               // its index; for example 5, 6 and 7 are null and print as "5", "6", "7".
