@@ -149,7 +149,7 @@ namespace TypeDefine
         public void SetRoomIndex(short roomIdx)
         {
             // For example, room 5 becomes 5 << 24 = 0x05000000.
-            m_id = (m_id & 0xFFFFFF0000FFFFFF) | ((ulong)roomIdx << ROOMIDX_OFFSET);
+            m_id = (m_id & 0xFFFFFF0000FFFFFF) | ((ulong)(ushort)roomIdx << ROOMIDX_OFFSET);
         }
 
         public void SetObjectId(short objectId)
