@@ -58,14 +58,15 @@ public class X1st : MonoBehaviour
 
     /// <summary>
     /// Called from Start, so parentEntity and its property must already be set by then or no
-    /// handlers are attached. Each call adds the handlers again, so a second call makes them fire
-    /// twice.
+    /// handlers are attached. A repeated call attaches them only once, so OnDestroy removes them.
     /// </summary>
     protected virtual void ResetObject() {
         if (parentEntity == null || parentEntity.property == null) {
             return;
         }
 
+        parentEntity.property.OnShotEnd -= this.OnShotEnd;
+        parentEntity.property.OnReloadEnd -= this.OnReloadEnd;
         parentEntity.property.OnShotEnd += this.OnShotEnd;
         parentEntity.property.OnReloadEnd += this.OnReloadEnd;
         
@@ -79,6 +80,11 @@ public class X1st : MonoBehaviour
 		if (animator != null && animator.runtimeAnimatorController != null)
         {
 			animator.runtimeAnimatorController = null;
+		}
+
+		if (parentEntity != null && parentEntity.property != null) {
+			parentEntity.property.OnShotEnd -= this.OnShotEnd;
+			parentEntity.property.OnReloadEnd -= this.OnReloadEnd;
 		}
 
 		parentEntity = null;
