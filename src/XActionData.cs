@@ -340,10 +340,12 @@ public class XActionData : MonoBehaviour
 			string _code = string.Format("Bullet_{0:D2}_SOUND", i);
 			TypeDefine.RESOURCE_CODE code;
 			// Names with no matching RESOURCE_CODE are skipped; a name that parses is looked up
-			// and loaded without a null check on the table row.
+			// and loaded only when its table row exists.
 			if (TypeDefine.RESOURCE_CODE.TryParse(_code, out code))
 			{
 				_tblRes = XTableManager.TableResource.Get(code);
+				if (_tblRes == null)
+					continue;
 				load_t load = new load_t(gameObject, LoadSound, _tblRes);
 				load.Put("code", _tblRes.CODE);
 				XUpdateManager.Open(load);
