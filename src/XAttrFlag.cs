@@ -94,7 +94,7 @@ public class XAttrFlag : XMapAttribute
                     TypeDefine.OCCUPYING_STATE state = TypeDefine.OCCUPYING_STATE.RED;
                     // The board colour is seen from the local player: own team's flag is blue, the
                     // enemy's is red.
-                    if (BSM_NetClient.Instance.myTeam == OWNER_TEAM)
+                    if (BSM_NetClient.Instance != null && BSM_NetClient.Instance.myTeam == OWNER_TEAM)
                     {
                         // 날 우선으로, 아군은 청군, 적군은 홍군으로 표현
                         state = TypeDefine.OCCUPYING_STATE.BLUE;
@@ -276,7 +276,7 @@ public class XAttrFlag : XMapAttribute
         string str = null;
         // Texts are picked from the local player's side, for example own flag at home reads
         // "DEFEND", the enemy's reads "GRAB".
-        bool isMyTeam = BSM_NetClient.Instance.myTeam == OWNER_TEAM;
+        bool isMyTeam = BSM_NetClient.Instance != null && BSM_NetClient.Instance.myTeam == OWNER_TEAM;
 
         switch (state)
         {
