@@ -172,10 +172,9 @@ public class XConstructObject : XGearWeapon
                 gob.transform.position = transform.position;
                 gob.transform.rotation = transform.rotation;
             }
-            // Reads casterEntity outside the null check above, so the else branch still needs a
-            // caster to reach this point.
-            m_updateValue.OriPosition = m_updateValue.casterEntity.transform.position;
-            m_updateValue.OriRotation = m_updateValue.casterEntity.transform.rotation;
+            // Without a caster, the origin falls back to this object's own transform.
+            m_updateValue.OriPosition = null != m_updateValue.casterEntity ? m_updateValue.casterEntity.transform.position : transform.position;
+            m_updateValue.OriRotation = null != m_updateValue.casterEntity ? m_updateValue.casterEntity.transform.rotation : transform.rotation;
             m_updateValue.TargetPosition = destPosition;
             gob.SendMessage("UpdateValue", m_updateValue, SendMessageOptions.DontRequireReceiver);
             gob.SendMessage("NcStart", SendMessageOptions.DontRequireReceiver);
