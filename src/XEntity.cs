@@ -150,7 +150,7 @@ public class XEntity : XRootEntity
         // index, 5 team, 6 gear rows, 7 nickname, 8 position, 9 rotation, 11 buff list, 12 to 14
         // HP values.
         index = (ushort)_value[0];
-        table = (GameDesignData.ITEM_Table.Row)_value[1];
+        table = (GameDesignData.ITEM_Table.Row)_value[1] ?? XTableManager.GetItemTable(TypeDefine.ITEM_CODE.ADAM, 1);
         templateIndex = (int)table.CODE;
         m_WeaponTable = (GameDesignData.ITEM_Table.Row)_value[3];
         TeamType = (TypeDefine.TEAM)_value[5];
