@@ -300,7 +300,7 @@ public class XEntityController : MonoBehaviour
         // Places the death cam 1 up and 2.5 behind the entity in its local frame. If a wall lies
         // in between, the camera is pulled in to 0.1 forward of the hit point.
         var camPos = ViewEntity.transform.position + ViewEntity.transform.rotation * new Vector3(0,1,-2.5f);
-        var camDir = camPos - ViewEntity.transform.position + new Vector3(0, 1, 0);
+        var camDir = camPos - ViewEntity.transform.position - new Vector3(0, 1, 0);
         RaycastHit hit;
         if (Physics.Raycast(ViewEntity.transform.position + new Vector3(0, 1, 0), camDir.normalized, out hit, camDir.magnitude, GameDesignDataExtend.GetLayerMask(eLayer.wall)))
             camPos = hit.point + ViewEntity.transform.forward * 0.1f;
