@@ -142,6 +142,7 @@ public class XJoystick : XUIBase
         if(UICamera.Raycast(joyPos))
         {
             isMove = false;
+            joystickID = -1;
             return;
         }
         if (joystickMode == JoystickMode.dynamic)
