@@ -151,7 +151,7 @@ public class XPortal : XGearObject
 
         // AOE_1 is in hundredths of a unit and is squared to compare with squared distances, e.g.
         // 250 gives 2.5, so 6.25.
-        sqrRange = (float)command.AOE_1 * 0.01f;
+        sqrRange = command != null ? (float)command.AOE_1 * 0.01f : 0.0f;
         sqrRange = sqrRange * sqrRange;
         sendDelay = 0.0f;
 
