@@ -89,8 +89,8 @@ public class XRenderDepth : MonoBehaviour
         _camera.cullingMask = layer;
         _camera.clearFlags = CameraClearFlags.SolidColor;
         _camera.nearClipPlane = mainCamera.nearClipPlane;
-        // The far plane is fixed at 10 and ignores the far field.
-        _camera.farClipPlane = 10;
+        // The far plane is taken from the far field.
+        _camera.farClipPlane = far;
         _camera.depth = -1;
         // Keeping the camera disabled stops Unity from rendering it automatically. Only the
         // explicit Render() call draws it.
