@@ -537,8 +537,9 @@ public class XRootEntity : MonoBehaviour
     public virtual void InitReconnect(int maxhp, int hp, int extrahp)
     {
         status.InitStatus(table, m_WeaponTable, maxhp, hp, extrahp);
-        // This is dereferenced without a null check, unlike in the buff code.
-        godmodeEffect.SetActive(false);
+        // Null-checked, as in the buff code.
+        if (godmodeEffect != null)
+            godmodeEffect.SetActive(false);
 
         ClearBuffInteraction();
         ClearGearAction();
@@ -734,6 +735,7 @@ public class XRootEntity : MonoBehaviour
             if (actionCoolTime[i] <= 0)
                 continue;
 
+            tempCooltime = 0.0f;
             BuffValue(interVal.buffTable.VALUE_TYPE_01, interVal.buffVal01, actionTotalCoolTime[i], ref tempCooltime);
             actionCoolTime[i] -= interVal.buffTable.CLASS == BUFF_CLASS.DEBUFF ? tempCooltime : -tempCooltime;
 
