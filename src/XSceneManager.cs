@@ -18,6 +18,8 @@ public class XSceneManager : MonoBehaviour
 
 	XBaseScene currentScene;
 	eSceneType newSceneType;
+	Coroutine loadRoutine;
+	Coroutine startLoadRoutine;
 	public static eSceneType prevSceneType;
 
 	static XSceneManager instance;
@@ -87,10 +89,20 @@ public class XSceneManager : MonoBehaviour
 	{
 		// Stops a switch still in progress so two scene loads do not overlap.
 		StopCoroutine("LoadSceneType");
+		if (loadRoutine != null)
+		{
+			StopCoroutine(loadRoutine);
+			loadRoutine = null;
+		}
+		if (startLoadRoutine != null)
+		{
+			StopCoroutine(startLoadRoutine);
+			startLoadRoutine = null;
+		}
 		if (bLoading)
 			XUIManager.FadeInLoading(this, "LoadSceneType", sceneType, eLoadingType.Normal);
 		else
-			StartCoroutine(LoadSceneType(sceneType));
+			loadRoutine = StartCoroutine(LoadSceneType(sceneType));
 	}
 
 	public IEnumerator LoadSceneType(eSceneType sceneType)
@@ -112,7 +124,11 @@ public class XSceneManager : MonoBehaviour
 
 		// When creation fails the loading screen still fades out, leaving no current scene.
 		if (currentScene != null)
-			yield return StartCoroutine(currentScene.StartLoad());
+		{
+			startLoadRoutine = StartCoroutine(currentScene.StartLoad());
+			yield return startLoadRoutine;
+			startLoadRoutine = null;
+		}
 
 		XUIManager.FadeOutLoading();
 	}
