@@ -22,9 +22,11 @@ public class XShell : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision)
     {
-        if (gameObject.layer != mask.value)
+        int layer = 0;
+        while (layer < 32 && (mask.value & (1 << layer)) == 0) layer++;
+        if (layer < 32 && gameObject.layer != layer)
         {
-			gameObject.layer = 1 << mask.value;
+			gameObject.layer = layer;
         }
     }
 }
