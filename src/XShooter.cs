@@ -578,9 +578,9 @@ public class XShooter : MonoBehaviour {
 		m_crosshairNow = Mathf.Clamp (m_crosshairNow + 0.15f + m_value.range_Add, 0.1f, m_crossHairSize);
 
 		m_zRebound += m_value.z_ReboundAdd;
-        // This sets m_zRebound to z_ReboundMaxAdd whenever it is below that value, so it acts as a
-        // lower bound.
-        if(m_value.z_ReboundMaxAdd > m_zRebound)
+        // This sets m_zRebound to z_ReboundMaxAdd whenever it is above that value, so it acts as an
+        // upper bound.
+        if(m_zRebound > m_value.z_ReboundMaxAdd)
 			m_zRebound = m_value.z_ReboundMaxAdd;
 
         // Twist is added only when the remaining count is a multiple of twistBulletCount; a value
@@ -677,7 +677,7 @@ public class XShooter : MonoBehaviour {
 				}
 				
 				// If the nearest thing on this probe is a wall, the target behind it is not taken.
-				if (nearHit.collider.gameObject.layer == wallLayer)
+				if (nearHit.collider.gameObject.layer == GameDesignDataExtend.GetLayer(eLayer.wall))
 				{
 					continue;
 				}
