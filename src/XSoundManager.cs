@@ -14,6 +14,7 @@ public class XSoundManager : MonoBehaviour
 	{
 		public AudioSource source;
 		public eSoundLayer layer;
+		public float volume = 1f;
 	}
 
 	[Serializable]
@@ -364,7 +365,12 @@ public class XSoundManager : MonoBehaviour
 		// m_NextBGMClip.
 		m_FadeSpeed = 1 / speed;
 		StopBGM(speed);
-		Invoke("PlayBGM", speed);
+		StartCoroutine("PlayBGMAfterRealtime", speed);
+	}
+	private System.Collections.IEnumerator PlayBGMAfterRealtime(float delay)
+	{
+		yield return new WaitForSecondsRealtime(delay);
+		PlayBGM();
 	}
 	void PlayBGM()
 	{
@@ -379,6 +385,7 @@ public class XSoundManager : MonoBehaviour
 		// Cancelling avoids a pending switch restarting music after a stop. With speed 0 the fade
 		// rate is infinite.
 		CancelInvoke("PlayBGM");
+		StopCoroutine("PlayBGMAfterRealtime");
 		m_bStopBgm = true;
 		m_FadeSpeed = 1 / speed;
 	}
@@ -532,6 +539,7 @@ public class XSoundManager : MonoBehaviour
 			return;
 
         information.layer = soundLayer;
+		information.volume = volumn;
 		var source = information.source;
 		source.transform.position = pos;
 		source.clip = clip;
@@ -595,15 +603,15 @@ public class XSoundManager : MonoBehaviour
 
 		for( int i = 0 ; i < BufferSizeOtherEffectSound ; ++i )
 		{
-			m_OtherEffectSoundSources[i].source.volume = dic[m_OtherEffectSoundSources[i].layer];
+			m_OtherEffectSoundSources[i].source.volume = dic[m_OtherEffectSoundSources[i].layer] * m_OtherEffectSoundSources[i].volume;
 		}
 		for( int i = 0 ; i < BufferSizeMyEffectSound ; ++i )
 		{
-			m_MyEffectSoundSources[i].source.volume = dic[m_MyEffectSoundSources[i].layer];
+			m_MyEffectSoundSources[i].source.volume = dic[m_MyEffectSoundSources[i].layer] * m_MyEffectSoundSources[i].volume;
 		}
 		for (int i = 0; i < BufferSizeFirstPriority; ++i)
 		{
-			m_FirstPrioritySoundSources[i].source.volume = dic[m_FirstPrioritySoundSources[i].layer];
+			m_FirstPrioritySoundSources[i].source.volume = dic[m_FirstPrioritySoundSources[i].layer] * m_FirstPrioritySoundSources[i].volume;
 		}
 	}
 	public float GetLayerVolume(eSoundLayer layer)
