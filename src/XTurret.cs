@@ -164,7 +164,7 @@ public class XTurret : XGearObject
     }
 
     /// <summary>
-    /// A dot of -1 means no angle limit. Otherwise targets whose direction dot exceeds the cached
+    /// A dot of -1 means no angle limit. Otherwise targets whose direction dot falls below the cached
     /// value are rejected.
     /// </summary>
     protected bool CheckTarget(XRootEntity target)
@@ -174,7 +174,7 @@ public class XTurret : XGearObject
 
         if (dot != -1)
         {
-            if (Vector3.Dot(transform.forward, Vector3.Normalize(new Vector3(target.transform.position.x, 0f, target.transform.position.z) - oriForward)) > dot)
+            if (Vector3.Dot(transform.forward, Vector3.Normalize(new Vector3(target.transform.position.x - transform.position.x, 0f, target.transform.position.z - transform.position.z))) < dot)
                 return false;
         }
 
@@ -246,7 +246,7 @@ public class XTurret : XGearObject
         {
             for (int i = 0; i < control.transMuzzleFlash.Length; ++i)
             {
-                if (control.transMuzzleFlash[i].gameObject.activeInHierarchy)
+                if (control.transMuzzleFlash[i] != null && control.transMuzzleFlash[i].gameObject.activeInHierarchy)
                     pos = control.transMuzzleFlash[i].position;
             }
         }
