@@ -278,7 +278,7 @@ public class XUIIngameBattleBoard : XUIBase
 				}
 			}
 			StartCoroutine(PlayEffectSound(prevObject, postAudioDelay));
-			for (int k = 0; k < prevObject.twneer.Length; k++)
+			for (int k = 0; prevObject.twneer != null && k < prevObject.twneer.Length; k++)
 			{
 				prevObject.twneer[k].ResetToBeginning();
 				prevObject.twneer[k].PlayForward();
