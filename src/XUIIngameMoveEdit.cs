@@ -374,13 +374,13 @@ public class XUIIngameMoveEdit : XUIBase
 
     public void OnClickSaveMove()
     {
-        // Move values save only while the first tab is selected; the device tab also falls through
-        // to SaveGraphic.
+        // Move values save only while the first tab is selected; graphics save only while the
+        // second tab is selected.
         if(objSelect[0].activeSelf)
         {
             SaveMoveValue();
         }
-        else
+        else if(objSelect[1].activeSelf)
         {
             SaveGraphic();
         }
