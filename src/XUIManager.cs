@@ -812,8 +812,8 @@ public class XUIManager : MonoBehaviour
 			// demand.
 			if(visible) 
 			{
-				GenerateUIUnit(key);
-				activatedUIUnits[key].SetVisible(visible);
+				XUIBase created = GenerateUIUnit(key);
+				if(created != null) created.SetVisible(visible);
 			}
 		}
 	}
