@@ -341,7 +341,7 @@ public class XUIMatching_PresetInfo : XUIBase
             {
                 if (input.label_UltimateGearName != null)
                 {
-                    input.label_UltimateGearName.text = classChargeTable.NAME.ToString();
+                    input.label_UltimateGearName.text = GameDesignDataExtend.GetLocalize(classChargeTable.NAME);
                 }
 
                 if (input.texture_UltimateGear != null)
