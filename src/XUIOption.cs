@@ -125,24 +125,27 @@ public class SliderSet
         if (label_value == null || float.TryParse(label_value.value, out newValue) == false)
             return;
 
-        if (sliderReverse == true)
-        {
-            // Reversal is applied to the raw typed value before clamping, not to the normalized
-            // slider position.
-            newValue = 1f - newValue;
-        }
         newValue = Mathf.Clamp(newValue, MinValue, MaxValue);
 
 
         if (newValue == m_nowValue.GetValue(m_Type))
             return;
 
+        m_nowValue.SetValue(m_Type, newValue);
+
         // Setting slider.value fires OnChangeSliderValue; that handler returns early only if its
         // recomputed value exactly equals newValue.
         float sliderValue = (newValue - MinValue) / (MaxValue - MinValue);
+        if (sliderReverse == true)
+        {
+            // Reversal is applied to the normalized slider position, not to the raw typed value.
+            sliderValue = 1f - sliderValue;
+        }
         slider.value = sliderValue;
-
-        m_nowValue.SetValue(m_Type, newValue);
+        if (label_text != null)
+        {
+            label_text.text = slider.value.ToString("P2");
+        }
     }
 }
 
