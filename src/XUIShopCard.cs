@@ -93,6 +93,7 @@ public class XUIShopCard : MonoBehaviour
             {
                 // If the reward row is missing, the slot is left as ClearCard set it, locked and
                 // with no selection.
+                ClearCard();
                 return;
             }
 
