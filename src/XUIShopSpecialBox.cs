@@ -38,16 +38,17 @@ public class XUIShopSpecialBox : XUIBase
     // Update is called once per frame
     void Update()
     {
-        // MinValue means SelectItem hasn't set an offer yet, so nothing counts down.
+        // MinValue means no offer is counting down (none set yet, or expired and awaiting SelectItem).
         if (resetTime.IsMinValue() == true)
             return;
 
         float remainTime = resetTime.ToRemainTime();
         // On expiry the label is held at zero, input is blocked and the shop list is re-requested.
-        // This repeats every frame until resetTime changes.
+        // This happens once; SelectItem restarts the countdown with the new expiry.
         if (remainTime <= 0f)
         {
             remainTime = 0f;
+            resetTime = System.DateTime.MinValue;
 
             XUIManager.ShowBlockScreen = true;
             BSM_NetClient.Instance.Sender.Send_Person_Shop_List();
