@@ -214,6 +214,9 @@ public class XUISkinPage : XUIBase
 
         public void OnClickBuySkin()
         {
+                if (selectedSkinCard == null)
+                        return;
+
                 SHOP_Table.Row item = XTableManager.TableShop.List.Find(i => i.ITEM_CODE == selectedSkinCard.m_Card.m_Table.CODE);
 
                 if (item == null)
@@ -249,6 +252,9 @@ public class XUISkinPage : XUIBase
 
         public void OnClickChangeSkin()
         {
+                if (selectedSkinCard == null)
+                        return;
+
                 // A request to apply the skin the target already wears is never sent.
                 if (skinTargetItem.m_skinCode == selectedSkinCard.m_Card.m_Table.CODE)
                         return;
@@ -386,7 +392,8 @@ public class XUISkinPage : XUIBase
 
                                         // Refreshes the inventory's selected card so it shows the
                                         // new skin without reopening the inventory.
-                                        inventory.nowSelectedCard.Init(item, true, false);
+                                        if (inventory.nowSelectedCard != null)
+                                                inventory.nowSelectedCard.Init(item, true, false);
 
                                         // Stops at the first match, so only one slot with this
                                         // item code is updated in the UI copy.
