@@ -209,6 +209,7 @@ public class XUISkinViewer : MonoBehaviour
 
         if (!charaExist)
         {
+            m_CharacterObject = null;
             load_t Data = new load_t(gameObject, "Create3rd"
                 , chara_row.FOLDER, chara_row.FOLDER_SUB, chara_row.BUNDLE, chara_row.RESOURCE);
             XUpdateManager.Open(Data);
