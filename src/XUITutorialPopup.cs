@@ -587,6 +587,8 @@ public class XUITutorialPopup : XUIBase
 		// tutorial is not resumed.
 		nextTutorialIndex = (uint)GameDesignDataExtend.GetGV(TypeDefine.GLOBALVARIABLE_CODE.TUTORIAL_END);	// 서버에서 저장되게끔, 마지막 튜토리얼 Index를 리턴
 		SetVisible( false );
+		tblTutorial = null;
+		CancelInvoke("OnClickAccept");
 
 		BSM_NetClient.Instance.Sender.Send_TutorialSave( nextTutorialIndex);
 
