@@ -517,6 +517,7 @@ public class XUpdateManager : MonoBehaviour
 		string url = GetDataPath();
 
 		AssetbundleAsyncState[] state = new AssetbundleAsyncState[4];
+		Coroutine[] routine = new Coroutine[4];
 		byte[] isLoad = new byte[4];
 		string[] bundlename = new string[4];
 		cachingData = _patchList.Count;
@@ -557,7 +558,7 @@ public class XUpdateManager : MonoBehaviour
 				if (isLoad[i] == 1)
 				{
 					isLoad[i] = 2;
-					StartCoroutine(Download(url + bundlename[i], bundlename[i], state[i]));
+					routine[i] = StartCoroutine(Download(url + bundlename[i], bundlename[i], state[i]));
 				}
 
 				if (state[i].isDone == true)
@@ -570,7 +571,13 @@ public class XUpdateManager : MonoBehaviour
 					else
 					{
 						XUIManager.ShowErrorPopup(eErrorPopupType.BUNDLE_DOWNLOAD_FAIL);
-						StopAllCoroutines();
+						for (int j = 0; j < 4; j++)
+						{
+							if (routine[j] != null)
+							{
+								StopCoroutine(routine[j]);
+							}
+						}
 						for (int j = 0; j < 4; j++)
 						{
 							if (state[j].www != null)
@@ -602,7 +609,13 @@ public class XUpdateManager : MonoBehaviour
 			if (bAllEnd == false && bAllStop == true)
 			{
 				XUIManager.ShowErrorPopup(eErrorPopupType.BUNDLE_DOWNLOAD_FAIL);
-				StopAllCoroutines();
+				for (int j = 0; j < 4; j++)
+				{
+					if (routine[j] != null)
+					{
+						StopCoroutine(routine[j]);
+					}
+				}
 				for (int j = 0; j < 4; j++)
 				{
 					if (state[j].www != null)
@@ -815,7 +828,7 @@ public class XUpdateManager : MonoBehaviour
 			www = null;
 			_state.www = null;
 			XUIManager.ShowErrorPopup(eErrorPopupType.BUNDLE_DOWNLOAD_FAIL);
-			StopAllCoroutines();
+			yield break;
 		}
 		else
 		{
@@ -852,9 +865,9 @@ public class XUpdateManager : MonoBehaviour
 
 		float waitdelay = 5.0f;
 		string wwwError = string.Empty;
-		using (WWW www = new WWW(szPath))
+		for (int i = 0; i < 3; i++)
 		{
-			for (int i = 0; i < 3; i++)
+			using (WWW www = new WWW(szPath))
 			{
 				while (!www.isDone)
 				{
