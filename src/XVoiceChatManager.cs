@@ -82,7 +82,7 @@ public class XVoiceChatManager : MonoBehaviour
 #endif
 
 
-		nowInfo = DevInfo;
+		nowInfo = Debug.isDebugBuild ? DevInfo : ReleaseInfo;
 
 		nowInfo.uri = new Uri(nowInfo.apiUri);
     }
