@@ -203,6 +203,14 @@ public class XWeapon : X1st
 			reloadWeapon = null;
 		}
 
+		if (shell != null) {
+			for (int i = 0; i < shell.Length; ++i) {
+				if (shell[i] != null)
+					Destroy( shell[i] );
+			}
+			shell = null;
+		}
+
 		skinn = null;
 		controller = null;
 
