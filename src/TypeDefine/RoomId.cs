@@ -42,6 +42,7 @@ namespace TypeDefine
             SetThreadId(id.GetThreadId());
             SetRoomIndex(id.GetRoomIndex());
             SetObjectId(id.GetObjectId());
+            m_id |= (id.m_id & OBJECTID_MASK);
         }
 
         public RoomId(ServerType serverType, short serverId, int threadId, short roomIdx, short objectId)
