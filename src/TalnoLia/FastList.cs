@@ -375,7 +375,7 @@ namespace TalnoLia
         }
         int IList.IndexOf(object value)
         {
-            return Array.IndexOf(m_array, value);
+            return Array.IndexOf(m_array, value, 0, m_count);
         }
         void IList.Insert(int index, object value)
         {
