@@ -230,9 +230,8 @@ namespace TypeDefine
 		/// Get name of value
 		public override string ToString()
 		{
-			// The bound check avoids an index error for codes beyond the table. A negative m_value
-			// passes the check and throws on the index.
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			// The bound checks avoid an index error for negative codes and codes beyond the table.
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 				return m_value.ToString();
 
 			return ms_nameList[m_value];
