@@ -657,8 +657,8 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// The length test covers codes past the end of the table, and the null test covers the
-			// gaps. m_value is expected to be zero or greater here.
-			if (ms_nameList.Length > m_value && ms_nameList[m_value] != null)
+			// gaps. Negative codes print as their number too.
+			if (m_value >= 0 && ms_nameList.Length > m_value && ms_nameList[m_value] != null)
 			{
 				return ms_nameList[m_value];
 			}
