@@ -584,7 +584,7 @@ public struct BUFF_CODE : IXmlSerializable
 	/// </summary>
 	public override string ToString()
 	{
-		if(ms_nameList.Length <= m_value)
+		if(m_value < 0 || ms_nameList.Length <= m_value)
 		{
 			return m_value.ToString();
 		}
