@@ -114,8 +114,7 @@ namespace TypeDefine
 		/// Get name of value
 		public override string ToString()
 		{
-			// Negative values get past this check and throw on the index.
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 				return m_value.ToString();
 
 			return ms_nameList[m_value];
