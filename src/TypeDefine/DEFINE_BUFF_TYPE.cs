@@ -163,9 +163,8 @@ namespace TypeDefine {
 		
 		public override string ToString() {
 			// Codes with no name, such as negative ones, beyond the table or in a null slot, print
-			// as their number; for example 99 gives "99". A negative code fails the length test
-			// and then indexes the array, which throws.
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+			// as their number; for example 99 gives "99".
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
 				return m_value.ToString();
 			}
 			
