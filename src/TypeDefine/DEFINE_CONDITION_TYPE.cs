@@ -101,12 +101,11 @@ namespace TypeDefine
             return m_value;
         }
         /// <summary>
-        /// Out-of-range values and null gaps print as numbers; a negative value would index out of
-        /// range and throw.
+        /// Out-of-range values, negative ones included, and null gaps print as numbers.
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
