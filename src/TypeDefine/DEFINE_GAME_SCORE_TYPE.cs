@@ -164,12 +164,11 @@ namespace TypeDefine
         }
 
         /// <summary>
-        /// Values with no name, out of range or at a null slot, print as their number; a negative
-        /// value throws from the array index.
+        /// Values with no name, negative, out of range or at a null slot, print as their number.
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
