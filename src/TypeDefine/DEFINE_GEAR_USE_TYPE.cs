@@ -98,12 +98,12 @@ namespace TypeDefine
             return m_value;
         }
         /// <summary>
-        /// Values past the end of the list or on a null gap print as their number, so ToString
-        /// never throws for a value of zero or above.
+        /// Negative values, values past the end of the list and null gaps print as their number,
+        /// so ToString never throws.
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
