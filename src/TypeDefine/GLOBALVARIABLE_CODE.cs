@@ -174,9 +174,8 @@ namespace TypeDefine
         }
         public override string ToString()
         {
-            // Falls back to digits for values past the end of the list or in null gaps. A negative
-            // value passes this check and fails on the index.
-            if (ms_nameList.Length <= m_value || null == ms_nameList[m_value])
+            // Falls back to digits for negative values, values past the end of the list and null gaps.
+            if (m_value < 0 || ms_nameList.Length <= m_value || null == ms_nameList[m_value])
             {
                 return m_value.ToString();
             }
