@@ -242,9 +242,9 @@ namespace TypeDefine
 		}
 		public override int GetHashCode() {  return m_value;  }
 		/// <summary>
-		/// Codes with no name, such as 3, print as digits; negative codes throw.
+		/// Codes with no name, such as 3, and negative codes print as digits.
 		/// </summary>
-		public override string ToString() { return (ms_nameList.Length > m_value && ms_nameList[m_value] != null ) ?  ms_nameList[m_value] : m_value.ToString(); }
+		public override string ToString() { return (m_value >= 0 && ms_nameList.Length > m_value && ms_nameList[m_value] != null ) ?  ms_nameList[m_value] : m_value.ToString(); }
 		
 		public void	WriteXml(XmlWriter writer)
 		{
