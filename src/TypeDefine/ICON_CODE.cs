@@ -239,9 +239,8 @@ namespace TypeDefine
         }
         public override string ToString()
         {
-            // The null check covers the gap at 2, which prints as "2". A negative value still
-            // throws.
-            if (ms_nameList.Length <= m_value || null == ms_nameList[m_value])
+            // The null check covers the gap at 2, which prints as "2".
+            if (m_value < 0 || ms_nameList.Length <= m_value || null == ms_nameList[m_value])
             {
                 return m_value.ToString();
             }
