@@ -171,7 +171,7 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// Unused codes such as 4 or 18 hit a null slot and print as their number.
-			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			if( m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
 			return ms_nameList[ m_value ];
 		}
 		#endregion
