@@ -138,8 +138,8 @@ namespace TypeDefine
 		#region メソッド - ToString -
 		public override string ToString()
 		{
-			// Values of 4 or more, such as ENUM_MAX+1, print as digits, and negatives throw.
-			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			// Negative values and values of 4 or more, such as ENUM_MAX+1, print as digits.
+			if( m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
 			return ms_nameList[ m_value ];
 		}
 		#endregion
