@@ -146,7 +146,7 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// Value 1 hits the null slot and prints as "1".
-			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			if( m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
 			return ms_nameList[ m_value ];
 		}
 		#endregion
