@@ -180,7 +180,7 @@ namespace TypeDefine
 		{
 			// Codes past the end of the list, or with a null name, print as digits. For example, 7
 			// prints "7".
-			return (ms_nameList.Length > m_value && ms_nameList[m_value] != null) ? ms_nameList[m_value] : m_value.ToString();
+			return (m_value >= 0 && ms_nameList.Length > m_value && ms_nameList[m_value] != null) ? ms_nameList[m_value] : m_value.ToString();
 		}
 		
 		/// <summary>
