@@ -326,7 +326,7 @@ namespace TypeDefine
 		{
 			// A value past the end of the table, or one in a gap, prints as its number. For
 			// example, 42 prints "42".
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 				return m_value.ToString();
 			return ms_nameList[m_value];
 		}
@@ -568,7 +568,7 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// A value out of range or in a gap prints as its number.
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 				return m_value.ToString();
 			return ms_nameList[m_value];
 		}
