@@ -168,7 +168,7 @@ namespace TypeDefine
 		public override string ToString() // enum REWARDS_TYPE
 		{
 			// Codes with no name, or beyond the list, print as their number.
-			return (ms_nameList.Length > m_value && ms_nameList[m_value] != null) ? ms_nameList[m_value] : m_value.ToString();
+			return (m_value >= 0 && ms_nameList.Length > m_value && ms_nameList[m_value] != null) ? ms_nameList[m_value] : m_value.ToString();
 		}
 		
 		public void WriteXml(XmlWriter writer) // enum REWARDS_TYPE
