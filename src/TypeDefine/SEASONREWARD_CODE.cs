@@ -133,9 +133,9 @@ namespace TypeDefine
 		}
 		public override int GetHashCode() {  return m_value;  }
 		/// <summary>
-		/// Negative values throw; values past the list print as digits.
+		/// Negative values and values past the list print as digits.
 		/// </summary>
-		public override string ToString() { return (ms_nameList.Length > m_value && ms_nameList[m_value] != null ) ?  ms_nameList[m_value] : m_value.ToString(); }
+		public override string ToString() { return (m_value >= 0 && ms_nameList.Length > m_value && ms_nameList[m_value] != null ) ?  ms_nameList[m_value] : m_value.ToString(); }
 		
 		public void	WriteXml(XmlWriter writer)
 		{
