@@ -155,7 +155,7 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// Codes at or past the table length or on a null entry print as their number.
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 			{
 				return m_value.ToString();
 			}
@@ -336,7 +336,7 @@ namespace TypeDefine
 
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 			{
 				return m_value.ToString();
 			}
@@ -514,7 +514,7 @@ namespace TypeDefine
 
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 			{
 				return m_value.ToString();
 			}
@@ -800,9 +800,9 @@ namespace TypeDefine
 
 		public override string ToString()
 		{
-			// Falls back to the number for codes past the table or in a null gap, e.g. 5 gives
-			// "5"; a negative code fails the length test and throws IndexOutOfRangeException.
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			// Falls back to the number for negative codes and codes past the table or in a null
+			// gap, e.g. 5 gives "5".
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 			{
 				return m_value.ToString();
 			}
@@ -974,7 +974,7 @@ namespace TypeDefine
 
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+			if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
 			{
 				return m_value.ToString();
 			}
