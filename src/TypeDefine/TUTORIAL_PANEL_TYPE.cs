@@ -171,7 +171,7 @@ namespace TypeDefine
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
