@@ -154,9 +154,8 @@ namespace TypeDefine
 		#region メソッド - ToString -
 		public override string ToString()
 		{
-			// A value past the end of the list or on a null gap prints as its number. A negative
-			// value is not guarded and throws IndexOutOfRangeException.
-			if( ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
+			// A negative value, or one past the end of the list or on a null gap, prints as its number.
+			if( m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[ m_value ] == null ) { return m_value.ToString(); }
 			return ms_nameList[ m_value ];
 		}
 		#endregion
