@@ -161,11 +161,11 @@ namespace TypeDefine
         }
 
         /// <summary>
-        /// Out-of-range or null-slot values fall back to the number; a negative value throws.
+        /// Negative, out-of-range or null-slot values fall back to the number.
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
