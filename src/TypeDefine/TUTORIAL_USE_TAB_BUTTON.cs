@@ -160,11 +160,11 @@ namespace TypeDefine
         }
 
         /// <summary>
-        /// Unnamed or out-of-range values print as numbers; negative values throw.
+        /// Unnamed, negative or out-of-range values print as numbers.
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
                 return m_value.ToString();
             return ms_nameList[m_value];
         }
