@@ -124,9 +124,8 @@ namespace TypeDefine {
 		}
 		
 		public override string ToString() {
-			// A code with no name prints as digits, for example 9 gives "9". Negative codes throw
-			// on the array index instead.
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+			// A code with no name prints as digits, for example 9 gives "9".
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
 				return m_value.ToString();
 			}
 			
