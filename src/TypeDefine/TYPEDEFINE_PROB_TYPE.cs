@@ -121,9 +121,8 @@ namespace TypeDefine {
 		}
 		
 		public override string ToString() {
-			// Unnamed codes print as digits, for example 5 gives "5". A negative code throws on
-			// the array index.
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+			// Unnamed codes print as digits, for example 5 gives "5".
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
 				return m_value.ToString();
 			}
 			
