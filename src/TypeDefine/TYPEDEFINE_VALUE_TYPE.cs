@@ -120,9 +120,8 @@ namespace TypeDefine {
 		}
 		
 		public override string ToString() {
-			// Unnamed codes print as numbers, for example 7 gives "7". A negative code passes the
-			// length test and then throws on the array index.
-			if(ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+			// Unnamed codes print as numbers, for example 7 gives "7".
+			if(m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
 				return m_value.ToString();
 			}
 			
