@@ -142,7 +142,7 @@ namespace TypeDefine
 		public override string ToString()
 		{
 			// A value past the end of the list, or at a null slot, prints as its digits.
-			if (ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
+			if (this.m_value < 0 || ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
 				return this.m_value.ToString();
 			else
 				return ms_nameList[this.m_value];
@@ -718,12 +718,12 @@ public class ITEM_CODE_DATA : BASE_VARIABLE
 		}
   
 		/// <summary>
-		/// A value past the end of the list, or at a null slot, prints as its digits instead of
-		/// failing. A negative value is not range-checked and indexes the array.
+		/// A negative value, or one past the end of the list or at a null slot, prints as its
+		/// digits instead of failing.
 		/// </summary>
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
+			if (this.m_value < 0 || ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
 				return this.m_value.ToString();
 			else
 				return ms_nameList[this.m_value];
@@ -930,7 +930,7 @@ public class ITEM_TYPE_DATA : BASE_VARIABLE
   
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
+			if (this.m_value < 0 || ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
 				return this.m_value.ToString();
 			else
 				return ms_nameList[this.m_value];
@@ -1127,7 +1127,7 @@ public class ITEM_SUB_TYPE_DATA : BASE_VARIABLE
 		/// </summary>
 		public override string ToString()
 		{
-			if (ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
+			if (this.m_value < 0 || ms_nameList.Length <= this.m_value ||null == ms_nameList[this.m_value])
 				return this.m_value.ToString();
 			else
 				return ms_nameList[this.m_value];
