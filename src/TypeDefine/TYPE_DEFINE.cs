@@ -167,7 +167,7 @@ namespace TypeDefine
 	    {
 	        // Falls back to the number when the value is past the end of the name table or lands
 	        // on a null slot.
-	        if (ms_nameList.Length <= m_value ||
+	        if (m_value < 0 || ms_nameList.Length <= m_value ||
 	            ms_nameList[m_value] == null)
 	        {
 	            return m_value.ToString();
@@ -796,7 +796,7 @@ namespace TypeDefine
 	    /// </summary>
 	    public override string ToString()
 	    {
-	        if (ms_nameList.Length <= m_value ||
+	        if (m_value < 0 || ms_nameList.Length <= m_value ||
 	            ms_nameList[m_value] == null)
 	        {
 	            return m_value.ToString();
