@@ -237,7 +237,7 @@ namespace TypeDefine
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
             {
                 return m_value.ToString();
             }
@@ -441,7 +441,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
             {
                 return m_value.ToString();
             }
@@ -634,7 +634,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
             {
                 return m_value.ToString();
             }
@@ -829,7 +829,7 @@ namespace TypeDefine
         /// </summary>
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
             {
                 return m_value.ToString();
             }
@@ -1016,7 +1016,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null)
             {
                 return m_value.ToString();
             }
