@@ -162,7 +162,7 @@ namespace TypeDefine
         {
             // Values at or beyond the name table, or at a null gap, print as plain numbers. So
             // ToString output may not parse back through TryParse.
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
                 return m_value.ToString();
             }
             return ms_nameList[m_value];
@@ -334,7 +334,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
                 return m_value.ToString();
             }
             return ms_nameList[m_value];
@@ -490,7 +490,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
                 return m_value.ToString();
             }
             return ms_nameList[m_value];
@@ -647,7 +647,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
                 return m_value.ToString();
             }
             return ms_nameList[m_value];
@@ -804,7 +804,7 @@ namespace TypeDefine
 
         public override string ToString()
         {
-            if (ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
+            if (m_value < 0 || ms_nameList.Length <= m_value || ms_nameList[m_value] == null) {
                 return m_value.ToString();
             }
             return ms_nameList[m_value];
