@@ -166,7 +166,7 @@ public struct BUFF_CLASS : IXmlSerializable
 
 	public override string ToString()
 	{
-		if(ms_nameList.Length <= m_value)
+		if(m_value < 0 || ms_nameList.Length <= m_value)
 		{
 			return m_value.ToString();
 		}
