@@ -225,7 +225,7 @@ public struct RANDOMOBJECT_CODE : IXmlSerializable
 	public override string ToString()
 	{
 		// Codes at or past the list length print as their number.
-		if(ms_nameList.Length <= m_value)
+		if(m_value < 0 || ms_nameList.Length <= m_value)
 		{
 			return m_value.ToString();
 		}
