@@ -41,6 +41,7 @@ public class XShooter : MonoBehaviour {
 	protected XUIIngameController uiIngame;
 
 	protected bool IsDestroy;
+	private XEntityProperty m_handlerProperty;
 
 
 
@@ -181,10 +182,13 @@ public class XShooter : MonoBehaviour {
         if (property != null)
         {
 
-            // Each call subscribes again, so calling ResetObject more than once adds the handlers
-            // more than once.
+            // Removed first, so calling ResetObject more than once still adds the handlers once;
+            // OnDestroy removes them from this property.
+            property.OnShotEnd -= OnShotEnd;
+            property.OnReloadEnd -= OnReloadEnd;
             property.OnShotEnd += OnShotEnd;
             property.OnReloadEnd += OnReloadEnd;
+            m_handlerProperty = property;
 
             float shotAnimSpeed = 1;
             if( weapon.m_weaponType == TypeDefine.ITEM_SUB_TYPE.SHOTGUN ||
@@ -789,6 +793,11 @@ public class XShooter : MonoBehaviour {
 	public virtual void OnDestroy()
 	{
 		IsDestroy = true;
+		if (m_handlerProperty != null)
+		{
+			m_handlerProperty.OnShotEnd -= OnShotEnd;
+			m_handlerProperty.OnReloadEnd -= OnReloadEnd;
+		}
 	}
 
 	public float GetCrossHairMaxSize(TypeDefine.ITEM_SUB_TYPE type){
