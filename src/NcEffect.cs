@@ -92,6 +92,9 @@ public class NcEffect : NcEffectBehaviour
 	{		
 		base.NcStart();	
 
+		if (m_updateValue == null || m_updateValue.casterEntity == null)
+			return;
+
 		if ((showCaster && m_updateValue.casterEntity.myHero) ||
 		    (showAlly && !m_updateValue.casterEntity.IsEnemy))
 		{
