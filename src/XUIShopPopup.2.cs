@@ -148,7 +148,7 @@ public class XUIShopPopup : MonoBehaviour
                     }
 
                     if (null != gemDetailPopup.txtCardName)
-                        gemDetailPopup.txtCardName.text = tblItem.NAME;
+                        gemDetailPopup.txtCardName.text = tblItem.NAME.GetLocalize();
                     if (null != gemDetailPopup.txtGemCount)
                         gemDetailPopup.txtGemCount.text = tblShop.AMCOUNT.ToString();
                     if (null != gemDetailPopup.iconCardPrice)
@@ -172,7 +172,7 @@ public class XUIShopPopup : MonoBehaviour
                     }
 
                     if (null != goldDetailPopup.txtCardName)
-                        goldDetailPopup.txtCardName.text = tblItem.NAME;
+                        goldDetailPopup.txtCardName.text = tblItem.NAME.GetLocalize();
                     if (null != goldDetailPopup.txtGoldCount)
                         goldDetailPopup.txtGoldCount.text = tblShop.AMCOUNT.ToString();
                     if (null != goldDetailPopup.iconCardPrice)
@@ -203,7 +203,7 @@ public class XUIShopPopup : MonoBehaviour
                     }
 
                     if (null != cardDetailPopup.txtCardName)
-                        cardDetailPopup.txtCardName.text = tblItem.NAME;
+                        cardDetailPopup.txtCardName.text = tblItem.NAME.GetLocalize();
                     if (null != cardDetailPopup.txtCardClass)
                         cardDetailPopup.txtCardClass.text = tblItem.TYPE.ToString();
                     if (null != cardDetailPopup.txtCardRate)
