@@ -229,6 +229,12 @@ namespace Game.Tests
             {
                 // The development settings window, as its button opens it, on its graphic tab.
                 XUIIngameMoveEdit settings = XUIManager.Instance.uiDebugOption;
+                // Saved from the device tab, it only closes.
+                settings.SetVisible(true);
+                settings.OnClickTab(settings.objSelect[2]);
+                game.Do("XUIIngameMoveEdit.OnClickSaveMove");
+                Assert.False(PlayerPrefs.HasKey("quality"));
+
                 settings.SetVisible(true);
                 settings.OnClickTab(settings.objSelect[1]);
                 settings.OnClickQualityTab(settings.graphicOption.objQualitySelect[(int)eDeviceLevel.Mid]);
