@@ -140,6 +140,8 @@ namespace Game.Tests
                 game.Do("XUICardDetail.OnClickSkinView");
                 Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUISkinPage>() != null));
                 XUICard_Skin skin = Array.Find(UnityEngine.Object.FindObjectsOfType<XUICard_Skin>(), c => c.m_Card.m_Table.CODE == ITEM_CODE.ADAM_SKIN);
+                // Pressed before a skin is picked, the change button does nothing.
+                skin.OnClickChangeSkin();
                 skin.OnClickCard();
                 skin.OnClickChangeSkin();
                 Assert.True(game.Run(() => XEntityManager.Instance.FindItem(ITEM_CODE.ADAM).m_skinCode == ITEM_CODE.ADAM_SKIN && !XUIManager.ShowBlockScreen));
