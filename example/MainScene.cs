@@ -28,11 +28,11 @@ public static class MainScene
 		Resources.SetFieldLength("XUIFanpage.screenPos", 2);
 		Resources.SetFieldLength("XUILobby.objNew", 9);
 		Resources.SetFieldLength("XUILobby.objAlarmParent", 9);
-		// The battle loading screen, one grid per team (jobs 9 and 10).
+		// The battle loading screen, one grid per team.
 		foreach (string team in new[] { "memberGrid", "memberItem", "teamScore" })
 			Resources.SetFieldLength("XUIBattleMatching." + team, 2);
 		// The battle controls: one button per eIngameButton but Max, three gear slots, the ultimate
-		// gear's two effects (jobs 9 and 10).
+		// gear's two effects.
 		Resources.SetFieldLength("XUIIngameController.objButtons", (int)eIngameButton.Max);
 		foreach (string gear in new[] { "label_GearLevel", "label_GearStack", "iconGear", "imgCooldown", "objDisableGear", "objNoneGear" })
 			Resources.SetFieldLength("XUIIngameController." + gear, 3);
@@ -43,7 +43,7 @@ public static class MainScene
 		Resources.SetFieldLength("XSoundEventContainer.animationEvents", 2);
 		// The hit HUD's three stages, one more lit at each hit that the viewed player takes (AI players).
 		Resources.SetFieldLength("XUIEffectResources.hitHUD", 3);
-		// The ranking screen's tab art, on and off (job 16).
+		// The ranking screen's tab art, on and off.
 		foreach (string tab in new[] { "objTabMainPlayer", "objTabMainClan", "objTabBlobal", "objTabLocal" })
 			Resources.SetFieldLength("XUIRank." + tab, 2);
 		// Reward boxes: the four won-box slots, the medal box's collecting and full art.
@@ -65,7 +65,7 @@ public static class MainScene
 		Resources.SetFieldLength("XUICardGem.cardGemSlot", 3);
 		Resources.SetFieldLength("XUICardGold.cardGoldSlot", 3);
 		Resources.SetFieldLength("XUIShopCard.objPurchased", 2);
-		// Clan, friends and search screens (jobs 11-14).
+		// Clan, friends and search screens.
 		Resources.SetFieldLength("XUISocialClan.objClanParent", 2);
 		Resources.SetFieldLength("XUISocialSearchClan.objCanPossible", 2);
 		Resources.SetFieldLength("XUISocialClanFriendItem.objOnOff", 2);
@@ -78,20 +78,20 @@ public static class MainScene
 		foreach (string field in new[] { "objClanInfo", "btnClan", "objFriend", "objSelectTab", "objTabButton" })
 			Resources.SetFieldLength("XUIPlayerProfile." + field, 2);
 		Resources.SetFieldLength("XUIPlayerProfile.popupRateDesc", 3);
-		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX (jobs 3 and 18).
+		// The options screen's tabs, one per XUIOption.eOPTION_MODE but MAX.
 		foreach (string tabs in new[] { "object_Selected", "object_Not_Selected", "object_Options" })
 			Resources.SetFieldLength("XUIOption." + tabs, 5);
 		// The development settings window: move, graphic and device tabs, one quality marker per
-		// eDeviceLevel (job 18).
+		// eDeviceLevel.
 		Resources.SetFieldLength("XUIIngameMoveEdit.objPanel", 3);
 		Resources.SetFieldLength("XUIIngameMoveEdit.objSelect", 3);
 		Resources.SetFieldLength("XUIIngameGraphic.objQualitySelect", 4);
-		// Matching (job 8): three group members, the wait time's minutes, seconds and hundredths.
+		// Matching: three group members, the wait time's minutes, seconds and hundredths.
 		Resources.SetFieldLength("XUIMatching_Group.userList", 3);
 		Resources.SetFieldLength("XUIMatching_Group.labelMatchWaitTime", 3);
 		// The waiting room's preset info shows the two presets taken into the battle.
 		Resources.SetFieldLength("XUIMatching_PresetInfo.Presets", 2);
-		// The battle's end: win and lose art, both teams' scores, tier icons (job 9).
+		// The battle's end: win and lose art, both teams' scores, tier icons.
 		Resources.SetFieldLength("XUIResultRedBlue.objResult", 2);
 		Resources.SetFieldLength("XUIResultRedBlue.txtScore", 2);
 		Resources.SetFieldLength("XUIResultInfo.objMvp", 2);
@@ -108,7 +108,7 @@ public static class MainScene
 		parts.cam_Death.AddComponent<Camera>();
 		// The first-person view (its camera, hands and weapon) stands at eye height; the entity's
 		// kinematic body holds its model's hit boxes, so a cast that hits one names the entity, as the
-		// shooter's target search reads it (jobs 9 and 10).
+		// shooter's target search reads it.
 		parts.cam_1st.transform.SetParent(parts._1stRoot.transform, false);
 		parts._1stRoot.transform.localPosition = new Vector3(0f, 1.5f, 0f);
 		entity.gameObject.AddComponent<Rigidbody>();
@@ -116,7 +116,7 @@ public static class MainScene
 		Resources.AddFieldAsset("XEntityManager.observerPrefab", Resources.Load<XObserver>("XObserver").gameObject);
 		Resources.AddFieldAsset("XUIBattleMatching.memberItem", Resources.Load<XUIBattleMatchingItem>("XUIBattleMatchingItem").gameObject);
 		Resources.AddFieldAsset("XWeapon.built", Resources.Load<XBuilt>("XBuilt").gameObject);
-		// The weapons' shells fall (job 9).
+		// The weapons' shells fall.
 		GameObject shell = Resources.Load<GameObject>("EjectShell");
 		shell.AddComponent<Rigidbody>();
 		Resources.AddFieldAsset("XWeapon.ejectShell", shell);
@@ -124,7 +124,7 @@ public static class MainScene
 		Resources.AddFieldAsset("XUIBoxOpen.cardItem", Resources.Load<XUIBoxOpenResultCard>("XUIBoxOpenResultCard").gameObject);
 		Resources.AddFieldAsset("XUISelectBadge.item", Resources.Load<XUISelectBadgeItem>("XUISelectBadgeItem").gameObject);
 		Resources.AddFieldAsset("XUIUnlockCards.item", Resources.Load<XUIUnlockTierItem>("XUIUnlockTierItem").gameObject);
-		// The board over the control zone: a sprite for each OCCUPYING_STATE (job 9).
+		// The board over the control zone: a sprite for each OCCUPYING_STATE.
 		Resources.SetFieldLength("XBattleBoard.imgBoard", 4);
 		Resources.AddFieldAsset("XUIManager.uiBattleBoard", Resources.Load<XBattleBoard>("XBattleBoard").gameObject);
 
@@ -135,12 +135,12 @@ public static class MainScene
 		SceneManager.sceneLoaded -= SceneObjects;
 		SceneManager.sceneLoaded += SceneObjects;
 
-		// The login screen's map list picks the map of the single modes (job 10).
+		// The login screen's map list picks the map of the single modes.
 		XUILogin login = Resources.Load<XUILogin>("XUILogin");
 		login.mapSelectPopupList.onChange.Add(new EventDelegate(login, "OnChangeValueSingleMap"));
 		Resources.AddAsset("data/ui/login/XUILogin", login.gameObject);
 
-		// The battle's prefabs (jobs 9 and 10): the action list with its outline material, each
+		// The battle's prefabs: the action list with its outline material, each
 		// weapon model with its XWeapon of its weapon type (the third-person one seen in that view),
 		// the first-person one animated, with the shooter of that type: the automatic rifle and SMG
 		// fire with XGenericShooter, the sniper rifle zooms with XSniperShooter (its sight shows the
@@ -191,8 +191,7 @@ public static class MainScene
 			Resources.AddAsset("data/character/" + character + "_3RD", model);
 		}
 
-		// The team deathmatch and control score bars fill their foreground sprite, the scores pulse
-		// (job 9).
+		// The team deathmatch and control score bars fill their foreground sprite, the scores pulse.
 		XUIIngameController_Mode_TDM tdm = Resources.Load<XUIIngameController_Mode_TDM>("XUIIngameController_Mode_TDM");
 		XUIIngameController_Mode_Control control = Resources.Load<XUIIngameController_Mode_Control>("XUIIngameController_Mode_Control");
 		foreach (UISlider bar in new[] { tdm.slider_ScoreBlue, tdm.slider_ScoreRed, control.slider_ScoreBlue, control.slider_ScoreRed })
@@ -201,18 +200,18 @@ public static class MainScene
 			score.gameObject.AddComponent<TweenScale>();
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_TDM", tdm.gameObject);
 		Resources.AddAsset("data/ui/ingame/XUIIngameController_Mode_Control", control.gameObject);
-		// The crosshair's hit marker plays its animation at each hit (jobs 9 and 10).
+		// The crosshair's hit marker plays its animation at each hit.
 		XUIIngameController controls = Resources.Load<XUIIngameController>("XUIIngameController");
 		controls.crossHairHit.AddComponent<Animator>();
-		// Its development weapon, character and gear lists name the pick in their labels (job 10).
+		// Its development weapon, character and gear lists name the pick in their labels.
 		controls.debugPopupList.onChange.Add(new EventDelegate(controls, "OnChangePopupList"));
 		controls.debugCharaPopupList.onChange.Add(new EventDelegate(controls, "OnChangeCharaPopupList"));
 		controls.debugGearPopupList01.onChange.Add(new EventDelegate(controls, "OnChangeGearPopupList01"));
 		controls.debugGearPopupList02.onChange.Add(new EventDelegate(controls, "OnChangeGearPopupList02"));
 		Resources.AddAsset("data/ui/ingame/XUIIngameController", controls.gameObject);
 
-		// The preset info panels of the waiting room (its own and the teammates' inline ones, job 8)
-		// and of the battle info and result (three players a team, job 9), and the killer's on the
+		// The preset info panels of the waiting room (its own and the teammates' inline ones)
+		// and of the battle info and result (three players a team), and the killer's on the
 		// death screen (AI players) rotate between parents whose tweens restart.
 		foreach (string team in new[] { "XUIIngameBattleInfo.BlueTeamInfo", "XUIIngameBattleInfo.RedTeamInfo", "XUIResultInfo.BlueTeamInfo", "XUIResultInfo.RedTeamInfo" })
 			Resources.SetFieldLength(team, 3);
@@ -248,14 +247,14 @@ public static class MainScene
 		controller.transform.SetParent(entities.transform, false);
 		Resources.AddAsset("data/entity/EntityManager", entities.gameObject);
 
-		// The ranking screen's list rows: rank-item prefabs for ranks 1, 2, 3 and the rest (job 16).
+		// The ranking screen's list rows: rank-item prefabs for ranks 1, 2, 3 and the rest.
 		XUIRank rank = Resources.Load<XUIRank>("XUIRank");
 		rank.playerInfo.item = new GameObject[4];
 		for (int i = 0; i < rank.playerInfo.item.Length; i++)
 			rank.playerInfo.item[i] = Resources.Load<XUIRankItem>("XUIRankItem").gameObject;
 		Resources.AddAsset("data/ui/rank/XUIRank", rank.gameObject);
 
-		// The social screens' list item prefabs (jobs 11-14): clans, friends, players, chat lines and
+		// The social screens' list item prefabs: clans, friends, players, chat lines and
 		// card requests, members (own and others) and applicants.
 		GameObject clanItem = Resources.Load<XUISocialClanItem>("XUISocialClanItem").gameObject;
 		GameObject friendItem = Resources.Load<XUISocialClanFriendItem>("XUISocialClanFriendItem").gameObject;
@@ -273,29 +272,28 @@ public static class MainScene
 		clanInfo.memberItem = new[] { memberItem, memberItem, Resources.Load<XUISocialClanApplicationItem>("XUISocialClanApplicationItem").gameObject };
 		Resources.AddAsset("data/ui/social/XUISocialClanInfo", clanInfo.gameObject);
 		// The group screen's clan and friend tabs: a row with its invite button per online member
-		// or friend (jobs 8, 13 and 21); the card-request picker's character, gear and weapon tabs
-		// (job 12).
+		// or friend; the card-request picker's character, gear and weapon tabs.
 		GameObject groupItem = Resources.Load<XUIMatching_Group_Item>("XUIMatching_Group_Item").gameObject;
 		Resources.AddFieldAsset("XUIMatching_Group_Clan.item", groupItem);
 		Resources.AddFieldAsset("XUIMatching_Group_Friend.item", groupItem);
 		Resources.SetFieldLength("XUISocialClanSelectCard.selectTab", 3);
 
-		// The clan settings popup, whose name input has a collider (job 11).
+		// The clan settings popup, whose name input has a collider.
 		XUISocialClanSetting clanSetting = Resources.Load<XUISocialClanSetting>("XUISocialClanSetting");
 		clanSetting.inputClanName.gameObject.AddComponent<BoxCollider>();
 		Resources.AddAsset("data/ui/social/XUISocialClanSetting", clanSetting.gameObject);
 
 		// The inventory's equip tween moves the equipped card to its hanger, played afresh each time
-		// it is shown, and when it ends lets the next card be equipped (job 5).
+		// it is shown, and when it ends lets the next card be equipped.
 		XUIInventory inventory = Resources.Load<XUIInventory>("XUIInventory");
 		inventory.tweenCardChange.AddComponent<TweenPosition>().onFinished.Add(new EventDelegate(inventory, "OnEquipTweenFinish"));
 		inventory.tweenCardChange.AddComponent<XTweenResetEnable>();
-		// Its development item list names the item that the create button asks for (job 22).
+		// Its development item list names the item that the create button asks for.
 		inventory.debugPopupList.onChange.Add(new EventDelegate(inventory, "OnChangePopupList"));
 		Resources.AddAsset("data/ui/lobby/XUIInventory", inventory.gameObject);
 
 		// The clan search's region and member-count lists hold what the search parses, eClanLocation
-		// names and member counts, the first picked; a pick shows in its label (job 11).
+		// names and member counts, the first picked; a pick shows in its label.
 		XUISocialSearchClan searchClan = social.socialSearch.searchClan;
 		searchClan.popupLocation.items.AddRange(Enum.GetNames(typeof(eClanLocation)));
 		searchClan.popupMember.items.AddRange(new[] { "1", "10", "20", "30", "40", "50" });
@@ -305,7 +303,7 @@ public static class MainScene
 		searchClan.popupMember.value = searchClan.popupMember.items[0];
 
 		// The options screen's volume sliders call their handlers when moved; its control tab holds a
-		// slider and value box for each sensitivity the aim reads, 0 to twice its default (job 18).
+		// slider and value box for each sensitivity the aim reads, 0 to twice its default.
 		var sensitivities = new[] { Move_Value.MoveValueType.sensitiveTotalPow, Move_Value.MoveValueType.sensitivePowX,
 			Move_Value.MoveValueType.sensitivePowY, Move_Value.MoveValueType.sensitivePowZoomX, Move_Value.MoveValueType.sensitivePowZoomY };
 		Resources.SetFieldLength("XUIOption.sliderSet", sensitivities.Length);
@@ -321,12 +319,12 @@ public static class MainScene
 		Resources.AddAsset("data/ui/option/XUIOption", option.gameObject);
 
 		// The group screen's wait time labels are under the object that it hides when matching
-		// stops (job 8).
+		// stops.
 		XUIMatching_Group group = Resources.Load<GameObject>("data/ui/lobby/XUIMatching_Group").GetComponent<XUIMatching_Group>();
 		foreach (UILabel label in group.labelMatchWaitTime)
 			label.transform.SetParent(group.matchWaitTimeObj.transform, false);
 
-		// The windows with a back button show their title on the home title (job 4).
+		// The windows with a back button show their title on the home title.
 		foreach (string window in new[] { "lobby/XUIInventory:Inventory", "lobby/XUIMatching_Group:Group", "lobby/XUIPopupGamemode:Game Mode",
 			"shop/XUIShop:Shop", "rank/XUIRank:Ranking", "option/XUIOption:Options", "card/XUICardDetail:Card", "social/XUISocial:Social",
 			"social/XUIPlayerProfile:Profile", "social/XUISocialClanInfo:Clan", "social/XUISocialClanSetting:Clan Settings" })
@@ -373,7 +371,7 @@ public static class MainScene
 		var input = Child(main, "InputManager");
 		input.AddComponent<XInputManager>();
 		input.AddComponent<XInputNormal>();
-		// The voice chat manager and its development service settings (job 21); the voice stand-in
+		// The voice chat manager and its development service settings; the voice stand-in
 		// keeps its channels in memory and does not reach this address.
 		XVoiceChatManager voice = Fill(Child(main, "VoiceChatManager").AddComponent<XVoiceChatManager>());
 		voice.DevInfo = new XVoiceChatManager.VivoxInfo { TokenIssuer = "game", TokenKey = "dev", Domain = "voice.local", apiUri = "https://voice.local/api2" };
@@ -392,7 +390,7 @@ public static class MainScene
 
 	// The objects of the Unity scenes that the code loads by name: the box-open stage; a map's
 	// stage and its group with three spawn points a team, the blue ones at one end and the red
-	// ones at the other, and the control zone (jobs 9 and 10).
+	// ones at the other, and the control zone.
 	static void SceneObjects(Scene scene, LoadSceneMode mode)
 	{
 		if (scene.name == "BoxOpenScene")
@@ -412,7 +410,7 @@ public static class MainScene
 			group.red[i].transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		}
 		// The control zone: a trigger box over the map's control area (MAP_OBJECT), 3 m high from
-		// the ground, whose range shows the zone's state by its animator (job 9).
+		// the ground, whose range shows the zone's state by its animator.
 		GameDesignData.MAP_OBJECT_Table.ControlAreaInfo area = XTableManager.TableMapObject.Get(XMain.Instance.mapKey).CONTROLAREAINFO;
 		group.occupation.transform.position = area.CENTER.ToVector3();
 		BoxCollider zone = group.occupation.gameObject.AddComponent<BoxCollider>();
@@ -422,14 +420,14 @@ public static class MainScene
 		zone.center = new Vector3(0f, 1.5f, 0f);
 		group.occupation.rangeObject.AddComponent<Animator>();
 		stage.SetActive(true);
-		// The stage's floor, on the wall layer, where a thrown gear's arc lands (jobs 9 and 10).
+		// The stage's floor, on the wall layer, where a thrown gear's arc lands.
 		GameObject floor = Child(stage, "Floor");
 		floor.layer = GameDesignDataExtend.GetLayer(eLayer.wall);
 		BoxCollider ground = floor.AddComponent<BoxCollider>();
 		ground.size = new Vector3(200f, 1f, 200f);
 		ground.center = new Vector3(0f, -0.5f, 0f);
 		// The action list, made once the tables are loaded: an action property for each active
-		// action of the ACTION table, by its code (jobs 9 and 10). An instant gear's event runs its
+		// action of the ACTION table, by its code. An instant gear's event runs its
 		// commands where the caster stands. A thrown gear is held until let go (its cast waits for
 		// the host's answer), a grenade in the third-person view, thrown from hand height, whose
 		// arc the throw sends; the thrown object flies it and, its time after landing, runs the
@@ -459,8 +457,7 @@ public static class MainScene
 				grenade.throwObject = thrown.gameObject;
 			}
 		}
-		// The pictures (cards, icons) that the battle's screens take from the action data's pool
-		// (job 9).
+		// The pictures (cards, icons) that the battle's screens take from the action data's pool.
 		foreach (GameDesignData.RESOURCE_Table.Row picture in XTableManager.TableResource.List)
 		{
 			if (new[] { ".png", ".jpg", ".psd" }.Any(picture.RESOURCE.Contains))

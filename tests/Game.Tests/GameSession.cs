@@ -81,7 +81,7 @@ namespace Game.Tests
             Assert.True(Run(() => UnityEngine.Object.FindObjectOfType<XUILogin>() != null));
         }
 
-        /// <summary>The training map in single mode, from the login screen (job 10).</summary>
+        /// <summary>The training map in single mode, from the login screen.</summary>
         public void ToTraining()
         {
             ToLoginScreen();

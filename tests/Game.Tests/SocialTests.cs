@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Clans, card requests, friends and player search (jobs 11-14): the player of the game
+    /// Clans, card requests, friends and player search: the player of the game
     /// against a second player connected with the project's own network classes.
     /// </summary>
     public class SocialTests
