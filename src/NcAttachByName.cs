@@ -49,7 +49,7 @@ public class NcAttachByName : NcEffectBehaviour
 			{
 				// Sibling effects stay off until ActiveObject has placed this object; only this
 				// component keeps running.
-				effecters[j].enabled = ((UnityEngine.Object)effecters[j] == (UnityEngine.Object)this);
+				effecters[j].enabled = (effecters[j] == this);
 			}
 		}
 		boneTrans = null;
@@ -67,7 +67,7 @@ public class NcAttachByName : NcEffectBehaviour
 
 	private void Update()
 	{
-		if (bStart && !((UnityEngine.Object)boneTrans == (UnityEngine.Object)null) && isAttach)
+		if (bStart && !(boneTrans == null) && isAttach)
 		{
 			cachedTrans.rotation = boneTrans.rotation;
 			// The offset is rotated by the bone, so it is measured in the bone's local axes.
@@ -80,7 +80,7 @@ public class NcAttachByName : NcEffectBehaviour
 	{
 		// Skips the work while the view entity is set and unchanged since the last call; with no
 		// view entity it runs on every call.
-		if (!((UnityEngine.Object)XEntityController.ViewEntity != (UnityEngine.Object)null) || !((UnityEngine.Object)prevEntity == (UnityEngine.Object)XEntityController.ViewEntity))
+		if (!(XEntityController.ViewEntity != null) || !(prevEntity == XEntityController.ViewEntity))
 		{
 			prevEntity = XEntityController.ViewEntity;
 			if (targetType == eTargetType.TargetPosition)
@@ -98,7 +98,7 @@ public class NcAttachByName : NcEffectBehaviour
 			else
 			{
 				XRootEntity xRootEntity = (targetType == eTargetType.Caster) ? m_updateValue.casterEntity : m_updateValue.targetEntity;
-				if ((UnityEngine.Object)xRootEntity != (UnityEngine.Object)null)
+				if (xRootEntity != null)
 				{
 					if (!string.IsNullOrEmpty(objectName))
 					{
@@ -107,7 +107,7 @@ public class NcAttachByName : NcEffectBehaviour
 						// inactive children are not.
 						boneTrans = Array.Find(componentsInChildren, (Transform i) => string.Equals(objectName, i.name));
 					}
-					if ((UnityEngine.Object)boneTrans == (UnityEngine.Object)null)
+					if (boneTrans == null)
 					{
 						// An empty name or no match falls back to the entity root.
 						boneTrans = xRootEntity.transform;
@@ -134,7 +134,7 @@ public class NcAttachByName : NcEffectBehaviour
 						}
 					}
 				}
-				if ((UnityEngine.Object)boneTrans != (UnityEngine.Object)null)
+				if (boneTrans != null)
 				{
 					cachedTrans.rotation = boneTrans.rotation;
 					cachedTrans.position = boneTrans.position + boneTrans.rotation * offset;

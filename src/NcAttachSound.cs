@@ -28,7 +28,7 @@ public class NcAttachSound : NcEffectBehaviour
 	public override void NcStart()
 	{
 		base.NcStart();
-		if (!((UnityEngine.Object)audioClip == (UnityEngine.Object)null))
+		if (!(audioClip == null))
 		{
 			// Without a clip the countdown and count keep their previous values.
 			playTime = delayTime;
@@ -61,10 +61,10 @@ public class NcAttachSound : NcEffectBehaviour
 	{
 		// Counted even when no sound manager or clip is present.
 		playCount--;
-		if (!((UnityEngine.Object)XSoundManager.Instance == (UnityEngine.Object)null) && !((UnityEngine.Object)audioClip == (UnityEngine.Object)null))
+		if (!(XSoundManager.Instance == null) && !(audioClip == null))
 		{
 			bool flag = false;
-			if (m_updateValue != null && (UnityEngine.Object)m_updateValue.casterEntity != (UnityEngine.Object)null && m_updateValue.casterEntity.myViewer)
+			if (m_updateValue != null && m_updateValue.casterEntity != null && m_updateValue.casterEntity.myViewer)
 			{
 				flag = true;
 			}
