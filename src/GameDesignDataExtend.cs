@@ -368,11 +368,11 @@ public static class GameDesignDataExtend
 	{
 		switch(grade.m_value)
 		{
-			case (int)ITEMGRADE_GRADE.STAR_2:
+			case ITEMGRADE_GRADE.STAR_2:
 				return UI_CODE.CARD_B_M;
-			case (int)ITEMGRADE_GRADE.STAR_4:
+			case ITEMGRADE_GRADE.STAR_4:
 				return UI_CODE.CARD_S_M;
-			case (int)ITEMGRADE_GRADE.STAR_3:
+			case ITEMGRADE_GRADE.STAR_3:
 				return UI_CODE.CARD_A_M;
 			default:
 				return UI_CODE.CARD_C_M;
@@ -382,11 +382,11 @@ public static class GameDesignDataExtend
 	{
 		switch(grade.m_value)
 		{
-			case (int)ITEMGRADE_GRADE.STAR_2:
+			case ITEMGRADE_GRADE.STAR_2:
 				return UI_CODE.CARD_B_S;
-			case (int)ITEMGRADE_GRADE.STAR_4:
+			case ITEMGRADE_GRADE.STAR_4:
 				return UI_CODE.CARD_S_S;
-			case (int)ITEMGRADE_GRADE.STAR_3:
+			case ITEMGRADE_GRADE.STAR_3:
 				return UI_CODE.CARD_A_S;
 			default:
 				return UI_CODE.CARD_C_S;
@@ -479,10 +479,10 @@ public static class GameDesignDataExtend
 	{
 		switch(classType.m_value)
 		{
-			case (int)DEFINE_CLASS_TYPE.ATTACKER:		return "icon_attacker";
-			case (int)DEFINE_CLASS_TYPE.DEFENDER:		return "icon_defender";
-			case (int)DEFINE_CLASS_TYPE.SUPPORTER:		return "icon_supporter";
-			case (int)DEFINE_CLASS_TYPE.NONE:		return "icon_non_class";
+			case DEFINE_CLASS_TYPE.ATTACKER:		return "icon_attacker";
+			case DEFINE_CLASS_TYPE.DEFENDER:		return "icon_defender";
+			case DEFINE_CLASS_TYPE.SUPPORTER:		return "icon_supporter";
+			case DEFINE_CLASS_TYPE.NONE:		return "icon_non_class";
 			default:									return null;
 		}
 	}

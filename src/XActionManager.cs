@@ -246,7 +246,7 @@ public class XActionManager : MonoBehaviour {
         bool isUse = false;
         switch ((int)caster.castingAction.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     // Aid actions aim from the main camera and not from the caster, so they only
                     // make sense for the locally viewed player.
@@ -283,7 +283,7 @@ public class XActionManager : MonoBehaviour {
                     break;
                 }
 
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 {
                     XGearWeapon gear = null;
                     for (int i = 0; i < caster.gearSocket.Count; ++i)
@@ -336,10 +336,10 @@ public class XActionManager : MonoBehaviour {
         bool bCasted = false;
         switch ((int)action.actionTable.GEAR_USE_TYPE)
         {
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.INSTANCE:
                 bCasted = InstanceAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.TARGET:
                 {
                     XRootEntity target = null;
                     // Same camera ray as IsUseAction, re-run at fire time, because the view may
@@ -373,13 +373,13 @@ public class XActionManager : MonoBehaviour {
                         bCasted = TargetAction(caster, target, action);
                 }
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.THROW:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.THROW:
                 bCasted = ThrowAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.TRIGGER:
                 bCasted = TriggerAction(caster, action);
                 break;
-            case (int)TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING:
+            case TypeDefine.DEFINE_GEAR_USE_TYPE.CASTING:
                 bCasted = CastingAction(caster, action);
                 break;
         }
@@ -643,13 +643,13 @@ public class XActionManager : MonoBehaviour {
         Bounds boundsAOE = new Bounds();
         switch ((int)aoetype)
         {
-            case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
-            case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
+            case TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
+            case TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                 // Bounds takes full size, not half-extents, so r_1 = 4 spans 2 units each side of
                 // the center.
                 boundsAOE = new Bounds(transform.position, new Vector3(r_1, r_2, r_3));
                 break;
-            case (int)TypeDefine.DEFINE_AOE_TYPE.POSITION:
+            case TypeDefine.DEFINE_AOE_TYPE.POSITION:
                 return targetList;
         }
 
@@ -664,28 +664,28 @@ public class XActionManager : MonoBehaviour {
             {
                 // Sphere accepts every entity, and only the angle and wall checks below narrow it
                 // down.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR:
+                case TypeDefine.DEFINE_AOE_TYPE.CROSSHAIR:
                     bSearch = true;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1:
+                case TypeDefine.DEFINE_AOE_TYPE.CIRCLE_1:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
                 // Donut tests only the outer radius r_2. The inner radius is not applied here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.CIRCLE_2:
+                case TypeDefine.DEFINE_AOE_TYPE.CIRCLE_2:
                     bSearch = CheckInBoundary(transform.position, target, r_2);
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
+                case TypeDefine.DEFINE_AOE_TYPE.RECTANGLE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
                 // Random never selects anyone here.
-                case (int)TypeDefine.DEFINE_AOE_TYPE.COLLIDER:
+                case TypeDefine.DEFINE_AOE_TYPE.COLLIDER:
                     bSearch = false;
                     break;
-                case (int)TypeDefine.DEFINE_AOE_TYPE.SQUARE:
+                case TypeDefine.DEFINE_AOE_TYPE.SQUARE:
                     bSearch = boundsAOE.Contains(target.transform.position);
                     break;
 
-                case (int)TypeDefine.DEFINE_AOE_TYPE.NONE:
+                case TypeDefine.DEFINE_AOE_TYPE.NONE:
                     bSearch = CheckInBoundary(transform.position, target, r_1);
                     break;
 
@@ -828,7 +828,7 @@ public class XActionManager : MonoBehaviour {
     {
         switch ((int)conditionType)
         {
-            case (int)TypeDefine.DEFINE_CONDITION_TYPE.PLAYER_DEAD:
+            case TypeDefine.DEFINE_CONDITION_TYPE.PLAYER_DEAD:
                 if (target.IsDead != (conditionValue == 1f))
                     return false;
                 break;

@@ -78,7 +78,7 @@ public class XBarrier : XGearObject
             {
                 case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
                 case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
-                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL, true);
+                    XHUDObject hud = XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL, true);
                     if (hud != null && hud.loadedHUD != null)
                     {
                         DeactivebyTime dby = hud.loadedHUD.GetComponent<DeactivebyTime>();
@@ -151,7 +151,7 @@ public class XBarrier : XGearObject
             {
                 case TypeDefine.ITEM_CODE.BULLET_SHIELD_OBJECT:	// shield
                 case TypeDefine.ITEM_CODE.HEAL_SHIELD_OBJECT:
-                    XUIManager.Instance.HideHUD((int)TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL);
+                    XUIManager.Instance.HideHUD(TypeDefine.RESOURCE_CODE.EFF_HUD_SHIELD_HEAL);
                     break;
             }
         }

@@ -650,7 +650,7 @@ public class XEntity : XRootEntity
             {
                 case TypeDefine.DAMAGE_TYPE.GRENADE_FULL:
                 case TypeDefine.DAMAGE_TYPE.GRENADE_HALF:
-                    XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_GRENADE, true);
+                    XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_GRENADE, true);
                     break;
 
                 default:
@@ -767,7 +767,7 @@ public class XEntity : XRootEntity
         if (myViewer)
         {
             XUIManager.Instance.HideAllHUD();
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_DEATH, true);
+            XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_DEATH, true);
 
             var sc = property.cam_1st.GetComponent<UnityStandardAssets.ImageEffects.ScreenShot>();
             sc.enabled = false;
@@ -847,7 +847,7 @@ public class XEntity : XRootEntity
         // 회복 알림
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_OVER_HEAL, true);
+            XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_OVER_HEAL, true);
         }
     }
 
@@ -1102,7 +1102,7 @@ public class XEntity : XRootEntity
 
         if (myViewer)
         {
-            XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_AED, true);
+            XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_AED, true);
         }
 
         // The AED end effect is kept on for 1 s before the renderer flags are cleared.
@@ -1870,11 +1870,11 @@ public class XEntity : XRootEntity
         // under 135 the side effect, and anything else the back effect.
         float dt = Vector3.Angle(dir, fwd);
         if (dt < 45f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG1, true);
+            loaded = XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG1, true);
         else if (dt < 135f)
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG2, true);
+            loaded = XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG2, true);
         else
-            loaded = XUIManager.Instance.ShowHUDEffect((int)TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG3, true);
+            loaded = XUIManager.Instance.ShowHUDEffect(TypeDefine.RESOURCE_CODE.EFF_HUD_FLASHBANG3, true);
 
         if (null != loaded && null != loaded.loadedHUD)
         {

@@ -1300,7 +1300,7 @@ public class XRootEntity : MonoBehaviour
     /// <summary>
     /// Returns the newest non-passive buff of the given class, or null when there is none.
     /// </summary>
-    public XBuffInterValue GetLastBuff(int buffClass = (int)BUFF_CLASS.DEBUFF)
+    public XBuffInterValue GetLastBuff(int buffClass = BUFF_CLASS.DEBUFF)
     {
         XBuffInterValue buffInterVal = null;
         for (int i = BuffInterValueList.Count - 1; i >= 0; --i)

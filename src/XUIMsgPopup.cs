@@ -306,13 +306,13 @@ public class XUIMsgPopup : XUIBase
 		switch( type )
 		{
 		case eMessagePopupParamType.Gold :
-			iconMoney.spriteName  = XUIManager.GetPriceSprite((int)TypeDefine.SHOP_SALE_TYPE.GOLD);
+			iconMoney.spriteName  = XUIManager.GetPriceSprite(TypeDefine.SHOP_SALE_TYPE.GOLD);
 			break;
 		case eMessagePopupParamType.Gem :
-			iconMoney.spriteName  = XUIManager.GetPriceSprite((int)TypeDefine.SHOP_SALE_TYPE.GEM);
+			iconMoney.spriteName  = XUIManager.GetPriceSprite(TypeDefine.SHOP_SALE_TYPE.GEM);
 			break;
 		case eMessagePopupParamType.Cash :
-			iconMoney.spriteName  = XUIManager.GetPriceSprite((int)TypeDefine.SHOP_SALE_TYPE.CASH);
+			iconMoney.spriteName  = XUIManager.GetPriceSprite(TypeDefine.SHOP_SALE_TYPE.CASH);
 			break;
 		}
 	}

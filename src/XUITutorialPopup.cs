@@ -102,7 +102,7 @@ public class XUITutorialPopup : XUIBase
 
 		switch( (int)tblTutorial.PANEL_TYPE )
 		{
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.MAIN:
+		case TypeDefine.TUTORIAL_PANEL_TYPE.MAIN:
 			{
 				imagePanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
 				if( tblTutorial.GUIDE_IMG != TypeDefine.RESOURCE_CODE.NONE )
@@ -116,12 +116,12 @@ public class XUITutorialPopup : XUIBase
 				}
 			}break;
 			
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.CUT:
+		case TypeDefine.TUTORIAL_PANEL_TYPE.CUT:
 			{
 				cutPanel.txtDesc.text = GameDesignDataExtend.GetLocalize( tblTutorial.CONTENT );
 			}break;
 
-		case (int)TypeDefine.TUTORIAL_PANEL_TYPE.SUB:
+		case TypeDefine.TUTORIAL_PANEL_TYPE.SUB:
 			{
 				if( childPanel != null )
 				{
