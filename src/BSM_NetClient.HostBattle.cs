@@ -180,7 +180,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				{
 					for (int i = 0; i < entity.equipAction.Length; i++)
 					{
-						if (entity.equipAction[i] != null && entity.equipAction[i].CODE == (TypeDefine.ACTION_CODE)pkt.m_actionCode)
+						if (entity.equipAction[i] != null && entity.equipAction[i].CODE == pkt.m_actionCode)
 						{
 							// Server cooldown is in milliseconds; 1500 becomes 1.5 seconds.
 							entity.actionCoolTime[i] = (float)pkt.m_leftCoolTime * 0.001f;
@@ -253,7 +253,7 @@ public partial class BSM_NetClient : MonoBehaviour
 				{
 					for (int i = 0; i < entity.equipAction.Length; i++)
 					{
-						if (entity.equipAction[i] != null && entity.equipAction[i].CODE == (TypeDefine.ACTION_CODE)pkt.m_actionCode)
+						if (entity.equipAction[i] != null && entity.equipAction[i].CODE == pkt.m_actionCode)
 						{
 							entity.actionCoolTime[i] = (float)pkt.m_leftCoolTime * 0.001f;
 						}
@@ -263,7 +263,7 @@ public partial class BSM_NetClient : MonoBehaviour
 			return;
 		}
 		XRootEntity entity2 = XEntityManager.Instance.GetEntity(pkt.m_objectInfo.m_id);
-		GameDesignData.ACTION_Table.Row row = XTableManager.TableAction.Get((TypeDefine.ACTION_CODE)pkt.m_actionCode, pkt.m_level);
+		GameDesignData.ACTION_Table.Row row = XTableManager.TableAction.Get(pkt.m_actionCode, pkt.m_level);
 		if (entity2 == null || row == null)
 		{
 			return;
@@ -341,7 +341,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			return;
 		}
-		GameDesignData.COMMAND_Table.Row row = XTableManager.TableCommand.Get((TypeDefine.ACTION_CODE)pkt.m_actionCode, pkt.m_commandId, pkt.m_level);
+		GameDesignData.COMMAND_Table.Row row = XTableManager.TableCommand.Get(pkt.m_actionCode, pkt.m_commandId, pkt.m_level);
 		if (row == null)
 		{
 			return;
@@ -395,13 +395,13 @@ public partial class BSM_NetClient : MonoBehaviour
 									row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.HEAL, 1);
 									// Ally highlight applies only to value or duration buffs;
 									// enemy highlight only to buffs of class BUFF.
-									highScore += (float)row2.SCORE;
+									highScore += row2.SCORE;
 								}
 							}
 							else if (row.CLASS == TypeDefine.BUFF_CLASS.BUFF)
 							{
 								row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.DEBUFF, 1);
-								highScore += (float)row2.SCORE;
+								highScore += row2.SCORE;
 							}
 							// Mode bonuses apply only once some buff score has been earned.
 							if (0f < highScore)
@@ -412,7 +412,7 @@ public partial class BSM_NetClient : MonoBehaviour
 									if (XGroup.Instance.occupation.IsInEntity(entity.index))
 									{
 										row2 = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
-										highScore += (float)row2.SCORE;
+										highScore += row2.SCORE;
 									}
 									break;
 								case TypeDefine.DEFINE_GAME_MODE.TFM:
@@ -520,19 +520,19 @@ public partial class BSM_NetClient : MonoBehaviour
 		}
 		// The pack is marked used for any target type, with a null entity when the target is not
 		// found.
-		XGroup.Instance.PackUsed((ushort)pkt.m_objectId, entity);
+		XGroup.Instance.PackUsed(pkt.m_objectId, entity);
 	}
 
 	public void Handle_HS_C_PICK_MAPOBJECT(RenleVex.PKT_HS_C_PICK_MAPOBJECT pkt)
 	{
 		if (!this.IsSuccess(pkt.m_result))
 		{
-			XGroup.Instance.PackUseCanceled((ushort)pkt.m_objectId);
+			XGroup.Instance.PackUseCanceled(pkt.m_objectId);
 		}
 		else
 		{
 			XRootEntity entity = XEntityManager.Instance.GetEntity(pkt.m_owner.m_id);
-			XGroup.Instance.PackUsed((ushort)pkt.m_objectId, entity);
+			XGroup.Instance.PackUsed(pkt.m_objectId, entity);
 		}
 	}
 
@@ -575,14 +575,14 @@ public partial class BSM_NetClient : MonoBehaviour
 			return;
 		}
 		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESURRECTION, 1);
-		float num = (float)row.SCORE;
+		float num = row.SCORE;
 		switch (this.gameMode)
 		{
 		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			if (XGroup.Instance.occupation.IsInEntity(xRootEntity.index))
 			{
 				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
-				num += (float)row.SCORE;
+				num += row.SCORE;
 			}
 			break;
 		}

@@ -577,7 +577,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             return;
         }
 
-        float coolTimeF = (float)(pkt.m_leftTime * 0.001f);
+        float coolTimeF = pkt.m_leftTime * 0.001f;
         // A zero or negative time becomes 0.1 s instead of 0, so the cooldown still ends through
         // the normal countdown.
         entity.actionCoolTime[2] = coolTimeF > 0 ? coolTimeF : 0.1f;

@@ -357,7 +357,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             {
                 if (XUIShop.productList[i].m_code == pkt.m_product.m_code)
                 {
-                    GameDesignData.SHOP_Table.Row shopData = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)pkt.m_product.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.ASIA);
+                    GameDesignData.SHOP_Table.Row shopData = XTableManager.TableShop.Get(pkt.m_product.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.ASIA);
                     if (shopData == null)
                     {
                         continue;

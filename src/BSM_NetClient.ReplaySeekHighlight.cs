@@ -585,7 +585,7 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
             {
                 break;
             }
-            score += (float)m_HighScoreInfo.scoreList[id][j].score;
+            score += m_HighScoreInfo.scoreList[id][j].score;
         }
 
         return score;

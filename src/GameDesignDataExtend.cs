@@ -39,7 +39,7 @@ public static class GameDesignDataExtend
 		 	price = table.EXTEND_PRICE;
 		 }
 		
-		int productIndex = XUIShop.productList.FindIndex(i=> (SHOP_CODE)i.m_code == table.CODE);
+		int productIndex = XUIShop.productList.FindIndex(i=> i.m_code == table.CODE);
 		if(0 <= productIndex)
 		{
 			// The discount applies only while the listed product still has time left.

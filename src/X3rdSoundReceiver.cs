@@ -57,7 +57,7 @@ public class X3rdSoundReceiver : MonoBehaviour
 	/// </summary>
 	public void PlayEffect(int eventIndex)
 	{
-		int listIdx = (int)eventIndex / 1000;
+		int listIdx = eventIndex / 1000;
 		int eventIdx = eventIndex % 1000;
 
 		WeaponSoundEvent.SerializableEvent evt = animationEvents[parentEntity.table.GENDER.ToArrayIndex()].list[listIdx].animEvents[eventIdx];

@@ -111,7 +111,7 @@ public class XAOEField : XGearObject
             aInfo.m_targetInfo = default(TypeDefine.ObjectInfo);
 
             // Command lookup uses index 1 of the action, the first command.
-            command = (COMMAND_Table.Row)XTableManager.TableCommand.Get(action.CODE, 1, action.LEVEL);
+            command = XTableManager.TableCommand.Get(action.CODE, 1, action.LEVEL);
         }
         if (command != null && m_Collider != null)
         {

@@ -565,7 +565,7 @@ public struct XCastAction
 
 		itemCode = _itemCode;
 		actionProperty = _actionProperty;
-		actionTable = XTableManager.TableAction.Get((TypeDefine.ACTION_CODE)_actionProperty.m_actionCode, level);
+		actionTable = XTableManager.TableAction.Get(_actionProperty.m_actionCode, level);
 	}
 
 	public void Clear()

@@ -628,8 +628,8 @@ public class XActionManager : MonoBehaviour {
     /// </summary>
     public static List<XAOEEntity> FindAOETarget(Transform transform, GameDesignData.COMMAND_Table.Row cmdTable, float dot = -1f)
     {
-        return FindAOETarget(transform, (TypeDefine.DEFINE_COMMAND_TYPE)cmdTable.TYPE,
-            (TypeDefine.DEFINE_AOE_TYPE)cmdTable.AOE_TYPE,
+        return FindAOETarget(transform, cmdTable.TYPE,
+            cmdTable.AOE_TYPE,
             cmdTable.AOE_1 * 0.01f, cmdTable.AOE_2 * 0.01f, cmdTable.AOE_3 * 0.01f, cmdTable.PIERCING == 1, dot);
     }
     /// <summary>
@@ -851,7 +851,7 @@ public class XActionManager : MonoBehaviour {
         TypeDefine.BUFF_CODE buffCode, TypeDefine.ITEM_CODE itemCode, TypeDefine.ACTION_TYPE actionType, short buffLevel, Vector3 targetPos, Vector3 targetRot)
     {
         // A missing buff row for this code and level yields null, and callers must skip it.
-        GameDesignData.BUFF_Table.Row buffTable = XTableManager.TableBuff.Get((TypeDefine.BUFF_CODE)buffCode, buffLevel);
+        GameDesignData.BUFF_Table.Row buffTable = XTableManager.TableBuff.Get(buffCode, buffLevel);
         if (buffTable == null)
             return null;
 

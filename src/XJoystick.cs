@@ -53,7 +53,7 @@ public class XJoystick : XUIBase
         }
 
         // Overwrites the inspector value with the UI layer mask.
-        CheckLayer = (int)GameDesignDataExtend.GetLayerMask(eLayer.UI);
+        CheckLayer = GameDesignDataExtend.GetLayerMask(eLayer.UI);
 
         SetDeadzone(m_DeadzoneRadius);
         

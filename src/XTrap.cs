@@ -122,7 +122,7 @@ public class XTrap : XGearObject
     {
         base.SetParameter(objID, _owner, spawnItem, tblItem, pos, rot, team, subPos, subRot);
         // Health comes from the item table, replacing what the base setup set.
-        status.HP = status.MAXHP = (short)table.HP;
+        status.HP = status.MAXHP = table.HP;
 
         command = null;
         action = XTableManager.TableAction.Get(table.ACTION, table.LEVEL);

@@ -659,7 +659,7 @@ public class XTurret : XGearObject
             dot = Vector3.Dot(transform.forward, oriDir);
         }
 
-        gameObject.layer = IsEnemy ? (int)GameDesignDataExtend.GetLayer(eLayer.object_enemy) : (int)GameDesignDataExtend.GetLayer(eLayer.object_ally);
+        gameObject.layer = IsEnemy ? GameDesignDataExtend.GetLayer(eLayer.object_enemy) : GameDesignDataExtend.GetLayer(eLayer.object_ally);
 
         for (int i = 0; i < cachedLaser.Count; ++i)
         {

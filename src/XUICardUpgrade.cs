@@ -107,7 +107,7 @@ public class XUICardUpgrade : XUIBase
                     totalGainExp = item == null ? 0 : item.GAIN_EXP;
                 }
 
-                item = XTableManager.TableItemGrade.Get(item_Table.GRADE, (short)(nowItem.m_level));
+                item = XTableManager.TableItemGrade.Get(item_Table.GRADE, nowItem.m_level);
                 if (item != null)
                 {
                     maxExp = item.NEED_CARD;

@@ -45,7 +45,7 @@ public class XUICard_Skin : XUIBase
 			m_Card = NGUITools.AddChild(cardHanger, XUIManager.Instance.GenerateUIUnit(TypeDefine.UI_CODE.Card).gameObject).GetComponent<XUICard>();
 			m_Card.SetVisible(true);
 		}
-		m_Card.Init((int)table.CODE, (short)level, skinCode, exp, isShowExpBar);
+		m_Card.Init((int)table.CODE, level, skinCode, exp, isShowExpBar);
 
 		lable_CardName.text = table.CODE.ToString();
 

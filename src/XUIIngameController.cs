@@ -677,7 +677,7 @@ public class XUIIngameController : XUIBase
             // While an AED action is being cast, the target is cleared and then set again through
             // IsUseAction, which is expected to assign FindAedTarget. The lock shows whether it
             // found one.
-            switch ((TypeDefine.ACTION_CODE)XEntityController.ViewEntity.castingAction.actionTable.CODE)
+            switch (XEntityController.ViewEntity.castingAction.actionTable.CODE)
             {
                 case TypeDefine.ACTION_CODE.AED:
                     {
@@ -2502,7 +2502,7 @@ public class XUIIngameController : XUIBase
         // preview label follows it. Otherwise playback would snap the thumb back every frame.
         if (isSlideDragging == false)
         {
-            slider_replaySeekBar.value = ((float)nowTime / totalReplayTime);
+            slider_replaySeekBar.value = (nowTime / totalReplayTime);
         }
         else
         {

@@ -72,8 +72,8 @@ public class XUIIngameController_Mode_Control : XUIIngameController_Mode_Base
             label_ScoreBlue.text = _blue.ToString();
 
 			// Score over MAX_POINT, then lifted by the gap: 30 of 100 with gap 0.1 gives 0.37.
-			slider_ScoreRed.value = GetSliderGapAmount((float)((float)_red / (float)gameModeTable.MAX_POINT));
-			slider_ScoreBlue.value = GetSliderGapAmount((float)((float)_blue / (float)gameModeTable.MAX_POINT));
+			slider_ScoreRed.value = GetSliderGapAmount((float)_red / (float)gameModeTable.MAX_POINT);
+			slider_ScoreBlue.value = GetSliderGapAmount((float)_blue / (float)gameModeTable.MAX_POINT);
 
 			//변경되기 전에 비교하여 블루가 상승 했는지 확인
 			bBlueWin = ui_controller.beforeBlueScore < _blue;
@@ -83,8 +83,8 @@ public class XUIIngameController_Mode_Control : XUIIngameController_Mode_Base
             label_ScoreRed.text = _blue.ToString();
             label_ScoreBlue.text = _red.ToString();
 
-			slider_ScoreRed.value = GetSliderGapAmount((float)((float)_blue / (float)gameModeTable.MAX_POINT));
-			slider_ScoreBlue.value = GetSliderGapAmount((float)((float)_red / (float)gameModeTable.MAX_POINT));
+			slider_ScoreRed.value = GetSliderGapAmount((float)_blue / (float)gameModeTable.MAX_POINT);
+			slider_ScoreBlue.value = GetSliderGapAmount((float)_red / (float)gameModeTable.MAX_POINT);
 
 			//변경되기 전에 비교하여 레드가 상승 했는지 확인
 			bBlueWin = ui_controller.beforeRedScore < _red;

@@ -434,7 +434,7 @@ public class XUIInventory : XUIBase
         GameDesignDataExtend.DestroyChildrenSafe(cardParent.transform);
 
         XUICard card = null;
-        GameDesignData.ITEM_Table.Row table = XTableManager.GetItemTable((TypeDefine.ITEM_CODE)item.m_itemCode, item.m_level);
+        GameDesignData.ITEM_Table.Row table = XTableManager.GetItemTable(item.m_itemCode, item.m_level);
         if (table != null)
         {
             totalItemCost += table.COST;
@@ -639,7 +639,7 @@ public class XUIInventory : XUIBase
         if (aTable == null || bTable == null || aTable.GRADE == bTable.GRADE)
             return (int)b.m_itemCode - (int)a.m_itemCode;
 
-        return (int)(aTable.GRADE - bTable.GRADE);
+        return aTable.GRADE - bTable.GRADE;
     }
 
     /// <summary>
@@ -654,7 +654,7 @@ public class XUIInventory : XUIBase
         if (aTable == null || bTable == null || aTable.GRADE == bTable.GRADE)
             return (int)a.m_itemCode - (int)b.m_itemCode;
 
-        return (int)(bTable.GRADE - aTable.GRADE);
+        return bTable.GRADE - aTable.GRADE;
     }
 
     public void OnClickBackButton()

@@ -207,7 +207,7 @@ public class XUIPlayerProfile : XUIBase {
             List<GameDesignData.GAMEMODEVALUE_Table.Row> modeTableList = XTableManager.TableGameMode.List.FindAll(x => x.PROFILE_FREE_SHOW == 1);
             for (int i = 0; i < modeTableList.Count; i++) {
                 popupSeason.AddItem(modeTableList[i].GAME_MODE_NAME.GetLocalize());
-                modeList[modeTableList[i].GAME_MODE_NAME.GetLocalize()] = (TypeDefine.DEFINE_GAME_MODE)modeTableList[i].MODE;
+                modeList[modeTableList[i].GAME_MODE_NAME.GetLocalize()] = modeTableList[i].MODE;
                 // profileMode ends up as the last row with PROFILE_FREE_SHOW == 1, so the casual
                 // tab always opens on the last listed mode. If no row qualifies, baseInfo keeps
                 // the empty object created above.
@@ -216,7 +216,7 @@ public class XUIPlayerProfile : XUIBase {
 
             if (profileMode != null) {
                 txtSeason.text = popupSeason.value = profileMode.GAME_MODE_NAME.GetLocalize();
-                baseInfo = d.GetModeData<TypeDefine.ProfileBaseModeInfo>((TypeDefine.DEFINE_GAME_MODE)profileMode.MODE);
+                baseInfo = d.GetModeData<TypeDefine.ProfileBaseModeInfo>(profileMode.MODE);
             }
         } else {
             objSelectTab[0].SetActive(true);

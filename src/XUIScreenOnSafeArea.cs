@@ -35,7 +35,7 @@ public class XUIScreenOnSafeArea : MonoBehaviour
 
         // Example: a 2436x1125 screen with safe area x=132, y=63, w=2172, h=1062 gives ratio
         // 2172/1125 ≈ 1.93, addWidth 264 and a shift of 132. Left leaves the position untouched.
-        float safeAreaRatioWidth = (Screen.safeArea.width / (float)(Screen.safeArea.height + Screen.safeArea.position.y));
+        float safeAreaRatioWidth = (Screen.safeArea.width / (Screen.safeArea.height + Screen.safeArea.position.y));
         float addWidth = Screen.width - ((float)Screen.height * safeAreaRatioWidth);
         if (screenAnchor == eSafeAreaAnchor.LeftRight)
             transform.localPosition = new Vector3(addWidth * 0.5f, 0.0f, 0.0f);

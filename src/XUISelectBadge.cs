@@ -42,7 +42,7 @@ public class XUISelectBadge : XUIBase
 
         for (int i = 0; i < XTableManager.TableIcon.List.Count; i++)
         {
-            if (XTableManager.TableIcon.List[i].TYPE != (TypeDefine.ICON_TYPE) iconType)
+            if (XTableManager.TableIcon.List[i].TYPE != iconType)
             {
                 continue;
             }

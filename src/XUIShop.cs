@@ -255,7 +255,7 @@ public class XUIShop : XUIBase
         for (int i = 0; i < productList.Count; i++)
         {
             // Rows are looked up under the KR regional code, whatever region the client is in.
-            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
+            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get(productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
             if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.SPECIAL)
             {
                 continue;
@@ -319,7 +319,7 @@ public class XUIShop : XUIBase
 
         for (int i = 0; i < productList.Count; ++i)
         {
-            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
+            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get(productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
             if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.ITEM)
             {
                 continue;
@@ -359,7 +359,7 @@ public class XUIShop : XUIBase
 
         for (int i = 0; i < productList.Count; ++i)
         {
-            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
+            GameDesignData.SHOP_Table.Row tblShop = XTableManager.TableShop.Get(productList[i].m_code, COUNTRYCODE_REGIONAL_CODE.ASIA);
             if (tblShop == null || tblShop.TYPE != DEFINE_SHOP_TYPE.SKIN)
             {
                 continue;

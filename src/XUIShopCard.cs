@@ -88,7 +88,7 @@ public class XUIShopCard : MonoBehaviour
         if (tblShop.TYPE == DEFINE_SHOP_TYPE.BOX)
         {
             // A box's contents are shown using the reward row for the lowest grade, IRON_4.
-            REWARD_Table.Row rewardTbl = XTableManager.TableReward.Get((REWARD_CODE)tblShop.REWARD_CODE, SEASONGRADE_CODE.BRONZE);
+            REWARD_Table.Row rewardTbl = XTableManager.TableReward.Get(tblShop.REWARD_CODE, SEASONGRADE_CODE.BRONZE);
             if (rewardTbl == null)
             {
                 // If the reward row is missing, the slot is left as ClearCard set it, locked and

@@ -60,7 +60,7 @@ public class XUIShopSpecialBox : XUIBase
     {
         // The lookup always uses the KR regional code. On a failed lookup the fields keep their
         // previous values.
-        shopTable = XTableManager.TableShop.Get((TypeDefine.SHOP_CODE)shopInfo.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.ASIA);
+        shopTable = XTableManager.TableShop.Get(shopInfo.m_code, TypeDefine.COUNTRYCODE_REGIONAL_CODE.ASIA);
         if (null == shopTable)
             return;
 

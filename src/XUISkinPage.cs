@@ -74,7 +74,7 @@ public class XUISkinPage : XUIBase
                                 ITEM_Table.Row item = XTableManager.GetItemTable((ITEM_CODE)(int)itemList[i].m_itemCode, itemList[i].m_level);
                                 if (item != null)
                                 {
-                                        switch ((ITEM_TYPE)item.TYPE)
+                                        switch (item.TYPE)
                                         {
                                                 case ITEM_TYPE.NONE:
                                                         backItem = itemList[i];
@@ -91,7 +91,7 @@ public class XUISkinPage : XUIBase
                 if (inventory != null && inventory.nowSelectedCard != null)
                 {
                         skinTargetItem = new PresetSlotItem(inventory.nowSelectedCard.m_Table.CODE, inventory.nowSelectedCard.m_SkinCode, inventory.nowSelectedCard.m_Level);
-                        switch ((ITEM_TYPE)inventory.nowSelectedCard.m_Table.TYPE)
+                        switch (inventory.nowSelectedCard.m_Table.TYPE)
                         {
                                 case ITEM_TYPE.NONE:
                                         backItem = skinTargetItem;
@@ -158,12 +158,12 @@ public class XUISkinPage : XUIBase
                 // Lists every skin whose SKIN_ITEM points at the target item, whether owned or
                 // not. If the target slot is empty, this matches the table rows for that empty
                 // code.
-                List<ITEM_Table.Row> tables = XTableManager.TableItemList.FindAll(i => i.SKIN_ITEM == (ITEM_CODE)skinTargetItem.m_itemCode);
+                List<ITEM_Table.Row> tables = XTableManager.TableItemList.FindAll(i => i.SKIN_ITEM == skinTargetItem.m_itemCode);
                 for (int i = 0; i < tables.Count; ++i)
                 {
                         XUICard_Skin skinCard = NGUITools.AddChild(cardGrid.gameObject, cardPrefab).GetComponent<XUICard_Skin>();
 
-                        int index = XEntityManager.Instance.myInfo.m_inventory.FindIndex(item => (ITEM_CODE)item.m_itemCode == tables[i].CODE);
+                        int index = XEntityManager.Instance.myInfo.m_inventory.FindIndex(item => item.m_itemCode == tables[i].CODE);
                         // An owned skin uses the inventory entry. An unowned one is built from the
                         // table with level 1, zeroed counts, not owned and DateTime.MinValue as
                         // its expiry.
@@ -225,7 +225,7 @@ public class XUISkinPage : XUIBase
                 }
 
                 bool isEnough = false;
-                switch ((SHOP_SALE_TYPE)item.SALE_TYPE)
+                switch (item.SALE_TYPE)
                 {
                         case SHOP_SALE_TYPE.GEM:
                                 // Gem and gold are compared against the final price. Any other
@@ -259,7 +259,7 @@ public class XUISkinPage : XUIBase
                 if (skinTargetItem.m_skinCode == selectedSkinCard.m_Card.m_Table.CODE)
                         return;
 
-                int index = XEntityManager.Instance.myInfo.m_inventory.FindIndex(item => (ITEM_CODE)item.m_itemCode == selectedSkinCard.m_Card.m_Table.CODE);
+                int index = XEntityManager.Instance.myInfo.m_inventory.FindIndex(item => item.m_itemCode == selectedSkinCard.m_Card.m_Table.CODE);
                 // Skins that are not in the inventory cannot be applied. Buying goes through
                 // OnClickBuySkin.
                 if (index < 0)
@@ -327,14 +327,14 @@ public class XUISkinPage : XUIBase
                         ITEM_Table.Row table = XTableManager.GetItemTable((ITEM_CODE)(int)XEntityManager.Instance.myInfo.m_inventory[i].m_itemCode, XEntityManager.Instance.myInfo.m_inventory[i].m_level);
                         // Only SKIN items are handled here. BACK_SKIN and BODY_SKIN entries are
                         // never stripped by this loop.
-                        if (table == null || (ITEM_TYPE)table.TYPE != ITEM_TYPE.SKIN)
+                        if (table == null || table.TYPE != ITEM_TYPE.SKIN)
                                 continue;
 
                         // 만료된 스킨을 착용 중이면, 해당 아이템에 대해서는 스킨을 벗기도록 함...
-                        InventoryItem item = XEntityManager.Instance.myInfo.m_inventory.Find(inventoryItem => (ITEM_CODE)inventoryItem.m_itemCode == table.SKIN_ITEM);
+                        InventoryItem item = XEntityManager.Instance.myInfo.m_inventory.Find(inventoryItem => inventoryItem.m_itemCode == table.SKIN_ITEM);
                         // Clears the skin only when the owning item still wears this expired skin.
                         // Items that were already switched to another skin are left alone.
-                        if ((ITEM_CODE)item.m_skinCode == table.CODE)
+                        if (item.m_skinCode == table.CODE)
                         {
                                 SkinChange(item.m_itemCode, ITEM_CODE.NONE);
                         }

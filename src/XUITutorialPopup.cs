@@ -329,7 +329,7 @@ public class XUITutorialPopup : XUIBase
 
 				// nextTutorialIndex carries the step to resume once the next screen has loaded;
 				// this branch ends here and does not call ShowTutorial itself.
-				nextTutorialIndex = (uint)tmpTable.NEXT_INDEX;
+				nextTutorialIndex = tmpTable.NEXT_INDEX;
 				yield break;
 			}
 
@@ -343,7 +343,7 @@ public class XUITutorialPopup : XUIBase
 				}
 
 				uiGroup.OnClickMatching();
-				nextTutorialIndex = (uint)tmpTable.NEXT_INDEX;
+				nextTutorialIndex = tmpTable.NEXT_INDEX;
 				yield break;
 			}
 
@@ -357,7 +357,7 @@ public class XUITutorialPopup : XUIBase
 				}
 
 				uiWait.OnClickReady();
-				nextTutorialIndex = (uint)tmpTable.NEXT_INDEX;
+				nextTutorialIndex = tmpTable.NEXT_INDEX;
 				yield break;
 			}
 
@@ -410,7 +410,7 @@ public class XUITutorialPopup : XUIBase
 				}
 				
 				uiResult.OnClickConfirm();
-				nextTutorialIndex = (uint)tmpTable.NEXT_INDEX;
+				nextTutorialIndex = tmpTable.NEXT_INDEX;
 				yield break;
 			}
 
@@ -460,7 +460,7 @@ public class XUITutorialPopup : XUIBase
 				// Opening the box leaves this flow, so the step after NEXT_INDEX is stored in
 				// nextTutorialIndex and this coroutine parks forever instead of showing the next
 				// step.
-				nextTutorialIndex = (uint)nextTable.NEXT_INDEX;
+				nextTutorialIndex = nextTable.NEXT_INDEX;
 				// This loop never exits, so the NEXT_INDEX check at the end of EndAction is never
 				// reached for this step.
 				while( true )

@@ -79,7 +79,7 @@ public class XUIUnlockTierItem : XUIBase
 
 		// If no inventory entry matches, Find returns a default whose m_itemCode is 0; it is
 		// filled in so the detail view can show an unowned card at level 1.
-		TypeDefine.InventoryItem item = XEntityManager.Instance.myInfo.m_inventory.Find( i => (TypeDefine.ITEM_CODE)i.m_itemCode == _card.m_Table.CODE);
+		TypeDefine.InventoryItem item = XEntityManager.Instance.myInfo.m_inventory.Find( i => i.m_itemCode == _card.m_Table.CODE);
 
 		if (item.m_itemCode == 0)
 		{
