@@ -146,7 +146,7 @@ public class XPortal : XGearObject
             param.m_installRot = transform.rotation.eulerAngles.ToVector3D();
             param.m_targetInfo = new ObjectInfo();
 
-            command = XTableManager.TableCommand.Get(action.CODE, (int)1, action.LEVEL);
+            command = XTableManager.TableCommand.Get(action.CODE, 1, action.LEVEL);
         }
 
         // AOE_1 is in hundredths of a unit and is squared to compare with squared distances, e.g.

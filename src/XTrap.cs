@@ -134,7 +134,7 @@ public class XTrap : XGearObject
             param.m_installRot = transform.rotation.eulerAngles.ToVector3D();
             param.m_targetInfo = new ObjectInfo();
 
-            command = XTableManager.TableCommand.Get(action.CODE, (int)1, action.LEVEL);
+            command = XTableManager.TableCommand.Get(action.CODE, 1, action.LEVEL);
         }
 
         gameObject.layer = IsEnemy ? GameDesignDataExtend.GetLayer(eLayer.object_enemy) : GameDesignDataExtend.GetLayer(eLayer.object_ally);

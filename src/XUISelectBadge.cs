@@ -89,7 +89,7 @@ public class XUISelectBadge : XUIBase
         selectBadge = table;
 
         // A null selection maps to code 0, which clears the highlight on every item.
-        int                 code    = (table == null) ? (int)0 : (int)table.CODE;
+        int                 code    = (table == null) ? 0 : (int)table.CODE;
         for (int i = 0; i < badgeList.Count; i++)
         {
             badgeList[i].UpdateSelect(code);

@@ -28,7 +28,7 @@ public class XUpdateManager : MonoBehaviour
 	[HideInInspector] public string cdn_version = "000";
 
 	[HideInInspector] public float cachingPercent = 0;
-	[HideInInspector] public int cachingData = (int)999;
+	[HideInInspector] public int cachingData = 999;
 
 	public string[] cacheFolder;
 	public int maskVal;
@@ -94,7 +94,7 @@ public class XUpdateManager : MonoBehaviour
 
 		Caching.compressionEnabled = false;
 
-		cachingData = (int)999;
+		cachingData = 999;
 		cachingPercent = 0;
 		IsComplete = false;
 
@@ -154,7 +154,7 @@ public class XUpdateManager : MonoBehaviour
 	{
 		MemoryCheck();
 
-		cachingData = (int)999;
+		cachingData = 999;
 		cachingPercent = 0;
 		IsComplete = false;
 
@@ -162,7 +162,7 @@ public class XUpdateManager : MonoBehaviour
 
 		if (preLoad == false || eFileAccess == eFILE_ACCESS.localfile || eFileAccess == eFILE_ACCESS.localpackfile)
 		{
-			cachingData = (int)0;
+			cachingData = 0;
 		}
 
 		cachingPercent = 0;
