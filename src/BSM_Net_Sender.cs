@@ -40,7 +40,7 @@ public class BSM_Net_Sender
 	{
 		// Three version numbers are sent for the server to check; the response goes to
 		// Handle_AG_C_CHECK_VERSION.
-		Net.CAG_Session.Send(new TSK_C_AG_CHECK_VERSION( (ushort)231, 673, 554, BSM_NetClient.Instance.Handle_AG_C_CHECK_VERSION ));
+		Net.CAG_Session.Send(new TSK_C_AG_CHECK_VERSION( (int)CAG_Protocol_Version.value, (int)CGS_Protocol_Version.value, 554, BSM_NetClient.Instance.Handle_AG_C_CHECK_VERSION ));
 	}
 
 	public virtual void Send_NickNameLogin(string devName, string nickname) // TYPE_NICKNAME_DEV_LOGIN

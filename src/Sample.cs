@@ -31,7 +31,7 @@ public class Sample : MonoBehaviour, CAG_Packet.AG_C_Global_ReceiveHandle
         if (result == true)
         {
             // The version check and keep-alive are sent only after a successful connect.
-            Net.CAG_Session.Send(new TSK_C_AG_CHECK_VERSION(231, 673, 554, Handle_AG_C_CHECK_VERSION));
+            Net.CAG_Session.Send(new TSK_C_AG_CHECK_VERSION((int)CAG_Protocol_Version.value, (int)CGS_Packet.CGS_Protocol_Version.value, 554, Handle_AG_C_CHECK_VERSION));
 
             Net.CAG_Session.Send(new SND_C_AG_KEEP_ALIVE());
         }
