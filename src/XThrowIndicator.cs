@@ -57,9 +57,9 @@ public class XThrowIndicator : MonoBehaviour
 	{
 		// Aspect ratio as height/width; 0.5625 is 9/16, so on a 16:9 screen applyRate equals
 		// whRate (1.4), and wider screens stretch the ellipse more.
-		float num = (float)Screen.height / (float)Screen.width;
-		float num2 = 0.5625f;
-		applyRate = whRate * (num2 / num);
+		float aspect = (float)Screen.height / (float)Screen.width;
+		float baseAspect = 0.5625f;
+		applyRate = whRate * (baseAspect / aspect);
 		// Assumes the first child holds the visuals toggled by the visible-range check; OnEnable
 		// must run before SetParam uses child.
 		child = base.transform.GetChild(0).gameObject;
@@ -169,19 +169,19 @@ public class XThrowIndicator : MonoBehaviour
 		}
 		vector.z = 0f;
 		Vector3 vector3 = Vector3.Cross(vector, Vector3.back);
-		float num = Vector3.Angle(Vector3.up, vector) * Mathf.Deg2Rad;
+		float angle = Vector3.Angle(Vector3.up, vector) * Mathf.Deg2Rad;
 		// Vector3.Angle is unsigned; the cross product's sign says left or right of up, giving a
 		// signed angle.
 		if (vector3.y < 0f)
 		{
-			num *= -1f;
+			angle *= -1f;
 		}
-		float num2 = Mathf.Sin(num);
-		float num3 = Mathf.Cos(num);
+		float sin = Mathf.Sin(angle);
+		float cos = Mathf.Cos(angle);
 		// Pushes sideways positions outward so the path is wider than tall; vertical extent is
 		// then clamped to radius.
-		float num4 = radius * (1f + Mathf.Abs(num2 * applyRate));
-		vector = new Vector3(num2, num3, 0f) * num4;
+		float scaledRadius = radius * (1f + Mathf.Abs(sin * applyRate));
+		vector = new Vector3(sin, cos, 0f) * scaledRadius;
 		vector.y = Mathf.Clamp(vector.y, 0f - radius, radius);
 		// When the target is in front and its screen point lies inside the edge ring, the marker
 		// sits on the target itself without an arrow.

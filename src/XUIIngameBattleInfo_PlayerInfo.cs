@@ -53,15 +53,15 @@ public class XUIIngameBattleInfo_PlayerInfo : XUIMatching_PresetInfo
 		// because the row is rebuilt now.
 		nowShowPreset = m_matchingInfo.m_selectPreset;
 		isNeedPresetUpdate = false;
-		bool flag = false;
+		bool isMySlot = false;
 		RoomActorInfo roomActorInfo = XEntityManager.Instance.nowRoomActorInfo.Find((RoomActorInfo i) => i.m_actorId == BSM_NetClient.Instance.myActorID);
 		if (roomActorInfo != null)
 		{
-			flag = roomActorInfo.m_nickname.Equals(_matchingInfo.m_summaryInfo.m_nickname);
+			isMySlot = roomActorInfo.m_nickname.Equals(_matchingInfo.m_summaryInfo.m_nickname);
 		}
 		if (objMySlot != null)
 		{
-			objMySlot.SetActive(flag);
+			objMySlot.SetActive(isMySlot);
 		}
 	}
 

@@ -470,23 +470,23 @@ public class XUILobby : XUIBase
 	/// </summary>
 	private void UpdateBox()
 	{
-		int num = 0;
+		int freeBoxCount = 0;
 		for (int i = 0; i < rewardBoxList.Count; i++)
 		{
 			if (rewardBoxList[i].m_slotIndex == BOX_SLOT.FREE_SLOT_1 || rewardBoxList[i].m_slotIndex == BOX_SLOT.FREE_SLOT_2)
 			{
-				num++;
+				freeBoxCount++;
 			}
 		}
-		freeBoxSlot.objNoBox.SetActive(num == 0);
-		freeBoxSlot.objOneBox.SetActive(num == 1);
-		freeBoxSlot.objFullBox.SetActive(num == 2);
-		if (num < 2)
+		freeBoxSlot.objNoBox.SetActive(freeBoxCount == 0);
+		freeBoxSlot.objOneBox.SetActive(freeBoxCount == 1);
+		freeBoxSlot.objFullBox.SetActive(freeBoxCount == 2);
+		if (freeBoxCount < 2)
 		{
-			float num2 = GameDesignDataExtend.ToRemainTime(freeCardTime);
-			if (num2 <= 0f)
+			float freeBoxRemain = GameDesignDataExtend.ToRemainTime(freeCardTime);
+			if (freeBoxRemain <= 0f)
 			{
-				num2 = 0f;
+				freeBoxRemain = 0f;
 				// A timer reset to MinValue does not trigger another request, so the server is
 				// asked once per expiry, not every frame.
 				if (!GameDesignDataExtend.IsMinValue(freeCardTime))
@@ -498,33 +498,33 @@ public class XUILobby : XUIBase
 			}
 			for (int j = 0; j < freeBoxSlot.txtTimer.Length; j++)
 			{
-				freeBoxSlot.txtTimer[j].text = XUIManager.GetTimeString(num2, eTimeType.HHMMSS);
+				freeBoxSlot.txtTimer[j].text = XUIManager.GetTimeString(freeBoxRemain, eTimeType.HHMMSS);
 				// The gauge fills as time passes. For example, with TIME 3600 and 900 seconds
 				// left, fill is 0.75.
-				freeBoxSlot.gaugeTimer.fillAmount = 1f - num2 / tblFreeBox.TIME;
+				freeBoxSlot.gaugeTimer.fillAmount = 1f - freeBoxRemain / tblFreeBox.TIME;
 			}
 		}
 		else
 		{
 			freeBoxSlot.gaugeTimer.fillAmount = 1f;
 		}
-		bool flag = false;
+		bool hasVictoryBox = false;
 		for (int k = 0; k < rewardBoxList.Count; k++)
 		{
 			if (rewardBoxList[k].m_slotIndex == BOX_SLOT.MEDAL_SLOT)
 			{
-				flag = true;
+				hasVictoryBox = true;
 				break;
 			}
 		}
-		victorySlot.objNoBox.gameObject.SetActive(!flag);
-		victorySlot.objFullBox.gameObject.SetActive(flag);
-		if (!flag)
+		victorySlot.objNoBox.gameObject.SetActive(!hasVictoryBox);
+		victorySlot.objFullBox.gameObject.SetActive(hasVictoryBox);
+		if (!hasVictoryBox)
 		{
-			float num3 = GameDesignDataExtend.ToRemainTime(victoryPackTime);
-			if (num3 <= 0f)
+			float victoryPackRemain = GameDesignDataExtend.ToRemainTime(victoryPackTime);
+			if (victoryPackRemain <= 0f)
 			{
-				num3 = 0f;
+				victoryPackRemain = 0f;
 				if (!GameDesignDataExtend.IsMinValue(victoryPackTime))
 				{
 					XUIManager.ShowBlockScreen = true;
@@ -532,7 +532,7 @@ public class XUILobby : XUIBase
 				}
 				victoryPackTime = DateTime.MinValue;
 			}
-			victorySlot.txtTimer.text = XUIManager.GetTimeString(num3, eTimeType.HHMMSS);
+			victorySlot.txtTimer.text = XUIManager.GetTimeString(victoryPackRemain, eTimeType.HHMMSS);
 			victorySlot.gaugeNum.gameObject.SetActive(value: false);
 		}
 		for (int l = 0; l < rewardBoxList.Count; l++)
