@@ -9,7 +9,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 {
 	public void Handle_GS_C_CLAN_CHAT_MESSAGE(PKT_GS_C_CLAN_CHAT_MESSAGE pkt)
 	{
-		bool flag = false;
+		bool memberListChanged = false;
 		switch (pkt.m_message.m_type)
 		{
 		case TypeDefine.CLAN_SYNC_TYPE.CONNECT:
@@ -20,7 +20,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 				TypeDefine.ClanMemberInfo value = XEntityManager.Instance.myClanInfo.memberList[i];
 				if (value.m_playerInfo.m_playerID == pkt.m_message.m_sender.m_playerID)
 				{
-					flag = true;
+					memberListChanged = true;
 					value.m_connect = true;
 					XEntityManager.Instance.myClanInfo.memberList[i] = value;
 					break;
@@ -33,7 +33,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 				TypeDefine.ClanMemberInfo value2 = XEntityManager.Instance.myClanInfo.memberList[j];
 				if (value2.m_playerInfo.m_playerID == pkt.m_message.m_sender.m_playerID)
 				{
-					flag = true;
+					memberListChanged = true;
 					value2.m_connect = false;
 					XEntityManager.Instance.myClanInfo.memberList[j] = value2;
 					break;
@@ -48,7 +48,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 				if (clanMemberInfo.m_playerInfo.m_playerID == pkt.m_message.m_sender.m_playerID)
 				{
 					XEntityManager.Instance.myClanInfo.memberList.RemoveAt(k);
-					flag = true;
+					memberListChanged = true;
 					break;
 				}
 			}
@@ -72,15 +72,15 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 					TypeDefine.ClanMemberInfo clanMemberInfo2 = XEntityManager.Instance.myClanInfo.memberList[l];
 					if (clanMemberInfo2.m_playerInfo.m_playerID == pkt.m_memberInfo.m_playerInfo.m_playerID)
 					{
-						flag = true;
+						memberListChanged = true;
 						break;
 					}
 				}
 				// This guard skips the add when the player is already in the list, so a repeated
 				// join message does not create a duplicate entry.
-				if (!flag)
+				if (!memberListChanged)
 				{
-					flag = true;
+					memberListChanged = true;
 					XEntityManager.Instance.myClanInfo.memberList.Add(pkt.m_memberInfo);
 				}
 				// A new member is no longer an applicant; at most one matching application is
@@ -91,7 +91,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 					if (clanApplicant.m_playerInfo.m_playerID == pkt.m_memberInfo.m_playerInfo.m_playerID)
 					{
 						XEntityManager.Instance.myClanInfo.applicantList.RemoveAt(m);
-						flag = true;
+						memberListChanged = true;
 						break;
 					}
 				}
@@ -109,7 +109,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 		// The open clan-info screen is refreshed only when a member entry actually changed and it
 		// is showing the player's own clan. The lists are assigned by reference, so afterwards
 		// both views share the same list objects.
-		if (flag && XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_clanID == XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID)
+		if (memberListChanged && XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_clanID == XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID)
 		{
 			XUISocialClanInfo.selectClanInfo.clanInfo = XEntityManager.Instance.myClanInfo.clanInfo;
 			XUISocialClanInfo.selectClanInfo.memberList = XEntityManager.Instance.myClanInfo.memberList;
@@ -594,13 +594,13 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 
 	public void Handle_GS_C_SYNC_CHANGE_CLAN_AUTHORITY(PKT_GS_C_SYNC_CHANGE_CLAN_AUTHORITY pkt)
 	{
-		bool flag = false;
+		bool memberListChanged = false;
 		for (int i = 0; i < XEntityManager.Instance.myClanInfo.memberList.Count; i++)
 		{
 			TypeDefine.ClanMemberInfo value = XEntityManager.Instance.myClanInfo.memberList[i];
 			if (value.m_playerInfo.m_playerID == pkt.m_targetPlayerID)
 			{
-				flag = true;
+				memberListChanged = true;
 				// The changed authority is stored as a byte in the member entry; values above 255
 				// would not fit.
 				value.m_authority = (byte)pkt.m_changedAuthority;
@@ -619,7 +619,7 @@ public partial class BSM_NetClient : MonoBehaviour, AG_C_Global_ReceiveHandle, G
 		XUISocial.updateClanList = true;
 		XUIMatching_Group.updateClanList = true;
 		XUIPlayerProfile.updatePopup = true;
-		if (flag && XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_clanID == XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID)
+		if (memberListChanged && XUISocialClanInfo.selectClanInfo.clanInfo.m_summary.m_clanID == XEntityManager.Instance.myClanInfo.clanInfo.m_summary.m_clanID)
 		{
 			XUISocialClanInfo.selectClanInfo.clanInfo = XEntityManager.Instance.myClanInfo.clanInfo;
 			XUISocialClanInfo.selectClanInfo.memberList = XEntityManager.Instance.myClanInfo.memberList;

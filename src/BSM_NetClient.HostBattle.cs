@@ -302,7 +302,7 @@ public partial class BSM_NetClient : MonoBehaviour
 		{
 			// Each copied action takes the next id after the packet's, e.g. 10 gives 11, 12, 13;
 			// the ushort wraps from 65535 to 0.
-			ushort num = pkt.m_actionId;
+			ushort copyActionId = pkt.m_actionId;
 			for (int j = 0; j < XEntityManager.Instance._entityList.Count; j++)
 			{
 				if (!XEntityManager.Instance._entityList[j].myHero && XEntityManager.Instance._entityList[j].IsAptTarget(false))
@@ -324,7 +324,7 @@ public partial class BSM_NetClient : MonoBehaviour
 							actionTargetInfo.m_trajectoryList.Add(item);
 						}
 					}
-					XActionManager.ActionAdd(pkt.m_itemCode, row, XEntityManager.Instance._entityList[j], ref actionTargetInfo, num += 1);
+					XActionManager.ActionAdd(pkt.m_itemCode, row, XEntityManager.Instance._entityList[j], ref actionTargetInfo, copyActionId += 1);
 				}
 			}
 		}
@@ -575,20 +575,20 @@ public partial class BSM_NetClient : MonoBehaviour
 			return;
 		}
 		GameDesignData.HIGHLIGHTSCORE_Table.Row row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.RESURRECTION, 1);
-		float num = row.SCORE;
+		float highScore = row.SCORE;
 		switch (this.gameMode)
 		{
 		case TypeDefine.DEFINE_GAME_MODE.CONTROL:
 			if (XGroup.Instance.occupation.IsInEntity(xRootEntity.index))
 			{
 				row = XTableManager.TableHighlightObject.Get(TypeDefine.HIGHLIGHTSCORE_CODE.CONTROL_AREA_BONUS, 1);
-				num += row.SCORE;
+				highScore += row.SCORE;
 			}
 			break;
 		}
-		if (0f < num)
+		if (0f < highScore)
 		{
-			this.AddScore(xRootEntity.index, num);
+			this.AddScore(xRootEntity.index, highScore);
 		}
 	}
 

@@ -63,20 +63,20 @@ public class NcAttachSound : NcEffectBehaviour
 		playCount--;
 		if (!(XSoundManager.Instance == null) && !(audioClip == null))
 		{
-			bool flag = false;
+			bool isMine = false;
 			if (m_updateValue != null && m_updateValue.casterEntity != null && m_updateValue.casterEntity.myViewer)
 			{
-				flag = true;
+				isMine = true;
 			}
 			if (m_updateValue == null || m_updateValue.actionCode == TypeDefine.ACTION_CODE.NONE)
 			{
-				flag = true;
+				isMine = true;
 			}
 			if (force3DSound)
 			{
-				flag = false;
+				isMine = false;
 			}
-			XSoundManager.Instance.PlayFXSound(audioClip, flag, base.transform.position, soundLayer, volume, pitch, priority);
+			XSoundManager.Instance.PlayFXSound(audioClip, isMine, base.transform.position, soundLayer, volume, pitch, priority);
 		}
 	}
 

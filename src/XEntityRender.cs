@@ -131,44 +131,44 @@ public class XEntityRender : MonoBehaviour
 	{
 		this._1stRendererList.Clear();
 		this._3rdRendererList.Clear();
-		GameObject gameObject = base.gameObject;
+		GameObject thirdRoot = base.gameObject;
 		if (this.parentEntity.property != null && this.parentEntity.property._3rdRoot != null)
 		{
-			gameObject = this.parentEntity.property._3rdRoot;
+			thirdRoot = this.parentEntity.property._3rdRoot;
 		}
-		XWeapon[] componentsInChildren = gameObject.GetComponentsInChildren<XWeapon>(true);
+		XWeapon[] componentsInChildren = thirdRoot.GetComponentsInChildren<XWeapon>(true);
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			MeshRenderer component = componentsInChildren[i].GetComponent<MeshRenderer>();
-			this.InitMeshShaderValue(component, this._3rdRendererList);
+			MeshRenderer weaponRenderer = componentsInChildren[i].GetComponent<MeshRenderer>();
+			this.InitMeshShaderValue(weaponRenderer, this._3rdRendererList);
 			for (int j = 0; j < componentsInChildren[i].transform.childCount; j++)
 			{
-				MeshRenderer component2 = componentsInChildren[i].transform.GetChild(j).GetComponent<MeshRenderer>();
-				this.InitMeshShaderValue(component2, this._3rdRendererList);
+				MeshRenderer childRenderer = componentsInChildren[i].transform.GetChild(j).GetComponent<MeshRenderer>();
+				this.InitMeshShaderValue(childRenderer, this._3rdRendererList);
 			}
 		}
-		this._3rdSkinRenderer = gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+		this._3rdSkinRenderer = thirdRoot.GetComponentsInChildren<SkinnedMeshRenderer>(true);
 		for (int k = 0; k < this._3rdSkinRenderer.Length; k++)
 		{
 			this.InitMeshShaderValue(this._3rdSkinRenderer[k], this._3rdRendererList);
 		}
-		GameObject gameObject2 = base.gameObject;
+		GameObject firstRoot = base.gameObject;
 		if (this.parentEntity.property != null && this.parentEntity.property._3rdRoot != null)
 		{
-			gameObject2 = this.parentEntity.property._1stRoot;
+			firstRoot = this.parentEntity.property._1stRoot;
 		}
-		componentsInChildren = gameObject2.GetComponentsInChildren<XWeapon>(true);
+		componentsInChildren = firstRoot.GetComponentsInChildren<XWeapon>(true);
 		for (int l = 0; l < componentsInChildren.Length; l++)
 		{
-			MeshRenderer component3 = componentsInChildren[l].GetComponent<MeshRenderer>();
-			this.InitMeshShaderValue(component3, this._1stRendererList);
+			MeshRenderer weaponRenderer = componentsInChildren[l].GetComponent<MeshRenderer>();
+			this.InitMeshShaderValue(weaponRenderer, this._1stRendererList);
 			for (int m = 0; m < componentsInChildren[l].transform.childCount; m++)
 			{
-				MeshRenderer component4 = componentsInChildren[l].transform.GetChild(m).GetComponent<MeshRenderer>();
-				this.InitMeshShaderValue(component4, this._1stRendererList);
+				MeshRenderer childRenderer = componentsInChildren[l].transform.GetChild(m).GetComponent<MeshRenderer>();
+				this.InitMeshShaderValue(childRenderer, this._1stRendererList);
 			}
 		}
-		this._1stSkinRenderer = gameObject2.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+		this._1stSkinRenderer = firstRoot.GetComponentsInChildren<SkinnedMeshRenderer>(true);
 		for (int n = 0; n < this._1stSkinRenderer.Length; n++)
 		{
 			this.InitMeshShaderValue(this._1stSkinRenderer[n], this._1stRendererList);
@@ -209,13 +209,13 @@ public class XEntityRender : MonoBehaviour
 		{
 			this.SetMaterial(this.aed_target_Effect.effectData);
 		}
-		bool flag = false;
+		bool updateOffScreen = false;
 		if (this.deathEffect != null && XEntityController.Instance.lastAttacker == this.parentEntity)
 		{
 			this.SetMaterial(this.deathEffect.effectData);
 			// A death-highlighted entity keeps its skinned meshes updating off screen, as does an
 			// enemy with an outline buff.
-			flag = true;
+			updateOffScreen = true;
 		}
 		if (this.parentEntity.IsEnemy && XDevice.deviceLevel != eDeviceLevel.Low)
 		{
@@ -235,7 +235,7 @@ public class XEntityRender : MonoBehaviour
 					{
 						continue;
 					}
-					flag = true;
+					updateOffScreen = true;
 				}
 				this.SetMaterial(this.nowEffectList[num].effectData);
 			}
@@ -289,13 +289,13 @@ public class XEntityRender : MonoBehaviour
 		this._3rdMaterialList.Clear();
 		// Off-screen skinning is only switched when the wanted state changes, so repeated updates
 		// with the same state leave the skinned renderers alone.
-		if (this.prevUpdateOffScreen != flag)
+		if (this.prevUpdateOffScreen != updateOffScreen)
 		{
 			for (int k = 0; k < this._3rdSkinRenderer.Length; k++)
 			{
-				this._3rdSkinRenderer[k].updateWhenOffscreen = flag;
+				this._3rdSkinRenderer[k].updateWhenOffscreen = updateOffScreen;
 			}
-			this.prevUpdateOffScreen = flag;
+			this.prevUpdateOffScreen = updateOffScreen;
 		}
 	}
 
@@ -305,19 +305,19 @@ public class XEntityRender : MonoBehaviour
 	/// </summary>
 	public void SetMaterial(XEffectMaterialData effectData)
 	{
-		bool flag = false;
+		bool alreadyAdded = false;
 		if (effectData.show1st)
 		{
 			for (int i = 0; i < effectData.materials.Length; i++)
 			{
-				flag = false;
+				alreadyAdded = false;
 				if (this._1stMaterialList.Find((Material x) => x.shader.name.Equals(effectData.materials[i].shader.name)))
 				{
-					flag = true;
+					alreadyAdded = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!alreadyAdded)
 			{
 				this._1stMaterialList.AddRange(effectData.materials);
 			}
@@ -326,14 +326,14 @@ public class XEntityRender : MonoBehaviour
 		{
 			for (int j = 0; j < effectData.materials.Length; j++)
 			{
-				flag = false;
+				alreadyAdded = false;
 				if (this._3rdMaterialList.Find((Material x) => x.shader.name.Equals(effectData.materials[j].shader.name)))
 				{
-					flag = true;
+					alreadyAdded = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!alreadyAdded)
 			{
 				this._3rdMaterialList.AddRange(effectData.materials);
 			}
