@@ -750,8 +750,8 @@ public class XUISocial : XUIBase
 			return;
 		}
 
-        // A name equal to a friend's m_clanName returns without sending a search.
-        FriendInfo findFriend = friendList.Find(x => x.m_clanName.Equals(socialSearch.searchPlayer.inputName.value));
+        // A name equal to a friend's nickname returns without sending a search.
+        FriendInfo findFriend = friendList.Find(x => x.m_nickName.Equals(socialSearch.searchPlayer.inputName.value));
         if (findFriend != null)
         {
             return;

@@ -253,11 +253,11 @@ public class XUISocialClanInfo : XUIBase
 	{
 		if (obj == leaderInfo.tabButton[0])
 		{
-			UpdatePopup();
+			UpdateApplication();
 		}
 		else if (obj == leaderInfo.tabButton[1])
 		{
-			UpdateApplication();
+			UpdatePopup();
 		}
 	}
 

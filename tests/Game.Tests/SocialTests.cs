@@ -82,6 +82,11 @@ namespace Game.Tests
                 game.Do("XUISocial.OnClickInfo");
                 game.Do("XUISocialClanInfo.OnClickApplication");
                 Assert.True(game.Run(() => game.Screen().Contains("txtNickName: Bob")));
+                // The leader's shown tab button switches to the other list: the members, then the applicants again.
+                game.Do("XUISocialClanInfo.OnClickTab leaderInfo.tabButton[1]");
+                Assert.DoesNotContain("txtNickName: Bob", game.Screen());
+                game.Do("XUISocialClanInfo.OnClickTab leaderInfo.tabButton[0]");
+                Assert.Contains("txtNickName: Bob", game.Screen());
                 game.Do("XUISocialClanApplicationItem.OnClickAccept");
                 Assert.True(game.Run(() => XEntityManager.Instance.myClanInfo.memberList.Exists(m => m.m_playerInfo.m_playerID == bob.PlayerID)));
                 Assert.Equal(clanID, bob.Data.m_clanID);
@@ -222,6 +227,15 @@ namespace Game.Tests
                 Assert.Equal("Bob", XUISocial.friendList[0].m_nickName);
                 Assert.True(XUISocial.friendList[0].m_onlineState);
                 Assert.True(game.Run(() => peer.Got(CGS_Protocol.GS_C_INVITE_ACCEPT_FRIEND)));
+
+                // Searching for a friend's name sends no search.
+                game.Do("XUISocial.OnClickTab socialSearch.tabButton");
+                game.Do("XUISocial.OnClickSearchTab socialSearch.searchPlayer.tabButton");
+                game.Do("XUISocial.socialSearch.searchPlayer.inputName=Bob");
+                game.Do("XUISocial.OnClickSearchPlayer");
+                game.Frames(30);
+                Assert.Null(UnityEngine.Object.FindObjectOfType<XUISocialClanPlayerItem>());
+                game.Do("XUISocial.OnClickTab socialfriend.tabButton");
 
                 peer.InternalClose();
                 Assert.True(game.Run(() => !XUISocial.friendList[0].m_onlineState));
