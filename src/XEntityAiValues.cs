@@ -298,10 +298,11 @@ public class XEntityAiValues : ScriptableObject {
         shooter = null;
         snipShooter = null;
         dic_ActionValues.Clear();
-        // The state setter already calls Reset for EntryState; AnyTimeState is reset by hand
-        // because it is never assigned as the current state.
-        nowState = EntryState;
+        // AnyTimeState is reset by hand because it is never assigned as the current state; it
+        // goes first, as the state setter's Reset for EntryState then keeps the entry's random
+        // choices.
         Reset(AnyTimeState);
+        nowState = EntryState;
         moveTargetType = MoveTargetType.None;
         targetPosition = m_Entity.transform.position;
         remainSendMoveTime = -1;
@@ -831,7 +832,7 @@ public class XEntityAiValues : ScriptableObject {
                         instanceValues.m_MaxInterval = MaxInterval;
                     }
 
-                    if (shooter.m_ShooterType == eShooterType.Sniper) { snipShooter = shooter as XSniperShooter; }
+                    snipShooter = shooter.m_ShooterType == eShooterType.Sniper ? shooter as XSniperShooter : null;
                 }
 
                 if (true == m_Entity.IsAttackable)
@@ -1279,7 +1280,7 @@ public class XEntityAiValues : ScriptableObject {
                     // The cast goes 1 unit in front from 0.65 above the next step; a hit steeper
                     // than the slope limit counts as a wall and the jump is also sent to the
                     // server.
-                    if (Physics.SphereCast(origin, m_Entity.controller.radius, toTargetPos, out hit,
+                    if (Physics.SphereCast(origin, m_Entity.controller.radius, toTargetPos - m_Entity.transform.position, out hit,
                         1f, GameDesignDataExtend.GetLayerMask(eLayer.wall)))
                     {
                         float slopeLimitInDegree = Vector3.Angle(hit.normal, Vector3.up);
