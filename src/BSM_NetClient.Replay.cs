@@ -583,15 +583,14 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
 
         replayStartViewTime = destTime;
 
-        ReplayTimeSyncList syncPacket = GetSyncListByTime(destTime);
-
         // Keys are copied to a list first because the dictionary values are replaced inside the
-        // loop.
+        // loop. The records start from zero and are counted again up to the target time.
         List<ushort> entityIDList = new List<ushort>(XEntityManager.Instance.recordList.Keys);
         foreach (ushort id in entityIDList)
         {
             XEntityManager.Instance.recordList[id] = new IngameRecord(XEntityManager.Instance.recordList[id].nickName);
         }
+        ReplayTimeSyncList syncPacket = GetSyncListByTime(destTime);
         entityIDList = new List<ushort>(XEntityManager.Instance.entityList.Keys);
         foreach (ushort id in entityIDList)
         {

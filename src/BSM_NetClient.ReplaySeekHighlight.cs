@@ -163,9 +163,8 @@ public partial class BSM_NetClient : MonoBehaviour, CAG_Packet.AG_C_Global_Recei
                             }
 
                             // Shooter damage is counted on every damage packet, even when the
-                            // target is not an actor. recordList keeps adding across calls and is
-                            // never reset here, so seeking the replay again counts the same
-                            // packets again.
+                            // target is not an actor. recordList is not reset here; MoveReplay
+                            // zeroes it before this call.
                             if (dmg.m_shooter.m_type == TypeDefine.OBJECT_TYPE.ACTOR)
                             {
                                 var record = XEntityManager.Instance.recordList[dmg.m_shooter.m_id];
