@@ -777,7 +777,7 @@ public partial class BSM_NetClient : MonoBehaviour,
 
         if (SingleMode)
 		{
-			if (shooter.myViewer)
+			if (shooter != null && shooter.myViewer)
 			{
 				XUIIngameController ui = XUIManager.Instance.GetUIUnit(UI_CODE.IngameController) as XUIIngameController;
 				if (ui) ui.deathInfo.AddDamageInfo(shooter, target, pkt.m_damage, shotDistance);

@@ -174,9 +174,12 @@ public class X3rdSoundReceiver : MonoBehaviour
 				destList[findIdx].animEvents.CopyTo(newEvents, 0);
 				addList[i].animEvents.CopyTo(newEvents, destList[findIdx].animEvents.Length);
 
-				// This replaces the array on a WeaponSoundEvent that may be shared with the weapon
-				// data passed in.
-				destList[findIdx].animEvents = newEvents;
+				// The entry may be shared with the weapon's data, so a new one takes the merged
+				// array and the shared one stays as it was.
+				WeaponSoundEvent merged = new WeaponSoundEvent();
+				merged.clipName = destList[findIdx].clipName;
+				merged.animEvents = newEvents;
+				destList[findIdx] = merged;
 			}
 			else
 			{

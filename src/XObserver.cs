@@ -279,7 +279,7 @@ public class XObserver : XRootEntity
 		XEntityController.Instance.DisableZoom();
 		// 줌 표시 End
 
-		if (observerTarget.weaponSocket != null)
+		if (observerTarget != null && observerTarget.weaponSocket != null)
 		{
 			for (int i = 0 ; i < observerTarget.weaponSocket.Count ; ++i)
 			{

@@ -26,15 +26,13 @@ public class XSimpleProfiler : MonoBehaviour
 
     void Awake()
     {
-        // Starts disabled both in Awake and in Start, so it only runs once other code enables it.
+        // Starts disabled, so it only runs once other code enables it; Start runs on that enable.
         enabled = false;
     }
 
     // Use this for initialization
     void Start()
     {
-        enabled = false;
-
         startRect = new Rect(0, 0, 450, 350);
 
         lastInterval = Time.realtimeSinceStartup;

@@ -821,7 +821,7 @@ public class XUIInventory : XUIBase
         }
 
         // With nothing selected, the tap selects the matching list card; if that card is not in
-        // the list, nowSelectedCard stays null.
+        // the list, there is nothing to equip.
         if (nowSelectedCard == null)
         {
             XUICard newCard = nowCardList.Find(i => (i.m_Table != null) && (i.m_Table.CODE == _card.m_Table.CODE));
@@ -829,8 +829,8 @@ public class XUIInventory : XUIBase
             {
                 OnClickCard(newCard);
                 NGUITools.PlaySound(audio_Preset_Tapchange);
-                return;
             }
+            return;
         }
         // Equipping continues only when the selected card's item is owned.
         if (XEntityManager.Instance.FindItem(nowSelectedCard.m_Table.CODE).m_itemCode == TypeDefine.ITEM_CODE.NONE)
