@@ -219,6 +219,43 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OnlineBattle_AnAiProfileWhoseEntryStateHoldsARandomStateAction_TheAiGoesToThatStateAtOnce()
+        {
+            using (var game = GameSession.LoggedIn("Picker"))
+            {
+                // The map's AI profile, given where the game's loader finds it as the map's scene
+                // loads, is for this battle one whose entry state holds only a random-state action
+                // naming its one other state; the plain profile is put back after.
+                const string path = "data/ai/AI_TDM";
+                var profile = UnityEngine.ScriptableObject.CreateInstance<XEntityAiValues>();
+                profile.EntryState = new XEntityAiValues.AI_STATE { Index = XEntityAiValues.ENTRY_INDEX, Name = "Entry" };
+                profile.EntryState.ActionList.Add(new XEntityAiValues.AI_ACTION { Action = XEntityAiValues.AI_ENTITY_ACTION.RANDOM_STATE, stringValue = "Picked", floatValue = 1f });
+                profile.AnyTimeState = new XEntityAiValues.AI_STATE { Index = XEntityAiValues.ANY_TIME_INDEX, Name = "Any time" };
+                profile.m_States.Add(new XEntityAiValues.AI_STATE { Index = 0, Name = "Picked" });
+                UnityEngine.Object plain = null;
+                Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> swap = (scene, mode) =>
+                {
+                    plain = plain ?? UnityEngine.Resources.Load(path);
+                    UnityEngine.Resources.AddAsset(path, profile);
+                };
+                UnityEngine.SceneManagement.SceneManager.sceneLoaded += swap;
+                try
+                {
+                    ToBattle(game);
+                    XEntityAiPlayer ai = XEntityManager.Instance._entityList.Find(e => e.TeamType != XEntityController.Entity.TeamType).GetComponent<XEntityAiPlayer>();
+                    game.Run(() => ai.cloneAIObject?.nowState?.Name == "Picked", 5);
+                    Assert.Equal("Picked", ai.cloneAIObject.nowState.Name);
+                }
+                finally
+                {
+                    UnityEngine.SceneManagement.SceneManager.sceneLoaded -= swap;
+                    if (plain != null)
+                        UnityEngine.Resources.AddAsset(path, plain);
+                }
+            }
+        }
+
+        [Fact]
         public void OnlineBattle_Gears_TheFragHurtsTheAi_TheSlowGrenadeSlowsIt_TheBioticWaveHealsTheCaster()
         {
             using (var game = GameSession.LoggedIn("Thrower"))
