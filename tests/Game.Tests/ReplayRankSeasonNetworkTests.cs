@@ -134,5 +134,50 @@ namespace Game.Tests
                 Assert.True(game.Run(() => net.serverReplayerInfo.Count == 0));
             }
         }
+
+        [Fact]
+        public void Replay_OfABattleLeftAfterADeath_SeekingForwardCountsTheRecordsUpToTheTargetTime()
+        {
+            using (var game = GameSession.LoggedIn("Seeker"))
+            {
+                BSM_NetClient net = BSM_NetClient.Instance;
+                game.Do("XUILobby.OnClickProfile");
+                game.Do("XUIPlayerProfile.OnClickMatchReplay");
+                game.Do("XUIPlayerReplay.OnClickSaveToggle");
+                Assert.True(game.Run(() => net.IsReplayAutoSave));
+                game.Do("XUIPlayerReplay.OnClickClose");
+                game.Do("XUIPlayerProfile.OnClickClose");
+
+                // Development matching for two: the AI enemy, run by this client, kills the player;
+                // a second later he leaves the battle, and its replay is saved.
+                game.Do("XUILobby.OnClickFreeBattle");
+                game.Do("XUIPopupGamemode.OnClickFree_TDM");
+                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching));
+                net.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2);
+                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIMatching_Waiting>() != null, 20));
+                game.Do("XUIMatching_Waiting.OnClickReady");
+                Assert.True(game.Run(() => XEntityController.Entity != null && XEntityController.Entity.IsDead, 20));
+                game.Run(() => false, 1);
+                game.Do("XUIIngameController.OnClickExitGame");
+                game.Do("XUIMsgPopup.OnClickAccept");
+                Assert.True(game.Run(() => net.localReplayInfo.Count == 1 && UnityEngine.Object.FindObjectOfType<XUILobby>() != null && !XUIManager.ShowBlockScreen));
+
+                // Played back from the battle's start, ten seconds on lands past the death: the
+                // records hold the damage packets up to there.
+                game.Do("XUILobby.OnClickProfile");
+                game.Do("XUIPlayerProfile.OnClickMatchReplay");
+                game.Do("XUIPlayerReplayItem.OnClickPlayReplay");
+                Assert.True(game.Run(() => net.IsReplayMode && net.roomState == ROOM_STATE.PLAYING));
+                game.Do("XUIIngameController.OnClickFowardButton");
+                int damage = net.replayRecord.packetList.Where(p => p.elratiaProtocol == ELRATIA_Protocol.HS_C_DAMAGE && p.time <= net.ReplayEslapseTime).Sum(p => ((PKT_HS_C_DAMAGE)p.packet).m_damage);
+                var records = XEntityManager.Instance.recordList.Values;
+                Assert.True(damage > 0);
+                Assert.Equal(damage, records.Sum(r => r.Damage));
+                Assert.Equal(1, records.Sum(r => r.Kill));
+                Assert.Equal(1, records.Sum(r => r.Death));
+                // The rest plays out, back to the replay list.
+                Assert.True(game.Run(() => !net.IsReplayMode && XUIManager.Instance.GetUIUnit(UI_CODE.PlayerReplay)?.Visible == true));
+            }
+        }
     }
 }
