@@ -149,8 +149,8 @@ public class X3rdSoundReceiver : MonoBehaviour
 		ClipEventAdd();
 	}
 	/// <summary>
-	/// Events for a clip name already in destList are appended to that entry's array; otherwise the
-	/// whole entry is added. Repeated calls with the same list duplicate events.
+	/// Events for a clip name already in destList are appended in a new entry that replaces it;
+	/// otherwise the whole entry is added. Repeated calls with the same list duplicate events.
 	/// </summary>
 	private void ConCatAnimationEvent(List<WeaponSoundEvent> destList, List<WeaponSoundEvent> addList)
 	{
