@@ -77,7 +77,7 @@ namespace Game.Tests
         /// The game's own development matching for two: an AI, the enemy, fills the room after the
         /// mode's development AI matching wait (normal matching waits the longer AI_MATCHING_WAIT_TIME).
         /// </summary>
-        static void ToBattle(GameSession game)
+        internal static void ToBattle(GameSession game)
         {
             ToMatching(game);
             BSM_NetClient.Instance.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2);

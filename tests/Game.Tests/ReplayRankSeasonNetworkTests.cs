@@ -150,12 +150,7 @@ namespace Game.Tests
 
                 // Development matching for two: the AI enemy, run by this client, kills the player;
                 // a second later he leaves the battle, and its replay is saved.
-                game.Do("XUILobby.OnClickFreeBattle");
-                game.Do("XUIPopupGamemode.OnClickFree_TDM");
-                Assert.True(game.Run(() => XSceneManager.CurrentSceneType == eSceneType.Matching));
-                net.Sender.Send_StartingDevelopMatching(GAME_TYPE.NORMAL, DEFINE_GAME_MODE.TDM, 2);
-                Assert.True(game.Run(() => UnityEngine.Object.FindObjectOfType<XUIMatching_Waiting>() != null, 20));
-                game.Do("XUIMatching_Waiting.OnClickReady");
+                MatchAndBattleTests.ToBattle(game);
                 Assert.True(game.Run(() => XEntityController.Entity != null && XEntityController.Entity.IsDead, 20));
                 game.Run(() => false, 1);
                 game.Do("XUIIngameController.OnClickExitGame");
